@@ -1,0 +1,16 @@
+using System;
+
+
+namespace west.reports
+{
+	/// <summary>
+	/// Event data for a running report; it carries no fields.
+	/// </summary>
+	public class ReportRunningEventArgs : EventArgs
+	{
+		public ReportRunningEventArgs() : base()
+		{
+		}
+
+	}
+}

@@ -1,0 +1,435 @@
+namespace west.tax.us.y2008
+{
+	/// <summary>
+	/// US tax law variable amounts for 2009
+	/// </summary>
+	public class TaxData2009e : ITaxData
+	{
+		#region Constructors
+
+		protected TaxData2009e()
+		{
+			// Each Bracket pairs a lower income bound with the rate applied above it, so bounds
+			// must rise in order; the zero-rate first bracket leaves pay below 1313 untaxed.
+			WithholdingTables[MaritalStatus.Married] = new west.tax.TaxRateSchedule(
+				new west.tax.Bracket(0m, 0.0m),
+				new west.tax.Bracket(1313m, 0.1m),
+				new west.tax.Bracket(2038m, 0.15m),
+				new west.tax.Bracket(6304m, 0.25m),
+				new west.tax.Bracket(9844m, 0.28m),
+				new west.tax.Bracket(18050m, 0.33m),
+				new west.tax.Bracket(31725m, 0.35m));
+			// Same layout as the married table with lower bounds; the two tables are selected only
+			// by MaritalStatus, not by the four filing statuses.
+			WithholdingTables[MaritalStatus.Single] = new west.tax.TaxRateSchedule(
+				new west.tax.Bracket(0m, 0.0m),
+				new west.tax.Bracket(598m, 0.1m),
+				new west.tax.Bracket(867m, 0.15m),
+				new west.tax.Bracket(3017m, 0.25m),
+				new west.tax.Bracket(5544m, 0.28m),
+				new west.tax.Bracket(14467m, 0.33m),
+				new west.tax.Bracket(31250m, 0.35m));
+			// Married and single share phase-in and phase-out rates and differ only in where
+			// phase-out starts, 1785 versus 1368.
+			AeicFormulas[MaritalStatus.Married] = new CreditFormula()
+			{
+				PhaseInRate = 0.204m,
+				IncomeBase = 745.0m,
+				PhaseOutRate = 0.09588m,
+				StartPhaseOut = 1785.0m
+			};
+			AeicFormulas[MaritalStatus.Single] = new CreditFormula()
+			{
+				PhaseInRate = 0.204m,
+				IncomeBase = 745.0m,
+				PhaseOutRate = 0.09588m,
+				StartPhaseOut = 1368.0m
+			};
+			// The maximum credit follows from the formula, for example 0.34 × 8950 = 3043 for one
+			// child.
+			EicFormulas[EicFormulaType.OneKid] = new CreditFormula()
+			{
+				PhaseInRate = 0.34m,
+				IncomeBase = 8950.0m,
+				PhaseOutRate = 0.1598m,
+				StartPhaseOut = 16420.0m
+			};
+			// Two children reach 0.4 × 12570 = 5028 before phase-out begins at 16420.
+			EicFormulas[EicFormulaType.TwoKids] = new CreditFormula()
+			{
+				PhaseInRate = 0.4m,
+				IncomeBase = 12570.0m,
+				PhaseOutRate = 0.2106m,
+				StartPhaseOut = 16420.0m
+			};
+			// The phase-in and phase-out rates are equal here, so the credit of 0.0765 × 5970 ≈
+			// 456.71 drops back to zero at the same slope it rose.
+			EicFormulas[EicFormulaType.NoKids] = new CreditFormula()
+			{
+				PhaseInRate = 0.0765m,
+				IncomeBase = 5970.0m,
+				PhaseOutRate = 0.0765m,
+				StartPhaseOut = 7470.0m
+			};
+
+			// Only the phase-in rate differs from the two-child formula, giving 0.45 × 12570 =
+			// 5656.50 as the largest credit.
+			EicFormulas[EicFormulaType.ThreeOrMoreKids] = new CreditFormula()
+			{
+				PhaseInRate = 0.45m,
+				IncomeBase = 12570.0m,
+				PhaseOutRate = 0.2106m,
+				StartPhaseOut = 16420.0m
+			};
+			// Every FilingStatus used by a caller needs an entry here, because a lookup of a
+			// missing key in a Dictionary throws KeyNotFoundException.
+			FilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData()
+			{
+				IncomeTaxSchedule = new west.tax.TaxRateSchedule(
+					new west.tax.Bracket(0.0m, 0.1m),
+					new west.tax.Bracket(11950.0m, 0.15m),
+					new west.tax.Bracket(45500.0m, 0.25m),
+					new west.tax.Bracket(117450.0m, 0.28m),
+					new west.tax.Bracket(190200.0m, 0.33m),
+					new west.tax.Bracket(372950.0m, 0.35m)),
+				AmtCeiling = 299300.0m,
+				AmtExemption = 46700.0m,
+				AmtPhaseoutStart = 112500.0m,
+				CapitalLossCap = 3000.0m,
+				CtcPhaseout = 75000.0m,
+				ExemptionCap = 331000.0m,
+				ExemptionPhaseout = 208500.0m,
+				FicaWkshtLine8 = 25000.0m,
+				FicaWkshtLine10 = 9000.0m,
+				ItemDedThresh = 166800.0m,
+				StandardDeduction = 8350.0m
+			};
+			// Several married-separately amounts are about half the joint figures, such as the
+			// 1500 capital loss cap against 3000.
+			FilingStatusData[FilingStatus.MarriedFilingSeparately] = new FilingStatusData()
+			{
+				IncomeTaxSchedule = new west.tax.TaxRateSchedule(
+					new west.tax.Bracket(0.0m, 0.1m),
+					new west.tax.Bracket(8350.0m, 0.15m),
+					new west.tax.Bracket(33950.0m, 0.25m),
+					new west.tax.Bracket(68525.0m, 0.28m),
+					new west.tax.Bracket(104425.0m, 0.33m),
+					new west.tax.Bracket(186475.0m, 0.35m)),
+				AmtCeiling = 216900.0m,
+				AmtExemption = 35475.0m,
+				AmtPhaseoutStart = 75000.0m,
+				CapitalLossCap = 1500.0m,
+				CtcPhaseout = 55000.0m,
+				ExemptionCap = 186350.0m,
+				ExemptionPhaseout = 125100.0m,
+				FicaWkshtLine8 = 25000.0m,
+				FicaWkshtLine10 = 9000.0m,
+				ItemDedThresh = 83400.0m,
+				StandardDeduction = 5700.0m
+			};
+			FilingStatusData[FilingStatus.MarriedFilingJointly] = new FilingStatusData()
+			{
+				IncomeTaxSchedule = new west.tax.TaxRateSchedule(
+					new west.tax.Bracket(0.0m, 0.1m),
+					new west.tax.Bracket(16700.0m, 0.15m),
+					new west.tax.Bracket(67900.0m, 0.25m),
+					new west.tax.Bracket(137050.0m, 0.28m),
+					new west.tax.Bracket(208850.0m, 0.33m),
+					new west.tax.Bracket(372950.0m, 0.35m)),
+				AmtCeiling = 433800.0m,
+				AmtExemption = 70950.0m,
+				AmtPhaseoutStart = 150000.0m,
+				CapitalLossCap = 3000.0m,
+				CtcPhaseout = 110000.0m,
+				ExemptionCap = 372700.0m,
+				ExemptionPhaseout = 250200.0m,
+				FicaWkshtLine8 = 32000.0m,
+				FicaWkshtLine10 = 12000.0m,
+				ItemDedThresh = 166800.0m,
+				StandardDeduction = 11400.0m
+			};
+			FilingStatusData[FilingStatus.Single] = new FilingStatusData() { 
+				IncomeTaxSchedule = new west.tax.TaxRateSchedule(
+					new west.tax.Bracket(0.0m, 0.1m),
+					new west.tax.Bracket(8350.0m, 0.15m),
+					new west.tax.Bracket(33950.0m, 0.25m),
+					new west.tax.Bracket(82250.0m, 0.28m),
+					new west.tax.Bracket(171550.0m, 0.33m),
+					new west.tax.Bracket(372950.0m, 0.35m)),
+				AmtCeiling = 299300.0m,
+				AmtExemption = 46700.0m,
+				AmtPhaseoutStart = 112500.0m,
+				CapitalLossCap = 3000.0m,
+				CtcPhaseout = 75000.0m,
+				ExemptionCap = 289300.0m,
+				ExemptionPhaseout = 166800.0m,
+				FicaWkshtLine8 = 25000.0m,
+				FicaWkshtLine10 = 9000.0m,
+				ItemDedThresh = 166800.0m,
+				StandardDeduction = 5700.0m
+			};
+		}
+		#endregion
+
+		#region Singleton methodology
+
+		/// <summary>
+		/// GetInstance builds this lazily with no lock, so two threads calling it at the same time
+		/// may each construct a separate instance.
+		/// </summary>
+		protected static TaxData2009e mTaxDataInstance;
+
+		/// <summary>
+		/// Every caller shares one instance and its public setters, so a value changed through one
+		/// reference is seen by all others.
+		/// </summary>
+		public static TaxData2009e GetInstance()
+		{
+			if (mTaxDataInstance == null)
+			{
+				mTaxDataInstance = new TaxData2009e();
+			}
+			return mTaxDataInstance;
+		}
+		#endregion
+
+		public System.Collections.Generic.Dictionary<MaritalStatus, west.tax.TaxRateSchedule> WithholdingTables
+		{
+			get { return mWithholdingTables; }
+			set { mWithholdingTables = value; }
+		}
+		protected System.Collections.Generic.Dictionary<MaritalStatus, west.tax.TaxRateSchedule> mWithholdingTables = new System.Collections.Generic.Dictionary<MaritalStatus, west.tax.TaxRateSchedule>();
+
+		public decimal WhAllowance
+		{
+			get { return mWhAllowance; }
+			set { mWhAllowance = value; }
+		}
+		/// <summary>
+		/// One withholding allowance is subtracted from pay per allowance claimed before the
+		/// withholding tables are applied.
+		/// </summary>
+		protected decimal mWhAllowance = 304.17m;
+
+		public west.tax.TaxRateSchedule Cdcc
+		{
+			get { return mCdcc; }
+			set { mCdcc = value; }
+		}
+		/// <summary>
+		/// The rate falls one point for each 2000 of income above 15000 and stops at 0.20 from
+		/// 43000 upward.
+		/// </summary>
+		protected west.tax.TaxRateSchedule mCdcc = new west.tax.TaxRateSchedule(
+				new west.tax.Bracket(0m, .35m),
+				new west.tax.Bracket(15000m, .34m),
+				new west.tax.Bracket(17000m, .33m),
+				new west.tax.Bracket(19000m, .32m),
+				new west.tax.Bracket(21000m, .31m),
+				new west.tax.Bracket(23000m, .3m),
+				new west.tax.Bracket(25000m, .29m),
+				new west.tax.Bracket(27000m, .28m),
+				new west.tax.Bracket(29000m, .27m),
+				new west.tax.Bracket(31000m, .26m),
+				new west.tax.Bracket(33000m, .25m),
+				new west.tax.Bracket(35000m, .24m),
+				new west.tax.Bracket(37000m, .23m),
+				new west.tax.Bracket(39000m, .22m),
+				new west.tax.Bracket(41000m, .21m),
+				new west.tax.Bracket(43000m, .2m));
+
+
+		public System.Collections.Generic.Dictionary<MaritalStatus, west.tax.CreditFormula> AeicFormulas
+		{
+			get { return mAeicFormulas; }
+			set { mAeicFormulas = value; }
+		}
+		protected System.Collections.Generic.Dictionary<MaritalStatus, west.tax.CreditFormula> mAeicFormulas = new System.Collections.Generic.Dictionary<MaritalStatus, west.tax.CreditFormula>();
+
+		public decimal CtcCredit
+		{
+			get { return mCtcCredit; }
+			set { mCtcCredit = value; }
+		}
+		protected decimal mCtcCredit = 1000.0m;
+
+		public decimal CtcRefundThreshhold
+		{
+			get { return mCtcRefundThreshhold; }
+			set { mCtcRefundThreshhold = value; }
+		}
+		protected decimal mCtcRefundThreshhold = 3000.0m;
+
+		public decimal CtcRefundRate
+		{
+			get { return mCtcRefundRate; }
+			set { mCtcRefundRate = value; }
+		}
+		protected decimal mCtcRefundRate = 0.15m;
+
+		public decimal PersonalExemption
+		{
+			get { return mPersonalExemption; }
+			set { mPersonalExemption = value; }
+		}
+		protected decimal mPersonalExemption = 3650.0m;
+
+		public decimal FicaRate
+		{
+			get { return mFicaRate; }
+			set { mFicaRate = value; }
+		}
+		/// <summary>
+		/// This rate applies only up to FicaBasis; the employee and employer shares together make
+		/// up SelfEmpRate (2 × 0.062 = 0.124).
+		/// </summary>
+		protected decimal mFicaRate = 0.062m;
+
+		public decimal FicaBasis
+		{
+			get { return mFicaBasis; }
+			set { mFicaBasis = value; }
+		}
+		protected decimal mFicaBasis = 106800.0m;
+
+		public decimal MedicareWageRate
+		{
+			get { return mMedicareWageRate; }
+			set { mMedicareWageRate = value; }
+		}
+		/// <summary>
+		/// This is half of MedicareSelfEmpRate (2 × 0.0145 = 0.029), since a self-employed filer
+		/// pays both shares.
+		/// </summary>
+		protected decimal mMedicareWageRate = 0.0145m;
+
+		public decimal SelfEmpFloor
+		{
+			get { return mSelfEmpFloor; }
+			set { mSelfEmpFloor = value; }
+		}
+		protected decimal mSelfEmpFloor = 400.0m;
+
+		public decimal SelfEmpHeaInsDed
+		{
+			get { return mSelfEmpHeaInsDed; }
+			set { mSelfEmpHeaInsDed = value; }
+		}
+		/// <summary>
+		/// At 1.0 the whole amount of self-employed health insurance is deductible.
+		/// </summary>
+		protected decimal mSelfEmpHeaInsDed = 1.0m;
+
+		public decimal SelfEmpRate
+		{
+			get { return mSelfEmpRate; }
+			set { mSelfEmpRate = value; }
+		}
+		protected decimal mSelfEmpRate = 0.124m;
+
+		public decimal SelfEmpNetMult
+		{
+			get { return mSelfEmpNetMult; }
+			set { mSelfEmpNetMult = value; }
+		}
+		/// <summary>
+		/// Scaling by 0.9235 = 1 − 0.0765 removes the employer half of the combined 0.153 rate
+		/// before self-employment tax is figured.
+		/// </summary>
+		protected decimal mSelfEmpNetMult = 0.9235m;
+
+		public decimal MedicareSelfEmpRate
+		{
+			get { return mMedicareSelfEmpRate; }
+			set { mMedicareSelfEmpRate = value; }
+		}
+		protected decimal mMedicareSelfEmpRate = 0.029m;
+
+		public decimal ElderlyBlindStdExemptionMarried
+		{
+			get { return mElderlyBlindStdExemptionMarried; }
+			set { mElderlyBlindStdExemptionMarried = value; }
+		}
+		protected decimal mElderlyBlindStdExemptionMarried = 1100.0m;
+
+		public decimal ElderlyBlindStdExemptionUnmarried
+		{
+			get { return mElderlyBlindStdExemptionUnmarried; }
+			set { mElderlyBlindStdExemptionUnmarried = value; }
+		}
+		protected decimal mElderlyBlindStdExemptionUnmarried = 1400.0m;
+
+		public decimal EicInvestCap
+		{
+			get { return mEicInvestCap; }
+			set { mEicInvestCap = value; }
+		}
+		protected decimal mEicInvestCap = 3100.0m;
+
+		public System.Collections.Generic.Dictionary<EicFormulaType,CreditFormula> EicFormulas
+		{
+			get { return mEicFormulas; }
+			set { mEicFormulas = value; }
+		}
+		protected System.Collections.Generic.Dictionary<EicFormulaType, CreditFormula> mEicFormulas = new System.Collections.Generic.Dictionary<EicFormulaType, CreditFormula>();
+
+		public System.Collections.Generic.Dictionary<FilingStatus, FilingStatusData> FilingStatusData
+		{
+			get { return mFilingStatusData; }
+			set { mFilingStatusData = value; }
+		}
+		protected System.Collections.Generic.Dictionary<FilingStatus, FilingStatusData> mFilingStatusData = new System.Collections.Generic.Dictionary<FilingStatus, FilingStatusData>();
+
+		public decimal LowestCapGainsRate
+		{
+			get { return mLowestCapGainsRate; }
+			set { mLowestCapGainsRate = value; }
+		}
+		protected decimal mLowestCapGainsRate = 0.0m;
+
+		public decimal ShortTermCapGainsRate
+		{
+			get { return mShortTermCapGainsRate; }
+			set { mShortTermCapGainsRate = value; }
+		}
+		protected decimal mShortTermCapGainsRate = 0.15m;
+
+		public decimal LongTermCapGainsRate
+		{
+			get { return mLongTermCapGainsRate; }
+			set { mLongTermCapGainsRate = value; }
+		}
+		protected decimal mLongTermCapGainsRate = 0.05m;
+
+		public decimal Urecap1250GainsRate
+		{
+			get { return mUrecap1250GainsRate; }
+			set { mUrecap1250GainsRate = value; }
+		}
+		protected decimal mUrecap1250GainsRate = 0.25m;
+
+		public decimal[] CccRate
+		{
+			get { return mCccRate; }
+			set { mCccRate = value; }
+		}
+		/// <summary>
+		/// Index 0 holds one qualifying person and index 1 two or more, paired with CccBase; the
+		/// largest credit is 0.35 × 3000 = 1050 or 0.35 × 6000 = 2100.
+		/// </summary>
+		protected decimal[] mCccRate = new decimal[] { 0.35m, 0.35m };
+
+		public decimal[] CccBase
+		{
+			get { return mCccBase; }
+			set { mCccBase = value; }
+		}
+		/// <summary>
+		/// These are the caps on expenses that count toward the credit, and their order must match
+		/// CccRate.
+		/// </summary>
+		protected decimal[] mCccBase = new decimal[] { 3000.0m, 6000.0m };
+
+
+	}
+}

@@ -1,0 +1,75 @@
+using System.Collections.Generic;
+
+namespace west.tax.us.y2011
+{
+    /**
+      * This class holds the data associated with a particular state and year.  For data
+      * that is always an array, the codes are always 0-relative and always go from lowest to
+      * highest .  For data that is sometimes singular and sometimes an array (e.g. tax rates),
+      * arrays will be 1-relative and will always have one more entry than the highest possible code.
+      * (This is so it can also represent the higher levels of tax.)
+      */
+    public interface ITaxData
+    {
+        // See: http://kb.irs.gov/faq.aspx?code=TXW029
+
+        //20XX Withholding tables:
+
+        // Indexed by Marital status. Periods are semi-monthly, for all others the index is the withholding allowances, with special case for > 10
+        Dictionary<MaritalStatus, TaxRateSchedule> WithholdingTables { get; }
+        
+        // The withholding allowances are useful for determining the row to use in the table.
+        decimal WhAllowance { get; }
+
+        // $1,500 for 1, $3,000 otherwise
+        TaxRateSchedule Cdcc { get; }
+
+        // http://www.bankrate.com/brm/news/pf/peak-picking-your-marginal-tax-rate-a1.asp -- state dependent?
+        decimal Urecap1250GainsRate { get; }
+
+        //http://www.law.cornell.edu/uscode/26/24.html
+        decimal FicaRate { get; }
+
+        //http://www.irs.gov/publications/p596/
+        // Indexed by MaritalStatus.  0 indicates could claim as qualifying child,
+        // 1 indicates could not.
+        Dictionary<MaritalStatus, CreditFormula> AeicFormulas { get; }
+
+        /// <summary>
+        /// CccBase is always an array, so by the header rule its index starts at 0 and entries run
+        /// from lowest to highest.
+        /// </summary>
+        decimal[] CccBase { get; }
+        /// <summary>
+        /// Rates are decimal, so a fraction such as 0.1 is held exactly and multiplying it by a
+        /// dollar amount adds no binary rounding error.
+        /// </summary>
+        decimal MedicareWageRate { get; }
+
+        // EIC is indexed by the number of kids.
+        Dictionary<EicFormulaType, CreditFormula> EicFormulas { get; }
+        decimal ElderlyBlindStdExemptionUnmarried { get; }
+        decimal CtcRefundRate { get; }
+        decimal MedicareSelfEmpRate { get; }
+        /// <summary>
+        /// Reading a FilingStatus that has no entry through the indexer throws
+        /// KeyNotFoundException, so every status in use needs an entry.
+        /// </summary>
+        Dictionary<FilingStatus, FilingStatusData> FilingStatusData { get; }
+        decimal CtcCredit { get; }
+        decimal[] CccRate { get; }
+        decimal SelfEmpHeaInsDed { get; }
+
+        // FICA
+        decimal SelfEmpRate { get; }
+        decimal ElderlyBlindStdExemptionMarried { get; }
+        decimal SelfEmpFloor { get; }
+        decimal SelfEmpNetMult { get; }
+        decimal LowestCapGainsRate { get; }
+        decimal CtcRefundThreshhold { get; }
+        decimal PersonalExemption { get; }
+        decimal FicaBasis { get; }
+        decimal EicInvestCap { get; }
+        decimal LongTermCapGainsRate { get; }
+    }
+}

@@ -1,0 +1,356 @@
+using System.Collections.Generic;
+
+namespace west.tax.us.y2015
+{
+	/// <summary>
+	/// One instance holds every parameter for this tax year. Calculations read these values and
+	/// must not change them, because the same object is shared by all callers through GetInstance.
+	/// </summary>
+	public class TaxData2016e : ITaxData
+	{
+		protected static TaxData2016e mTaxDataInstance;
+		protected decimal mSelfEmpNetMult;
+		protected decimal mCtcRefundThreshhold;
+		protected decimal mEicInvestCap;
+		protected decimal mMedicalDeductionCap;
+		protected decimal mSelfEmpFloor;
+		protected decimal mMedicareSelfEmpRate;
+		protected decimal mElderlyBlindStdExemptionUnmarried;
+		protected decimal mElderlyBlindStdExemptionMarried;
+		protected TaxRateSchedule mCdcc;
+		protected decimal mSelfEmpRate;
+		protected decimal mFicaBasis;
+		protected decimal mPersonalExemption;
+		protected decimal mFicaRate;
+		protected decimal mCtcCredit;
+		protected decimal mUrecap1250GainsRate;
+		protected decimal mCtcRefundRate;
+		protected decimal mSelfEmpHeaInsDed;
+		protected decimal mMedicareWageRate;
+
+		public decimal SelfEmpNetMult { get { return mSelfEmpNetMult; } set { mSelfEmpNetMult = value; } }
+		public decimal CtcRefundThreshhold { get { return mCtcRefundThreshhold; } set { mCtcRefundThreshhold = value; } }
+		public decimal EicInvestCap { get { return mEicInvestCap; } set { mEicInvestCap = value; } }
+		public Dictionary<int, EarnedIncomeCreditFormula> EicFormulas { get { return mEicFormulas; } set { mEicFormulas = value; } }
+		public decimal[] CccRate { get { return mCccRate; } set { mCccRate = value; } }
+		public decimal MedicalDeductionCap { get { return mMedicalDeductionCap; } set { mMedicalDeductionCap = value; } }
+		public decimal SelfEmpFloor { get { return mSelfEmpFloor; } set { mSelfEmpFloor = value; } }
+		public Dictionary<MaritalStatus, TaxRateSchedule> WithholdingTables { get { return mWithholdingTables; } set { mWithholdingTables = value; } }
+		public decimal MedicareSelfEmpRate { get { return mMedicareSelfEmpRate; } set { mMedicareSelfEmpRate = value; } }
+		public decimal ElderlyBlindStdExemptionUnmarried { get { return mElderlyBlindStdExemptionUnmarried; } set { mElderlyBlindStdExemptionUnmarried = value; } }
+		public decimal ElderlyBlindStdExemptionMarried { get { return mElderlyBlindStdExemptionMarried; } set { mElderlyBlindStdExemptionMarried = value; } }
+		public TaxRateSchedule Cdcc { get { return mCdcc; } set { mCdcc = value; } }
+		public decimal SelfEmpRate { get { return mSelfEmpRate; } set { mSelfEmpRate = value; } }
+		public decimal FicaBasis { get { return mFicaBasis; } set { mFicaBasis = value; } }
+		public decimal[] CccBase { get { return mCccBase; } set { mCccBase = value; } }
+		public decimal PersonalExemption { get { return mPersonalExemption; } set { mPersonalExemption = value; } }
+		public decimal FicaRate { get { return mFicaRate; } set { mFicaRate = value; } }
+		public Dictionary<FilingStatus, FilingStatusData> FilingStatusData { get { return mFilingStatusData; } set { mFilingStatusData = value; } }
+		public decimal CtcCredit { get { return mCtcCredit; } set { mCtcCredit = value; } }
+		public decimal Urecap1250GainsRate { get { return mUrecap1250GainsRate; } set { mUrecap1250GainsRate = value; } }
+		public decimal CtcRefundRate { get { return mCtcRefundRate; } set { mCtcRefundRate = value; } }
+		public Dictionary<MaritalStatus, CreditFormula> AeicFormulas { get { return mAeicFormulas; } set { mAeicFormulas = value; } }
+		public decimal SelfEmpHeaInsDed { get { return mSelfEmpHeaInsDed; } set { mSelfEmpHeaInsDed = value; } }
+		public decimal MedicareWageRate { get { return mMedicareWageRate; } set { mMedicareWageRate = value; } }
+
+		protected Dictionary<int, EarnedIncomeCreditFormula> mEicFormulas = new Dictionary<int, EarnedIncomeCreditFormula>();
+		protected decimal[] mCccRate = new decimal[] { 2M, };
+		protected Dictionary<MaritalStatus, TaxRateSchedule> mWithholdingTables = new Dictionary<MaritalStatus, TaxRateSchedule>();
+		protected decimal[] mCccBase = new decimal[] { };
+		protected Dictionary<FilingStatus, FilingStatusData> mFilingStatusData = new Dictionary<FilingStatus, FilingStatusData>();
+		protected Dictionary<MaritalStatus, CreditFormula> mAeicFormulas = new Dictionary<MaritalStatus, CreditFormula>();
+
+		protected TaxData2016e()
+		{
+			#region Flat rate taxes
+
+			// Wages above this amount are not subject to FicaRate or SelfEmpRate. At 0.062 the
+			// largest employee share is 118,500 x 0.062 = 7,347.
+			mFicaBasis = 118500.00M;
+			mFicaRate = 0.062M;
+			// This is twice the 0.062 employee share, because the self-employed pay both the
+			// employee and employer halves. It applies only up to FicaBasis.
+			mSelfEmpRate = 0.124M;
+			mSelfEmpFloor = 400.00M;
+			// Half of the combined self-employment rate (0.124 + 0.029 = 0.153) is taken off
+			// before the tax applies, so 1 - 0.0765 = 0.9235. For example, 10,000 of net earnings
+			// leaves 9,235 subject to self-employment tax.
+			mSelfEmpNetMult = 0.9235M;
+			// A factor of 1.00 means the full amount of self-employed health insurance is
+			// deductible.
+			mSelfEmpHeaInsDed = 1.00M;
+			mMedicalDeductionCap = 0.10M;
+			mMedicareWageRate = 0.0145M;
+			// This is twice MedicareWageRate (2 x 0.0145) for the same reason as SelfEmpRate.
+			mMedicareSelfEmpRate = 0.029M;
+
+			#endregion
+
+			#region Christmas Tree Credits
+
+			mPersonalExemption = 4050.00M;
+			mCtcCredit = 1000.00M;
+			mCtcRefundThreshhold = 3000.00M;
+			mCtcRefundRate = 0.15M;
+			mElderlyBlindStdExemptionUnmarried = 1550.00M;
+			mElderlyBlindStdExemptionMarried = 1250.00M;
+			mUrecap1250GainsRate = 0.25M;
+			mEicInvestCap = 3400.00M;
+
+			EarnedIncomeCreditFormula eic;
+			Dictionary<MaritalStatus, decimal> ecap;
+
+			// The keys are the number of qualifying children, and only 0 to 3 exist. Looking up
+			// any other key throws KeyNotFoundException.
+			mEicFormulas[3] = eic = new EarnedIncomeCreditFormula
+			{
+				PhaseInRate = 0.45M,
+				PhaseOutRate = 0.2106M,
+				MaxCredit = 6269.00M,
+				EarnedIncomeCap = ecap = new Dictionary<MaritalStatus, decimal>
+				{
+					{ MaritalStatus.SINGLE, 47955.00M },
+					{ MaritalStatus.MARRIED, 53505.00M },
+				},
+			};
+
+			mEicFormulas[2] = eic = new EarnedIncomeCreditFormula
+			{
+				PhaseInRate = 0.40M,
+				PhaseOutRate = 0.2106M,
+				MaxCredit = 5572.00M,
+				EarnedIncomeCap = ecap = new Dictionary<MaritalStatus, decimal>
+				{
+					{ MaritalStatus.SINGLE, 44648.00M },
+					{ MaritalStatus.MARRIED, 50198.00M },
+				},
+			};
+
+			mEicFormulas[1] = eic = new EarnedIncomeCreditFormula
+			{
+				PhaseInRate = 0.34M,
+				PhaseOutRate = 0.1598M,
+				MaxCredit = 3373.00M,
+				EarnedIncomeCap = ecap = new Dictionary<MaritalStatus, decimal>
+				{
+					{ MaritalStatus.SINGLE, 39296.00M },
+					{ MaritalStatus.MARRIED, 44846.00M },
+				},
+			};
+
+			// With no children the phase-in and phase-out rates are equal. MaxCredit 506 / 0.0765
+			// is about 6,614 of earnings before the credit stops growing.
+			mEicFormulas[0] = eic = new EarnedIncomeCreditFormula
+			{
+				PhaseInRate = 0.0765M,
+				PhaseOutRate = 0.0765M,
+				MaxCredit = 506.00M,
+				EarnedIncomeCap = ecap = new Dictionary<MaritalStatus, decimal>
+				{
+					{ MaritalStatus.SINGLE, 14880.00M },
+					{ MaritalStatus.MARRIED, 20430.00M },
+				},
+			};
+
+			// CccBase and CccRate are read as parallel arrays, so they must keep the same length.
+			// This assignment replaces the placeholder values set in the field initializers.
+			mCccBase = new decimal[]
+			{
+				3000.00M,
+				6000.00M,
+			};
+
+			mCccRate = new decimal[]
+			{
+				0.35M,
+				0.35M,
+			};
+
+			#endregion
+
+			#region Child care tax tables
+
+			// Brackets are listed in ascending order of income. The rate drops by 0.01 for each
+			// 2,000 above 15,000, from 0.35 down to a floor of 0.20 starting at 43,000.
+			mCdcc = new TaxRateSchedule(
+				new Bracket(0.00M, 0.35M),
+				new Bracket(15000.00M, 0.34M),
+				new Bracket(17000.00M, 0.33M),
+				new Bracket(19000.00M, 0.32M),
+				new Bracket(21000.00M, 0.31M),
+				new Bracket(23000.00M, 0.30M),
+				new Bracket(25000.00M, 0.29M),
+				new Bracket(27000.00M, 0.28M),
+				new Bracket(29000.00M, 0.27M),
+				new Bracket(31000.00M, 0.26M),
+				new Bracket(33000.00M, 0.25M),
+				new Bracket(35000.00M, 0.24M),
+				new Bracket(37000.00M, 0.23M),
+				new Bracket(39000.00M, 0.22M),
+				new Bracket(41000.00M, 0.21M),
+				new Bracket(43000.00M, 0.20M)
+			);
+
+			#endregion
+
+			#region Withholding tables
+
+			// Only SINGLE and MARRIED have tables. Looking up any other MaritalStatus throws
+			// KeyNotFoundException.
+			mWithholdingTables.Add (MaritalStatus.SINGLE, new TaxRateSchedule (
+				new Bracket (0.00M, 0.00M),
+				new Bracket (188.00M, 0.10M),
+				new Bracket (960.00M, 0.15M),
+				new Bracket (3325.00M, 0.25M),
+				new Bracket (7783.00M, 0.28M),
+				new Bracket (16033.00M, 0.33M),
+				new Bracket (34633.00M, 0.35M),
+				new Bracket (34775.00M, 0.396M)
+			));
+
+			mWithholdingTables.Add (MaritalStatus.MARRIED, new TaxRateSchedule (
+				new Bracket (0.00M, 0.00M),
+				new Bracket (713.00M, 0.10M),
+				new Bracket (2258.00M, 0.15M),
+				new Bracket (6988.00M, 0.25M),
+				new Bracket (13371.00M, 0.28M),
+				new Bracket (20000.00M, 0.33M),
+				new Bracket (35158.00M, 0.35M),
+				new Bracket (39625.00M, 0.396M)
+			));
+			#endregion
+			#region Filing status data
+
+			// This goes through the FilingStatusData property, so it writes to mFilingStatusData.
+			// Only the four statuses set here exist, and a lookup for any other status throws
+			// KeyNotFoundException.
+			FilingStatusData[FilingStatus.SINGLE] = new FilingStatusData
+			{
+				AmtPhaseoutStart = 119700.00M,
+				FicaWkshtLine10 = 9000.00M,
+				AmtCeiling = 335300.00M,
+				AmtExemption = 53900.00M,
+				ItemDedThresh = 259400.00M,
+				CtcPhaseout = 75000.00M,
+				FicaWkshtLine8 = 25000.00M,
+				StandardDeduction = 6300.00M,
+				CapitalLossCap = 3000.00M,
+				ExemptionCap = 381900.00M,
+				ExemptionPhaseout = 259400.00M,
+				AmtLine30Cap = 186300.00M,
+				AmtLine30Reduction = 3726.00M,
+				IncomeTaxSchedule = new TaxRateSchedule(
+					new Bracket(0.00M, 0.10M),
+					new Bracket(9275.00M, 0.15M),
+					new Bracket(37650.00M, 0.25M),
+					new Bracket(91150.00M, 0.28M),
+					new Bracket(190150.00M, 0.33M),
+					new Bracket(413350.00M, 0.35M),
+					new Bracket(415050.00M, 0.396M)
+				),
+				AdditionalMedicareBracket = new Bracket(200000.00M, 0.009M),
+				UnearnedIncomeMedicareContributionBracket = new Bracket(200000.00M, 0.038M),
+			};
+
+			FilingStatusData[FilingStatus.MARRIED_FILING_JOINTLY] = new FilingStatusData
+			{
+				AmtPhaseoutStart = 159700.00M,
+				FicaWkshtLine10 = 12000.00M,
+				AmtCeiling = 494900.00M,
+				AmtExemption = 83800.00M,
+				ItemDedThresh = 311300.00M,
+				CtcPhaseout = 110000.00M,
+				FicaWkshtLine8 = 32000.00M,
+				StandardDeduction = 12600.00M,
+				CapitalLossCap = 3000.00M,
+				ExemptionCap = 433800.00M,
+				ExemptionPhaseout = 311300.00M,
+				AmtLine30Cap = 186300.00M,
+				AmtLine30Reduction = 3726.00M,
+				IncomeTaxSchedule = new TaxRateSchedule(
+					new Bracket(0.00M, 0.10M),
+					new Bracket(18550.00M, 0.15M),
+					new Bracket(75300.00M, 0.25M),
+					new Bracket(151900.00M, 0.28M),
+					new Bracket(231450.00M, 0.33M),
+					new Bracket(413350.00M, 0.35M),
+					new Bracket(466950.00M, 0.396M)
+				),
+				AdditionalMedicareBracket = new Bracket(250000.00M, 0.009M),
+				UnearnedIncomeMedicareContributionBracket = new Bracket(250000.00M, 0.038M),
+			};
+
+			FilingStatusData[FilingStatus.MARRIED_FILING_SEPARATELY] = new FilingStatusData
+			{
+				AmtPhaseoutStart = 79850.00M,
+				FicaWkshtLine10 = 9000.00M,
+				AmtCeiling = 247450.00M,
+				AmtExemption = 41900.00M,
+				ItemDedThresh = 155650.00M,
+				CtcPhaseout = 55000.00M,
+				FicaWkshtLine8 = 25000.00M,
+				StandardDeduction = 6300.00M,
+				CapitalLossCap = 1500.00M,
+				ExemptionCap = 216900.00M,
+				ExemptionPhaseout = 155650.00M,
+				AmtLine30Cap = 93150.00M,
+				AmtLine30Reduction = 1863.00M,
+				IncomeTaxSchedule = new TaxRateSchedule(
+					new Bracket(0.00M, 0.10M),
+					new Bracket(9275.00M, 0.15M),
+					new Bracket(37650.00M, 0.25M),
+					new Bracket(75950.00M, 0.28M),
+					new Bracket(115725.00M, 0.33M),
+					new Bracket(206675.00M, 0.35M),
+					new Bracket(233475.00M, 0.396M)
+				),
+				AdditionalMedicareBracket = new Bracket(125000.00M, 0.009M),
+				UnearnedIncomeMedicareContributionBracket = new Bracket(125000.00M, 0.038M),
+			};
+
+			FilingStatusData[FilingStatus.HEAD_OF_HOUSEHOLD] = new FilingStatusData
+			{
+				AmtPhaseoutStart = 119700.00M,
+				FicaWkshtLine10 = 9000.00M,
+				AmtCeiling = 335300.00M,
+				AmtExemption = 53900.00M,
+				ItemDedThresh = 285350.00M,
+				CtcPhaseout = 75000.00M,
+				FicaWkshtLine8 = 25000.00M,
+				StandardDeduction = 9300.00M,
+				CapitalLossCap = 3000.00M,
+				ExemptionCap = 407850.00M,
+				ExemptionPhaseout = 285350.00M,
+				AmtLine30Cap = 186300.00M,
+				AmtLine30Reduction = 3726.00M,
+				IncomeTaxSchedule = new TaxRateSchedule(
+					new Bracket(0.00M, 0.10M),
+					new Bracket(13250.00M, 0.15M),
+					new Bracket(50400.00M, 0.25M),
+					new Bracket(130150.00M, 0.28M),
+					new Bracket(215800.00M, 0.33M),
+					new Bracket(413350.00M, 0.35M),
+					new Bracket(441000.00M, 0.396M)
+				),
+				AdditionalMedicareBracket = new Bracket(200000.00M, 0.009M),
+				UnearnedIncomeMedicareContributionBracket = new Bracket(200000.00M, 0.038M),
+			};
+			#endregion
+
+		}
+
+		/// <summary>
+		/// Creates the instance on the first call and returns that same object on every later call.
+		/// </summary>
+		public static TaxData2016e GetInstance()
+		{
+			if (mTaxDataInstance == null)
+			{
+				mTaxDataInstance = new TaxData2016e();
+			}
+			return mTaxDataInstance;
+		}
+
+	}
+
+}

@@ -1,0 +1,169 @@
+using System;
+using NUnit.Framework;
+using west.support.util;
+using west.tax;
+
+namespace west.tax.us.Test
+{
+    [TestFixture]
+    public class UsTaxUnitTest
+    {
+        /// <summary>
+        /// Holds the test context that the framework may assign through the property below.
+        /// </summary>
+        private TestContext testContextInstance;
+        public TestContext TestContext
+        {
+            get { return testContextInstance; }
+            set { testContextInstance = value; }
+        }
+
+        public UsTaxUnitTest ()
+		{
+		}
+
+		[Test]
+		public void BZ2859()
+		{
+			// The master calculator builds its own case, so the year and partners are set on that
+			// case directly.
+			var mtc = new MasterTaxCalculator ();
+
+			mtc.SupportCase.Year = 2014;
+			// Joint filing with only Partner1 self-employed. The spouse's self-employment tax must
+			// then come out as zero.
+			mtc.SupportCase.PrimaryRelationship.Partner1.Settings.FilingStatus = mtc.SupportCase.PrimaryRelationship.Partner2.Settings.FilingStatus = FilingStatus.MFJ;
+			mtc.SupportCase.PrimaryRelationship.Partner1.SelfEmployedIncome = 100000;
+			mtc.Calculate ();
+
+			// The package is read for P2, the spouse, and cast to the 2014 package type to reach
+			// the payroll figures.
+			var taxpackage = (y2014.TaxPackage2014)mtc.TaxPackageForParter (mtc.SupportCase.P2).UsTaxPackage;
+
+			Assert.IsTrue (taxpackage.SpousePayrollSeTaxes.SelfEmploymentTaxes == 0, "Spouse SE not zero, {0}", taxpackage.SpousePayrollSeTaxes.SelfEmploymentTaxes);
+		}
+
+		/// <summary>
+		/// Reads a form line and rounds it to a whole number so that cent-level differences do not
+		/// affect a comparison.
+		/// </summary>
+		private double FormValue(TaxPackage tp, string formName, ushort FormLine)
+		{
+			return Math.Round( Convert.ToDouble(tp.Forms [formName].Lines [FormLine].Value));
+		}
+
+        [Test]
+        public void Test401KDeduction()
+        {
+            var cm = support.CaseModel.GetTaxesOnlyModel();
+            var sc = cm.SupportCase;
+            // Amounts are given in exponent form: 400,000 of wages, 50,000 of pre-tax health
+            // insurance and 10,000 of voluntary retirement.
+            var wages = 40e4m;
+            var hhInsr = 5e4m;
+            var vol401K = 1e4m;
+
+            sc.PrimaryRelationship.Partner1.Wages = wages;
+            sc.PrimaryRelationship.Partner1.HealthInsurancePreTaxWageDed = hhInsr;
+            sc.PrimaryRelationship.Partner1.VoluntaryRetirement = vol401K;
+
+            cm.Calculate();
+
+            // Payroll wages drop only by the health insurance, giving 350,000. Income tax wages
+            // also drop by the retirement amount, giving 340,000.
+            Assert.IsTrue(sc.PrimaryRelationship.Partner1.PayrollTaxableWages == wages - hhInsr, "Paryoll taxable wages not correct");
+            Assert.IsTrue(sc.PrimaryRelationship.Partner1.TaxableWages == wages - vol401K - hhInsr, "Paryoll taxable wages not correct");
+
+        }
+
+        [Test]
+        public void TestStudentLoanInterest()
+        {
+            var cm = support.CaseModel.GetTaxesOnlyModel();
+            var p1 = cm.SupportCase.PrimaryRelationship.Partner1;
+
+            p1.StudentLoanInterest = 25000;
+            p1.Wages = 35000;
+
+            cm.Calculate();
+
+            Func<decimal> calcValue = () => 
+
+                (decimal)cm.Results.Finances.P1Finances.TaxPackage.UsTaxPackage.Forms [y2013.Form1040.FormName].Lines[y2013.Form1040.L33].Value
+            ;
+            
+            // At 35,000 of wages the interest deduction is not expected to equal 2,500 exactly.
+            Assert.IsFalse(calcValue() == 2500, "$2,500 limitation");
+
+            p1.Wages = 100000;
+            cm.Calculate();
+
+            // Raising wages to 100,000 should phase the deduction down below 2,500.
+            Assert.IsTrue(calcValue() < 2500, "Deduction reduction");
+
+            (cm.SupportCase.P1Settings as support.PartnerSettings).FilingStatus =
+                (cm.SupportCase.P2Settings as support.PartnerSettings).FilingStatus =
+                    FilingStatus.MFJ;
+
+            cm.Calculate();
+
+            // Under joint filing, with the same 100,000 of wages, the amount should still differ
+            // from exactly 2,500.
+            Assert.IsFalse(calcValue() == 2500, "MFJ Case");
+        }
+
+        [Test]
+        public void BZ3206Test()
+        {
+            var cm = support.CaseModel.GetTaxesOnlyModel();
+            var p1 = cm.SupportCase.PrimaryRelationship.Partner1;
+
+            p1.Wages = 100000;
+
+            p1.MedicalExpenses = 100000;
+
+            cm.SupportCase.Year = 2016;
+            // The partner is born in 1950. Both 2016 and 2017 are expected to use a 7.5% floor on
+            // medical expenses.
+            cm.SupportCase.P1.DateOfBirth = new DateTime(1950, 1, 1);
+            cm.Calculate();
+
+            Func<decimal> result = () => ((decimal)cm.Results.Finances.P1Finances.TaxPackage.UsTaxPackage.Forms[y2013.SchedA.FormName].Lines[y2013.SchedA.L3].Value);
+            // The expected value is recomputed after each Calculate as 7.5% of line 2, so it
+            // follows the current year's result.
+            Func<decimal> expected = () => 0.075m * ((decimal)cm.Results.Finances.P1Finances.TaxPackage.UsTaxPackage.Forms[y2013.SchedA.FormName].Lines[y2013.SchedA.L2].Value);
+
+            Assert.AreEqual(result(), expected(), "Should be 7.5% deduction in 2016");
+
+            cm.SupportCase.Year = 2017;
+            cm.Calculate();
+
+            Assert.AreEqual(result(), expected(), "Should be 7.5% deduction in 2017");
+        }
+        [Test]
+        public void BZ2240()
+        {
+            var cm = support.CaseModel.GetTaxesOnlyModel();
+
+            cm.SupportCase.P1Settings.DeductionMethod = DeductionMethod.StandardDeductionMethod;
+
+            cm.Calculate();
+
+            // Even with the standard deduction chosen, Schedule A's line 24 flag is read as true
+            // while the reported Deduction figure is 0.
+            var itemizeCalc = (bool)cm.Results.Finances.P1Finances.TaxPackage.UsTaxPackage.Forms [y2013.SchedA.FormName] [y2013.SchedA.L24].Value;
+
+            Assert.AreEqual(0m, cm.Results.Finances.P1Finances.TaxPackage.UsTaxPackage.getTaxFigure("Deduction"));
+            Assert.IsTrue(itemizeCalc);
+        }
+
+        [Test]
+        public void TestTaxDataAsJson()
+        {
+            var cm = support.CaseModel.GetTaxesOnlyModel();
+
+            // This test only prints the loaded tax data as JSON. It has no assertion.
+            System.Console.WriteLine(TaxCalculator.LoadedTaxDataAsJson);
+        }
+    }
+}
