@@ -2,6 +2,7 @@ using LitJson;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -14,9 +15,9 @@ namespace CIAM_Module
         private string _accessToken;
         private string _versionName;
 
-        const string URI_GET_REGISTRATIONINFO = "https://registration-info.api.example/prod";
-        const string URI_UPDATE_ACTIVATIONSERVER = "https://activation-server.api.example/test";     
-        const string URI_UPDATE_CISROLE = "https://cis-role.api.example/test";
+        static readonly string URI_GET_REGISTRATIONINFO = ConfigurationManager.AppSettings["URI_POST_FETCHREGISTRATIONINFO"];
+        static readonly string URI_UPDATE_ACTIVATIONSERVER = ConfigurationManager.AppSettings["URI_POST_UPDATEACTIVATIONCOUNTER"];
+        static readonly string URI_UPDATE_CISROLE = ConfigurationManager.AppSettings["URI_POST_UPDATECISROLE"];
 
         public AWSLambda(string accessToken, string versionName) 
         { 

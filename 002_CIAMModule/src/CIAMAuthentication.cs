@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 
 namespace CIAM_Module
 {
@@ -8,7 +9,7 @@ namespace CIAM_Module
         private readonly string clientId = "YOUR_CLIENT_ID";
         private readonly string audience = "YOUR_AUDIENCE";
         private readonly string responseType = "code";
-        private readonly string redirectUri = "https://auth-nonprod.identity.example/mobile";
+        private readonly string redirectUri = ConfigurationManager.AppSettings["CIAM_REDIRECT_URI"];
         private readonly string scope = "openid";
         private string state = "";
         private string nonce = "";
@@ -17,7 +18,7 @@ namespace CIAM_Module
         private readonly string codeChallengeMethod = "S256";
         private readonly string clientSecret = "YOUR_CLIENT_SECRET";
 
-        private readonly string baseAddress = "https://auth-nonprod.identity.example/";
+        private readonly string baseAddress = ConfigurationManager.AppSettings["CIAM_BASE_ADDRESS"];
 
         public Uri GetCiamAuthenticationUrl()
         {
@@ -54,7 +55,7 @@ namespace CIAM_Module
                     { "grant_type", "authorization_code" },
                     { "code", authCode },
                     { "client_id", clientId },
-                    { "redirect_uri", "https://auth-nonprod.identity.example/mobile" },
+                    { "redirect_uri", redirectUri },
                     { "code_verifier", codeVerifier },
                     { "client_secret", clientSecret }
                 };

@@ -53,14 +53,14 @@ namespace CIAM_Module
 
             var claims = new JwtPayload() 
             {
-                { CredentialHandler.LocalTokenClaims.ActivationDate.ToString(),      !isCredExists ? DateTime.Today.ToString("dd/MM/yyyy") : GetJwtClaim(previousJwtToken, CredentialHandler.LocalTokenClaims.ActivationDate.ToString()).First() },
-                { CredentialHandler.LocalTokenClaims.ApplicationType.ToString(),     !isCredExists ? appName : GetJwtClaim(previousJwtToken, CredentialHandler.LocalTokenClaims.ApplicationType.ToString()).First() },
-                { CredentialHandler.LocalTokenClaims.Roles.ToString(),               credRoles },          
-                { CredentialHandler.LocalTokenClaims.LicenseExpiryDate.ToString(),   expiryDate },
-                { CredentialHandler.LocalTokenClaims.RegistrationKeys.ToString(),    credRegKeys },   
-                { CredentialHandler.LocalTokenClaims.RefreshExpiryDate.ToString(),   refreshExpiryDate }, 
-                { CredentialHandler.LocalTokenClaims.WestID.ToString(),              westID },   
-                { CredentialHandler.LocalTokenClaims.Version.ToString(),             version }                            
+                { CredentialHandler.LocalTokenClaims.created.ToString(),      !isCredExists ? DateTime.Today.ToString("dd/MM/yyyy") : GetJwtClaim(previousJwtToken, CredentialHandler.LocalTokenClaims.created.ToString()).First() },
+                { CredentialHandler.LocalTokenClaims.issuer.ToString(),     !isCredExists ? appName : GetJwtClaim(previousJwtToken, CredentialHandler.LocalTokenClaims.issuer.ToString()).First() },
+                { CredentialHandler.LocalTokenClaims.role.ToString(),               credRoles },          
+                { CredentialHandler.LocalTokenClaims.Product_Expire.ToString(),   expiryDate },
+                { CredentialHandler.LocalTokenClaims.serialkey.ToString(),    credRegKeys },   
+                { CredentialHandler.LocalTokenClaims.Localtoken_Expire.ToString(),   refreshExpiryDate }, 
+                { CredentialHandler.LocalTokenClaims.westid.ToString(),              westID },   
+                { CredentialHandler.LocalTokenClaims.version.ToString(),             version }                            
             };
 
             return claims;

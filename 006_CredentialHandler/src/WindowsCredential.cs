@@ -13,7 +13,7 @@ namespace CredentialHandler
     /// </summary>
     public class WindowsCredential : IWindowsCredential
     {
-        public static readonly string CFLR_LocalJWT_Name = "Cflr_Token";
+        public static readonly string CALNERA_LocalJWT_Name = "Cflr_Token";
         public static readonly string LocalToken_Username = "LicenseInfo";
 
         #region "Logging Instance"
@@ -89,7 +89,7 @@ namespace CredentialHandler
         {
             try
             {
-                mLogger.Info("CIAM ---- saving credential for " + CFLR_LocalJWT_Name);
+                mLogger.Info("CIAM ---- saving credential for " + CALNERA_LocalJWT_Name);
 
                 // Base64 is needed because the credential password is a string, while DPAPI output
                 // is arbitrary bytes.

@@ -39,7 +39,7 @@ namespace CredentialHandler
         private static JwtPayload CreateGetLocalTokenPayload(string version, List<string> roles, List<string> regKeys, List<string> westid, string mail)
         {
                 // Check whether the user has logged in previously by checking the local windows credentials
-                bool isPreviousUser = new WindowsCredential().IsCredentialExists(WindowsCredential.CFLR_LocalJWT_Name);
+                bool isPreviousUser = new WindowsCredential().IsCredentialExists(WindowsCredential.CALNERA_LocalJWT_Name);
                 // Stays empty for a first-time user; it is only filled when a stored token exists.
                 string decryptedWindowsCredentialToken = string.Empty;
                 // if the user has already logged in successfully at least once
@@ -90,7 +90,7 @@ namespace CredentialHandler
                     mLogger.Info("CIAM ---- localtoken exists");
                     // Must run before the payload is built, because token_created and an empty
                     // product_version are copied from the stored token.
-                    decryptedWindowsCredentialToken = new WindowsCredential().ReadCredential(WindowsCredential.CFLR_LocalJWT_Name);
+                    decryptedWindowsCredentialToken = new WindowsCredential().ReadCredential(WindowsCredential.CALNERA_LocalJWT_Name);
                 }
             // Generate Payload
             JwtPayload jwtPayload = new JwtPayload

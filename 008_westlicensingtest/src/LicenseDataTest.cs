@@ -12,7 +12,7 @@ namespace west.licensing.test
 			var licenseData = new LicenseData { Key = "CRCO-45YP-3CBK"};
 			// The key is checked against both a product and this ID string; both must match for it
 			// to pass.
-			Assert.IsTrue(licenseData.isValid(Product_Type.MASTER_ONLY, "1000758233"));
+			Assert.IsTrue(licenseData.isValid(Product_Type.dissomaster, "1000758233"));
 		}
 		[Test]
 		public void WestIdFromSerialKeyTest()

@@ -12,7 +12,7 @@ namespace west.licensing.test
 		[Test]
 		public void GetPersonalizationTest()
 		{
-			var license = new LicenseManager(Product_Type.MASTER_ONLY);
+			var license = new LicenseManager(Product_Type.dissomaster);
 			// Clears stored licenses first so earlier runs cannot supply the values read back
 			// below.
 			license.RemoveAllLicenses();
@@ -30,14 +30,14 @@ namespace west.licensing.test
 		public void KeyTest1()
 		{
 			string key = "XTXQ-TNTA-DXE7";
-			var license = new LicenseManager(Product_Type.DISSOmaster);
+			var license = new LicenseManager(Product_Type.dissomaster);
 			license.ValidateAndSetLicense(key);
 			Assert.IsTrue(license.Licensed);
 		}
 
 		public void SuiteLicenseTest()
 		{
-			var products = new Product_Type[] { Product_Type.DISSOmaster, Product_Type.EXECUTIONER, Product_Type.PROPERTIZER, Product_Type.MASTER_ONLY };
+			var products = new Product_Type[] { Product_Type.dissomaster, Product_Type.executioner, Product_Type.propertizer, Product_Type.dissomaster };
 			foreach (var product in products)
 			{
 				var license = new LicenseManager(product);
@@ -60,7 +60,7 @@ namespace west.licensing.test
 		[Test]
 		public void SuiteJudicialTest()
 		{
-			var license = new LicenseManager(Product_Type.DISSOmaster);
+			var license = new LicenseManager(Product_Type.dissomaster);
 			license.CheckLicense();
 
 			// This suite key is meant to cover all three judicial products.
@@ -69,56 +69,56 @@ namespace west.licensing.test
 
 			// Changing Product re-evaluates Licensed against the same key, so the suite key must
 			// stay valid.
-			license.Product = Product_Type.EXECUTIONER;
+			license.Product = Product_Type.executioner;
 			Assert.IsTrue(license.Licensed);
 
-			license.Product = Product_Type.PROPERTIZER;
+			license.Product = Product_Type.propertizer;
 			Assert.IsTrue(license.Licensed);
 		}
 		[Test]
 		public void DissoMasterOnlyTest()
 		{
-			var license = new LicenseManager(Product_Type.DISSOmaster);
+			var license = new LicenseManager(Product_Type.dissomaster);
 			license.CheckLicense();
 
 			license.ValidateAndSetLicense("YXYU-RQED-P2FQ");
 			Assert.IsTrue(license.Licensed);
 			// A single-product key must stop being licensed once another product is selected.
-			license.Product = Product_Type.EXECUTIONER;
+			license.Product = Product_Type.executioner;
 			Assert.IsFalse(license.Licensed);
-			license.Product = Product_Type.PROPERTIZER;
+			license.Product = Product_Type.propertizer;
 			Assert.IsFalse(license.Licensed);
 		}
 		[Test]
 		public void PropertizerOnlyTest()
 		{
-			var license = new LicenseManager(Product_Type.PROPERTIZER);
+			var license = new LicenseManager(Product_Type.propertizer);
 			license.CheckLicense();
 
 			license.ValidateAndSetLicense("2A25-YKBG-C6AM");
 			Assert.IsTrue(license.Licensed);
-			license.Product = Product_Type.DISSOmaster;
+			license.Product = Product_Type.dissomaster;
 			Assert.IsFalse(license.Licensed);
-			license.Product = Product_Type.EXECUTIONER;
+			license.Product = Product_Type.executioner;
 			Assert.IsFalse(license.Licensed);
 		}
 		[Test]
 		public void ExecutionerOnlyTest()
 		{
-			var license = new LicenseManager(Product_Type.EXECUTIONER);
+			var license = new LicenseManager(Product_Type.executioner);
 			license.CheckLicense();
 
 			license.ValidateAndSetLicense("CNCK-72F3-OFQ4");
 			Assert.IsTrue(license.Licensed);
-			license.Product = Product_Type.DISSOmaster;
+			license.Product = Product_Type.dissomaster;
 			Assert.IsFalse(license.Licensed);
-			license.Product = Product_Type.PROPERTIZER;
+			license.Product = Product_Type.propertizer;
 			Assert.IsFalse(license.Licensed);
 		}
 		[Test]
 		public void EvalExpirationTest()
 		{
-			var license = new LicenseManager(Product_Type.MASTER_ONLY);
+			var license = new LicenseManager(Product_Type.dissomaster);
 			// Both sides use dates only, so the time of day cannot shift the count; expiry
 			// tomorrow gives 1.
 			Assert.AreEqual((license.ExpiryDate.Date - DateTime.Now.Date).Days, license.DaysTilExpiration);
@@ -128,11 +128,11 @@ namespace west.licensing.test
 		{
 			const string contents = "{'Personal1':'','Personal2':'','WestID':'','Key':'!341345!#$5\\asdf134','Install_Date':'7/18/2018'}";
 			// A separate file name keeps this corrupt content away from the normal license file.
-			var license = new LicenseManager(Product_Type.MASTER_ONLY, "unit_test.json");
+			var license = new LicenseManager(Product_Type.dissomaster, "unit_test.json");
 			license.writeToFile(contents);
 			// Unreadable key content must make the check return false; an exception would also
 			// fail the test.
-			Assert.IsFalse(license.CheckLicense(Product_Type.DISSOmaster));
+			Assert.IsFalse(license.CheckLicense(Product_Type.dissomaster));
 		}
 
 		[Test]
@@ -144,7 +144,7 @@ namespace west.licensing.test
 			// to detect.
 			securityLib.SaveCredential(validToken, WindowsCredential.CALNERA_LocalJWT_Name);
 			Assert.IsTrue(securityLib.IsCredentialExists(WindowsCredential.CALNERA_LocalJWT_Name));
-			var ciam = new CiamLicenseManager(Product_Type.MASTER_ONLY);
+			var ciam = new CiamLicenseManager(Product_Type.dissomaster);
 			Assert.IsTrue(ciam.IsLocalTokenExisted);
 		}
 	}

@@ -114,7 +114,7 @@ namespace RegistrationUI
                                        registryInfo.Select(r => r.West_ID).ToList(),
                                        registryInfo.First().Email);
                 WindowsCredential windowsCredential = new WindowsCredential();
-                windowsCredential.SaveCredential(LoginModel, WindowsCredential.CFLR_LocalJWT_Name);
+                windowsCredential.SaveCredential(LoginModel, WindowsCredential.CALNERA_LocalJWT_Name);
                 UpdateCISRoles(registryInfo.First().Material);
                }
                catch (Exception ex)
@@ -130,7 +130,7 @@ namespace RegistrationUI
             mLogger.Info("CIAM ---- updating CIS Roles");
 
             // Always reads the email for CFLR, whatever product this instance was built for.
-            var licenseManager = new CiamLicenseManager(Product_Type.CFLR);
+            var licenseManager = new CiamLicenseManager(Product_Type.suite);
             var emailid = licenseManager.Personal3;
             var euid = Authenticator.loginResult.User.FindFirst(x => x.Type.Equals("https://tr.com/euid"))?.Value;
             // Role is trimmed and lowercased, e.g. " Gold " becomes "gold".

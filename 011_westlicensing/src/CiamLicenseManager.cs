@@ -29,9 +29,9 @@ namespace west.licensing
             if (!string.IsNullOrEmpty(jwtCredential))
             {
 
-                localToken_ProductExpire = DateTime.ParseExact(WindowsCredentialUpdate.GetJwtClaim(jwtCredential, WindowsCredential.LocalTokenClaims.Access_expire.ToString()).First(), "MM/dd/yyyy",null);
-                localToken_SerialKey = WindowsCredentialUpdate.FetchValidClaimValue(jwtCredential, Product.ToString(), WindowsCredential.LocalTokenClaims.Serial_Key.ToString()).Trim();             
-                string refresh_token_expire = WindowsCredentialUpdate.GetJwtClaim(jwtCredential, WindowsCredential.LocalTokenClaims.Refresh_expire.ToString()).First();
+                localToken_ProductExpire = DateTime.ParseExact(WindowsCredentialUpdate.GetJwtClaim(jwtCredential, WindowsCredential.LocalTokenClaims.product_expiry.ToString()).First(), "MM/dd/yyyy",null);
+                localToken_SerialKey = WindowsCredentialUpdate.FetchValidClaimValue(jwtCredential, Product.ToString(), WindowsCredential.LocalTokenClaims.serial_keys.ToString()).Trim();             
+                string refresh_token_expire = WindowsCredentialUpdate.GetJwtClaim(jwtCredential, WindowsCredential.LocalTokenClaims.token_expiry.ToString()).First();
                 DateTime refreshTokenExpiryDate = string.IsNullOrEmpty(refresh_token_expire) ? DateTime.Today.AddDays(REFRESH_DURATION_DAYS) : DateTime.ParseExact(refresh_token_expire, "MM/dd/yyyy", null);
                 isLocalTokenExpired = (refreshTokenExpiryDate - DateTime.Today).Days < 1 ? true : false;
                 isLocalTokenExisted = true;

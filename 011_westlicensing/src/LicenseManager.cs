@@ -276,7 +276,7 @@ namespace west.licensing
             }
         }
 
-        public static string Url { get { return "https://license-activation.example/"; } }
+        public static string Url { get { return ConfigurationManager.AppSettings["URI_LICENSE_ACTIVATION"]; } }
 
         public bool DisablePhoneHome { get; set; }
 

@@ -47,12 +47,12 @@ namespace CIAM.Tests
         {
             Assert.AreEqual(false, String.IsNullOrEmpty(localToken), "Failed to generate local token");
             Assert.AreEqual(email, WindowsCredentialUpdate.GetJwtClaim(localToken, WindowsCredential.LocalTokenClaims.email.ToString()).First());
-            Assert.AreEqual(productVersion, WindowsCredentialUpdate.GetJwtClaim(localToken, WindowsCredential.LocalTokenClaims.productVersion.ToString()).First());
+            Assert.AreEqual(productVersion, WindowsCredentialUpdate.GetJwtClaim(localToken, WindowsCredential.LocalTokenClaims.product_version.ToString()).First());
             // Multi-valued claims come back as a list in input order; a reordering in the token
             // would fail these equality checks.
-            Assert.AreEqual(user_roles, WindowsCredentialUpdate.GetJwtClaim(localToken, WindowsCredential.LocalTokenClaims.user_roles.ToString()));
-            Assert.AreEqual(regKeys, WindowsCredentialUpdate.GetJwtClaim(localToken,WindowsCredential.LocalTokenClaims.default_reg_keys.ToString()));
-            Assert.AreEqual(westId, WindowsCredentialUpdate.GetJwtClaim(localToken, WindowsCredential.LocalTokenClaims.westId.ToString()));
+            Assert.AreEqual(user_roles, WindowsCredentialUpdate.GetJwtClaim(localToken, WindowsCredential.LocalTokenClaims.user_role.ToString()));
+            Assert.AreEqual(regKeys, WindowsCredentialUpdate.GetJwtClaim(localToken,WindowsCredential.LocalTokenClaims.serial_keys.ToString()));
+            Assert.AreEqual(westId, WindowsCredentialUpdate.GetJwtClaim(localToken, WindowsCredential.LocalTokenClaims.westid.ToString()));
             // An unknown claim name yields an empty list rather than null or an exception, so
             // callers can count it safely.
             Assert.AreEqual(0, WindowsCredentialUpdate.GetJwtClaim(localToken, "DummyClaim").Count);
@@ -64,7 +64,7 @@ namespace CIAM.Tests
             Assert.AreEqual(false, String.IsNullOrEmpty(localToken), "Failed to generate local token");
             // Asking with the first role returns the first westId, showing the lookup pairs role
             // and westId by position.
-            Assert.AreEqual(westId.First(), WindowsCredentialUpdate.FetchValidClaimValue(localToken, user_roles.First(), WindowsCredential.LocalTokenClaims.westId.ToString()));
+            Assert.AreEqual(westId.First(), WindowsCredentialUpdate.FetchValidClaimValue(localToken, user_roles.First(), WindowsCredential.LocalTokenClaims.westid.ToString()));
         }
 
 
@@ -84,7 +84,7 @@ namespace CIAM.Tests
             user_roles[1] = "CFLR Suite";
             localToken = WindowsCredentialUpdate.GenerateLocalJwtToken(productVersion, user_roles, regKeys, westId, email);
             Assert.AreEqual(false, String.IsNullOrEmpty(localToken), "Failed to generate local token");
-            Assert.AreEqual(westId[1], WindowsCredentialUpdate.FetchValidClaimValue(localToken, user_roles[1], WindowsCredential.LocalTokenClaims.westId.ToString()));
+            Assert.AreEqual(westId[1], WindowsCredentialUpdate.FetchValidClaimValue(localToken, user_roles[1], WindowsCredential.LocalTokenClaims.westid.ToString()));
             // The list is put back because it is a field; SetUp rebuilds it anyway before the next
             // test.
             user_roles[1] = "role2";
