@@ -91,5 +91,4 @@ namespace west
     Auto = 2
   }
 
-  public delegate void UserPreferencesChangedHandler(object sender, string key);
 }

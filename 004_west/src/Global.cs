@@ -1,4 +1,3 @@
-using west.support.isd;
 using NLog;
 
 namespace west

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using west.support;
 using west.support.state;
-using west.support.isd;
-using west.support.state.conditionals;
 
 namespace west
 {
@@ -95,15 +93,13 @@ namespace west
                 ExemptionReleases er  = new ExemptionReleases();
 
                 // For each partner in turn, counts the custodial support children whose 8332
-                // release is set to Partner.Partner1.
+                // release is set to Yes.
                 int[] releases = new int[2]; // order is as in Partners array:  "Partner P1" is at index 0, Partner P2 is index 1
                 for (int i = 0; i <= 1; i++)
                 {
                     foreach(Child k in mCase.GetCustodialSupportChildren(mCase.PrimaryRelationship.Partners[i]))
                     {
-                        // The value compared against is always Partner.Partner1, whichever partner
-                        // the loop is on.
-                        if (((ChildSettings)mCase.ChildSettings[k]).User8332Release == Partner.Partner1)
+                        if (((ChildSettings)mCase.ChildSettings[k]).User8332Release == ThreeWayOption.Yes)
                         {
                             releases[i] = releases[i] + 1;
                         }

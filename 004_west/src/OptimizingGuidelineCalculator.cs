@@ -56,7 +56,7 @@ namespace west
                 // The checker case is snapshotted before the exemption settings below are changed,
                 // so it keeps the cleared releases as the default best setup.
                 checkerCase = cloneCaseWithDeepSettings(suppCase);
-                suppCase.P1Settings.ExemptionCountMethod = suppCase.P2Settings.ExemptionCountMethod = ExemptionCountMethod.IncludeDependents;
+                suppCase.P1Settings.ExemptionCountMethod = suppCase.P2Settings.ExemptionCountMethod = ExemptionCountMethod.AutomaticForDependents;
                 suppCase.FamilySupportSettings.ReleaseDependentExemptions = true;
 
                 //for future comparison for use in calculating differences in reported nsi

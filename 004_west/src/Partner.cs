@@ -356,11 +356,11 @@ namespace west
         }
 		
 		/// <summary>
-		/// Throws when a support relationship exists but CombinedChildSupport or the other
+		/// Throws when a support relationship exists but SpousalSupportOrder or the other
 		/// partner's result is missing.
 		/// </summary>
 		public decimal ChildSupportInDue { get { return (SupportRelationship == null ? 0 :
-                                                            SupportRelationship.CombinedChildSupport.PartnerResults[SupportPartner.Id].CSDue); } }
+                                                            SupportRelationship.SpousalSupportOrder.PartnerResults[SupportPartner.Id].CSOwed); } }
 		
 		[DMSerialization]
 		public decimal OtherGdlDeductions			{ get { return mOtherGdlDeductions; } 

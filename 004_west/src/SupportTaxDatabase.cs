@@ -7,6 +7,7 @@ using System.IO;
 using System.Text;
 using west.support;
 using west.util;
+using Math = System.Math;
 using west.support.state;
 using west.tax.us;
 using west.tax;
@@ -152,7 +153,7 @@ namespace west
         /// that case it logs an import error and returns false. A value that is present but not
         /// "True" or "False" still throws a FormatException.
         /// </summary>
-        private west.util.Func<string,bool> GetBoolParser(DataRow row)
+        private System.Func<string,bool> GetBoolParser(DataRow row)
         {
             return delegate(string s)
             {
@@ -172,7 +173,7 @@ namespace west
         /// A missing column gives a logged import error and zero. A value present but not numeric
         /// still throws a FormatException.
         /// </summary>
-        private west.util.Func<string, decimal> GetDecimalParser(DataRow row)
+        private System.Func<string, decimal> GetDecimalParser(DataRow row)
         {
             return delegate(string s)
             {
@@ -410,8 +411,8 @@ namespace west
 
             // Both partners get the same joint or separate setting. PopulatePartner may later
             // override MfjType for a partner whose FED_FILING is 2 or 4.
-            p1Settings.MfjType = p2Settings.MfjType = (bool.Parse(commonRow["JOINTLY"].ToString()) ? MfjType.Joint : MfjType.Separate);
-            p1Settings.StateMfjType = p2Settings.StateMfjType = (bool.Parse(commonRow["CALJOINTLY"].ToString()) ? MfjType.Joint : MfjType.Separate);
+            p1Settings.MfjType = p2Settings.MfjType = (bool.Parse(commonRow["JOINTLY"].ToString()) ? MfjType.In : MfjType.Out);
+            p1Settings.StateMfjType = p2Settings.StateMfjType = (bool.Parse(commonRow["CALJOINTLY"].ToString()) ? MfjType.In : MfjType.Out);
             supportCase.IsRdp = bool.Parse(commonRow["DMSPARTNER"].ToString());         
             // Only zero maps to method 0. Every other CALCMETHOD value maps to 1.
             supportCase.ChildSupportMethod = (ChildSupportMethod)(int.Parse(commonRow["CALCMETHOD"].ToString()) == 0 ? 0 : 1); 
@@ -443,26 +444,26 @@ namespace west
 
             p1Settings.ExemptionCountMethod =
                p2Settings.ExemptionCountMethod =
-               BoolParser("BEST_PE") ? ExemptionCountMethod.Optimize : ExemptionCountMethod.Custody;
+               BoolParser("BEST_PE") ? ExemptionCountMethod.Automatic : ExemptionCountMethod.AutomaticForDependents;
 
             supportCase.SSAdjustmentMethod = bool.Parse(commonRow["FLTSHARES"].ToString()) ?
-               SSAdjustmentMethod.Percent : SSAdjustmentMethod.Real;
+               SSAdjustmentMethod.FloatingShares : SSAdjustmentMethod.FixedShares;
 
             // The single DEDUCTBLTY flag sets both deductibility of paid support and taxability of
             // received support, for both partners.
             p1Settings.MaritalSupportPaidIsDeductible =
                 p1Settings.MaritalSupportPaidOtherMarriagesIsDeductible =
                 p2Settings.MaritalSupportPaidIsDeductible =
-                p2Settings.MaritalSupportPaidOtherMarriagesIsDeductible = bool.Parse(commonRow["DEDUCTBLTY"].ToString()) ? DeductibilityMode.Deductible : DeductibilityMode.NonDeductible;
+                p2Settings.MaritalSupportPaidOtherMarriagesIsDeductible = bool.Parse(commonRow["DEDUCTBLTY"].ToString()) ? DeductibilityMode.Deductible : DeductibilityMode.Nondeductible;
 
-            p1Settings.MaritalSupportReceivedIsTaxable = p2Settings.MaritalSupportReceivedIsTaxable = bool.Parse(commonRow["DEDUCTBLTY"].ToString()) ? TaxabilityMode.Taxable : TaxabilityMode.NonTaxable;
+            p1Settings.MaritalSupportReceivedIsTaxable = p2Settings.MaritalSupportReceivedIsTaxable = bool.Parse(commonRow["DEDUCTBLTY"].ToString()) ? TaxabilityMode.Taxable : TaxabilityMode.Nontaxable;
 
             // The DMS fields are read only for registered domestic partners. Otherwise the DP
             // settings keep their defaults.
             if (supportCase.IsRdp)
             {
-                p1Settings.DpSupportPaidIsDeductible = p2Settings.DpSupportPaidIsDeductible = bool.Parse(commonRow["DMSDEDCTBL"].ToString()) ? DeductibilityMode.Deductible : DeductibilityMode.NonDeductible;
-                p1Settings.DpSupportReceivedIsTaxable = p2Settings.DpSupportReceivedIsTaxable = bool.Parse(commonRow["DMSTAXABLE"].ToString()) ? TaxabilityMode.Taxable : TaxabilityMode.NonTaxable;
+                p1Settings.DpSupportPaidIsDeductible = p2Settings.DpSupportPaidIsDeductible = bool.Parse(commonRow["DMSDEDCTBL"].ToString()) ? DeductibilityMode.Deductible : DeductibilityMode.Nondeductible;
+                p1Settings.DpSupportReceivedIsTaxable = p2Settings.DpSupportReceivedIsTaxable = bool.Parse(commonRow["DMSTAXABLE"].ToString()) ? TaxabilityMode.Taxable : TaxabilityMode.Nontaxable;
             }
 
             // Partners are filled before children because PopulateChildren reads the CHILDREN and
@@ -474,7 +475,7 @@ namespace west
             PopulateChildren(supportCase, husbandRow, wifeRow, childRows);
 
             bool usesMaxHardship = BoolParser("HRDSHPMETH");            
-            supportCase.HardshipMethod = usesMaxHardship ? HardshipMethod.Maximum : HardshipMethod.Minimum;
+            supportCase.HardshipMethod = usesMaxHardship ? HardshipMethod.MatchCsPresumed : HardshipMethod.MatchCs;
             bool forceMaxHardship = BoolParser("FORCEMAXHS");
             supportCase.P1Settings.CalculateHardshipDeduction = supportCase.P2Settings.CalculateHardshipDeduction = forceMaxHardship;
 
@@ -574,7 +575,7 @@ namespace west
                 {
                     decimal timeWithNcp = default(decimal);
                     Partner custodian = null;
-                    west.util.Action assignWifeKid = () =>
+                    System.Action assignWifeKid = () =>
                     {
                         custodian = supportCase.P1;
                         // The custodian is the parent holding more time, and the time with the
@@ -584,7 +585,7 @@ namespace west
                         assignedToF++;
                     };
 
-                    west.util.Action assignHusbKid = () =>
+                    System.Action assignHusbKid = () =>
                     {
                         custodian = supportCase.P2;
                         timeWithNcp = Math.Min(1m - wifePercentTime, .5m);
@@ -693,7 +694,7 @@ namespace west
                     {
                         row.PerChildExpenses[child].ChildCareExpenses = decimal.Parse(dict[row]["TOTCHLDEXP"].ToString());
                     }
-                    childSettings.EnableChildCareCredit = bool.Parse(dict[row]["USECC4TAX"].ToString()) ? CreditQualificationMode.Qualified : CreditQualificationMode.NotQualified;
+                    childSettings.EnableChildCareCredit = bool.Parse(dict[row]["USECC4TAX"].ToString()) ? CreditQualificationMode.Qualify : CreditQualificationMode.Exclude;
                 }
             }
         }
@@ -788,7 +789,7 @@ namespace west
             if (feFilingType == 2 || feFilingType == 4)
             {
                 pSettings.FederalTaxSettings.FilingStatus = FilingStatus.MarriedFilingSeparate;
-                pSettings.MfjType = feFilingType == 2 ? MfjType.Joint : MfjType.Separate;
+                pSettings.MfjType = feFilingType == 2 ? MfjType.In : MfjType.Out;
             }
             else
             {
@@ -888,7 +889,7 @@ namespace west
         /// Codes 1 and 3 still return a method, but they also report through onErr, which logs that
         /// the value could not be carried over exactly.
         /// </summary>
-        private DeductionMethod setDeductionMethod(int stxDeduction, west.util.Action<string> onErr)
+        private DeductionMethod setDeductionMethod(int stxDeduction, System.Action<string> onErr)
         {
             switch (stxDeduction)
             {

@@ -157,8 +157,8 @@ namespace west.familysupport
                 // larger, so ties keep the no-release result.
                 optSavings = firstTestResults.CombinedNsi - mGdlResults.GetCombinedNsi(p1Settings, p2Settings);
 
-                // Skipped when either partner is forced to an exemption count of 0.
-                if (mOptCase.FamilySupportSettings.ReleaseDependentExemptions && mOptCase.P1Settings.ExemptionCountMethod != ExemptionCountMethod.ForceExemptionCount0 && mOptCase.P2Settings.ExemptionCountMethod != ExemptionCountMethod.ForceExemptionCount0)
+                // Skipped when either partner's exemption count is set by the user.
+                if (mOptCase.FamilySupportSettings.ReleaseDependentExemptions && mOptCase.P1Settings.ExemptionCountMethod != west.tax.us.ExemptionCountMethod.User && mOptCase.P2Settings.ExemptionCountMethod != west.tax.us.ExemptionCountMethod.User)
                 {
                     // Now test each parent with the release
                     foreach (Partner p in mOptCase.PrimaryRelationship.Partners)
@@ -297,7 +297,7 @@ namespace west.familysupport
                     }
                     else
                     {
-                        mResults.SetDeductibleSupportPayment(null, 0);
+                        mResults.SetDeductibleSupportPayment((Partner)null, 0);
                     }
                     // Taxes are worked out again with the chosen deductible payment, so the
                     // nondeductible step reads NSI after deduction.

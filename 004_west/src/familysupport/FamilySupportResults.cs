@@ -40,7 +40,7 @@ namespace west.familysupport {
     }
 
     /// <summary>
-    /// Counts each partner's custodial support children whose 8332 release is False and assigns the
+    /// Counts each partner's custodial support children whose 8332 release is Yes and assigns the
     /// difference to the partner with more. For example, counts of 3 and 1 give Partners[0] two
     /// releases. Equal counts return releases with no partner set. This needs OptimizedSupportCase
     /// to be assigned.
@@ -53,7 +53,7 @@ namespace west.familysupport {
 
         for (int i = 0; i <= 1; i++) {
           foreach (Child k in mOptimizedCase.GetCustodialSupportChildren(mOptimizedCase.PrimaryRelationship.Partners[i])) {
-            if (mOptimizedCase.ChildSettings[k].User8332Release == Trilean.False) {
+            if (mOptimizedCase.ChildSettings[k].User8332Release == ThreeWayOption.Yes) {
               releaseCounts[i]++;
             }
           }
@@ -542,6 +542,190 @@ namespace west.familysupport {
 
     public string PrintProperties() {
       return mGdlResults.PrintProperties();
+    }
+
+    // IChildSupportResult / ISpousalSupportResult: messages, status and addons come from the
+    // guideline results held here; payments come from this object's deductible/nondeductible split.
+    public void AddMessage(MsgContext ctx, MsgSeverity svr, string msg) {
+      ((west.support.state.IChildSupportResult)mGdlResults).AddMessage(ctx, svr, msg);
+    }
+
+    public void ClearChildSupport() {
+      ClearNondeductibleSupportPayment();
+    }
+
+    public void ClearSpousalSupport() {
+      SetDeductibleSupportPayment((Partner)null, 0.0M);
+    }
+
+    public void SetChildSupportPayment(Partner payor, decimal amount) {
+      SetNondeductibleSupportPayment(payor, amount);
+    }
+
+    public PartnerSupportResults CsPayorResults {
+      get { return NondeductiblePayorResults; }
+    }
+
+    public PartnerSupportResults CsPayeeResults {
+      get { return NondeductiblePayeeResults; }
+    }
+
+    public Partner AddonPayor {
+      get { return mGdlResults.AddonPayor; }
+    }
+
+    public Partner AddonPayee {
+      get { return mGdlResults.AddonPayee; }
+    }
+
+    public CsStatus ChildSupportStatus {
+      get { return mGdlResults.ChildSupportStatus; }
+      set { mGdlResults.ChildSupportStatus = value; }
+    }
+
+    public bool CsIsValid {
+      get { return mGdlResults.CsIsValid; }
+    }
+
+    public SsCalcStatus SpousalSupportCalcStatus {
+      get { return mGdlResults.SpousalSupportCalcStatus; }
+    }
+
+    public bool SsIsValid {
+      get { return mGdlResults.SsIsValid; }
+    }
+
+    // IGdlSupportResults
+    public IGdlSupportFinances PresupportFinances {
+      get { return mGdlResults.PresupportFinances; }
+    }
+
+    public IGdlSupportFinances UnadjustedFinances {
+      get { return mGdlResults.UnadjustedFinances; }
+    }
+
+    public IGdlSupportFinances AdjustedFinances {
+      get { return mGdlResults.AdjustedFinances; }
+    }
+
+    public IGdlSupportFinances GuidelineFinances {
+      get { return mGdlResults.GuidelineFinances; }
+    }
+
+    public decimal NetAddonSupport {
+      get { return mGdlResults.NetAddonSupport; }
+    }
+
+    public decimal NetPresumedChildSupport {
+      get { return mGdlResults.NetPresumedChildSupport; }
+    }
+
+    public Partner PresumedCsPayor {
+      get { return mGdlResults.PresumedCsPayor; }
+    }
+
+    public decimal GetRelativePresumedChildSupportForChild(Child k) {
+      return mGdlResults.GetRelativePresumedChildSupportForChild(k);
+    }
+
+    public Partner GetPresumedChildSupportPayorForChild(Child k) {
+      return mGdlResults.GetPresumedChildSupportPayorForChild(k);
+    }
+
+    public decimal RelativeNetChildSupport {
+      get { return RelativeNetNondeductibleSupport; }
+    }
+
+    public decimal RelativeNetSpousalSupport {
+      get { return RelativeNetDeductibleSupport; }
+    }
+
+    public decimal RelativeNetAddonSupport {
+      get { return mGdlResults.RelativeNetAddonSupport; }
+    }
+
+    public decimal RelativeNetPresumedChildSupport {
+      get { return mGdlResults.RelativeNetPresumedChildSupport; }
+    }
+
+    public decimal GetNetAddonSupportRelativeTo(Partner p) {
+      return mGdlResults.GetNetAddonSupportRelativeTo(p);
+    }
+
+    public decimal GetNetPresumedChildSupportRelativeTo(Partner p) {
+      return mGdlResults.GetNetPresumedChildSupportRelativeTo(p);
+    }
+
+    /// <summary>
+    /// Positive when p pays on balance and negative when p receives. A null p gets the unsigned
+    /// amount.
+    /// </summary>
+    public decimal GetNetTotalSupportRelativeTo(Partner p) {
+      decimal net = RelativeNetTotalSupport;
+
+      if (p == null) {
+        return Math.Abs(net);
+      }
+
+      return (p.Id == BaseHiEarner.Id) ? net : -net;
+    }
+
+    public decimal GetRelativeAddonSupportForChild(Child k) {
+      return mGdlResults.GetRelativeAddonSupportForChild(k);
+    }
+
+    public decimal GetNetAddonForChild(Child k) {
+      return mGdlResults.GetNetAddonForChild(k);
+    }
+
+    public Partner GetAddonPayorForChild(Child k) {
+      return mGdlResults.GetAddonPayorForChild(k);
+    }
+
+    public bool SsIsAdjusted {
+      get { return mGdlResults.SsIsAdjusted; }
+    }
+
+    public decimal[] ChildSupportLowIncomeRange {
+      get { return mGdlResults.ChildSupportLowIncomeRange; }
+    }
+
+    public ChildSupportLirAdjustment EffectiveCsLowIncomeRange {
+      get { return mGdlResults.EffectiveCsLowIncomeRange; }
+    }
+
+    public decimal LirThreshold {
+      get { return mGdlResults.LirThreshold; }
+    }
+
+    public decimal StatutoryLirThreshold {
+      get { return mGdlResults.StatutoryLirThreshold; }
+    }
+
+    public bool QualifiesForLirAdjustment {
+      get { return mGdlResults.QualifiesForLirAdjustment; }
+    }
+
+    public IGdlSupportResults GetSnapshot(GlCalcStage stage) {
+      return mGdlResults.GetSnapshot(stage);
+    }
+
+    /// <summary>
+    /// Copies the payments and per-partner results; the cases and guideline results are shared.
+    /// </summary>
+    public object Clone() {
+      FamilySupportResults copy = (FamilySupportResults)MemberwiseClone();
+
+      copy.mPartnerResults = new Dictionary<string, PartnerSupportResults>();
+      foreach (KeyValuePair<string, PartnerSupportResults> r in mPartnerResults) {
+        copy.mPartnerResults[r.Key] = (PartnerSupportResults)r.Value.Clone();
+      }
+
+      copy.mFsTaxTable                     = new List<FsTaxRecord>(mFsTaxTable);
+      copy.mPartnerNsiSavings              = new Dictionary<Partner, decimal>(mPartnerNsiSavings);
+      copy.mPartnerDependentExemptionValue = new Dictionary<Partner, decimal>(mPartnerDependentExemptionValue);
+
+      return copy;
     }
 
     // Privates

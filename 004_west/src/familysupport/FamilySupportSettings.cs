@@ -1,5 +1,4 @@
 using System;
-using west.model.human_services;
 
 namespace west.familysupport {
     [Serializable()]

@@ -42,7 +42,7 @@ namespace west.support
 		protected decimal mUserTimeWithNcp = 0.20m;
 		protected Partner mCustodian = null;
 		protected ThreeWayOption mUser8332Release = ThreeWayOption.No;
-		protected TimeWithNcpMode mTimeWithNcpMode = TimeWithNcpMode.UserValue;
+		protected TimeWithNcpMode mTimeWithNcpMode = TimeWithNcpMode.User;
 		protected String mTsSchedId = null;
 		protected CreditQualificationMode mEnableChildCareCredit;
 		protected CreditQualificationMode mEnableChildTaxCredit;
@@ -148,7 +148,7 @@ namespace west.support
 			{
 				// Only UserValue reads the stored rate. The other modes compute it from the Santa
 				// Clara option or from the linked schedule's total visit time.
-				if(TimeWithNcpMode == TimeWithNcpMode.UserValue)
+				if(TimeWithNcpMode == TimeWithNcpMode.User)
 				{
 					return mUserTimeWithNcp;
 				}

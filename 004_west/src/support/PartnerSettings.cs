@@ -1,17 +1,11 @@
 using System;
 using west.reports;
 using west.support.state;
-using west.support.state.ca;
 using west.support.timeshare;
 using west.tax;
 using west.tax.state;
 using west.tax.us;
 using west.util;
-using Convert=west.tax.Convert;
-using CreditType=west.tax.despecializeme.CreditType;
-using MortgageSummary=west.tax.despecializeme.MortgageSummary;
-using SalaryDeductionInfo=west.tax.despecializeme.SalaryDeductionInfo;
-using TaxModuleInfo=west.tax.despecializeme.TaxModuleInfo;
 
 namespace west.support
 {

@@ -9,6 +9,11 @@ namespace west.tax
     public interface ITaxPayer
     {
         /// <summary>
+        /// Unique id of this payer; keys the per-payer liabilities.
+        /// </summary>
+        string Id { get; }
+
+        /// <summary>
         /// Get or set the primary payer on this case.
         /// </summary>
         ITaxPayer PrimaryPayer { get; set; }

@@ -22,7 +22,7 @@ namespace west.tax
 			// Both partners' settings are forced to married filing jointly here, which changes the
 			// objects passed in. FilingStatus below has an empty setter, so this is the only place
 			// the joint status gets set.
-			primarySettings.FilingStatus = spouseSettings.FilingStatus = FilingStatus.MarriedFilingJointly;
+			primarySettings.FilingStatus = spouseSettings.FilingStatus = FilingStatus.MarriedFilingJoint;
 			mPrimarySettings = primarySettings;
 			mSpouseSettings = spouseSettings;
 

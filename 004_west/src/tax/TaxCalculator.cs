@@ -4,13 +4,12 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using LitJson;
-using CustomAttributes;
 using NLog;
 using Newtonsoft.Json;
 using west.support;
 using west.support.util;
-using west.tax.util;
 using west.util;
+using Math = System.Math;
 
 namespace west.tax
 {
@@ -332,17 +331,17 @@ namespace west.tax
 				TaxCalculator calc = null;
 				// Federal calculators also receive the state calculator; other jurisdictions do
 				// not. A constructor that takes a trailing year is preferred.
-				if (attr.Juris == Jurisdiction.federal)
+				if (attr.Juris == Jurisdiction.US)
 				{
 					ConstructorInfo ctor = calcType.GetConstructor(new Type[] {typeof (MasterTaxPackage), typeof (ITaxPayer), typeof (ITaxSettings), typeof (Dictionary<Child, IChildSettings>), typeof (TaxCalculator), typeof (int)});
-					if(ctor == null) ctor = calcType.GetConstructor(new Type[] {typeof (MasterTaxPackage), typeof (ITaxPayer), typeof (ITaxSettings), typeof (Dictionary<Child, IChildSettings>), typeof (TaxCalculator)});
-					calc = (TaxCalculator) ctor.Invoke(new object[] {tp, payer, settings, childSettings, stateTaxCalculator, year});
+					if (ctor != null) calc = (TaxCalculator) ctor.Invoke(new object[] {tp, payer, settings, childSettings, stateTaxCalculator, year});
+					else calc = (TaxCalculator) calcType.GetConstructor(new Type[] {typeof (MasterTaxPackage), typeof (ITaxPayer), typeof (ITaxSettings), typeof (Dictionary<Child, IChildSettings>), typeof (TaxCalculator)}).Invoke(new object[] {tp, payer, settings, childSettings, stateTaxCalculator});
 				}
 				else
 				{
 					ConstructorInfo ctor = calcType.GetConstructor(new Type[] {typeof (MasterTaxPackage), typeof (ITaxPayer), typeof (ITaxSettings), typeof (Dictionary<Child, IChildSettings>), typeof (int)});
-					if (ctor == null) ctor = calcType.GetConstructor(new Type[] {typeof (MasterTaxPackage), typeof (ITaxPayer), typeof (ITaxSettings), typeof (Dictionary<Child, IChildSettings>)});
-					calc = (TaxCalculator) ctor.Invoke(new object[] {tp, payer, settings, childSettings, year});
+					if (ctor != null) calc = (TaxCalculator) ctor.Invoke(new object[] {tp, payer, settings, childSettings, year});
+					else calc = (TaxCalculator) calcType.GetConstructor(new Type[] {typeof (MasterTaxPackage), typeof (ITaxPayer), typeof (ITaxSettings), typeof (Dictionary<Child, IChildSettings>)}).Invoke(new object[] {tp, payer, settings, childSettings});
 				}
 
 				return calc;

@@ -64,7 +64,7 @@ using JR = LitJson;
 
 				// Map of formName->Function returning value of the line so that
 				// client code can deduce the value of a form line at runtime
-				protected Dictionary< string, util.Func< decimal >> mFormLineMap;
+				protected Dictionary< string, System.Func< decimal >> mFormLineMap;
 
 				// the filing status of the package
 				private us.FilingStatus mFilingStatus;

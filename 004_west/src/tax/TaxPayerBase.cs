@@ -1382,13 +1382,13 @@ namespace west.tax {
     /// </summary>
     public virtual decimal CalculateTaxableSpousalSupportIncome(IUsTaxSettings settings) {
       decimal result = 0.0M;
-      if (settings.MaritalSupportReceivedIsTaxable == MaritalSupportReceivedIsTaxable.Taxable) {
+      if (settings.MaritalSupportReceivedIsTaxable == TaxabilityMode.Taxable) {
         // Under married-filing-jointly the out-received amount is used instead of the in-household
         // one. Both getters here read the same backing field as AlimonyReceived, so the two
         // branches give the same value.
         result += settings.IsMfjIn ? MaritalSupportOutReceived : MaritalSupportReceived;
       }
-      if (settings.DpSupportReceivedIsTaxable == DpSupportReceivedIsTaxable.Taxable) {
+      if (settings.DpSupportReceivedIsTaxable == TaxabilityMode.Taxable) {
         // Same MFJ choice as above, applied to the partner-support amounts. These have separate
         // backing fields, so the choice changes the result.
         result += settings.IsMfjIn ? RDPSupportOutReceived : RDPSupportReceived;
@@ -1402,7 +1402,7 @@ namespace west.tax {
     /// </summary>
     public virtual decimal CalculateSupportPaid(IUsTaxSettings settings) {
       decimal result = 0.0M;
-      if (settings.MaritalSupportPaidIsDeductible == MaritalSupportPaidIsDeductible.Deductible) {
+      if (settings.MaritalSupportPaidIsDeductible == DeductibilityMode.Deductible) {
         // Under married-filing-jointly nothing from the current marriage is counted here. Only the
         // partner and other-marriage amounts below can still add to the result.
         if (!settings.IsMfjIn) {
@@ -1413,7 +1413,7 @@ namespace west.tax {
           result += MaritalSupportPaidCurrentMarriage - MaritalSupportOutPaid;
         }
       }
-      if (settings.DpSupportPaidIsDeductible == DpSupportPaidIsDeductible.Deductible) {
+      if (settings.DpSupportPaidIsDeductible == DeductibilityMode.Deductible) {
         // The MFJ setting picks the out-paid partner amount instead of the in-household one. The
         // two amounts are never added together here.
         result += settings.IsMfjIn ? RDPSupportOutPaid : RDPSupportPaid;
@@ -1423,7 +1423,7 @@ namespace west.tax {
       }
       // This adds MaritalSupportOutPaid with no regard to IsMfjIn. Under MFJ it is therefore the
       // only marital amount in the result.
-      if (settings.MaritalSupportPaidOtherMarriagesIsDeductible == MaritalSupportPaidOtherMarriagesIsDeductible.Deductible) {
+      if (settings.MaritalSupportPaidOtherMarriagesIsDeductible == DeductibilityMode.Deductible) {
         result += MaritalSupportOutPaid;
       }
       return result;

@@ -1,6 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using west.support;
-using west.support.dependent;
 
 namespace west.util
 {

@@ -2,26 +2,10 @@ using System;
 using System.Collections.Generic;
 using west.support;
 using west.reports;
-using west.support.module.settings;
 using west.support.state;
 using west.familysupport;
-using west.calc;
 using west.tax;
 using System.Diagnostics.CodeAnalysis;
-using west.support.tax.calc.core_forms;
-using west.source.court_forms;
-using west.tax.calc;
-using west.support.form_helpers;
-using west.tax.calc.context.reports;
-using west.tax.calc.context.spousal;
-using west.tax.calc.context.case_home;
-using west.pdf;
-using west.source;
-using west.source.report.cms1500;
-using west.source.report.dir736p;
-using west.support.module.form;
-using west.support.module.generator;
-using west.tax.calc.context.form;
 using System.IO;
 
 namespace west.util {

@@ -164,13 +164,13 @@ namespace west.util
 		{
 			get
 			{
-				return Math.Round(this.mSettings.TimeWithNcp * 100.0M, 2);
+				return System.Math.Round(this.mSettings.TimeWithNcp * 100.0M, 2);
 			}
 			// Input is a percentage clamped to 0..50 before being stored as a fraction, e.g. 70
 			// becomes 0.5 and -5 becomes 0. Any write marks the share as user-entered.
 			set
 			{
-				decimal val = (Math.Max(0.0M, Math.Min(value, 50.00M))) / 100.0M;
+				decimal val = (System.Math.Max(0.0M, System.Math.Min(value, 50.00M))) / 100.0M;
 				this.mSettings.TimeWithNcp = val;
 				this.TimeWithNcpMode = TimeWithNcpMode.User;
 			}
@@ -186,7 +186,7 @@ namespace west.util
 			// setter leaves TimeWithNcpMode unchanged.
 			set
 			{
-				this.mSettings.TimeWithNcp = Math.Max(0.0M, Math.Min(value, 182.50M) / 365M);
+				this.mSettings.TimeWithNcp = System.Math.Max(0.0M, System.Math.Min(value, 182.50M) / 365M);
 			}
 		}
 

@@ -1,5 +1,4 @@
 using west.support;
-using west.support.dependent;
 using west.tax;
 
 namespace west.util

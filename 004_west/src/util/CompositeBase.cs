@@ -17,13 +17,13 @@ namespace west.util
 			decimal val;
 			// The result is rounded to a whole number even when RoundFiguresToDollar is false.
 			val = PeriodicFigures.display(annualVal, target, this.RoundFiguresToDollar);
-			return Math.Round(val);
+			return System.Math.Round(val);
 		}
 		protected decimal display(decimal annualVal)
 		{
 			decimal val;
 			val = PeriodicFigures.display(annualVal, this.TargetPeriod, this.RoundFiguresToDollar);
-			return Math.Round(val);
+			return System.Math.Round(val);
 		}
 
 		protected double display(double annualVal)
@@ -31,20 +31,20 @@ namespace west.util
 			double val;
 			val = PeriodicFigures.display(annualVal, this.TargetPeriod, this.RoundFiguresToDollar);
 			// Double values keep one decimal place.
-			return Math.Round(val, 1);
+			return System.Math.Round(val, 1);
 		}
 
 		protected decimal displayMonthly(decimal monthlyVal)
 		{
 			decimal val;
 			val = PeriodicFigures.displayMonthly(monthlyVal, this.TargetPeriod, this.RoundFiguresToDollar);
-			return Math.Round(val);
+			return System.Math.Round(val);
 		}
 		protected double displayMonthly(double monthlyVal)
 		{
 			double val;
 			val = PeriodicFigures.displayMonthly(monthlyVal, this.TargetPeriod, this.RoundFiguresToDollar);
-			return Math.Round(val, 1);
+			return System.Math.Round(val, 1);
 		}
 		/// <summary>
 		/// Applies rounding only, with no period conversion.
@@ -53,7 +53,7 @@ namespace west.util
 		{
 			if (this.RoundFiguresToDollar)
 			{
-				return Math.Round(val);
+				return System.Math.Round(val);
 			}
 			else
 			{
@@ -65,7 +65,7 @@ namespace west.util
 		{
 			if (this.RoundFiguresToDollar)
 			{
-				return Math.Round(val, 1);
+				return System.Math.Round(val, 1);
 			}
 			else
 			{

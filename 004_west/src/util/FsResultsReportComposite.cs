@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using west.support;
 using west.familysupport;
-using west.source;
 
 namespace west.util
 {

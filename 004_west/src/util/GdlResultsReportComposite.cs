@@ -1,11 +1,7 @@
 using System.Collections.Generic;
 using west.support;
-using west.tax.calc.context;
-using west.support.tax.calc;
 using west.support.state;
 using west.tax;
-using west.support.module.settings;
-using west.tax.calc.context.case_home;
 
 namespace west.util
 {

@@ -1,5 +1,4 @@
 using west.support;
-using west.support.dependent;
 
 namespace west.util
 {

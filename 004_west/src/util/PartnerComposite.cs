@@ -3,7 +3,6 @@ namespace west.util {
     using System.Collections.Generic;
     using System.Windows.Forms;
     using System.Xml;
-    using Calculator;
     using west.reports;
     using west.support;
     using west.support.util;
@@ -210,16 +209,16 @@ namespace west.util {
         protected string makeAnnotatedFilingStatus(FilingStatus filingStatus, MfjType mfjType) {
             string s = StringEnumerator<FilingStatus>.ToShortString(filingStatus);
 
-            if (filingStatus == west.tax.FilingStatus.MarriedFilingJoint || filingStatus == west.tax.FilingStatus.MarriedFilingSeparate) {
+            if (filingStatus == west.tax.us.FilingStatus.MarriedFilingJoint || filingStatus == west.tax.us.FilingStatus.MarriedFilingSeparate) {
                 string format = "{0}";
 
                 if (this.Id == this.mCaseData.p1.Id) {
                     // Party one's arrow points right under the exemption election and left
                     // otherwise; the other party gets the reverse, so the two arrows face each
                     // other.
-                    format = mfjType == MfjType.ExemptionElection ? "{0}->" : "<-{0}";
+                    format = mfjType == MfjType.In ? "{0}->" : "<-{0}";
                 } else {
-                    format = mfjType == MfjType.ExemptionElection ? "<-{0}" : "{0}->";
+                    format = mfjType == MfjType.In ? "<-{0}" : "{0}->";
                 }
 
                 s = String.Format(format, s);
@@ -300,12 +299,12 @@ namespace west.util {
 
         [DmFormat(Format = "0.##")]
         public decimal TimeWithNcKids {
-            get { return Math.Round(100.0M * this.Settings.TimeWithNcKids, 2); }
+            get { return System.Math.Round(100.0M * this.Settings.TimeWithNcKids, 2); }
 
             set {
                 // Input is a percentage clamped to 0 through 50 and stored as a fraction. For
                 // example, 60 becomes 0.5.
-                decimal targetHours = Math.Max(0.0M, Math.Min(value, 50.00M));
+                decimal targetHours = System.Math.Max(0.0M, System.Math.Min(value, 50.00M));
                 this.Settings.TimeWithNcKids = targetHours / 100.0M;
                 // Every noncustodial child is switched to user time mode so that the entered value
                 // is used.
@@ -747,7 +746,7 @@ namespace west.util {
             set {
                 // The SE-taxable and passive parts are cleared only when together they would be at
                 // least as large as the new total, so they never exceed it.
-                if (Math.Abs(this.RoyaltiesEtcIncomeSEtaxable + this.RoyaltiesEtcIncomePassive) >= Math.Abs(value)) {
+                if (System.Math.Abs(this.RoyaltiesEtcIncomeSEtaxable + this.RoyaltiesEtcIncomePassive) >= System.Math.Abs(value)) {
                     this.RoyaltiesEtcIncomeSEtaxable = this.RoyaltiesEtcIncomePassive = 0.0M;
                 }
 
@@ -758,7 +757,7 @@ namespace west.util {
         private void CheckTotalRoyaltiesEtcIncome(decimal amount) {
             // This only warns and never blocks; the caller still stores the amount. The comparison
             // is against the stored annual total.
-            if (Math.Abs(amount) > Math.Abs(this.mPartner.RoyaltiesEtcIncome)) {
+            if (System.Math.Abs(amount) > System.Math.Abs(this.mPartner.RoyaltiesEtcIncome)) {
                 string message = "SE Tax/NII tax is greater than Royalties, partnerships, S corporations, trusts, etc.";
                 string caption = "Royalties, partnerships, S corporations, trusts, etc.";
                 MessageBox.Show(message, caption);
@@ -1577,7 +1576,7 @@ namespace west.util {
                     this.Settings.UserExemptions.Personal = 0;
                 }
 
-                if (this.Settings.FilingStatus == west.tax.FilingStatus.MarriedFilingJoint) {
+                if (this.Settings.FilingStatus == west.tax.us.FilingStatus.MarriedFilingJoint) {
                     if (c >= 1) {
                         this.Settings.UserExemptions.Spouse = 1;
                         c -= 1;
@@ -1628,7 +1627,7 @@ namespace west.util {
                     return this.Settings.UserExemptions.Spouse;
                 }
 
-                return this.Settings.FilingStatus == west.tax.FilingStatus.MarriedFilingJoint ? 1 : 0;
+                return this.Settings.FilingStatus == west.tax.us.FilingStatus.MarriedFilingJoint ? 1 : 0;
             }
 
             set {
@@ -1694,7 +1693,7 @@ namespace west.util {
                 if (delta > 0) {
                     this.Settings.UserExemptions.CtcKids += delta;
                 } else if (delta < 0) {
-                    this.Settings.UserExemptions.CtcKids = Math.Min(value, this.Settings.UserExemptions.CtcKids);
+                    this.Settings.UserExemptions.CtcKids = System.Math.Min(value, this.Settings.UserExemptions.CtcKids);
                 }
             }
         }
@@ -1756,7 +1755,7 @@ namespace west.util {
                 // The count is capped at MaxChildren and is passed to the case only when it
                 // changes.
                 if (value != this.CustodialChildrenCount) {
-                    int countToSet = Math.Min(PartnerComposite.MaxChildren, value);
+                    int countToSet = System.Math.Min(PartnerComposite.MaxChildren, value);
                     this.Case.SetCustodialChildren(this.mPartner, countToSet);
                 }
             }

@@ -137,7 +137,7 @@ namespace west.util
 
 			xw.WriteStartElement("taxForms");
 			xw.WriteAttributeString("juris", "us");
-			foreach(CTaxForm tf in glpResults.AdjustedFinances.P1Finances.TaxPackage.UsTaxPackage.Forms)
+			foreach(CTaxForm tf in glpResults.AdjustedFinances.P1Finances.TaxPackage.UsTaxPackage.Forms.Values)
 			{
 				CTaxForm[] otf = new CTaxForm[2];
 				for(int i = 0; i <= 1; i++)
@@ -152,7 +152,7 @@ namespace west.util
 
 			xw.WriteStartElement("taxForms");
 			xw.WriteAttributeString("juris", "ca");
-			foreach(CTaxForm tf in glpResults.AdjustedFinances.P1Finances.TaxPackage.StateTaxPackage.Forms)
+			foreach(CTaxForm tf in glpResults.AdjustedFinances.P1Finances.TaxPackage.StateTaxPackage.Forms.Values)
 			{
 				CTaxForm[] otf = new CTaxForm[2];
 				for(int i = 0; i <= 1; i++)
@@ -243,7 +243,7 @@ namespace west.util
 		{
 			xw.WriteStartElement("pmt");
 			// Rounds to 2 places with banker's rounding, so 1.005 becomes 1.
-			xw.WriteElementString("val", XmlConvert.ToString(Math.Round(glVal, 2)));
+			xw.WriteElementString("val", XmlConvert.ToString(System.Math.Round(glVal, 2)));
 			xw.WriteElementString("payer", glPayor);
 			xw.WriteEndElement();
 		}
@@ -277,10 +277,10 @@ namespace west.util
 				{
 					w.WriteProperty("optimized", true);
 
-					// The first character of the tactic name is dropped, so T0 is written as "0".
-					// Subtactic is left out for T0 and T9.
+					// The first character of the tactic name is dropped, so T1 is written as "1".
+					// Subtactic is left out for T1 and T9.
 					w.WriteProperty("tactic", suppCase.FamilySupportSettings.Tactic.ToString().Remove(0, 1));
-					if(suppCase.FamilySupportSettings.Tactic != FamilySupportCalculator.Tactic.T0 &&
+					if(suppCase.FamilySupportSettings.Tactic != FamilySupportCalculator.Tactic.T1 &&
 					   suppCase.FamilySupportSettings.Tactic != FamilySupportCalculator.Tactic.T9)
 					{
 						w.WriteProperty("subtactic", suppCase.FamilySupportSettings.Subtactic.ToString());
@@ -372,7 +372,7 @@ namespace west.util
                 w.WriteProperty("optimized", true);
 
 				w.WriteProperty("tactic", suppCase.FamilySupportSettings.Tactic.ToString().Remove(0, 1));
-				if(suppCase.FamilySupportSettings.Tactic != FamilySupportCalculator.Tactic.T0 &&
+				if(suppCase.FamilySupportSettings.Tactic != FamilySupportCalculator.Tactic.T1 &&
                     suppCase.FamilySupportSettings.Tactic != FamilySupportCalculator.Tactic.T9)
 				{
 					w.WriteProperty("subtactic", suppCase.FamilySupportSettings.Subtactic.ToString());
@@ -382,7 +382,7 @@ namespace west.util
                 w.WriteObjectStart();
 
 				w.WriteProperty("tactic", suppCase.FamilySupportSettings.Tactic.ToString().Remove(0, 1));
-                if(suppCase.FamilySupportSettings.Tactic != FamilySupportCalculator.Tactic.T0 &&
+                if(suppCase.FamilySupportSettings.Tactic != FamilySupportCalculator.Tactic.T1 &&
                     suppCase.FamilySupportSettings.Tactic != FamilySupportCalculator.Tactic.T9)
                 {
                     w.WriteProperty("subtactic", suppCase.FamilySupportSettings.Subtactic.ToString());
@@ -453,7 +453,7 @@ namespace west.util
                 w.WriteProperty("paymentCost", this.normalizeNumber(results.GetPaymentCost(p)));
 				// The share is a fraction and is shown as a percent to 1 place, for example 0.4567
 				// becomes 45.7. It is not period-normalised.
-				w.WriteProperty("percentOfCombinedNsi", Math.Round(100 * results.GetPercentOfCombinedSpendable(p,suppCase.P1Settings,suppCase.P2Settings),1));
+				w.WriteProperty("percentOfCombinedNsi", System.Math.Round(100 * results.GetPercentOfCombinedSpendable(p,suppCase.P1Settings,suppCase.P2Settings),1));
 
                 this.writePaycheckDetails(w, psf);
 
@@ -619,7 +619,7 @@ namespace west.util
                 w.WriteObjectStart();
                 w.WriteProperty("name", kid.Name);
                 w.WriteProperty("dob", XmlConvert.ToString(kid.DateOfBirth, XmlDateTimeSerializationMode.Local));
-				w.WriteProperty("presumedsupport", this.normalizeNumber(Math.Abs(results.GetRelativePresumedChildSupportForChild(kid))));
+				w.WriteProperty("presumedsupport", this.normalizeNumber(System.Math.Abs(results.GetRelativePresumedChildSupportForChild(kid))));
 				if(suppCase.IncludeChildSupport)
 				{
 					w.WriteProperty("childsupport", this.normalizeNumber(cf.ChildSupportDue));
@@ -685,7 +685,7 @@ namespace west.util
                 w.WriteArrayStart();
                 for (int n = 0; n <= 1; n++)
                 {
-                    w.Write(Math.Round(100 * savingPctgs[ogr.BestCase.PrimaryRelationship.Partners[n]], 1));
+                    w.Write(System.Math.Round(100 * savingPctgs[ogr.BestCase.PrimaryRelationship.Partners[n]], 1));
                 }
                 w.WriteArrayEnd();
                 var dependentReleaseAmounts = ogr.PartnerDependentExemptionValue;
@@ -900,7 +900,7 @@ namespace west.util
 					                 (cf.AddonsPayor.Id == p1.Id ? "p1" : "p2") : "");
 					jw.WriteProperty("addonPayor", paName);
 
-					jw.WriteProperty("presumedsupport", normalizeNumber(Math.Abs(gdlResults.GetRelativePresumedChildSupportForChild(kid.Child))));
+					jw.WriteProperty("presumedsupport", normalizeNumber(System.Math.Abs(gdlResults.GetRelativePresumedChildSupportForChild(kid.Child))));
 					Partner p = gdlResults.GetPresumedChildSupportPayorForChild(kid.Child);
 					string pName = (p != null ? (p.Id == p1.Id ? "p1" : "p2") : "");
 					jw.WriteProperty("presumedPayor", pName);
@@ -996,7 +996,7 @@ namespace west.util
 
         /// <summary>
         /// Every figure is stored yearly. Monthly output divides by 12 before any rounding, so
-        /// 12345 becomes 1028.75, or 1029 when Round is on. Math.Round uses banker's rounding, so
+        /// 12345 becomes 1028.75, or 1029 when Round is on. System.Math.Round uses banker's rounding, so
         /// 0.5 rounds to the nearest even number.
         /// </summary>
         protected decimal normalizeNumber(decimal n)
@@ -1008,7 +1008,7 @@ namespace west.util
             }
             if(this.Round)
             {
-                nn = Math.Round(nn);
+                nn = System.Math.Round(nn);
             }
             return nn;
         }
@@ -1092,7 +1092,7 @@ namespace west.util
 			w.WriteArrayStart();
 			for(int n = 0; n <= 1; n++)
 			{
-				w.Write(Math.Round(100 * results.GetPercentSavedNsiOverGuideline(results.OptimizedSupportCase.PrimaryRelationship.Partners[n]), 1));
+				w.Write(System.Math.Round(100 * results.GetPercentSavedNsiOverGuideline(results.OptimizedSupportCase.PrimaryRelationship.Partners[n]), 1));
 			}
 			w.WriteArrayEnd();
 			w.WritePropertyName("partnerDeValue");
@@ -1119,8 +1119,8 @@ namespace west.util
                 w.WriteObjectStart();
                 w.WriteProperty("nsi", this.normalizeNumber(results.GetNsi(p)));
                 w.WriteProperty("paymentCost", this.normalizeNumber(results.GetPaymentCost(p)));
-                w.WriteProperty("percentOfCombinedNsi", Math.Round(100 * results.GetPercentOfCombinedSpendable(p), 1));
-                w.WriteProperty("percentSavedNsiOverGuideline", Math.Round(100 * results.GetPercentSavedNsiOverGuideline(p), 1));
+                w.WriteProperty("percentOfCombinedNsi", System.Math.Round(100 * results.GetPercentOfCombinedSpendable(p), 1));
+                w.WriteProperty("percentSavedNsiOverGuideline", System.Math.Round(100 * results.GetPercentSavedNsiOverGuideline(p), 1));
                 this.writePaycheckDetails(w, psf);
                 w.WriteObjectEnd();
 

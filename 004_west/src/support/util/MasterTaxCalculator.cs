@@ -126,9 +126,9 @@ namespace west.support.util
                         // we make a different call
                         if (settings.IncludeStateTaxes && settings.SplitFilingStatus && settings.EffectiveStateFilingStatus != settings.FilingStatus)
                         {
-                            // Domestic partners filing state MFJ with no ADP are excluded from the
+                            // Partners filing state MFJ within the support relationship are excluded from the
                             // pro forma step and go straight to the normal calculation below.
-                            if (!(settings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint && settings.StateMfjType == MfjType.DomesticPartnerMfjNoADP))
+                            if (!(settings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint && settings.StateMfjType == MfjType.In))
                             {
                                 // calculate mfj using spouse with higher deductions
                                 if (settings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint)
@@ -140,14 +140,14 @@ namespace west.support.util
                                     Partner newSpouse = p.NewRelationship.GetMyPartner(p);
 
                                      PartnerSettings ps1 = new PartnerSettings(newSpouse, mSupportCase);
-                                     // The new spouse is forced to joint filing with ADP at both
+                                     // The new spouse is forced to joint filing outside the support relationship at both
                                      // levels, so the recursive call below treats the new
                                      // household as a single MFJ return.
                                      ps1.StateFilingStatus = ps1.FilingStatus = FilingStatus.MarriedFilingJoint;
-                                     ps1.StateMfjType = ps1.MfjType = MfjType.YesADP;
+                                     ps1.StateMfjType = ps1.MfjType = MfjType.Out;
 
                                     PartnerSettings rdpAndMfj = createRdpProFormaSettingsClone((PartnerSettings) settings);
-                                    rdpAndMfj.StateMfjType = rdpAndMfj.MfjType = MfjType.YesADP;
+                                    rdpAndMfj.StateMfjType = rdpAndMfj.MfjType = MfjType.Out;
 
                                     Dictionary<string, PartnerSettings> flipSettings = new Dictionary<string, PartnerSettings>();
                                     flipSettings[p.Id] = rdpAndMfj;

@@ -1,5 +1,7 @@
 using System;
 using west.familysupport;
+using west.tax;
+using west.tax.state;
 using west.support.state;
 using west.tax.us;
 
@@ -157,9 +159,9 @@ namespace west.support.util
 
             if (pSettings.FilingStatus == FilingStatus.MarriedFilingJoint || pSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint )
             {
-                // Spousal support received counts as taxable income except for domestic partners
-                // filing MFJ with no ADP.
-                bool includeSsInInMfj = (pSettings.MfjType != MfjType.DomesticPartnerMfjNoADP);
+                // Spousal support received counts as taxable income except for partners filing MFJ
+                // within the support relationship (MfjType.In).
+                bool includeSsInInMfj = (pSettings.MfjType != MfjType.In);
 
                 decimal thisPartnerInTaxableIncome = ComputeGrossTaxableNonSupportIncome(p, includeSsInInMfj);
                 decimal otherPartnerInTaxableIncome = ComputeGrossTaxableNonSupportIncome(otherp, includeSsInInMfj);
@@ -261,9 +263,9 @@ namespace west.support.util
 
             if ( settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
-                // Domestic partners filing MFJ without ADP are taxed within the support
+                // Partners filing MFJ within the support relationship are taxed within the support
                 // relationship. All other MFJ filers are taxed with the new relationship.
-                return (settings.MfjType == MfjType.DomesticPartnerMfjNoADP ? p.SupportRelationship : p.NewRelationship);
+                return (settings.MfjType == MfjType.In ? p.SupportRelationship : p.NewRelationship);
             }
 
             return myFedTaxKid;
@@ -275,7 +277,7 @@ namespace west.support.util
 
             if (settings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint)
             {
-                return (settings.MfjType == MfjType.DomesticPartnerMfjNoADP ? p.SupportRelationship : p.NewRelationship);
+                return (settings.MfjType == MfjType.In ? p.SupportRelationship : p.NewRelationship);
             }
 
             return myStateTaxKid;

@@ -63,6 +63,16 @@ namespace west.tax.us {
 		return true;
 	}//IsCustodianOf
 	/// <summary>
+	/// Every dependent is in custody here, so custodial time is all of the time.
+	/// </summary>
+	public decimal GetCustodialTime() {
+		return 1.0M;
+	}
+
+	public decimal GetCustodialTime(ITaxDependent k) {
+		return 1.0M;
+	}
+	/// <summary>
 	/// Always reports that the payer receives the exemption, whatever the argument.
 	/// </summary>
 	public bool ReceivesExemption (ITaxDependent k) {
