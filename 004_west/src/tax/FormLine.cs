@@ -36,6 +36,11 @@ namespace west.tax
             this.mValue = new Decimal(0);
         }
 
+        public FormLine(string label, string descr)
+        {
+            this.SetProps(label, descr, new Decimal(0));
+        }
+
         public FormLine(string label, string descr, object val)
         {
             this.SetProps(label, descr, val);

@@ -1,6 +1,6 @@
 namespace west.tax {
 	public class TaxRateSchedule : RateSchedule {	
-		public TaxRateSchedule(Bracket[] brackets): base(brackets)	{}
+		public TaxRateSchedule(params Bracket[] brackets): base(brackets)	{}
 		
 		/// <summary>
 		/// Returns the first bracket whose rate matches exactly, or null when no bracket has that
