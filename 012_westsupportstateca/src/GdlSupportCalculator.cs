@@ -6,6 +6,7 @@ using west.tax;
 using west.tax.state;
 using west.tax.us;
 using west.util;
+using Math = System.Math;
 namespace west.support.state.ca
 {
     public class GdlSupportCalculator : GdlSupportCalculatorBase
@@ -136,9 +137,9 @@ namespace west.support.state.ca
             get { return GetSsMethod(mSupportCase.SpousalSupportMethod); }
         }
 
-        protected west.util.Func<SsAdjStatus> AdjustmentMethod
+        protected System.Func<SsAdjStatus> AdjustmentMethod
         {
-            get => mSupportCase.SSAdjustmentMethod == SSAdjustmentMethod.Floating ? (west.util.Func<SsAdjStatus>)CalculateSsFloatingAdj : CalculateSsFixedAdj;
+            get => mSupportCase.SSAdjustmentMethod == SSAdjustmentMethod.FloatingShares ? (System.Func<SsAdjStatus>)CalculateSsFloatingAdj : CalculateSsFixedAdj;
         }
 
         public GdlTracer Tracer
@@ -195,13 +196,13 @@ namespace west.support.state.ca
             // The initial taxes exclude spousal support; this baseline drives child support and
             // the start of the spousal-support calculation.
             calculateTaxesAndGlFinances();
-            mSupportResults.SaveSnapshot(GlCalcStage.Initial);
+            mSupportResults.SaveSnapshot(GlCalcStage.PreSupport);
 
             if (DoCsCalc)
             {
                 CalculateAddons();
                 CalculateFullCs();
-                if (DoCsAllocCalc && mSupportResults.ChildSupportStatus == CsStatus.Calculated)
+                if (DoCsAllocCalc && mSupportResults.ChildSupportStatus == CsStatus.Valid)
                     CalculateCsAllocation();
             }
 
@@ -215,7 +216,7 @@ namespace west.support.state.ca
             else
             {
                 mSupportResults.SpousalSupportCalcStatus = SsCalcStatus.Disabled;
-                mSupportResults.SaveSnapshot(GlCalcStage.PreAddon);
+                mSupportResults.SaveSnapshot(GlCalcStage.Unadjusted);
             }
 
             if (DoCsCalc)
@@ -225,13 +226,13 @@ namespace west.support.state.ca
                 CalculateAddons();
             }
 
-            if (mSupportResults.GetSnapshot(GlCalcStage.PostAddon) != null)
+            if (mSupportResults.GetSnapshot(GlCalcStage.Adjusted) != null)
             {
-                mSupportResults.SaveSnapshot(GlCalcStage.PostAddon);
+                mSupportResults.SaveSnapshot(GlCalcStage.Adjusted);
             }
             else
             {
-                mSupportResults.SaveSnapshot(GlCalcStage.PreAddon);
+                mSupportResults.SaveSnapshot(GlCalcStage.Unadjusted);
             }
 
             mSupportCase.PrimaryRelationship.SpousalSupportOrder = mSupportResults;
@@ -382,7 +383,7 @@ namespace west.support.state.ca
             if (!mSupportCase.IncludeSpousalSupport)
             {
                 mSupportResults.SpousalSupportCalcStatus = SsCalcStatus.Disabled;
-                mSupportResults.SaveSnapshot(GlCalcStage.PreAddon);
+                mSupportResults.SaveSnapshot(GlCalcStage.Unadjusted);
                 return;
             }
 
@@ -391,14 +392,14 @@ namespace west.support.state.ca
             if (ssMethod == SpousalSupportMethod.UserSpecified)
             {
                 CalculateUserSs();
-                mSupportResults.SaveSnapshot(GlCalcStage.PreAddon);
-                mSupportResults.SpousalSupportCalcStatus = SsCalcStatus.UserSpecified;
+                mSupportResults.SaveSnapshot(GlCalcStage.Unadjusted);
+                mSupportResults.SpousalSupportCalcStatus = SsCalcStatus.User;
             }
 
             if ((object)loEarner == null)
             {
-                mSupportResults.SaveSnapshot(GlCalcStage.PreAddon);
-                mSupportResults.SpousalSupportCalcStatus = SsCalcStatus.NoLowEarner;
+                mSupportResults.SaveSnapshot(GlCalcStage.Unadjusted);
+                mSupportResults.SpousalSupportCalcStatus = SsCalcStatus.IneligibleGniDiff;
                 return;
             }
 
@@ -409,45 +410,45 @@ namespace west.support.state.ca
             if (loSettings.IsStateMfjOut
             && hiSettings.IsStateMfjOut)
             {
-                mSupportResults.AddMessage(GdlMessage.SsContext, MsgSeverity.Info, "No spousal support because both partners are remarried");
-                mSupportResults.SaveSnapshot(GlCalcStage.PreAddon);
-                mSupportResults.SpousalSupportCalcStatus = SsCalcStatus.NoSSRemarriedState;
+                mSupportResults.AddMessage(GdlMessage.SsContext, MsgSeverity.Message, "No spousal support because both partners are remarried");
+                mSupportResults.SaveSnapshot(GlCalcStage.Unadjusted);
+                mSupportResults.SpousalSupportCalcStatus = SsCalcStatus.IneligibleRemarried;
                 return;
             }
 
             // Check remarried for the low earner.
             if (loSettings.IsStateFilingAsRemarried)
             {
-                mSupportResults.AddMessage(GdlMessage.SsContext, MsgSeverity.Info, "No spousal support because the low earner is remarried");
-                mSupportResults.SaveSnapshot(GlCalcStage.PreAddon);
-                mSupportResults.SpousalSupportCalcStatus = SsCalcStatus.NoSSRemarriedState;
+                mSupportResults.AddMessage(GdlMessage.SsContext, MsgSeverity.Message, "No spousal support because the low earner is remarried");
+                mSupportResults.SaveSnapshot(GlCalcStage.Unadjusted);
+                mSupportResults.SpousalSupportCalcStatus = SsCalcStatus.IneligibleRemarried;
                 return;
             }
 
             // This check does not return; county SS is still computed, and the status is
             // overwritten with Calculated.
-            if (mSupportResults.ChildSupportStatus == CsStatus.Undefined)
+            if (mSupportResults.ChildSupportStatus == CsStatus.Invalid)
             {
-                mSupportResults.AddMessage(GdlMessage.SsContext, MsgSeverity.Info, "Spousal support is undefined because child support is undefined");
-                mSupportResults.SaveSnapshot(GlCalcStage.PreAddon);
-                mSupportResults.SpousalSupportCalcStatus = SsCalcStatus.Undefined;
+                mSupportResults.AddMessage(GdlMessage.SsContext, MsgSeverity.Message, "Spousal support is undefined because child support is undefined");
+                mSupportResults.SaveSnapshot(GlCalcStage.Unadjusted);
+                mSupportResults.SpousalSupportCalcStatus = SsCalcStatus.InvalidCs;
             }
 
             CalculateCountySs();
-            mSupportResults.SaveSnapshot(GlCalcStage.PreAddon);
-            mSupportResults.SpousalSupportCalcStatus = SsCalcStatus.Calculated;
+            mSupportResults.SaveSnapshot(GlCalcStage.Unadjusted);
+            mSupportResults.SpousalSupportCalcStatus = SsCalcStatus.GuidelineUnadjusted;
 
             // if either party files as mfj, there are no adjustments
             if (mSupportCase.SSAdjustmentMethod == SSAdjustmentMethod.None
             || mSupportCase.P1Settings.IsMfjIn)
             {
-                mSupportResults.SpousalSupportAdjustmentStatus = SsAdjStatus.Disabled;
+                mSupportResults.SpousalSupportAdjustmentStatus = SsAdjStatus.None;
                 return;
             }
 
             mSupportResults.SpousalSupportAdjustmentStatus = AdjustmentMethod();
-            mSupportResults.SaveSnapshot(GlCalcStage.PostAddon);
-            mSupportResults.SpousalSupportCalcStatus = SsCalcStatus.Adjusted;
+            mSupportResults.SaveSnapshot(GlCalcStage.Adjusted);
+            mSupportResults.SpousalSupportCalcStatus = SsCalcStatus.GuidelineAdjusted;
         }
 
         protected virtual void CalculateUserSs()
@@ -511,7 +512,7 @@ namespace west.support.state.ca
 
         protected virtual SsAdjStatus CalculateSsFloatingAdj()
         {
-            SsAdjStatus adjStatus = SsAdjStatus.Disabled;
+            SsAdjStatus adjStatus = SsAdjStatus.None;
             var rel = mSupportCase.PrimaryRelationship;
 
             var gfinances =
@@ -528,7 +529,7 @@ namespace west.support.state.ca
                 false;
 
             if (loSettings.FilingStatus == FilingStatus.MarriedFilingJoint
-            && loSettings.MfjType == MfjType.MWS)
+            && loSettings.MfjType == MfjType.In)
             {
                 shouldComputeSsOnce = true;
             }
@@ -566,14 +567,14 @@ namespace west.support.state.ca
                 // if the net SS delta drops below the threshold, this is the perfect result
                 if (diff < ssIterThreshold)
                 {
-                    adjStatus = SsAdjStatus.SuccessFloating;
+                    adjStatus = SsAdjStatus.FloatingAdjustment;
                     shouldComputeSsOnce = true;
                 }
                 else if (iterationCounter > MaxFloatingShareIterations)
                 {
                     // revert to the closest result thus far
                     mSupportResults = lastSupportResults;
-                    adjStatus = SsAdjStatus.ExceedsMaxFloating;
+                    adjStatus = SsAdjStatus.ClosestFloatingAdjustment;
                     shouldComputeSsOnce = true;
                 }
                 // record the closest result
@@ -590,7 +591,7 @@ namespace west.support.state.ca
 
         protected virtual SsAdjStatus CalculateSsFixedAdj()
         {
-            SsAdjStatus adjStatus = SsAdjStatus.Disabled;
+            SsAdjStatus adjStatus = SsAdjStatus.None;
             CalculateCountySs();
 
             decimal ss =
@@ -660,14 +661,14 @@ namespace west.support.state.ca
                     if (Math.Abs(newSharePct) <= 0.00001m
                         || Math.Abs(hiEarnerCsgni - delta) < 0.01m && Math.Abs(newSharePct) < 0.01m)
                     {
-                        adjStatus = SsAdjStatus.SuccessFixed;
+                        adjStatus = SsAdjStatus.FixedAdjustment;
                         shouldComputeSsOnce = true;
                     }
                     else if (iterationCounter > MaxFixedShareIterations)
                     {
                         ss = lastSs;
                         shouldComputeSsOnce = true;
-                        adjStatus = SsAdjStatus.ExceedsMaxFixed;
+                        adjStatus = SsAdjStatus.ClosestFixedAdjustment;
                     }
                     else
                     {
@@ -743,12 +744,12 @@ namespace west.support.state.ca
             {
                 var rel = mSupportCase.PrimaryRelationship;
 
-                if (mSupportCase.ChildSupportMethod == ChildSupportMethod.UserSpecified)
+                if (mSupportCase.ChildSupportMethod == ChildSupportMethod.User)
                 {
                     new ChildSupportFormula(false).Calculate(mSupportCase, mSupportResults.Finances, mSupportResults);
                     mSupportResults.SetChildSupportPayment(mSupportCase.UserDefinedChildSupportPayer, mSupportCase.UserDefinedChildSupportPayment);
 
-                    mSupportResults.ChildSupportStatus = CsStatus.Calculated;
+                    mSupportResults.ChildSupportStatus = CsStatus.Valid;
                     mSupportResults.QualifiesForLirAdjustment = false;
 
                     if (includeHardshipCalc)
@@ -792,12 +793,12 @@ namespace west.support.state.ca
                 // guard against divide-by-zero
                 // this can happen for high-earner-only cases with zero children
                 mSupportResults.ClearChildSupport();
-                mSupportResults.ChildSupportStatus = CsStatus.Calculated;
+                mSupportResults.ChildSupportStatus = CsStatus.Valid;
             }
             else if (mSupportResults.Finances.CsGni < 0)
             {
-                mSupportResults.AddMessage(GdlMessage.CsContext, MsgSeverity.Blocker, "Child support is undefined because the total guideline net income is negative.");
-                mSupportResults.ChildSupportStatus = CsStatus.Undefined;
+                mSupportResults.AddMessage(GdlMessage.CsContext, MsgSeverity.Error, "Child support is undefined because the total guideline net income is negative.");
+                mSupportResults.ChildSupportStatus = CsStatus.Invalid;
             }
             else
             {
@@ -816,7 +817,7 @@ namespace west.support.state.ca
                     calculateMaxHardshipDeduction(childCount);
                 }
 
-                mSupportResults.ChildSupportStatus = CsStatus.Calculated;
+                mSupportResults.ChildSupportStatus = CsStatus.Valid;
             }
 
             return mSupportResults.NetChildSupport;
@@ -827,12 +828,12 @@ namespace west.support.state.ca
         {
             if (mSupportCase.PrimaryRelationship.Children.Count > 0)
             {
-                if (mSupportCase.ChildSupportMethod == ChildSupportMethod.UserSpecified)
+                if (mSupportCase.ChildSupportMethod == ChildSupportMethod.User)
                 {
                     calculateUserCsAllocation();
                 }
                 else if (mSupportResults.QualifiesForLirAdjustment
-                    && mSupportResults.EffectiveCsLowIncomeRange == ChildSupportLirAdjustment.EqualShare)
+                    && mSupportResults.EffectiveCsLowIncomeRange == ChildSupportLirAdjustment.Low)
                 {
                     calculateEqualCsAllocation(mSupportResults.CsPayor, mSupportResults.NetChildSupport);
                 }
@@ -930,10 +931,10 @@ namespace west.support.state.ca
                     {
                         clonedRel.RemoveChild(clonedKid);
 
-                        // Unless exemptions are AAC, the custodian's user dependent count is
+                        // Unless exemptions are Automatic, the custodian's user dependent count is
                         // lowered by at most one, and never below the children the custodian still
                         // claims, so the removed child's exemption no longer affects the tax.
-                        if (clonedCustodianSettings.ExemptionCountMethod != ExemptionCountMethod.AAC)
+                        if (clonedCustodianSettings.ExemptionCountMethod != ExemptionCountMethod.Automatic)
                         {
                             int originalTargetUserDependentValue = clonedCustodianSettings.UserExemptions.Dependent;
                             int calculatedTargetUserDependentValue = 0;
@@ -945,8 +946,8 @@ namespace west.support.state.ca
                             {
                                 ChildSettings custodianChildSettings = (ChildSettings)collapsedCase.ChildSettings[custodianChild];
 
-                                if ((custodianChildSettings.Custodian.Id == clonedCustodian.Id && custodianChildSettings.User8332Release != ThreeWayOption.Release) ||
-                                    (custodianChildSettings.Custodian.Id != clonedCustodian.Id && custodianChildSettings.User8332Release == ThreeWayOption.Release))
+                                if ((custodianChildSettings.Custodian.Id == clonedCustodian.Id && custodianChildSettings.User8332Release != ThreeWayOption.Yes) ||
+                                    (custodianChildSettings.Custodian.Id != clonedCustodian.Id && custodianChildSettings.User8332Release == ThreeWayOption.Yes))
                                 {
                                     calculatedTargetUserDependentValue++;
                                 }
@@ -1150,7 +1151,7 @@ namespace west.support.state.ca
 
         [ExcludeFromCodeCoverage]
         private decimal CalculateHsPerKid(decimal csToMatch, int csKidCount)
-            => mSupportCase.ChildSupportMethod == ChildSupportMethod.UserSpecified
+            => mSupportCase.ChildSupportMethod == ChildSupportMethod.User
                  || csToMatch >= 0 ?
                      calculateHardshipConstCs(csToMatch >= 0 ? csToMatch : getHardshipTarget(), csKidCount) :
                      calculateHardshipEqualizeCs(csKidCount);
@@ -1172,22 +1173,22 @@ namespace west.support.state.ca
 
             switch (method)
             {
-                case HardshipMethod.Add:
+                case HardshipMethod.MatchCsPresumed:
                     target =
                     mSupportResults.RelativeNetChildSupport + mSupportResults.RelativeNetAddonSupport;
                     break;
-                case HardshipMethod.Match:
+                case HardshipMethod.MatchCsAllocated:
                     target = 0M;
                     foreach (PartnerSupportResults psr in mSupportResults.PartnerResults.Values)
                     {
                         target += psr.CSAllocated;
                     }
                     break;
-                case HardshipMethod.Maintain:
+                case HardshipMethod.MatchCs:
                     target =
                     mSupportResults.NetChildSupport;
                     break;
-                case HardshipMethod.Pct:
+                case HardshipMethod.MatchPercentOfCs:
                     target =
                     mSupportResults.NetChildSupport *
                     mSupportCase.HardshipMatchPercentage;
@@ -1291,16 +1292,16 @@ namespace west.support.state.ca
                 {
                     switch (mSupportCase.ChildCareMethod)
                     {
-                        case ChildCareMethod.Split50:
+                        case ChildCareMethod.Allocate50_50:
                             CalculateAddonSupport50_50(c);
                             break;
-                        case ChildCareMethod.Guideline:
+                        case ChildCareMethod.AllocatePerFc4061b:
                             CalculateAddonSupportFC4061b(c);
                             break;
-                        case ChildCareMethod.AllocatedPostAddon:
+                        case ChildCareMethod.AllocateAfter:
                             CalculateAddonSupportAllocAfter(c);
                             break;
-                        case ChildCareMethod.AllocatedPreAddon:
+                        case ChildCareMethod.AllocateBefore:
                             CalculateAddonSupportAllocBefore(c);
                             break;
                         default:

@@ -10,7 +10,7 @@ namespace west.support.state.ca
 		public MarinSpousalSupport(SSCsAdjustment csAdj, bool csIncluded) : base(csAdj)
 		{
 			mCsIncluded = csIncluded;
-			mCSAdjMethod = SSCsAdjustment.HI;
+			mCSAdjMethod = SSCsAdjustment.AmountAlloc;
 			mMultiplier = 1M;
 			mLoMultiplier = 0.50M;
 			mHiMultiplier = 0.40M;

@@ -12,7 +12,7 @@ namespace west.support.state.ca
 	/// </summary>
 	class SpousalSupportFormulaBase
 	{
-		protected SSCsAdjustment mCSAdjMethod = SSCsAdjustment.LO;
+		protected SSCsAdjustment mCSAdjMethod = SSCsAdjustment.PercentAlloc;
 		protected decimal mLoMultiplier = 0.5M;
 		protected decimal mHiMultiplier = 0.4M;
 		protected decimal mMultiplier = 1.0M;
@@ -37,17 +37,17 @@ namespace west.support.state.ca
 				ssOwed = 0;
 			else
 			{
-				// LO, HI and NET all go through CalculateFormula; only None uses gross incomes
+				// PercentAlloc, AmountAlloc and ActualCS all go through CalculateFormula; only None uses gross incomes
 				// rounded to whole units with no child-support adjustment.
 				switch (mCSAdjMethod)
 				{
-					case SSCsAdjustment.LO:
+					case SSCsAdjustment.PercentAlloc:
 						ssOwed = CalculateFormula(couple, finances, csResult);
 						break;
-					case SSCsAdjustment.HI:
+					case SSCsAdjustment.AmountAlloc:
 						ssOwed = CalculateFormula(couple, finances, csResult);
 						break;
-					case SSCsAdjustment.NET:
+					case SSCsAdjustment.ActualCS:
 						ssOwed = CalculateFormula(couple, finances, csResult);
 						break;
 					case SSCsAdjustment.None:
@@ -80,7 +80,7 @@ namespace west.support.state.ca
 				ssResult.SsPayor = payor;
 			}
 
-			return SsCalcStatus.CalcedOk;
+			return SsCalcStatus.GuidelineUnadjusted;
 		}
 
 		protected virtual decimal CalculateFormula(PersonalRelationship couple, IGdlSupportFinances finances, IChildSupportResult csResult)
@@ -94,7 +94,7 @@ namespace west.support.state.ca
 			// Without children the child-support figures are read but not used.
 			if (couple.Children.Count == 0)
 				ssOwed = (mHiMultiplier * hiGNI) - (mLoMultiplier * loGNI);
-			else if (mCSAdjMethod == SSCsAdjustment.NET)
+			else if (mCSAdjMethod == SSCsAdjustment.ActualCS)
 				ssOwed = ((hiGNI - hiCSO) * mHiMultiplier) - ((loGNI - loCSO) * mLoMultiplier);
 			else
 			{

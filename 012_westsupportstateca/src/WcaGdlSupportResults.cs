@@ -31,7 +31,7 @@ namespace west.support.state.ca
 		
 		protected decimal mStatutoryLirThreshold;
 		protected decimal mLirThreshold;
-		protected ChildSupportLirAdjustment mEffectiveCsLowIncomeRange = ChildSupportLirAdjustment.Default;
+		protected ChildSupportLirAdjustment mEffectiveCsLowIncomeRange = ChildSupportLirAdjustment.None;
 		protected bool mQualifiesForLirAdjustment = false;
 		/// <summary>
 		/// Indexed by CsLirRange values; Clone assumes exactly two entries.
@@ -41,9 +41,9 @@ namespace west.support.state.ca
 		protected Partner mCsPayor;
 		protected Partner mSsPayor;
 
-		protected CsStatus mCsStatus = CsStatus.CsOk;
-		protected SsCalcStatus mSsStatus = SsCalcStatus.CalcedOk;
-		protected SsAdjStatus mSsAdjStatus = SsAdjStatus.NotAdjusted;
+		protected CsStatus mCsStatus = CsStatus.Valid;
+		protected SsCalcStatus mSsStatus = SsCalcStatus.GuidelineUnadjusted;
+		protected SsAdjStatus mSsAdjStatus = SsAdjStatus.None;
 		protected List<Message> mMessages = new List<Message>();
 
 		protected SupportFinances mFinances;
@@ -138,11 +138,11 @@ namespace west.support.state.ca
 		{
 			get
 			{
-                if (!mStageSnapshots.ContainsKey(GlCalcStage.Presupport))
+                if (!mStageSnapshots.ContainsKey(GlCalcStage.PreSupport))
                     return null;
 
                 // The stage values are null until SaveSnapshot has been called for that stage.
-                return mStageSnapshots[GlCalcStage.Presupport].Finances;
+                return mStageSnapshots[GlCalcStage.PreSupport].Finances;
 			}
 		}
 
@@ -150,10 +150,10 @@ namespace west.support.state.ca
 		{
 			get
 			{
-                if (!mStageSnapshots.ContainsKey(GlCalcStage.AdjustedSupport))
+                if (!mStageSnapshots.ContainsKey(GlCalcStage.Adjusted))
                     return null;
 
-                return mStageSnapshots[GlCalcStage.AdjustedSupport].Finances;
+                return mStageSnapshots[GlCalcStage.Adjusted].Finances;
 			}
 		}
 
@@ -161,10 +161,10 @@ namespace west.support.state.ca
 		{
 			get
 			{
-                if (!mStageSnapshots.ContainsKey(GlCalcStage.UnadjustedSupport))
+                if (!mStageSnapshots.ContainsKey(GlCalcStage.Unadjusted))
                     return null;
 
-                return mStageSnapshots[GlCalcStage.UnadjustedSupport].Finances;
+                return mStageSnapshots[GlCalcStage.Unadjusted].Finances;
 			}
 		}
 
@@ -195,7 +195,7 @@ namespace west.support.state.ca
 		public decimal StatutoryLirThreshold { get { return mStatutoryLirThreshold; } set { mStatutoryLirThreshold = value; } }
 		public decimal ChildMultiple { get { return mCsChildMultiple; } set { mCsChildMultiple = value; } }
 
-		public bool SsIsAdjusted { get { return (mSsAdjStatus != SsAdjStatus.NotAdjusted); } }
+		public bool SsIsAdjusted { get { return (mSsAdjStatus != SsAdjStatus.None); } }
 
 		public ChildSupportLirAdjustment EffectiveCsLowIncomeRange
 		{
@@ -211,7 +211,7 @@ namespace west.support.state.ca
 
 		/// <summary>
 		/// When the low-income adjustment applies, the stored range figure replaces the
-		/// payor-minus-payee amount; Minimum selects the TooLo entry.
+		/// payor-minus-payee amount; Low selects the TooLo entry.
 		/// </summary>
 		public decimal NetChildSupport
 		{
@@ -223,7 +223,7 @@ namespace west.support.state.ca
 				{
 					if (mQualifiesForLirAdjustment && mEffectiveCsLowIncomeRange != ChildSupportLirAdjustment.None)
 					{
-						if (mEffectiveCsLowIncomeRange == ChildSupportLirAdjustment.Minimum)
+						if (mEffectiveCsLowIncomeRange == ChildSupportLirAdjustment.Low)
 							return mCsLir[(int)CsLirRange.TooLo];
 						else
 							return mCsLir[(int)CsLirRange.LowIncome];
@@ -402,11 +402,11 @@ namespace west.support.state.ca
 		public Partner NondeductiblePayee { get { return CsPayee; } }
 
 		public CsStatus ChildSupportStatus { get { return mCsStatus; } set { mCsStatus = value; } }
-		public bool CsIsValid { get { return ChildSupportStatus == CsStatus.CsOk; } }
+		public bool CsIsValid { get { return ChildSupportStatus == CsStatus.Valid; } }
 
 		public SsCalcStatus SpousalSupportCalcStatus { get { return mSsStatus; } set { mSsStatus = value; } }
 		public SsAdjStatus SpousalSupportAdjustmentStatus { get { return mSsAdjStatus; } set { mSsAdjStatus = value; } }
-		public bool SsIsValid { get { return (SpousalSupportCalcStatus != SsCalcStatus.CalcError); } }
+		public bool SsIsValid { get { return (SpousalSupportCalcStatus != SsCalcStatus.InvalidCs); } }
 
 		public Partner AddonPayor
 		{

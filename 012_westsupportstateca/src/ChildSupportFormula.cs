@@ -2,10 +2,10 @@ using System;
 using System.Collections;
 using System.Linq;
 
-using garrorio.support;
-using garrorio.tax;
+using west.support;
+using west.tax;
 
-namespace garrorio.support.state.ca
+namespace west.support.state.ca
 {
 	/*
 	CSFormula:
@@ -50,9 +50,9 @@ namespace garrorio.support.state.ca
 			// threshold amounts computed.
 			if (result.TN < 0)
 			{
-				result.ChildSupportStatus = CsStatus.NegativeCs ;
+				result.ChildSupportStatus = CsStatus.Invalid ;
 				if (mLog)
-					result.AddMessage (MsgContext.ChildSupport,
+					result.AddMessage (MsgContext.Cs,
 					                   MsgSeverity.Warning,
 					                   "PrimaryRelationship's GNI is less than zero. The CS formula is invalid for this case.");
 				return result.ChildSupportStatus; 
@@ -70,7 +70,7 @@ namespace garrorio.support.state.ca
 				if (hiEarner == null)
 				{
 					if (mLog)
-						result.AddMessage (MsgContext.ChildSupport,
+						result.AddMessage (MsgContext.Cs,
 						                   MsgSeverity.Warning,
 						                   "PrimaryRelationship has no High Earner. Using partner 1 as the high earner.");
 					hiEarner = couple.Partner1;
@@ -91,7 +91,7 @@ namespace garrorio.support.state.ca
 				// same K and multiplier.
 				result.PartnerResults[loEarner.Id].CSAllocated = (result.TN - result.HN) * result.K * result.ChildMultiple * 12;
 
-				result.ChildSupportStatus = CsStatus.Completed;
+				result.ChildSupportStatus = CsStatus.Valid;
 
 				// Runs after SetChildSupportPayment because the threshold step reads the payor's
 				// CSOwed from that payment.
@@ -105,15 +105,15 @@ namespace garrorio.support.state.ca
 		[System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
 		private GdlSupportResults CalculateEffectiveCsLowIncomeRange(GdlSupportResults suppResult, ChildSupportLirAdjustment csLirAdjustment)
 		{
-			// Only the CsAwardOnly setting replaces the payment; this reads tier 0, which
+			// Only the Low setting replaces the payment; this reads tier 0, which
 			// CalculateLirAmounts must have filled first.
-			if (suppResult.QualifiesForLirAdjustment && csLirAdjustment == ChildSupportLirAdjustment.CsAwardOnly)
+			if (suppResult.QualifiesForLirAdjustment && csLirAdjustment == ChildSupportLirAdjustment.Low)
 			{
 				decimal singleTierLowIncomeRange = suppResult.ChildSupportLowIncomeRange [0];
 				if (Round)
 					singleTierLowIncomeRange = Decimal.Round (singleTierLowIncomeRange, 0);
 				suppResult.SetChildSupportPayment(suppResult.CsPayor, singleTierLowIncomeRange);
-				suppResult.EffectiveCsLowIncomeRange = ChildSupportLirAdjustment.CsAwardOnly;
+				suppResult.EffectiveCsLowIncomeRange = ChildSupportLirAdjustment.Low;
 			} else {
 				suppResult.EffectiveCsLowIncomeRange = ChildSupportLirAdjustment.None;
 			}
