@@ -11,7 +11,6 @@ using west.support.util;
 using west.tax;
 using west.tax.state;
 using west.tax.us;
-using west.tax.us.ca;
 
 namespace west.dmocre.Tests
 {
@@ -194,7 +193,7 @@ namespace west.dmocre.Tests
             Assert.AreEqual(84, pCase.P1.TravelExpenses);
             // The child care method is imported as well as the amounts, and this case expects it
             // to be the formula method.
-            Assert.IsTrue(pCase.ChildCareMethod == ChildCareMethod.ByFormula);
+            Assert.IsTrue(pCase.ChildCareMethod == ChildCareMethod.AllocatePerFc4061b);
         }
         
         #endregion //Add-ons
@@ -277,8 +276,8 @@ namespace west.dmocre.Tests
             var pCase = taxDatabase.ToSupportCase(testCaseTitle);
             // Both the filing status and the married-filing type are checked, because the import
             // has to set the two consistently for a separate return.
-            Assert.IsTrue(pCase.P1Settings.FilingStatus == FilingStatus.MarriedSeparate );
-            Assert.IsTrue(pCase.P1Settings.MfjType == MfjType.Mfs);
+            Assert.IsTrue(pCase.P1Settings.FilingStatus == FilingStatus.MarriedFilingSeparate );
+            Assert.IsTrue(pCase.P1Settings.MfjType == MfjType.Out);
         }
         #endregion //MfsOutTest
 
@@ -335,9 +334,9 @@ namespace west.dmocre.Tests
                 Assert.AreEqual(1, p1.Wages);
                 Assert.AreEqual(2, p1.SelfEmployedIncome);
                 Assert.AreEqual(3, p1.OtherTaxableIncome);
-                Assert.AreEqual(HardshipMethod.Formula, pCase.HardshipMethod);
+                Assert.AreEqual(HardshipMethod.MatchCsPresumed, pCase.HardshipMethod);
                 Assert.AreEqual(3, p1.SelfEmployedHealthInsuranceDeduction);
-                Assert.AreEqual(SSAdjustmentMethod.UserDefined, pCase.SSAdjustmentMethod);
+                Assert.AreEqual(SSAdjustmentMethod.FixedShares, pCase.SSAdjustmentMethod);
                 Assert.AreEqual(5, settings.UserExemptions.Personal);
                 Assert.AreEqual(1, settings.UserExemptions.CccKids);
                 Assert.AreEqual(2, settings.UserExemptions.EicKids);
@@ -373,14 +372,14 @@ namespace west.dmocre.Tests
 // ReSharper disable once NotAccessedVariable
                 var p1Settings = pCase.P1Settings;
 
-                Assert.AreEqual(ChildSupportMethod.UserSpecified,pCase.ChildSupportMethod);
+                Assert.AreEqual(ChildSupportMethod.User,pCase.ChildSupportMethod);
                 Assert.AreEqual(60000m, pCase.UserDefinedChildSupportPayment);
                 // The payer is compared by identity with the case's own partner object, so the
                 // import has to point at P1 itself rather than a copy.
                 Assert.AreEqual(pCase.P1, pCase.UserDefinedChildSupportPayer);
 
                 pCase = taxDatabase.ToSupportCase("UserCS2");
-                Assert.AreEqual(ChildSupportMethod.UserSpecified, pCase.ChildSupportMethod);
+                Assert.AreEqual(ChildSupportMethod.User, pCase.ChildSupportMethod);
                 Assert.AreEqual(60000m, pCase.UserDefinedChildSupportPayment);
                 // In this case the payer is the second partner, so the import distinguishes which
                 // partner pays.
@@ -460,7 +459,7 @@ namespace west.dmocre.Tests
                 var pCase = taxDatabase.ToSupportCase(testCaseTitle);
                 var p1 = pCase.P1;
                 var p2 = p1.NewRelationship.Partner2;
-                Assert.AreEqual(SSAdjustmentMethod.UserDefined, pCase.SSAdjustmentMethod);
+                Assert.AreEqual(SSAdjustmentMethod.FixedShares, pCase.SSAdjustmentMethod);
                 Assert.AreEqual(500m, p1.UninsuredChildrenHealthExpenses);
                 Assert.AreEqual(50, p1.OtherTaxableIncome);
                 var primary = pCase.PrimaryRelationship;
@@ -551,9 +550,9 @@ namespace west.dmocre.Tests
                 // Both partners must carry the max-step exemption method with their own counts, so
                 // the inactive relationship cannot fall back to a default.
                 Assert.AreEqual(5,pCase.P1Settings.UserExemptions.Personal);
-                Assert.AreEqual(ExemptionCountMethod.MaxStep, pCase.P1Settings.ExemptionCountMethod);
+                Assert.AreEqual(ExemptionCountMethod.Automatic, pCase.P1Settings.ExemptionCountMethod);
                 Assert.AreEqual(6, pCase.P2Settings.UserExemptions.Personal);
-                Assert.AreEqual(ExemptionCountMethod.MaxStep, pCase.P2Settings.ExemptionCountMethod);
+                Assert.AreEqual(ExemptionCountMethod.Automatic, pCase.P2Settings.ExemptionCountMethod);
             }
         }
         #endregion //BZ3144Test
