@@ -46,7 +46,7 @@ namespace ceTe.DynamicPDF
 	{
 		private readonly byte mR, mG, mB;
 
-		public RgbColor(byte red, byte green, byte blue)
+		internal RgbColor(byte red, byte green, byte blue)
 		{
 			mR = red;
 			mG = green;

@@ -39,7 +39,7 @@ namespace ceTe.DynamicPDF
 		}
 
 		/// <summary>Lays out every page and returns the PDF bytes.</summary>
-		public byte[] Draw()
+		internal byte[] Draw()
 		{
 			var output = new PdfOutput { PageCount = Pages.Count };
 			for (int i = 0; i < Pages.Count; i++)
@@ -58,7 +58,7 @@ namespace ceTe.DynamicPDF
 	}
 
 	/// <summary>The pages of a document in order.</summary>
-	public class PageList : IEnumerable<Page>
+	public class PageList
 	{
 		private readonly List<Page> mPages = new List<Page>();
 		private readonly Document mDocument;
@@ -68,9 +68,9 @@ namespace ceTe.DynamicPDF
 			mDocument = document;
 		}
 
-		public int Count { get { return mPages.Count; } }
+		internal int Count { get { return mPages.Count; } }
 
-		public Page this[int index] { get { return mPages[index]; } }
+		internal Page this[int index] { get { return mPages[index]; } }
 
 		/// <summary>Appends a page; it takes the template of the section begun last.</summary>
 		public void Add(Page page)
@@ -78,20 +78,17 @@ namespace ceTe.DynamicPDF
 			page.Section = mDocument.Sections.Current;
 			mPages.Add(page);
 		}
-
-		public IEnumerator<Page> GetEnumerator() { return mPages.GetEnumerator(); }
-		IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
 	}
 
 	/// <summary>A run of pages sharing one template.</summary>
-	public class Section
+	internal class Section
 	{
 		internal Section(Template template)
 		{
 			Template = template;
 		}
 
-		public Template Template { get; }
+		internal Template Template { get; }
 	}
 
 	/// <summary>The sections of a document; pages added later belong to the one begun last.</summary>
@@ -102,11 +99,9 @@ namespace ceTe.DynamicPDF
 		internal Section Current { get { return mSections.Count > 0 ? mSections[mSections.Count - 1] : null; } }
 
 		/// <summary>Starts a section whose pages all show the template's elements.</summary>
-		public Section Begin(Template template)
+		public void Begin(Template template)
 		{
-			var s = new Section(template);
-			mSections.Add(s);
-			return s;
+			mSections.Add(new Section(template));
 		}
 	}
 
@@ -146,10 +141,10 @@ namespace ceTe.DynamicPDF
 		}
 
 		public float Width { get; }
-		public float Height { get; }
+		internal float Height { get; }
 		public float LeftMargin { get; set; }
 		public float RightMargin { get; set; }
-		public float TopMargin { get; set; }
+		internal float TopMargin { get; set; }
 		public float BottomMargin { get; set; }
 
 		/// <summary>The area inside the margins.</summary>
@@ -167,7 +162,6 @@ namespace ceTe.DynamicPDF
 		}
 
 		public float Width { get { return mPage.Width - mPage.LeftMargin - mPage.RightMargin; } }
-		public float Height { get { return mPage.Height - mPage.TopMargin - mPage.BottomMargin; } }
 	}
 
 	/// <summary>Something that can be placed on a page, in a template, group or table cell.</summary>
@@ -190,7 +184,7 @@ namespace ceTe.DynamicPDF
 	}
 
 	/// <summary>A list of page elements drawn in the order added.</summary>
-	public class Group : IEnumerable<PageElement>
+	public class Group
 	{
 		private readonly List<PageElement> mElements = new List<PageElement>();
 
@@ -199,16 +193,13 @@ namespace ceTe.DynamicPDF
 			mElements.Add(element);
 		}
 
-		public int Count { get { return mElements.Count; } }
-
 		internal void Draw(PdfCanvas canvas, float ox, float oy)
 		{
 			foreach (PageElement e in mElements)
 				e.Draw(canvas, ox, oy);
 		}
 
-		public IEnumerator<PageElement> GetEnumerator() { return mElements.GetEnumerator(); }
-		IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+		internal IEnumerable<PageElement> All { get { return mElements; } }
 	}
 
 	/// <summary>A bookmark entry; its children follow it in the document outline.</summary>

@@ -57,9 +57,9 @@ namespace ceTe.DynamicPDF.PageElements
 			Height = height;
 		}
 
-		public float X { get; set; }
+		internal float X { get; set; }
 		public float Y { get; set; }
-		public float Width { get; set; }
+		internal float Width { get; set; }
 		public float Height { get; set; }
 
 		private TextBlock Layout()

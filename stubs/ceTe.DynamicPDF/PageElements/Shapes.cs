@@ -98,7 +98,7 @@ namespace ceTe.DynamicPDF.PageElements
 
 		internal override void Draw(PdfCanvas canvas, float ox, float oy)
 		{
-			foreach (PageElement e in mElements)
+			foreach (PageElement e in mElements.All)
 				e.DrawNested(canvas, ox, oy);
 		}
 	}

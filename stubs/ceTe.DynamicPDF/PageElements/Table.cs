@@ -42,7 +42,7 @@ namespace ceTe.DynamicPDF.PageElements
 			FontSize = 12;
 		}
 
-		public float X { get; set; }
+		internal float X { get; set; }
 		public float Y { get; set; }
 		public float Width { get; set; }
 		public float Height { get; set; }

@@ -30,7 +30,7 @@ namespace ceTe.DynamicPDF.PageElements
 		}
 
 		internal string Text { get; }
-		public float X { get; set; }
+		internal float X { get; set; }
 		public float Y { get; set; }
 		public float Width { get; set; }
 		public float Height { get; set; }
@@ -89,9 +89,9 @@ namespace ceTe.DynamicPDF.PageElements
 			mAlign = align;
 		}
 
-		public float X { get; set; }
+		internal float X { get; set; }
 		public float Y { get; set; }
-		public float Width { get; set; }
+		internal float Width { get; set; }
 		public float Height { get; set; }
 
 		internal override void Draw(PdfCanvas canvas, float ox, float oy)
