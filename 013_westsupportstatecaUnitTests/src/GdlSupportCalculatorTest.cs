@@ -64,7 +64,7 @@ namespace west.support.state.ca.UnitTests
             sc.ChildSettings[child1].Custodian = sc.PrimaryRelationship.Partner2;
             sc.ChildSettings[child2].Custodian = sc.PrimaryRelationship.Partner2;
             sc.P1Settings.FilingStatus = west.tax.us.FilingStatus.Single;
-            sc.P2Settings.FilingStatus = west.tax.us.FilingStatus.MarriedJointly;
+            sc.P2Settings.FilingStatus = west.tax.us.FilingStatus.MarriedFilingJoint;
             sc.P1.Wages = 22980;
             target.SupportCase.SpousalSupportMethod = "Alameda";
             var sr = target.CalculateSupportResults();
@@ -89,7 +89,7 @@ namespace west.support.state.ca.UnitTests
             sc.P1Settings.IncludesAnyTaxes = sc.P2Settings.IncludesAnyTaxes = false;
             sc.P1.Wages = 80000;
             sc.P1Settings.FilingStatus = west.tax.us.FilingStatus.Single;
-            sc.P2Settings.FilingStatus = west.tax.us.FilingStatus.MarriedJointly;
+            sc.P2Settings.FilingStatus = west.tax.us.FilingStatus.MarriedFilingJoint;
 
             // With no children at all, the baseline net child support must be zero.
             var sr = target.CalculateSupportResults();
@@ -157,7 +157,7 @@ namespace west.support.state.ca.UnitTests
             cm.SupportCase.Year = 2018;
             cm.SupportCase.P1.Wages = 100000;
             cm.SupportCase.P1.CaStateSalesTaxPaid = 3000;
-            cm.SupportCase.P1Settings.StateSalesTaxDeductionOption = west.tax.us.StateSalesTaxDeductionOption.Deduct;
+            cm.SupportCase.P1Settings.StateSalesTaxDeductionOption = west.tax.us.StateSalesTaxDeductionOption.Sales;
             cm.SupportCase.P1Settings.DeductionMethod = west.tax.DeductionMethod.Standard;
 
             cm.Calculate();
@@ -204,7 +204,7 @@ namespace west.support.state.ca.UnitTests
                 {
                     SpousalSupportMethod = SpousalSupportMethod.Alameda.ToString(),
                     Year = year,
-                    SSAdjustmentMethod = west.support.state.SSAdjustmentMethod.Unadjusted
+                    SSAdjustmentMethod = west.support.state.SSAdjustmentMethod.None
                 }
             };
 
@@ -212,7 +212,7 @@ namespace west.support.state.ca.UnitTests
 
             // The first case makes spousal support paid nondeductible; the second makes it
             // deductible. Everything else is the same, including state deductibility.
-            cm1.SupportCase.P1Settings.MaritalSupportPaidIsDeductible = west.tax.DeductibilityMode.NonDeductible;
+            cm1.SupportCase.P1Settings.MaritalSupportPaidIsDeductible = west.tax.DeductibilityMode.Nondeductible;
             cm1.SupportCase.P1Settings.StateSupportIsDeductible = west.tax.DeductibilityMode.Deductible;
             cm1.SupportCase.P1Settings.DeductionMethod = west.tax.DeductionMethod.Itemized;
 
@@ -230,7 +230,7 @@ namespace west.support.state.ca.UnitTests
                 {
                     SpousalSupportMethod = SpousalSupportMethod.Alameda.ToString(),
                     Year = year,
-                    SSAdjustmentMethod = west.support.state.SSAdjustmentMethod.Unadjusted
+                    SSAdjustmentMethod = west.support.state.SSAdjustmentMethod.None
                 }
             };
 
