@@ -76,12 +76,14 @@ namespace Xceed.Grid.Collections
 			get { return mItems.FindAll(c => c.Visible).Count; }
 		}
 
-		/// <summary>The visible column at the given position among visible columns.</summary>
+		/// <summary>
+		/// The column at the given place in display order. A hidden column keeps its place in that order, so the
+		/// place of a column does not change when another one is hidden.
+		/// </summary>
 		public Column GetColumnAtVisibleIndex(int visibleIndex)
 		{
-			List<Column> visible = mItems.FindAll(c => c.Visible);
-			if (visibleIndex < 0 || visibleIndex >= visible.Count) throw new ArgumentOutOfRangeException(nameof(visibleIndex));
-			return visible[visibleIndex];
+			if (visibleIndex < 0 || visibleIndex >= mItems.Count) throw new ArgumentOutOfRangeException(nameof(visibleIndex));
+			return mItems[visibleIndex];
 		}
 	}
 

@@ -80,10 +80,22 @@ namespace Xceed.Grid.Viewers
 			SetControlValueCore(Control, cell);
 			Control.BackColor = cell.BackColor;
 			Control.Size = bounds.Size;
-			using (var bmp = new Bitmap(bounds.Width, bounds.Height))
+			DrawControl(g, Control, bounds.Location);
+		}
+
+		/// <summary>Draws a control and then, one by one, its visible children (DrawToBitmap may leave them out).</summary>
+		private static void DrawControl(Graphics g, Control control, Point at)
+		{
+			if (control.Width <= 0 || control.Height <= 0) return;
+			using (var bmp = new Bitmap(control.Width, control.Height))
 			{
-				Control.DrawToBitmap(bmp, new Rectangle(Point.Empty, bounds.Size));
-				g.DrawImageUnscaled(bmp, bounds.Location);
+				control.DrawToBitmap(bmp, new Rectangle(Point.Empty, control.Size));
+				g.DrawImageUnscaled(bmp, at);
+			}
+			for (int i = control.Controls.Count - 1; i >= 0; i--)
+			{
+				Control child = control.Controls[i];
+				if (child.Visible) DrawControl(g, child, new Point(at.X + child.Left, at.Y + child.Top));
 			}
 		}
 
