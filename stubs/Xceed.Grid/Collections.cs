@@ -21,7 +21,7 @@ namespace Xceed.Grid.Collections
 			get { return mItems[index]; }
 		}
 
-		public int IndexOf(T item)
+		internal int IndexOf(T item)
 		{
 			return mItems.IndexOf(item);
 		}
@@ -142,18 +142,6 @@ namespace Xceed.Grid.Collections
 
 	public class GroupList : GridList<Group>
 	{
-		private readonly GridControl mGrid;
-
-		internal GroupList(GridControl grid)
-		{
-			mGrid = grid;
-		}
-
-		public void Add(Group group)
-		{
-			mItems.Add(group);
-			mGrid.UpdateRectangles();
-		}
 	}
 
 	/// <summary>Styles the grid gives to its data rows in turn (row 0 the first, row 1 the second, ...).</summary>

@@ -243,16 +243,6 @@ namespace Xceed.Editors
 			mCombo = combo;
 		}
 
-		public int Count
-		{
-			get { return mCombo.Items.Count; }
-		}
-
-		public WinComboBoxItem this[int index]
-		{
-			get { return (WinComboBoxItem)mCombo.Items[index]; }
-		}
-
 		/// <summary>Adds an item holding the given column values.</summary>
 		public WinComboBoxItem Add(object[] values)
 		{

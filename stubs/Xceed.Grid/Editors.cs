@@ -56,22 +56,16 @@ namespace Xceed.Grid.Editors
 	{
 		private readonly string mPropertyName;
 
+		/// <param name="inPlace">The stand-in always edits over the cell.</param>
+		/// <param name="handleActivationClick">The stand-in does not pass the click that opened the editor on to the control.</param>
 		public CellEditorManager(Control templateControl, string propertyName, bool inPlace, bool handleActivationClick)
 		{
 			TemplateControl = templateControl;
 			mPropertyName = propertyName;
-			InPlace = inPlace;
-			HandleActivationClick = handleActivationClick;
 		}
 
 		/// <summary>The control that edits; a disabled one keeps its cells from being edited.</summary>
 		public Control TemplateControl { get; }
-
-		/// <summary>The stand-in always edits over the cell; this records what the caller asked for.</summary>
-		public bool InPlace { get; }
-
-		/// <summary>The stand-in does not pass the activating click on to the control; this records what the caller asked for.</summary>
-		public bool HandleActivationClick { get; }
 
 		/// <summary>The cell being edited, or null.</summary>
 		protected Cell EditedCell { get; private set; }
@@ -222,14 +216,11 @@ namespace Xceed.Grid.Editors
 	/// <summary>Edits a number in a WinNumericTextBox.</summary>
 	public class NumericEditor : CellEditorManager
 	{
-		/// <param name="showCalculator">The stand-in has no drop-down calculator; this records what the caller asked for.</param>
+		/// <param name="showCalculator">The stand-in has no drop-down calculator.</param>
 		public NumericEditor(bool showCalculator)
 			: base(new WinNumericTextBox(), "Value", true, true)
 		{
-			ShowCalculator = showCalculator;
 		}
-
-		public bool ShowCalculator { get; }
 
 		public new WinNumericTextBox TemplateControl
 		{

@@ -141,7 +141,7 @@ namespace Xceed.Grid
 		public Type DataType { get; }
 
 		/// <summary>Position in the grid's column list, which is also the position of its cells in each row.</summary>
-		public int Index
+		internal int Index
 		{
 			get { return mGrid == null ? -1 : mGrid.Columns.IndexOf(this); }
 		}

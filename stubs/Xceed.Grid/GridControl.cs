@@ -2,7 +2,6 @@
 // Control that lays out columns, fixed header and footer rows and (sorted, visible) data rows, paints cells through
 // their viewers, and edits one cell at a time with the cell editor's control placed over the cell.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -26,7 +25,6 @@ namespace Xceed.Grid
 		private Cell mHoverCell;
 		private bool mMouseInside;
 		private bool mLeavingEdit;
-		private Cell mCellBeforePreviewKey;
 		private bool mCurrentMovedByPreviewKey;
 		private int mInitCount;
 
@@ -52,7 +50,7 @@ namespace Xceed.Grid
 			DataRows = new DataRowList(this);
 			FixedHeaderRows = new RowList(this);
 			FixedFooterRows = new RowList(this);
-			GroupTemplates = new GroupList(this);
+			GroupTemplates = new GroupList();
 			DataRowTemplateStyles = new VisualGridElementStyleList(this);
 			FixedColumnSplitter = new FixedColumnSplitter(this);
 			mScroll = new VScrollBar { Visible = false, SmallChange = 20 };
@@ -832,9 +830,9 @@ namespace Xceed.Grid
 		protected override void OnPreviewKeyDown(PreviewKeyDownEventArgs e)
 		{
 			// A handler that moves the current cell itself (as on Tab) keeps the grid from moving it again.
-			mCellBeforePreviewKey = mCurrentCell;
+			Cell before = mCurrentCell;
 			base.OnPreviewKeyDown(e);
-			mCurrentMovedByPreviewKey = mCurrentCell != mCellBeforePreviewKey;
+			mCurrentMovedByPreviewKey = mCurrentCell != before;
 		}
 
 		protected override void OnKeyDown(KeyEventArgs e)
