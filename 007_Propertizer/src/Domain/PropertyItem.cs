@@ -375,7 +375,7 @@ namespace Propertizer.Domain
         internal decimal getPreTaxEquity(PartyRole partyRole)
         {
             PartyNumber partyNumber =
-                partyRole == PartyRole.Petitioner ?
+                partyRole == PartyRole.petitioner ?
                                     PropertizerModel.Instance.Petitioner.Number :
                                     PropertizerModel.Instance.Respondent.Number;
 

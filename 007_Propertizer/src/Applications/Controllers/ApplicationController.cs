@@ -4,7 +4,6 @@ using System.IO;
 using System.Reflection;
 using System.Windows;
 using System.Waf.Applications;
-using Propertizer.Applications.Services;
 using Propertizer.Applications.ViewModels;
 using Propertizer.Presentation.Views;
 using RegistrationUI;

@@ -91,8 +91,8 @@ namespace Propertizer.Applications.Controllers
             // conditional compile. Every later member call on mLicenseMgr is then bound at
             // runtime, and a member missing on the chosen manager throws RuntimeBinderException
             // only when that call is reached.
-            mLicenseMgr = UseCiamAuthentication ? (dynamic)new CiamLicenseManager(Product_Type.PROPERTIZER)
-                : new LicenseManager(Product_Type.PROPERTIZER);
+            mLicenseMgr = UseCiamAuthentication ? (dynamic)new CiamLicenseManager(Product_Type.propertizer)
+                : new LicenseManager(Product_Type.propertizer);
 
             // The default of 12 lies inside the allowed range of 7 to 36.
             mDefaultFontSize = 12;

@@ -1,4 +1,5 @@
 using Propertizer.Domain;
+using PdfFormReader;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -147,7 +148,7 @@ namespace Propertizer.Applications.Helpers
 
             // Support Arrearages
             new FL142Field(FL142_Section.SUPPORT_ARREARAGES, FL142_Column.Description, "FillText114c"),
-            new FL142Field(FL142_Section.SUPPORT_ARREARAGES, FL142_Column.Separate, "FillText107"),
+            new FL142Field(FL142_Section.SUPPORT_ARREARAGES, FL142_Column.Separate, "FillText104"),
             new FL142Field(FL142_Section.SUPPORT_ARREARAGES, FL142_Column.Date, "FillText106"),
             new FL142Field(FL142_Section.SUPPORT_ARREARAGES, FL142_Column.Debt, "FillText105"),
 
@@ -225,7 +226,7 @@ namespace Propertizer.Applications.Helpers
             { CategoryEnum.TAX_LIABILITY, FL142_Section.TAX_LIABILITY },
             { CategoryEnum.SUPPORT_ARREARAGES, FL142_Section.SUPPORT_ARREARAGES },
             { CategoryEnum.LOANS_UNSECURED, FL142_Section.LOANS_UNSECURED },
-            { CategoryEnum.CREDIT_CARDS, FL142_Section.OTHER_ASSETS },
+            { CategoryEnum.CREDIT_CARDS, FL142_Section.CREDIT_CARDS },
             { CategoryEnum.OTHER_DEBTS, FL142_Section.OTHER_DEBTS },
             { CategoryEnum.NO_CATEGORY, FL142_Section.OTHER_ASSETS},
         };
@@ -494,7 +495,7 @@ namespace Propertizer.Applications.Helpers
             }
 
             rowValues = fl142_fields.First(p => CategoryToSectionMap[item.Category] == p.section && p.colum == FL142_Column.Debt);
-            rowValues.value.AppendLine(item.Equity.ToString("#,##0"));
+            rowValues.value.AppendLine(item.Debt.ToString("#,##0"));
             rowValues.Pad(numLinesInDescription);
         }
 

@@ -1,4 +1,5 @@
 using Propertizer.Domain;
+using PdfFormReader;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Resources;
 using Propertizer.Domain;
+using PdfFormReader;
 using System.IO;
 using System.Reflection;
 using System.Diagnostics;

@@ -1,11 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
-using Propertizer.Applications.Properties;
 using Propertizer.Domain;
-using Propertizer.Domain.Services;
-using Propertizer.Domain.Services.Localization;
 using Propertizer.Presentation.ReportTemplates;
-using Propertizer.Presentation.ViewModels;
 using Propertizer.Presentation.Views;
 using System.Runtime.CompilerServices;
 

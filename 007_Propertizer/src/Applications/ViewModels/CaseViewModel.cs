@@ -158,9 +158,9 @@ namespace Propertizer.Applications.ViewModels
             get { return _case.caseInfo.propertyType == PropertyDeclaration.CommunityProperty; }
             set 
             {
-                // Unchecking stores Other, so any non-community declaration reads back as
-                // unchecked.
-                _case.caseInfo.propertyType = value ? PropertyDeclaration.CommunityProperty : PropertyDeclaration.Other;
+                // Unchecking stores SeparateProperty, so any non-community declaration reads back
+                // as unchecked.
+                _case.caseInfo.propertyType = value ? PropertyDeclaration.CommunityProperty : PropertyDeclaration.SeparateProperty;
                 OnPropertyChanged(string.Empty);
             }
             

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Data;
 using GongSolutions.Wpf.DragDrop;
+using DragDrop = GongSolutions.Wpf.DragDrop.DragDrop;
 using System.Waf.Applications;
 using Propertizer.Domain;
 
@@ -57,16 +58,16 @@ namespace Propertizer.Applications.ViewModels
         public string PartyOneHeader { 
             get {
                 // Any role other than Petitioner is shown as "R".
-                string role = PropertizerModel.Instance.partyInfo[(int)PartyNumber.PartyOne].Role == Role.Petitioner ? "P" : "R";
-                return PropertizerModel.Instance.partyInfo[(int)PartyNumber.PartyOne].firstName +
+                string role = PropertizerModel.Instance.partyInfo[(int)PartyNumber.One].Role == PartyRole.petitioner ? "P" : "R";
+                return PropertizerModel.Instance.partyInfo[(int)PartyNumber.One].firstName +
                     " (" + role + ")";
             }
         }
         
         public string PartyTwoHeader { 
             get {
-                string role = PropertizerModel.Instance.partyInfo[(int)PartyNumber.PartyTwo].Role == Role.Petitioner ? "P" : "R";
-                return PropertizerModel.Instance.partyInfo[(int)PartyNumber.PartyTwo].firstName +
+                string role = PropertizerModel.Instance.partyInfo[(int)PartyNumber.Two].Role == PartyRole.petitioner ? "P" : "R";
+                return PropertizerModel.Instance.partyInfo[(int)PartyNumber.Two].firstName +
                     " (" + role + ")";
             }
         }

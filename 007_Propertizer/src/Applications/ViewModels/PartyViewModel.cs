@@ -1,5 +1,4 @@
 using System.Waf.Applications;
-using System.Waf.Applications.Services;
 using Propertizer.Domain;
 
 namespace Propertizer.Applications.ViewModels

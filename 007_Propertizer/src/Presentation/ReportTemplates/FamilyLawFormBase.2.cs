@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Printing;
 using Propertizer.Domain;
-using Propertizer.Domain.Services.Localization;
 
 
 namespace Propertizer.Presentation.ReportTemplates

@@ -1,5 +1,4 @@
 using Propertizer.Domain;
-using Propertizer.Presentation.ReportTemplates.Utility;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -398,7 +398,7 @@ namespace Propertizer.Presentation.ReportTemplates
 
             form.appendTextToTextBlock("tbStateBarNumber", model.attorney.StateBarNumber);
             form.appendTextToTextBlock("tbAttorneyName", model.attorney.FullName);
-            form.appendTextToTextBlock("tbFirmName", model.attorney.FirmName);
+            form.appendTextToTextBlock("tbFirmName", model.attorney.Agency);
             form.appendTextToTextBlock("tbStreetAddress", model.attorney.AttorneyAddress.Street);
             form.appendTextToTextBlock("tbAttorneyCity", model.attorney.AttorneyAddress.city);
             form.appendTextToTextBlock("tbAttorneyState", model.attorney.AttorneyAddress.state);
@@ -1118,15 +1118,5 @@ namespace Propertizer.Presentation.ReportTemplates
 
         }
 
-    }
-
-    /// <summary>
-    /// Selects which continuation page AppendContinuation adds.
-    /// </summary>
-    public enum FamilyLawFormNumber
-    {
-        FL142 = 0,
-        FL160 = 1,
-        FL161 = 2
     }
 }
