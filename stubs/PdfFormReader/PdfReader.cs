@@ -4,6 +4,7 @@
 
 using System.Collections;
 using System.IO;
+using PdfSharp.Fonts;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.AcroForms;
 using PdfSharp.Pdf.IO;
@@ -18,6 +19,17 @@ namespace PdfFormReader
     {
         readonly PdfDocument document;
         readonly Hashtable fieldsByName = new Hashtable();
+
+        /// <summary>
+        /// Text fields carry a font; it comes from Windows where there, and from the fonts that ship
+        /// with PDFsharp elsewhere.
+        /// </summary>
+        static PdfReader()
+        {
+            GlobalFontSettings.UseWindowsFontsUnderWindows = true;
+            if (GlobalFontSettings.FallbackFontResolver == null)
+                GlobalFontSettings.FallbackFontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
+        }
 
         public PdfReader(Stream stream)
         {

@@ -27,7 +27,7 @@ namespace Propertizer.Applications.Helpers
         private string filePath;
         protected PdfReader reader;
         protected FamilyLawFormNumber PDFnumber;
-        internal PdfReader Reader { get; set; }   // This is here to allow access to PdfReader outside of this namespace without exposing model.
+        internal PdfReader Reader { get => reader; set => reader = value; }   // This is here to allow access to PdfReader outside of this namespace without exposing model.
 
         public FamilyLawFormBase()
         {
@@ -62,8 +62,7 @@ namespace Propertizer.Applications.Helpers
             }
             catch (InsufficientMemoryException ex)
             {
-                System.Windows.MessageBox.Show("Insufficient memory to generate report, please close some applications and try again. Details: " + ex.Message, 
-                    "Error", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Stop);
+                ShowError("Insufficient memory to generate report, please close some applications and try again. Details: " + ex.Message);
             }
         }
 
@@ -86,8 +85,17 @@ namespace Propertizer.Applications.Helpers
             }
             catch (System.IO.IOException ex)
             {
-                System.Windows.MessageBox.Show(ex.Message, "Error", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Stop);
+                ShowError(ex.Message);
             }
+        }
+
+        /// <summary>
+        /// Kept apart from the form code so that filling a form needs no WPF assembly until an
+        /// error is shown.
+        /// </summary>
+        private static void ShowError(string message)
+        {
+            System.Windows.MessageBox.Show(message, "Error", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Stop);
         }
 
         public virtual void Populate() { }
