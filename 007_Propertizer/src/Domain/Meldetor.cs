@@ -37,10 +37,12 @@ namespace Propertizer.Domain
         public decimal MaritalPercentage => PurchaseFMV == 0 ? 0 : MaritalPaydown / PurchaseFMV;
         public decimal SeparatePercentage => 1 - MaritalPercentage;
 
+        public decimal AppreciationSinceMarriage => MaritalAppreciation + PostAppreciation;
+
         /// <summary>
         /// The community's share of the appreciation from marriage to the valuation date.
         /// </summary>
-        public decimal AppreciationShare => MaritalPercentage * (MaritalAppreciation + PostAppreciation);
+        public decimal AppreciationShare => MaritalPercentage * AppreciationSinceMarriage;
 
         /// <summary>
         /// The community interest: marital paydown plus its share of appreciation.

@@ -68,7 +68,7 @@ namespace Propertizer.Applications.Controllers
             else if (PropertizerApp.UseCiamAuthentication)
             {
                 registrationForm = new frmRegistration(PropertizerApp.Global.EvalPeriod, PropertizerApp.Global.DaysTilEvalExpiration,
-                                                        Product_Type.OneDayPro, PropertizerApp.Global.LicenseData);
+                                                        Product_Type.propertizer, PropertizerApp.Global.LicenseData);
 
                 if (registrationForm.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
                 {

@@ -61,7 +61,7 @@ namespace Propertizer.Applications.ViewModels
             }
         }
 
-        public static string[] Categories => Enum.GetNames(typeof(CategoryEnum));
+        public string[] Categories => Enum.GetNames(typeof(CategoryEnum));
 
         /// <summary>
         /// The category's member name; a name CategoryEnum lacks leaves the category unchanged.

@@ -130,7 +130,7 @@ namespace Propertizer.Applications.ViewModels
         /// </summary>
         private async void UnlockProduct(string keycode)
         {
-            RegistrationUI.RegisterProduct registerProduct = new RegistrationUI.RegisterProduct(KeyCode, string.Empty, Product_Type.Propertizer, Controllers.PropertizerApp.Global.LicenseData);
+            RegistrationUI.RegisterProduct registerProduct = new RegistrationUI.RegisterProduct(KeyCode, string.Empty, Product_Type.propertizer, Controllers.PropertizerApp.Global.LicenseData);
             // Dashes are removed only for deriving the ID. The registration object keeps KeyCode
             // as typed.
             keycode = keycode.Replace("-", string.Empty);
@@ -199,7 +199,7 @@ namespace Propertizer.Applications.ViewModels
         {
             licData = new LicenseData { Key = KeyCode };
             
-            return licData.isValid(Product_Type.Propertizer);
+            return licData.isValid(Product_Type.propertizer);
         }
 
 
