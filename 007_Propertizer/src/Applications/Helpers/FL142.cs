@@ -256,6 +256,9 @@ namespace Propertizer.Applications.Helpers
                 // newlines counts as 3 lines.
                 int lines = 1;
                 lines += this.newLineRegEx.Matches(item.Name).Count;
+                // A Meldetor item fills two rows, its community and its separate share.
+                if (item.IsMeldetorItem)
+                    lines *= 2;
                 try
                 {
                     // The KeyNotFoundException comes from CategoryToSectionMap when the category
