@@ -4,7 +4,6 @@ using System.IO;
 using System.Reflection;
 using System.Windows;
 using System.Waf.Applications;
-using Propertizer.Applications.Services;
 using Propertizer.Applications.ViewModels;
 using Propertizer.Presentation.Views;
 using RegistrationUI;
@@ -69,7 +68,7 @@ namespace Propertizer.Applications.Controllers
             else if (PropertizerApp.UseCiamAuthentication)
             {
                 registrationForm = new frmRegistration(PropertizerApp.Global.EvalPeriod, PropertizerApp.Global.DaysTilEvalExpiration,
-                                                        Product_Type.OneDayPro, PropertizerApp.Global.LicenseData);
+                                                        Product_Type.propertizer, PropertizerApp.Global.LicenseData);
 
                 if (registrationForm.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
                 {
