@@ -7,7 +7,7 @@ using west.support;
 
 namespace west.tax.us.y2017
 {
-    [TaxCalculator(Jurisdiction.FEDERAL, 2017)]
+    [TaxCalculator(Jurisdiction.US, 2017)]
     public class USTaxCalculator2017 : USTaxCalculatorBase
     {
         protected static readonly int MaxEicAge = 18;
@@ -25,7 +25,7 @@ namespace west.tax.us.y2017
 
         public USTaxCalculator2017(MasterTaxPackage masterTp, ITaxPayer payer, ITaxSettings settings,
             Dictionary<Child, IChildSettings> childSettings, TaxCalculator stateTaxCalculator)
-            : base(Jurisdiction.FEDERAL, masterTp, payer, settings, childSettings, stateTaxCalculator, 2017)
+            : base(Jurisdiction.US, masterTp, payer, settings, childSettings, stateTaxCalculator, 2017)
         {
             SetLabelDescriptionAsPerYear();
             this.SetYearInLabelDescription();
@@ -33,7 +33,7 @@ namespace west.tax.us.y2017
 
         public USTaxCalculator2017(MasterTaxPackage masterTp, ITaxPayer payer, ITaxSettings settings,
           Dictionary<Child, IChildSettings> childSettings, TaxCalculator stateTaxCalculator, int year)
-            : base(Jurisdiction.FEDERAL, masterTp, payer, settings, childSettings, stateTaxCalculator, year)
+            : base(Jurisdiction.US, masterTp, payer, settings, childSettings, stateTaxCalculator, year)
         {
             SetLabelDescriptionAsPerYear();
             this.SetYearInLabelDescription();
@@ -72,31 +72,31 @@ namespace west.tax.us.y2017
         {
             /// Setting label 0 -15,100
             SetLabels(ref SchedDTaxWs.Descr[14], 
-                Data.FilingStatusData[FilingStatus.SINGLE].IncomeTaxSchedule.getBracketIncomeRange(0.15M)[1].ToString("C0"), 1);
+                Data.FilingStatusData[FilingStatus.Single].IncomeTaxSchedule.getBracketIncomeRange(0.15M)[1].ToString("C0"), 1);
             SetLabels(ref SchedDTaxWs.Descr[14], 
-                Data.FilingStatusData[FilingStatus.MARRIED_FILING_JOINTLY].IncomeTaxSchedule.getBracketIncomeRange(0.15M)[1].ToString("C0"), 8);
+                Data.FilingStatusData[FilingStatus.MarriedFilingJoint].IncomeTaxSchedule.getBracketIncomeRange(0.15M)[1].ToString("C0"), 8);
             SetLabels(ref SchedDTaxWs.Descr[14], 
-                Data.FilingStatusData[FilingStatus.HEAD_OF_HOUSEHOLD].IncomeTaxSchedule.getBracketIncomeRange(0.15M)[1].ToString("C0"), 17);
+                Data.FilingStatusData[FilingStatus.HeadOfHousehold].IncomeTaxSchedule.getBracketIncomeRange(0.15M)[1].ToString("C0"), 17);
            
             /// Setting label 1 - 425,801
             SetLabels(ref SchedDTaxWs.Descr[18], 
-                Data.FilingStatusData[FilingStatus.SINGLE].IncomeTaxSchedule.getBracket(0.33M).IncomeThreshold.ToString("C0"), 7);
+                Data.FilingStatusData[FilingStatus.Single].IncomeTaxSchedule.getBracket(0.33M).IncomeThreshold.ToString("C0"), 7);
             SetLabels(ref SchedDTaxWs.Descr[18], 
-                Data.FilingStatusData[FilingStatus.MARRIED_FILING_SEPARATELY].IncomeTaxSchedule.getBracket(0.33M).IncomeThreshold.ToString("C0"), 10);
+                Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].IncomeTaxSchedule.getBracket(0.33M).IncomeThreshold.ToString("C0"), 10);
             SetLabels(ref SchedDTaxWs.Descr[18], 
-                Data.FilingStatusData[FilingStatus.MARRIED_FILING_JOINTLY].IncomeTaxSchedule.getBracket(0.33M).IncomeThreshold.ToString("C0"), 15);
+                Data.FilingStatusData[FilingStatus.MarriedFilingJoint].IncomeTaxSchedule.getBracket(0.33M).IncomeThreshold.ToString("C0"), 15);
             SetLabels(ref SchedDTaxWs.Descr[18], 
-                Data.FilingStatusData[FilingStatus.HEAD_OF_HOUSEHOLD].IncomeTaxSchedule.getBracket(0.33M).IncomeThreshold.ToString("C0"), 24);
+                Data.FilingStatusData[FilingStatus.HeadOfHousehold].IncomeTaxSchedule.getBracket(0.33M).IncomeThreshold.ToString("C0"), 24);
 
             /// Setting label 2 - 452,401
             SetLabels(ref SchedDTaxWs.Descr[25], 
-                Data.FilingStatusData[FilingStatus.SINGLE].IncomeTaxSchedule.getBracketIncomeRange(0.35M)[1].ToString("C0"), 1);
+                Data.FilingStatusData[FilingStatus.Single].IncomeTaxSchedule.getBracketIncomeRange(0.35M)[1].ToString("C0"), 1);
             SetLabels(ref SchedDTaxWs.Descr[25], 
-                Data.FilingStatusData[FilingStatus.MARRIED_FILING_SEPARATELY].IncomeTaxSchedule.getBracketIncomeRange(0.35M)[1].ToString("C0"), 4);
+                Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].IncomeTaxSchedule.getBracketIncomeRange(0.35M)[1].ToString("C0"), 4);
             SetLabels(ref SchedDTaxWs.Descr[25], 
-                Data.FilingStatusData[FilingStatus.MARRIED_FILING_JOINTLY].IncomeTaxSchedule.getBracketIncomeRange(0.35M)[1].ToString("C0"), 9);
+                Data.FilingStatusData[FilingStatus.MarriedFilingJoint].IncomeTaxSchedule.getBracketIncomeRange(0.35M)[1].ToString("C0"), 9);
             SetLabels(ref SchedDTaxWs.Descr[25], 
-                Data.FilingStatusData[FilingStatus.HEAD_OF_HOUSEHOLD].IncomeTaxSchedule.getBracketIncomeRange(0.35M)[1].ToString("C0"), 18);
+                Data.FilingStatusData[FilingStatus.HeadOfHousehold].IncomeTaxSchedule.getBracketIncomeRange(0.35M)[1].ToString("C0"), 18);
         }
 
         /// <summary>
@@ -106,8 +106,8 @@ namespace west.tax.us.y2017
         {
             /// Getting the labels for Form EIC Qual Ws line 3.2
             SetLabels(ref EicQualWs.Descr[6], this.Data.EicInvestCap.ToString("C0"), 6);
-            SetLabels(ref EicQualWs.Descr[12], this.getEicFormula(0).getEarnedIncomeCap(FilingStatus.MARRIED_FILING_SEPARATELY).ToString("C0"), 12);
-            SetLabels(ref EicQualWs.Descr[12], ("(" + this.getEicFormula(0).getEarnedIncomeCap(FilingStatus.MARRIED_FILING_JOINTLY).ToString("C0")), 13);
+            SetLabels(ref EicQualWs.Descr[12], this.getEicFormula(0).getEarnedIncomeCap(FilingStatus.MarriedFilingSeparate).ToString("C0"), 12);
+            SetLabels(ref EicQualWs.Descr[12], ("(" + this.getEicFormula(0).getEarnedIncomeCap(FilingStatus.MarriedFilingJoint).ToString("C0")), 13);
         }
 
         /// <summary>
@@ -118,66 +118,66 @@ namespace west.tax.us.y2017
            
             /// Setting label 1 - 77,200
             SetLabels(ref DivCgWs.Descr[7], 
-                Data.FilingStatusData[FilingStatus.SINGLE].IncomeTaxSchedule.getBracketIncomeRange(0.15M)[1].ToString("C0"), 1);
+                Data.FilingStatusData[FilingStatus.Single].IncomeTaxSchedule.getBracketIncomeRange(0.15M)[1].ToString("C0"), 1);
             SetLabels(ref DivCgWs.Descr[7], 
-                Data.FilingStatusData[FilingStatus.MARRIED_FILING_JOINTLY].IncomeTaxSchedule.getBracketIncomeRange(0.15M)[1].ToString("C0"), 8);
+                Data.FilingStatusData[FilingStatus.MarriedFilingJoint].IncomeTaxSchedule.getBracketIncomeRange(0.15M)[1].ToString("C0"), 8);
             SetLabels(ref DivCgWs.Descr[7], 
-                Data.FilingStatusData[FilingStatus.HEAD_OF_HOUSEHOLD].IncomeTaxSchedule.getBracketIncomeRange(0.15M)[1].ToString("C0"), 16);
+                Data.FilingStatusData[FilingStatus.HeadOfHousehold].IncomeTaxSchedule.getBracketIncomeRange(0.15M)[1].ToString("C0"), 16);
             
             /// Setting label 2 - 479,151
             SetLabels(ref DivCgWs.Descr[14], 
-                Data.FilingStatusData[FilingStatus.SINGLE].IncomeTaxSchedule.getBracketIncomeRange(0.35M)[1].ToString("C0"), 1);
-            SetLabels(ref DivCgWs.Descr[14], Data.FilingStatusData[FilingStatus.MARRIED_FILING_SEPARATELY].IncomeTaxSchedule.getBracketIncomeRange(0.35M)[1].ToString("C0"), 4);
+                Data.FilingStatusData[FilingStatus.Single].IncomeTaxSchedule.getBracketIncomeRange(0.35M)[1].ToString("C0"), 1);
+            SetLabels(ref DivCgWs.Descr[14], Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].IncomeTaxSchedule.getBracketIncomeRange(0.35M)[1].ToString("C0"), 4);
             SetLabels(ref DivCgWs.Descr[14], 
-                Data.FilingStatusData[FilingStatus.MARRIED_FILING_JOINTLY].IncomeTaxSchedule.getBracketIncomeRange(0.35M)[1].ToString("C0"), 9);
+                Data.FilingStatusData[FilingStatus.MarriedFilingJoint].IncomeTaxSchedule.getBracketIncomeRange(0.35M)[1].ToString("C0"), 9);
             SetLabels(ref DivCgWs.Descr[14], 
-                Data.FilingStatusData[FilingStatus.HEAD_OF_HOUSEHOLD].IncomeTaxSchedule.getBracketIncomeRange(0.35M)[1].ToString("C0"), 17);
+                Data.FilingStatusData[FilingStatus.HeadOfHousehold].IncomeTaxSchedule.getBracketIncomeRange(0.35M)[1].ToString("C0"), 17);
         }
         private void SetForm6251Labels()
         {
             /// Getting the labels for Form6251 Line 4
-            SetLabels(ref Form6251.Descr[(int)Form6251.L4], Data.FilingStatusData[FilingStatus.MARRIED_FILING_SEPARATELY].AmtCeiling.ToString("C0") + ",", 19);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L4], Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtCeiling.ToString("C0") + ",", 19);
 
             /// Getting the labels for Form6251 Line 7
-            SetLabels(ref Form6251.Descr[(int)Form6251.L7], Data.FilingStatusData[FilingStatus.SINGLE].AmtLine30Cap.ToString("C0"), 82);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L7], ("(" + Data.FilingStatusData[FilingStatus.MARRIED_FILING_SEPARATELY].AmtLine30Cap.ToString("C0")), 85);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L7], Data.FilingStatusData[FilingStatus.SINGLE].AmtLine30Reduction.ToString("C0"), 105);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L7], ("(" + Data.FilingStatusData[FilingStatus.MARRIED_FILING_SEPARATELY].AmtLine30Reduction.ToString("C0")), 106);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L7], Data.FilingStatusData[FilingStatus.Single].AmtLine30Cap.ToString("C0"), 82);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L7], ("(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Cap.ToString("C0")), 85);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L7], Data.FilingStatusData[FilingStatus.Single].AmtLine30Reduction.ToString("C0"), 105);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L7], ("(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Reduction.ToString("C0")), 106);
 
             /// Getting the labels for Form6251 Line 18
-            SetLabels(ref Form6251.Descr[(int)Form6251.L18], Data.FilingStatusData[FilingStatus.SINGLE].AmtLine30Cap.ToString("C0"), 4);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L18], ("(" + Data.FilingStatusData[FilingStatus.MARRIED_FILING_SEPARATELY].AmtLine30Cap.ToString("C0")), 7);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L18], Data.FilingStatusData[FilingStatus.SINGLE].AmtLine30Reduction.ToString("C0"), 27);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L18], ("(" + Data.FilingStatusData[FilingStatus.MARRIED_FILING_SEPARATELY].AmtLine30Reduction.ToString("C0")), 28);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L18], Data.FilingStatusData[FilingStatus.Single].AmtLine30Cap.ToString("C0"), 4);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L18], ("(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Cap.ToString("C0")), 7);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L18], Data.FilingStatusData[FilingStatus.Single].AmtLine30Reduction.ToString("C0"), 27);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L18], ("(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Reduction.ToString("C0")), 28);
 
             /// Setting label 1 - 77,200
-            SetLabels(ref Form6251.Descr[(int)Form6251.L19], Data.FilingStatusData[FilingStatus.MARRIED_FILING_JOINTLY].IncomeTaxSchedule.getBracketIncomeRange(0.15M)[1].ToString("C0"), 1);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L19], Data.FilingStatusData[FilingStatus.SINGLE].IncomeTaxSchedule.getBracketIncomeRange(0.15M)[1].ToString("C0"), 9);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L19], Data.FilingStatusData[FilingStatus.HEAD_OF_HOUSEHOLD].IncomeTaxSchedule.getBracketIncomeRange(0.15M)[1].ToString("C0"), 17);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L19], Data.FilingStatusData[FilingStatus.MarriedFilingJoint].IncomeTaxSchedule.getBracketIncomeRange(0.15M)[1].ToString("C0"), 1);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L19], Data.FilingStatusData[FilingStatus.Single].IncomeTaxSchedule.getBracketIncomeRange(0.15M)[1].ToString("C0"), 9);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L19], Data.FilingStatusData[FilingStatus.HeadOfHousehold].IncomeTaxSchedule.getBracketIncomeRange(0.15M)[1].ToString("C0"), 17);
 
             /// Setting label 2 - 479,151
-            SetLabels(ref Form6251.Descr[(int)Form6251.L25], Data.FilingStatusData[FilingStatus.SINGLE].IncomeTaxSchedule.getBracketIncomeRange(0.35M)[1].ToString("C0"), 1);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L25], Data.FilingStatusData[FilingStatus.MARRIED_FILING_SEPARATELY].IncomeTaxSchedule.getBracketIncomeRange(0.35M)[1].ToString("C0"), 4);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L25], Data.FilingStatusData[FilingStatus.MARRIED_FILING_JOINTLY].IncomeTaxSchedule.getBracketIncomeRange(0.35M)[1].ToString("C0"), 9);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L25], Data.FilingStatusData[FilingStatus.HEAD_OF_HOUSEHOLD].IncomeTaxSchedule.getBracketIncomeRange(0.35M)[1].ToString("C0"), 18);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L25], Data.FilingStatusData[FilingStatus.Single].IncomeTaxSchedule.getBracketIncomeRange(0.35M)[1].ToString("C0"), 1);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L25], Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].IncomeTaxSchedule.getBracketIncomeRange(0.35M)[1].ToString("C0"), 4);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L25], Data.FilingStatusData[FilingStatus.MarriedFilingJoint].IncomeTaxSchedule.getBracketIncomeRange(0.35M)[1].ToString("C0"), 9);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L25], Data.FilingStatusData[FilingStatus.HeadOfHousehold].IncomeTaxSchedule.getBracketIncomeRange(0.35M)[1].ToString("C0"), 18);
 
             /// Getting the labels for Form6251 Line 39
-            SetLabels(ref Form6251.Descr[(int)Form6251.L39], Data.FilingStatusData[FilingStatus.SINGLE].AmtLine30Cap.ToString("C0"), 4);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L39], ("(" + Data.FilingStatusData[FilingStatus.MARRIED_FILING_SEPARATELY].AmtLine30Cap.ToString("C0")), 7);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L39], Data.FilingStatusData[FilingStatus.SINGLE].AmtLine30Reduction.ToString("C0"), 27);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L39], ("(" + Data.FilingStatusData[FilingStatus.MARRIED_FILING_SEPARATELY].AmtLine30Reduction.ToString("C0")), 28);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L39], Data.FilingStatusData[FilingStatus.Single].AmtLine30Cap.ToString("C0"), 4);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L39], ("(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Cap.ToString("C0")), 7);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L39], Data.FilingStatusData[FilingStatus.Single].AmtLine30Reduction.ToString("C0"), 27);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L39], ("(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Reduction.ToString("C0")), 28);
         }
         private void SetFormAMTexemptionWSLabels()
         {
             /// Getting the labels for Form AMT Exemption worksheet line 1
-            SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.SINGLE].AmtExemption.ToString("C0"), 1);
-            SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.MARRIED_FILING_JOINTLY].AmtExemption.ToString("C0"), 8);
-            SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.MARRIED_FILING_SEPARATELY].AmtExemption.ToString("C0"), 16);
+            SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.Single].AmtExemption.ToString("C0"), 1);
+            SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.MarriedFilingJoint].AmtExemption.ToString("C0"), 8);
+            SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtExemption.ToString("C0"), 16);
             
             /// Getting the labels for Form AMT Exemption worksheet line 3
-            SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.SINGLE].AmtPhaseoutStart.ToString("C0"), 1);
-            SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.MARRIED_FILING_JOINTLY].AmtPhaseoutStart.ToString("C0"), 8);
-            SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.MARRIED_FILING_SEPARATELY].AmtPhaseoutStart.ToString("C0"), 16);
+            SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.Single].AmtPhaseoutStart.ToString("C0"), 1);
+            SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.MarriedFilingJoint].AmtPhaseoutStart.ToString("C0"), 8);
+            SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtPhaseoutStart.ToString("C0"), 16);
         }
 
         /// <summary>
@@ -402,7 +402,7 @@ namespace west.tax.us.y2017
             this.mMasterTp.UsTaxPackage = this.CreateTaxPackage();
 
             ///<summary> This section refers to the filing status married filing jointly </summary>
-            if (this.settings.FilingStatus == FilingStatus.MARRIED_FILING_JOINTLY)
+            if (this.settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 ///<remarks>We would calculate the payroll and se taxes for primary and spouse tax payer </remarks>
                 calculatePayrollAndSeTaxes(this.payer.PrimaryPayer, this.ustp.PayrollSeTaxes);
@@ -534,7 +534,7 @@ namespace west.tax.us.y2017
         /// This property determines that filing status is count as spouse. 
         /// This is being used for married couple
         /// </summary>
-        private bool IncludeSpouse { get { return settings.FilingStatus == FilingStatus.MARRIED_FILING_JOINTLY; } }
+        private bool IncludeSpouse { get { return settings.FilingStatus == FilingStatus.MarriedFilingJoint; } }
 
         /// <summary>
         /// Calculate Additional Medicare Tax for the tax payer
@@ -699,7 +699,7 @@ namespace west.tax.us.y2017
             // and 10,000 otherwise.
             if (this.Year >= 2018)
             {
-                decimal max = (settings.FilingStatus == FilingStatus.MARRIED_FILING_SEPARATELY) ? 5000M : 10000M;
+                decimal max = (settings.FilingStatus == FilingStatus.MarriedFilingSeparate) ? 5000M : 10000M;
                 f8960.line9b = Math.Min(max, f8960.line9b);
             }
             f8960.line9c = 0.0M;
@@ -954,7 +954,7 @@ namespace west.tax.us.y2017
                 f1040.line39aBox2_hide = true;
             }
 
-            if (settings.FilingStatus == FilingStatus.MARRIED_FILING_JOINTLY)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 ITaxPayer spouse = payer.TaxSpouse;
                 if (spouse.GetAgeAsOf(calDate) > 65)
@@ -1180,7 +1180,7 @@ namespace west.tax.us.y2017
                 limitMFJ = Data.EducatorExpenseMaxMFJ; 
 
             }
-            if (settings.FilingStatus == FilingStatus.MARRIED_FILING_JOINTLY)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 // The cap is the married filing jointly limit for joint filers and the single
                 // limit otherwise. Years before 2017 use 250 and 500.
@@ -1229,7 +1229,7 @@ namespace west.tax.us.y2017
         {
             bool itemize = false;
             // BestOf itemizes only when itemizing is strictly larger. Itemized always itemizes.
-            if ((this.settings.EffectiveDeductionMethod == DeductionMethod.BestOf && this.ustp.ItemizedDeduction > this.ustp.StandardDeduction) ||
+            if ((this.settings.EffectiveDeductionMethod == DeductionMethod.Automatic && this.ustp.ItemizedDeduction > this.ustp.StandardDeduction) ||
                 this.settings.EffectiveDeductionMethod == DeductionMethod.Itemized)
             {
                itemize = true; 
@@ -1391,12 +1391,12 @@ namespace west.tax.us.y2017
 
             // No deduction is allowed with no interest or when married filing separately. The
             // worksheet is cleared and left unused.
-            if (this.payer.StudentLoanInterest <= 0.0M || settings.FilingStatus == FilingStatus.MARRIED_FILING_SEPARATELY)
+            if (this.payer.StudentLoanInterest <= 0.0M || settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
             {
                 return 0.0M;
             }
 
-            bool isMFJ = settings.FilingStatus == FilingStatus.MARRIED_FILING_JOINTLY;
+            bool isMFJ = settings.FilingStatus == FilingStatus.MarriedFilingJoint;
 
             slidWs.Used = true;
             slidWs.line1 = Math.Min(2500.00M, this.NotLessThanZero(payer.StudentLoanInterest));
@@ -1438,7 +1438,7 @@ namespace west.tax.us.y2017
             // UserSetValues takes all counts from the user. UserSetPersonal takes the user's
             // personal counts and the qualified dependent count. Automatic counts one, a spouse on
             // joint returns, dependents, and special exemptions.
-            if (settings.ExemptionCountMethod == ExemptionCountMethod.UserSetValues)
+            if (settings.ExemptionCountMethod == ExemptionCountMethod.User)
             {
                 this.ustp.DependentExemptions = settings.UserExemptions.Dependent;
                 this.ustp.SpecialExemptions = settings.UserExemptions.Special;
@@ -1446,7 +1446,7 @@ namespace west.tax.us.y2017
                 this.ustp.SpouseExemptions = settings.UserExemptions.Spouse;
                 retVal = settings.UserExemptions.Total;
             }
-            else if (settings.ExemptionCountMethod == ExemptionCountMethod.UserSetPersonal)
+            else if (settings.ExemptionCountMethod == ExemptionCountMethod.AutomaticForDependents)
             {
                 retVal += this.ustp.SpecialExemptions = settings.UserExemptions.Special;
                 retVal += this.ustp.PersonalExemptions = settings.UserExemptions.Personal;
@@ -1457,7 +1457,7 @@ namespace west.tax.us.y2017
             {
                 retVal += 1;
                 this.ustp.PersonalExemptions = 1;
-                if (settings.FilingStatus == FilingStatus.MARRIED_FILING_JOINTLY)
+                if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
                 {
                     this.ustp.SpouseExemptions = 1;
                     retVal += 1;
@@ -1510,7 +1510,7 @@ namespace west.tax.us.y2017
             //The medical deduction % doesn't change based on sstatus, so Single vs MFJ can be ignored as far as medical goes on F1040.
             //Ugly, but they changed the % two years ago, just for seniors.
             short taxpayerAge = payer.PrimaryPayer.GetAgeAsOf(LastDayOfTaxYear);
-            if ((settings.FilingStatus == FilingStatus.MARRIED_FILING_JOINTLY) || (settings.FilingStatus == FilingStatus.MARRIED_FILING_SEPARATELY))
+            if ((settings.FilingStatus == FilingStatus.MarriedFilingJoint) || (settings.FilingStatus == FilingStatus.MarriedFilingSeparate))
             {
                 if (payer.TaxSpouse != null)
                 {
@@ -1530,7 +1530,7 @@ namespace west.tax.us.y2017
                 // Outside joint filing, the payer's own state liability is used when the state
                 // package has one for this payer, otherwise the whole liability. The switch below
                 // then replaces this value in every branch.
-                if (settings.FilingStatus != FilingStatus.MARRIED_FILING_JOINTLY && StateTaxPackage.PayerLiability.ContainsKey(payerId))
+                if (settings.FilingStatus != FilingStatus.MarriedFilingJoint && StateTaxPackage.PayerLiability.ContainsKey(payerId))
                 {
                     stateWithholding = StateTaxPackage.PayerLiability[payerId];
                 }
@@ -1542,15 +1542,15 @@ namespace west.tax.us.y2017
                 decimal stateTaxDeductionValue = StateTaxPackage.TaxLiability;
                 switch (settings.StateSalesTaxDeductionOption)
                 {
-                    case StateSalesTaxDeductionOption.MAX:
+                    case StateSalesTaxDeductionOption.Automatic:
                         stateWithholding = stateTaxDeductionValue < payer.CaStateSalesTaxPaid
                             ? payer.CaStateSalesTaxPaid
                             : stateTaxDeductionValue;
                         break;
-                    case StateSalesTaxDeductionOption.SALES_TAX_PAID:
+                    case StateSalesTaxDeductionOption.Sales:
                         stateWithholding = payer.CaStateSalesTaxPaid;
                         break;
-                    case StateSalesTaxDeductionOption.INCOME_TAX_PAID:
+                    case StateSalesTaxDeductionOption.Income:
                         stateWithholding = stateTaxDeductionValue;
                         break;
                     default:
@@ -1645,7 +1645,7 @@ namespace west.tax.us.y2017
                 FilingStatusData prop2 = Data.FilingStatusData[settings.FilingStatus];
                 // Married filing separately while living with the spouse taxes 85% of the
                 // provisional income directly, without the base amounts.
-                if (settings.FilingStatus == FilingStatus.MARRIED_FILING_SEPARATELY && payer.LivedWithSpouse)
+                if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && payer.LivedWithSpouse)
                 {
                     ssBeneWs.line16 = ssBeneWs.line7 * 0.85M;
                 }
@@ -1997,7 +1997,7 @@ namespace west.tax.us.y2017
 
             // Past these excess limits the exemption is fully phased out: 61,250 for married
             // filing separately, 122,500 for the other statuses.
-            if (this.settings.FilingStatus == FilingStatus.MARRIED_FILING_SEPARATELY &&
+            if (this.settings.FilingStatus == FilingStatus.MarriedFilingSeparate &&
                     epWs.line5 > 61250.0M)
             {
                 return 0.0M;
@@ -2009,7 +2009,7 @@ namespace west.tax.us.y2017
             }
 
 
-            decimal roundOffConst = this.settings.FilingStatus == FilingStatus.MARRIED_FILING_SEPARATELY ? 1250.0M : 2500.0M;
+            decimal roundOffConst = this.settings.FilingStatus == FilingStatus.MarriedFilingSeparate ? 1250.0M : 2500.0M;
             // Each started step of 2,500 (1,250 when married filing separately) removes 2%. For
             // example, an excess of 5,001 gives 3 steps, which is a 6% reduction.
             epWs.line6 = Math.Ceiling(epWs.line5/roundOffConst);
@@ -2144,7 +2144,7 @@ namespace west.tax.us.y2017
             // For married filing separately above the ceiling, part of the exemption is added back
             // to line 4, limited to the exemption itself. For example, 20,000 over the ceiling
             // adds 5,000.
-            if (settings.FilingStatus == FilingStatus.MARRIED_FILING_SEPARATELY && f6251.line4 > fsData.AmtCeiling)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && f6251.line4 > fsData.AmtCeiling)
             {
                 f6251.line4 += Math.Min(fsData.AmtExemption, (f6251.line4 - fsData.AmtCeiling) * .25M);
             }
@@ -2366,31 +2366,31 @@ namespace west.tax.us.y2017
         private decimal getBracket(decimal p)
         {
             Dictionary<FilingStatus, Dictionary<decimal, decimal>> BRACKET = new Dictionary<FilingStatus, Dictionary<decimal, decimal>>{
-			{	FilingStatus.MARRIED_FILING_JOINTLY,
+			{	FilingStatus.MarriedFilingJoint,
 				new Dictionary<decimal,decimal>{
 					{0.15M, 77200M},
 					{0.35M, 479000M}
 				}
 			},
-			{	FilingStatus.SINGLE,
+			{	FilingStatus.Single,
 				new Dictionary<decimal,decimal>{
 					{0.15M, 38600M},
 					{0.35M, 425800M}
 				}
 			},
-			{	FilingStatus.MARRIED_FILING_SEPARATELY,
+			{	FilingStatus.MarriedFilingSeparate,
 				new Dictionary<decimal,decimal>{
 					{0.15M, 38600M},
 					{0.35M, 239500M}
 				}
 			},
-			{	FilingStatus.HEAD_OF_HOUSEHOLD,
+			{	FilingStatus.HeadOfHousehold,
 				new Dictionary<decimal,decimal>{
 					{0.15M, 51700M},
 					{0.35M, 452400M}
 				}
 			},
-			{	FilingStatus.QUALIFIED_WIDOW_WIDOWER,
+			{	FilingStatus.SurvivingSpouse,
 				new Dictionary<decimal,decimal>{
 					{0.15M, 38600M},
 					{0.35M, 425800M}
@@ -2421,7 +2421,7 @@ namespace west.tax.us.y2017
 
             // Married filing separately while living with the spouse gets no credit. The form is
             // cleared so no earlier values remain.
-            if (settings.FilingStatus == FilingStatus.MARRIED_FILING_SEPARATELY && payer.LivedWithSpouse)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && payer.LivedWithSpouse)
             {
                 f2441.Clear();
                 return 0.0M;
@@ -2483,7 +2483,7 @@ namespace west.tax.us.y2017
 
             f2441.line4 = this.NotLessThanZero(payer.PrimaryPayer.EarnedIncome);
             
-            if (settings.FilingStatus == FilingStatus.MARRIED_FILING_JOINTLY)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 f2441.line5 = this.NotLessThanZero(payer.TaxSpouse.EarnedIncome);
             }
@@ -2776,7 +2776,7 @@ protected virtual decimal calcSchedEic()
     eicQualWs.line1_1 = true;
     eicQualWs.line1_2 = true; /** no dependents over 24 vs Sum EIC 1.b.1 : dependent age auto calculate */
 
-    if (settings.FilingStatus == FilingStatus.MARRIED_FILING_SEPARATELY)
+    if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
     {
         eicQualWs.line1_3 = true; /** married filing separately does not qualify */
         return returnAmount;
@@ -2815,7 +2815,7 @@ protected virtual decimal calcSchedEic()
         // Without qualifying children, at least one spouse has to be 25 to 64 at year end.
         eicQualWs.line4_2 = 25 <= age && age < 65;
 
-        if (settings.FilingStatus == FilingStatus.MARRIED_FILING_JOINTLY)
+        if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
         {
             int spouseAge = payer.TaxSpouse.GetAgeAsOf(LastDayOfTaxYear);
             eicQualWs.line4_2 |= 25 <= spouseAge && spouseAge < 65;
@@ -2827,7 +2827,7 @@ protected virtual decimal calcSchedEic()
         }
 
         eicQualWs.line4_3 = true;	/** 6 check */
-        eicQualWs.line4_4 = settings.FilingStatus == FilingStatus.MARRIED_FILING_JOINTLY;
+        eicQualWs.line4_4 = settings.FilingStatus == FilingStatus.MarriedFilingJoint;
         eicQualWs.line4_5 = false;	/**  |true = other qualifying person expk_child; false = not expk_child | Not 6 check */
         eicQualWs.line4_6 = false;		/** true = sum exclusive area x  |false = not x  | Not 6 check */
     }
@@ -3045,9 +3045,9 @@ protected virtual decimal calcEicWorksheetB()
             // answer.
             switch (option)
             {
-                case CreditQualificationMode.PREFER:
+                case CreditQualificationMode.Qualify:
                     return true;
-                case CreditQualificationMode.FORBID:
+                case CreditQualificationMode.Exclude:
                     return false;
                 default:
                     return autoAnswer;
@@ -3065,7 +3065,7 @@ protected virtual decimal calcEicWorksheetB()
             ustp.CtcCountOverride = -1;
             ustp.DependentCountOverride = -1;
 
-            if (settings.ExemptionCountMethod != ExemptionCountMethod.AutomaticCalculation)
+            if (settings.ExemptionCountMethod != ExemptionCountMethod.Automatic)
             {
                 // The user's CTC and CCC child counts cannot exceed the user's dependent count.
                 this.ustp.CtcCountOverride = Math.Min(settings.UserExemptions.Dependent, settings.UserExemptions.CtcKids);
@@ -3078,7 +3078,7 @@ protected virtual decimal calcEicWorksheetB()
             // to override other qualification factors like not being a custodian, which
             // would cause the child to not qualify for the CC childcare credit.
 
-            if (settings.ExemptionCountMethod == ExemptionCountMethod.UserSetValues &&
+            if (settings.ExemptionCountMethod == ExemptionCountMethod.User &&
                 this.ustp.QualifiedDependentCount != settings.UserExemptions.Dependent)
             {
                 this.ustp.DependentCountOverride = settings.UserExemptions.Dependent;
@@ -3122,7 +3122,7 @@ public override WithholdingDetails CalculateOptimalWithholding(Partner p, ITaxSe
     decimal finalFedTaxAmount = Math.Max((targetAnnualIncomeTax + ((TaxPackage2017)(fedTaxPkg)).EIC) / 12.0M, 0.0M);
 
     /* withholding table for the marital status */ 
-    TaxRateSchedule amountToWithholdTable = Data.WithholdingTables[(isFilingAsMarried) ? MaritalStatus.MARRIED : MaritalStatus.SINGLE];
+    TaxRateSchedule amountToWithholdTable = Data.WithholdingTables[(isFilingAsMarried) ? MaritalStatus.Married : MaritalStatus.Unmarried];
 
     Bracket bracket = null;
     w4Details.Aeic = 0.00M;
@@ -3162,9 +3162,9 @@ public override WithholdingDetails CalculateOptimalWithholding(Partner p, ITaxSe
         if (((IUsTaxSettings)pSettings).IncludeAeic &&
             ((TaxPackage2017)fedTaxPkg).EIC > 0.0M && Year < 2011)
         {
-            MaritalStatus status = ((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.HEAD_OF_HOUSEHOLD ||
-                ((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.SINGLE ?
-                MaritalStatus.SINGLE : MaritalStatus.MARRIED;
+            MaritalStatus status = ((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.HeadOfHousehold ||
+                ((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.Single ?
+                MaritalStatus.Unmarried : MaritalStatus.Married;
             w4Details.Aeic = Data.AeicFormulas[status].GetCredit(taxableWages);
         }
         else
@@ -3195,7 +3195,7 @@ public override WithholdingDetails CalculateOptimalWithholding(Partner p, ITaxSe
     allowancesWorksheet.lineC = (settings.IsFilingAsMarried) ? 1 : 0; /** 0: Unmarried | 1: Married */
 
     allowancesWorksheet.lineD = this.ustp.EffectiveDependentCount;
-    allowancesWorksheet.lineE = (settings.FilingStatus == FilingStatus.HEAD_OF_HOUSEHOLD) ? 1 : 0;
+    allowancesWorksheet.lineE = (settings.FilingStatus == FilingStatus.HeadOfHousehold) ? 1 : 0;
     allowancesWorksheet.lineF = ((this.ustp.F2441.line3 > 2000M) ? 1 : 0);
 
     decimal lowerIncome = (settings.IsFilingAsMarried) ? 100000.0M : 70000.0M;

@@ -7,6 +7,12 @@ namespace west.tax.us.y2018
     /// </summary>
     public enum EicFormulaType { NoKids, OneKid, TwoOrMoreKids, TwoKids, ThreeOrMoreKids };
 
+    /// <summary>
+    /// Number of qualifying children an EIC formula applies to; the int value is the key of
+    /// ITaxData.EicFormulas (three stands for three or more).
+    /// </summary>
+    public enum EicCreditClass { None, One, Two, ThreeOrMoreChildren };
+
     /**
       * This class holds the data associated with a particular state and year.  For data
       * that is always an array, the codes are always 0-relative and always go from lowest to

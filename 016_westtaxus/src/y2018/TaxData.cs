@@ -276,7 +276,7 @@ namespace west.tax.us.y2018
                 EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>
                 {
                     { MaritalStatus.Unmarried, 49298.0m },
-                    { MaritalStatus.MarriedFilingJointly, 54998.0m }
+                    { MaritalStatus.Married, 54998.0m }
                 }
             };
 
@@ -288,7 +288,7 @@ namespace west.tax.us.y2018
                 EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>
                 {
                     { MaritalStatus.Unmarried, 45898.0m },
-                    { MaritalStatus.MarriedFilingJointly, 51598.0m }
+                    { MaritalStatus.Married, 51598.0m }
                 }
             };
 
@@ -301,7 +301,7 @@ namespace west.tax.us.y2018
                 EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>
                 {
                     { MaritalStatus.Unmarried, 40402.0m },
-                    { MaritalStatus.MarriedFilingJointly, 46102.0m }
+                    { MaritalStatus.Married, 46102.0m }
                 }
             };
 
@@ -315,7 +315,7 @@ namespace west.tax.us.y2018
                 EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>
                 {
                     { MaritalStatus.Unmarried, 15310.0m },
-                    { MaritalStatus.MarriedFilingJointly, 21000.0m }
+                    { MaritalStatus.Married, 21000.0m }
                 }
             };
 
@@ -352,7 +352,7 @@ namespace west.tax.us.y2018
                 new Bracket(35829.00m, 0.396m)
                 );
 
-            mWithholdingTables[MaritalStatus.MarriedFilingJointly] = new TaxRateSchedule(
+            mWithholdingTables[MaritalStatus.Married] = new TaxRateSchedule(
                 new Bracket(00000.00m, 0.00m),
                 new Bracket(00737.00m, 0.10m),
                 new Bracket(02325.00m, 0.15m),
@@ -395,7 +395,7 @@ namespace west.tax.us.y2018
 
             // Every bracket start through 400,000 is exactly double the Single start, for example
             // 82,500 to 165,000. The 37% start is 600,000 rather than double.
-            FilingStatusData[FilingStatus.MarriedFilingJointly] = new FilingStatusData
+            FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData
             {
                 AmtPhaseoutStart              = 1000000.00m, 
                 FicaWkshtLine10               = 12000.00m,
@@ -426,7 +426,7 @@ namespace west.tax.us.y2018
             // Brackets match Single except the 37% start, which is 300,000, half of the joint
             // 600,000. CapitalLossCap, AmtLine30Cap and AmtLine30Reduction are also half of the
             // other statuses' values.
-            FilingStatusData[FilingStatus.MarriedFilingSeparately] = new FilingStatusData 
+            FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData 
             {
                 AmtPhaseoutStart              = 500000.00m,
                 FicaWkshtLine10               = 9000.00m,

@@ -21,23 +21,23 @@ namespace west.tax.us.y2018 {
         /// the income ceiling.
         /// </summary>
         Dictionary<FilingStatus, Dictionary<decimal, decimal>> newBrackets = new Dictionary<FilingStatus, Dictionary<decimal, decimal>>() {
-            {FilingStatus.ABW_MFJ, new Dictionary<decimal, decimal>() {
+            {FilingStatus.MarriedFilingJoint, new Dictionary<decimal, decimal>() {
                 {0.15m, 78750m },
                 {0.35m, 488850m }
             } },
-            {FilingStatus.ABW_Single, new Dictionary<decimal, decimal>() {
+            {FilingStatus.Single, new Dictionary<decimal, decimal>() {
                 {0.15m, 39375m },
                 {0.35m, 434550m }
             } },
-            {FilingStatus.ABW_MFS, new Dictionary<decimal, decimal>() {
+            {FilingStatus.MarriedFilingSeparate, new Dictionary<decimal, decimal>() {
                 {0.15m, 39375m },
                 {0.35m, 244425m }
             } },
-            {FilingStatus.ABW_HOH, new Dictionary<decimal, decimal>() {
+            {FilingStatus.HeadOfHousehold, new Dictionary<decimal, decimal>() {
                 {0.15m, 52750m },
                 {0.35m, 461700m }
             } },
-            {FilingStatus.ABW_QW, new Dictionary<decimal, decimal>() {
+            {FilingStatus.SurvivingSpouse, new Dictionary<decimal, decimal>() {
                 {0.15m, 38600m},
                 {0.35m, 425800m }
             } }
@@ -78,67 +78,67 @@ namespace west.tax.us.y2018 {
         }
 
         private void SetFormSchedDWSLabels() {
-            this.SetLabels(ref SchedDTaxWs.Descr[14], this.newBrackets[FilingStatus.ABW_Single][(decimal)0.15].ToString("C0"), 1);
-            this.SetLabels(ref SchedDTaxWs.Descr[14], this.newBrackets[FilingStatus.ABW_MFJ][(decimal)0.15].ToString("C0"), 8);
-            this.SetLabels(ref SchedDTaxWs.Descr[14], this.newBrackets[FilingStatus.ABW_HOH][(decimal)0.15].ToString("C0"), 17);
+            this.SetLabels(ref SchedDTaxWs.Descr[14], this.newBrackets[FilingStatus.Single][(decimal)0.15].ToString("C0"), 1);
+            this.SetLabels(ref SchedDTaxWs.Descr[14], this.newBrackets[FilingStatus.MarriedFilingJoint][(decimal)0.15].ToString("C0"), 8);
+            this.SetLabels(ref SchedDTaxWs.Descr[14], this.newBrackets[FilingStatus.HeadOfHousehold][(decimal)0.15].ToString("C0"), 17);
 
-            this.SetLabels(ref SchedDTaxWs.Descr[18], this.Data.FilingStatusData[FilingStatus.ABW_Single].IncomeTaxSchedule.getBracket((decimal).32).IncomeThreshold.ToString("C0"), 7);
-            this.SetLabels(ref SchedDTaxWs.Descr[18], this.Data.FilingStatusData[FilingStatus.ABW_MFJ].IncomeTaxSchedule.getBracket((decimal).32).IncomeThreshold.ToString("C0"), 14);
-            this.SetLabels(ref SchedDTaxWs.Descr[18], this.Data.FilingStatusData[FilingStatus.ABW_HOH].IncomeTaxSchedule.getBracket((decimal).32).IncomeThreshold.ToString("C0"), 23);
+            this.SetLabels(ref SchedDTaxWs.Descr[18], this.Data.FilingStatusData[FilingStatus.Single].IncomeTaxSchedule.getBracket((decimal).32).IncomeThreshold.ToString("C0"), 7);
+            this.SetLabels(ref SchedDTaxWs.Descr[18], this.Data.FilingStatusData[FilingStatus.MarriedFilingJoint].IncomeTaxSchedule.getBracket((decimal).32).IncomeThreshold.ToString("C0"), 14);
+            this.SetLabels(ref SchedDTaxWs.Descr[18], this.Data.FilingStatusData[FilingStatus.HeadOfHousehold].IncomeTaxSchedule.getBracket((decimal).32).IncomeThreshold.ToString("C0"), 23);
 
-            this.SetLabels(ref SchedDTaxWs.Descr[25], this.newBrackets[FilingStatus.ABW_Single][(decimal).35].ToString("C0"), 1);
-            this.SetLabels(ref SchedDTaxWs.Descr[25], this.newBrackets[FilingStatus.ABW_MFS][(decimal).35].ToString("C0"), 4);
-            this.SetLabels(ref SchedDTaxWs.Descr[25], this.newBrackets[FilingStatus.ABW_MFJ][(decimal).35].ToString("C0"), 9);
-            this.SetLabels(ref SchedDTaxWs.Descr[25], this.newBrackets[FilingStatus.ABW_HOH][(decimal).35].ToString("C0"), 18);
+            this.SetLabels(ref SchedDTaxWs.Descr[25], this.newBrackets[FilingStatus.Single][(decimal).35].ToString("C0"), 1);
+            this.SetLabels(ref SchedDTaxWs.Descr[25], this.newBrackets[FilingStatus.MarriedFilingSeparate][(decimal).35].ToString("C0"), 4);
+            this.SetLabels(ref SchedDTaxWs.Descr[25], this.newBrackets[FilingStatus.MarriedFilingJoint][(decimal).35].ToString("C0"), 9);
+            this.SetLabels(ref SchedDTaxWs.Descr[25], this.newBrackets[FilingStatus.HeadOfHousehold][(decimal).35].ToString("C0"), 18);
         }
         private void SetEICWSLabels() {
             this.SetLabels(ref EicQualWs.Descr[6], this.Data.EicInvestCap.ToString("C0"), 6);
             // Position 12 gets the MFS cap with no parenthesis, and position 13 gets the MFJ cap
             // with an opening parenthesis, to fit the wording of the description.
-            this.SetLabels(ref EicQualWs.Descr[12], this.getEicFormula(0).getEarnedIncomeCap(FilingStatus.ABW_MFS).ToString("C0"), 12);
-            this.SetLabels(ref EicQualWs.Descr[12], "(" + this.getEicFormula(0).getEarnedIncomeCap(FilingStatus.ABW_MFJ).ToString("C0"), 13);
+            this.SetLabels(ref EicQualWs.Descr[12], this.getEicFormula(0).getEarnedIncomeCap(FilingStatus.MarriedFilingSeparate).ToString("C0"), 12);
+            this.SetLabels(ref EicQualWs.Descr[12], "(" + this.getEicFormula(0).getEarnedIncomeCap(FilingStatus.MarriedFilingJoint).ToString("C0"), 13);
         }
 
         private void SetDividendCaptailGainLabels() {
-            this.SetLabels(ref DivCgWs.Descr[7], this.newBrackets[FilingStatus.ABW_Single][(decimal).15].ToString("C0"), 1);
-            this.SetLabels(ref DivCgWs.Descr[7], this.newBrackets[FilingStatus.ABW_MFJ][(decimal).15].ToString("C0"), 8);
-            this.SetLabels(ref DivCgWs.Descr[7], this.newBrackets[FilingStatus.ABW_HOH][(decimal).15].ToString("C0"), 16);
+            this.SetLabels(ref DivCgWs.Descr[7], this.newBrackets[FilingStatus.Single][(decimal).15].ToString("C0"), 1);
+            this.SetLabels(ref DivCgWs.Descr[7], this.newBrackets[FilingStatus.MarriedFilingJoint][(decimal).15].ToString("C0"), 8);
+            this.SetLabels(ref DivCgWs.Descr[7], this.newBrackets[FilingStatus.HeadOfHousehold][(decimal).15].ToString("C0"), 16);
 
-            this.SetLabels(ref DivCgWs.Descr[14], this.newBrackets[FilingStatus.ABW_Single][(decimal).35].ToString("C0"), 1);
-            this.SetLabels(ref DivCgWs.Descr[14], this.newBrackets[FilingStatus.ABW_MFS][(decimal).35].ToString("C0"), 4);
-            this.SetLabels(ref DivCgWs.Descr[14], this.newBrackets[FilingStatus.ABW_MFJ][(decimal).35].ToString("C0"), 9);
-            this.SetLabels(ref DivCgWs.Descr[14], this.newBrackets[FilingStatus.ABW_HOH][(decimal).35].ToString("C0"), 17);
+            this.SetLabels(ref DivCgWs.Descr[14], this.newBrackets[FilingStatus.Single][(decimal).35].ToString("C0"), 1);
+            this.SetLabels(ref DivCgWs.Descr[14], this.newBrackets[FilingStatus.MarriedFilingSeparate][(decimal).35].ToString("C0"), 4);
+            this.SetLabels(ref DivCgWs.Descr[14], this.newBrackets[FilingStatus.MarriedFilingJoint][(decimal).35].ToString("C0"), 9);
+            this.SetLabels(ref DivCgWs.Descr[14], this.newBrackets[FilingStatus.HeadOfHousehold][(decimal).35].ToString("C0"), 17);
         }
 
         private void SetForm6251Labels() {
-            this.SetLabels(ref Form6251.Descr[Form6251.L4], this.Data.FilingStatusData[FilingStatus.ABW_MFS].AmtCeiling.ToString("C0") + ",", 19);
-            this.SetLabels(ref Form6251.Descr[Form6251.L7], this.Data.FilingStatusData[FilingStatus.ABW_Single].AmtLine30Cap.ToString("C0"), 82);
-            this.SetLabels(ref Form6251.Descr[Form6251.L7], "(" + this.Data.FilingStatusData[FilingStatus.ABW_MFS].AmtLine30Cap.ToString("C0"), 85);
-            this.SetLabels(ref Form6251.Descr[Form6251.L7], this.Data.FilingStatusData[FilingStatus.ABW_Single].AmtLine30Reduction.ToString("C0"), 105);
-            this.SetLabels(ref Form6251.Descr[Form6251.L7], "(" + this.Data.FilingStatusData[FilingStatus.ABW_MFS].AmtLine30Reduction.ToString("C0"), 106);
-            this.SetLabels(ref Form6251.Descr[Form6251.L18], this.Data.FilingStatusData[FilingStatus.ABW_Single].AmtLine30Cap.ToString("C0"), 4);
-            this.SetLabels(ref Form6251.Descr[Form6251.L18], "(" + this.Data.FilingStatusData[FilingStatus.ABW_MFS].AmtLine30Cap.ToString("C0"), 7);
-            this.SetLabels(ref Form6251.Descr[Form6251.L18], this.Data.FilingStatusData[FilingStatus.ABW_Single].AmtLine30Reduction.ToString("C0"), 27);
-            this.SetLabels(ref Form6251.Descr[Form6251.L18], "(" + this.Data.FilingStatusData[FilingStatus.ABW_MFS].AmtLine30Reduction.ToString("C0"), 28);
-            this.SetLabels(ref Form6251.Descr[Form6251.L19], this.newBrackets[FilingStatus.ABW_MFJ][(decimal).15].ToString("C0"), 1);
-            this.SetLabels(ref Form6251.Descr[Form6251.L19], this.newBrackets[FilingStatus.ABW_Single][(decimal).15].ToString("C0"), 9);
-            this.SetLabels(ref Form6251.Descr[Form6251.L19], this.newBrackets[FilingStatus.ABW_HOH][(decimal).15].ToString("C0"), 17);
-            this.SetLabels(ref Form6251.Descr[Form6251.L25], this.newBrackets[FilingStatus.ABW_Single][(decimal).35].ToString("C0"), 1);
-            this.SetLabels(ref Form6251.Descr[Form6251.L25], this.newBrackets[FilingStatus.ABW_MFS][(decimal).35].ToString("C0"), 4);
-            this.SetLabels(ref Form6251.Descr[Form6251.L25], this.newBrackets[FilingStatus.ABW_MFJ][(decimal).35].ToString("C0"), 9);
-            this.SetLabels(ref Form6251.Descr[Form6251.L25], this.newBrackets[FilingStatus.ABW_HOH][(decimal).35].ToString("C0"), 18);
-            this.SetLabels(ref Form6251.Descr[Form6251.L39], this.Data.FilingStatusData[FilingStatus.ABW_Single].AmtLine30Cap.ToString("C0"), 4);
-            this.SetLabels(ref Form6251.Descr[Form6251.L39], "(" + this.Data.FilingStatusData[FilingStatus.ABW_MFS].AmtLine30Cap.ToString("C0"), 7);
-            this.SetLabels(ref Form6251.Descr[Form6251.L39], this.Data.FilingStatusData[FilingStatus.ABW_Single].AmtLine30Reduction.ToString("C0"), 27);
-            this.SetLabels(ref Form6251.Descr[Form6251.L39], "(" + this.Data.FilingStatusData[FilingStatus.ABW_MFS].AmtLine30Reduction.ToString("C0"), 28);
+            this.SetLabels(ref Form6251.Descr[Form6251.L4], this.Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtCeiling.ToString("C0") + ",", 19);
+            this.SetLabels(ref Form6251.Descr[Form6251.L7], this.Data.FilingStatusData[FilingStatus.Single].AmtLine30Cap.ToString("C0"), 82);
+            this.SetLabels(ref Form6251.Descr[Form6251.L7], "(" + this.Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Cap.ToString("C0"), 85);
+            this.SetLabels(ref Form6251.Descr[Form6251.L7], this.Data.FilingStatusData[FilingStatus.Single].AmtLine30Reduction.ToString("C0"), 105);
+            this.SetLabels(ref Form6251.Descr[Form6251.L7], "(" + this.Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Reduction.ToString("C0"), 106);
+            this.SetLabels(ref Form6251.Descr[Form6251.L18], this.Data.FilingStatusData[FilingStatus.Single].AmtLine30Cap.ToString("C0"), 4);
+            this.SetLabels(ref Form6251.Descr[Form6251.L18], "(" + this.Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Cap.ToString("C0"), 7);
+            this.SetLabels(ref Form6251.Descr[Form6251.L18], this.Data.FilingStatusData[FilingStatus.Single].AmtLine30Reduction.ToString("C0"), 27);
+            this.SetLabels(ref Form6251.Descr[Form6251.L18], "(" + this.Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Reduction.ToString("C0"), 28);
+            this.SetLabels(ref Form6251.Descr[Form6251.L19], this.newBrackets[FilingStatus.MarriedFilingJoint][(decimal).15].ToString("C0"), 1);
+            this.SetLabels(ref Form6251.Descr[Form6251.L19], this.newBrackets[FilingStatus.Single][(decimal).15].ToString("C0"), 9);
+            this.SetLabels(ref Form6251.Descr[Form6251.L19], this.newBrackets[FilingStatus.HeadOfHousehold][(decimal).15].ToString("C0"), 17);
+            this.SetLabels(ref Form6251.Descr[Form6251.L25], this.newBrackets[FilingStatus.Single][(decimal).35].ToString("C0"), 1);
+            this.SetLabels(ref Form6251.Descr[Form6251.L25], this.newBrackets[FilingStatus.MarriedFilingSeparate][(decimal).35].ToString("C0"), 4);
+            this.SetLabels(ref Form6251.Descr[Form6251.L25], this.newBrackets[FilingStatus.MarriedFilingJoint][(decimal).35].ToString("C0"), 9);
+            this.SetLabels(ref Form6251.Descr[Form6251.L25], this.newBrackets[FilingStatus.HeadOfHousehold][(decimal).35].ToString("C0"), 18);
+            this.SetLabels(ref Form6251.Descr[Form6251.L39], this.Data.FilingStatusData[FilingStatus.Single].AmtLine30Cap.ToString("C0"), 4);
+            this.SetLabels(ref Form6251.Descr[Form6251.L39], "(" + this.Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Cap.ToString("C0"), 7);
+            this.SetLabels(ref Form6251.Descr[Form6251.L39], this.Data.FilingStatusData[FilingStatus.Single].AmtLine30Reduction.ToString("C0"), 27);
+            this.SetLabels(ref Form6251.Descr[Form6251.L39], "(" + this.Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Reduction.ToString("C0"), 28);
         }
         private void SetFormAMTexemptionWSLabels() {
-            this.SetLabels(ref AMTexemptionWS.Descr[0], this.Data.FilingStatusData[FilingStatus.ABW_Single].AmtExemption.ToString("C0"), 1);
-            this.SetLabels(ref AMTexemptionWS.Descr[0], this.Data.FilingStatusData[FilingStatus.ABW_MFJ].AmtExemption.ToString("C0"), 8);
-            this.SetLabels(ref AMTexemptionWS.Descr[0], this.Data.FilingStatusData[FilingStatus.ABW_MFS].AmtExemption.ToString("C0"), 16);
-            this.SetLabels(ref AMTexemptionWS.Descr[2], this.Data.FilingStatusData[FilingStatus.ABW_Single].AmtPhaseoutStart.ToString("C0"), 1);
-            this.SetLabels(ref AMTexemptionWS.Descr[2], this.Data.FilingStatusData[FilingStatus.ABW_MFJ].AmtPhaseoutStart.ToString("C0"), 8);
-            this.SetLabels(ref AMTexemptionWS.Descr[2], this.Data.FilingStatusData[FilingStatus.ABW_MFS].AmtPhaseoutStart.ToString("C0"), 16);
+            this.SetLabels(ref AMTexemptionWS.Descr[0], this.Data.FilingStatusData[FilingStatus.Single].AmtExemption.ToString("C0"), 1);
+            this.SetLabels(ref AMTexemptionWS.Descr[0], this.Data.FilingStatusData[FilingStatus.MarriedFilingJoint].AmtExemption.ToString("C0"), 8);
+            this.SetLabels(ref AMTexemptionWS.Descr[0], this.Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtExemption.ToString("C0"), 16);
+            this.SetLabels(ref AMTexemptionWS.Descr[2], this.Data.FilingStatusData[FilingStatus.Single].AmtPhaseoutStart.ToString("C0"), 1);
+            this.SetLabels(ref AMTexemptionWS.Descr[2], this.Data.FilingStatusData[FilingStatus.MarriedFilingJoint].AmtPhaseoutStart.ToString("C0"), 8);
+            this.SetLabels(ref AMTexemptionWS.Descr[2], this.Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtPhaseoutStart.ToString("C0"), 16);
         }
 
         private void SetYearInLabelDescription() {
@@ -248,7 +248,7 @@ namespace west.tax.us.y2018 {
             this.mMasterTp.UsTaxPackage = this.CreateTaxPackage();
 
             // Other calculations
-            if (this.settings.FilingStatus == FilingStatus.ABW_MFJ) {
+            if (this.settings.FilingStatus == FilingStatus.MarriedFilingJoint) {
                 this.calculatePayrollAndSeTaxes(this.payer.PrimaryPayer, ustp.PayrollSeTaxes);
                 this.calculatePayrollAndSeTaxes(this.payer.TaxSpouse, ustp.SpousePayrollSeTaxes);
             } else {
@@ -317,7 +317,7 @@ namespace west.tax.us.y2018 {
             }
         }
 
-        private bool IncludeSpouse => (this.settings.FilingStatus == FilingStatus.ABW_MFJ);
+        private bool IncludeSpouse => (this.settings.FilingStatus == FilingStatus.MarriedFilingJoint);
 
         /// <summary>
         /// Splits the additional Medicare tax between spouses in proportion to their wages plus SE
@@ -435,7 +435,7 @@ namespace west.tax.us.y2018 {
             // From 2018 the state tax deduction is capped at 5,000 for MFS and 10,000 for other
             // statuses, matching the Schedule A cap.
             if (this.Year >= 2018) {
-                decimal max = (this.settings.FilingStatus == FilingStatus.ABW_MFS) ? 5000 : 10000;
+                decimal max = (this.settings.FilingStatus == FilingStatus.MarriedFilingSeparate) ? 5000 : 10000;
                 p.line9b = Math.Min(max, p.line9b);
             }
 
@@ -573,7 +573,7 @@ namespace west.tax.us.y2018 {
             if (this.payer.Blind) {
                 f.line39aBox2_hide = true;
             }
-            if (this.settings.FilingStatus == FilingStatus.ABW_MFJ) {
+            if (this.settings.FilingStatus == FilingStatus.MarriedFilingJoint) {
                 var spouse = this.payer.TaxSpouse;
                 if (spouse.GetAgeAsOf(firstDayOfNextYear) >= 65) {
                     f.line39aBox3_hide = true;
@@ -743,7 +743,7 @@ namespace west.tax.us.y2018 {
                 maxEducatorExpensesMFJ = this.Data.EducatorExpenseMaxMFJ;
             }
 
-            if (this.settings.FilingStatus == FilingStatus.ABW_MFJ) {
+            if (this.settings.FilingStatus == FilingStatus.MarriedFilingJoint) {
                 if (educatorExpenses < maxEducatorExpensesMFJ) {
                     return educatorExpenses;
                 } else {
@@ -881,8 +881,8 @@ namespace west.tax.us.y2018 {
         protected decimal calculateStudentInterestWorksheet() {
             var ws = this.ustp.FedStudentLoanDeductionWs;
             ws.Clear();
-            if (this.payer.StudentLoanInterest <= 0 || this.settings.FilingStatus == FilingStatus.ABW_MFS) { return 0; }
-            bool isMFJ = this.settings.FilingStatus == FilingStatus.ABW_MFJ;
+            if (this.payer.StudentLoanInterest <= 0 || this.settings.FilingStatus == FilingStatus.MarriedFilingSeparate) { return 0; }
+            bool isMFJ = this.settings.FilingStatus == FilingStatus.MarriedFilingJoint;
             ws.Used = true;
             ws.line1 = Math.Min(2500, NotLessThanZero(this.payer.StudentLoanInterest));
             ws.line2 = this.ustp.F1040.line7b;
@@ -911,13 +911,13 @@ namespace west.tax.us.y2018 {
 		protected int calculateNumberOfExemptions() {
 			int count = 0;
 
-			if (this.settings.ExemptionCountMethod == ExemptionCountMethod.Explicit) {
+			if (this.settings.ExemptionCountMethod == ExemptionCountMethod.User) {
 				this.ustp.DependentExemptions = this.settings.UserExemptions.Dependent;
 				this.ustp.SpecialExemptions = this.settings.UserExemptions.Special;
 				this.ustp.PersonalExemptions = this.settings.UserExemptions.Personal;
 				this.ustp.SpouseExemptions = this.settings.UserExemptions.Spouse;
 				count = this.settings.UserExemptions.Total;
-			} else if (this.settings.ExemptionCountMethod == ExemptionCountMethod.UseSpecialSenior) {
+			} else if (this.settings.ExemptionCountMethod == ExemptionCountMethod.AutomaticForDependents) {
 				count += this.ustp.SpecialExemptions = this.settings.UserExemptions.Special;
 				count += this.ustp.PersonalExemptions = this.settings.UserExemptions.Personal;
 				count += this.ustp.SpouseExemptions = this.settings.UserExemptions.Spouse;
@@ -925,7 +925,7 @@ namespace west.tax.us.y2018 {
 			} else {
 				count++;
 				this.ustp.PersonalExemptions = 1;
-				if (this.settings.FilingStatus == FilingStatus.ABW_MFJ) {
+				if (this.settings.FilingStatus == FilingStatus.MarriedFilingJoint) {
 					this.ustp.SpouseExemptions = 1;
 					count++;
 				}
@@ -951,7 +951,7 @@ namespace west.tax.us.y2018 {
             a.line2 = this.ustp.Agi;
 
             var maxAge = this.payer.PrimaryPayer.GetAgeAsOf(this.LastDayOfTaxYear);
-            if (this.settings.FilingStatus == FilingStatus.ABW_MFJ || this.settings.FilingStatus == FilingStatus.ABW_MFS) {
+            if (this.settings.FilingStatus == FilingStatus.MarriedFilingJoint || this.settings.FilingStatus == FilingStatus.MarriedFilingSeparate) {
                 if (this.payer.TaxSpouse != null) {
                     maxAge = Math.Max(maxAge, this.payer.TaxSpouse.GetAgeAsOf(this.LastDayOfTaxYear));
                 }
@@ -967,7 +967,7 @@ namespace west.tax.us.y2018 {
                 var payerId = ((ObjId)this.Payer).Id;
                 // Non-MFJ filers use their own state liability when the state package has one;
                 // otherwise the household total is used.
-                if (this.settings.FilingStatus != FilingStatus.ABW_MFJ && this.StateTaxPackage.PayerLiability.ContainsKey(payerId)) {
+                if (this.settings.FilingStatus != FilingStatus.MarriedFilingJoint && this.StateTaxPackage.PayerLiability.ContainsKey(payerId)) {
                     stateDeduction = StateTaxPackage.PayerLiability[payerId];
                 } else {
                     stateDeduction = StateTaxPackage.TaxLiability;
@@ -977,7 +977,7 @@ namespace west.tax.us.y2018 {
                 // The sales tax option can replace the income tax based amount; the Actual option
                 // takes the larger of the two.
                 switch (this.settings.StateSalesTaxDeductionOption) {
-                    case StateSalesTaxDeductionOption.DeductSalesTaxActual:
+                    case StateSalesTaxDeductionOption.Automatic:
                         if (stateTaxesBasedOnStateTaxCalc < this.payer.CaStateSalesTaxPaid) {
                             stateDeduction = this.payer.CaStateSalesTaxPaid;
                         } else {
@@ -985,10 +985,10 @@ namespace west.tax.us.y2018 {
                         }
 
                         break;
-                    case StateSalesTaxDeductionOption.DeductSalesTaxManual:
+                    case StateSalesTaxDeductionOption.Sales:
                         stateDeduction = this.payer.CaStateSalesTaxPaid;
                         break;
-                    case StateSalesTaxDeductionOption.DeductSalesTaxUseTables:
+                    case StateSalesTaxDeductionOption.Income:
                         stateDeduction = stateTaxesBasedOnStateTaxCalc;
                         break;
                     default:
@@ -1006,7 +1006,7 @@ namespace west.tax.us.y2018 {
             // From 2018 state and local taxes are capped at 5,000 for MFS and 10,000 otherwise.
             // Before 2018, line 5e is never set here, so line 7 gets no taxes.
             if(this.Year > 2017) {
-                decimal cap = (this.settings.FilingStatus == FilingStatus.ABW_MFS) ? 5000 : 10000;
+                decimal cap = (this.settings.FilingStatus == FilingStatus.MarriedFilingSeparate) ? 5000 : 10000;
                 a.line5e = Math.Min(cap, a.line5d);
             }
 
@@ -1067,7 +1067,7 @@ namespace west.tax.us.y2018 {
                 var fsData = this.Data.FilingStatusData[this.settings.FilingStatus];
                 // MFS filers who lived with their spouse skip the base amounts, and 85% of line 7
                 // is taxable.
-                if (this.settings.FilingStatus == FilingStatus.ABW_MFS && this.payer.LivedWithSpouse) {
+                if (this.settings.FilingStatus == FilingStatus.MarriedFilingSeparate && this.payer.LivedWithSpouse) {
                     ss.line16 = ss.line7 * 0.85m;
                 } else {
                     ss.line8 = fsData.FicaWkshtLine8;
@@ -1335,10 +1335,10 @@ namespace west.tax.us.y2018 {
             epw.line3 = this.ustp.Agi;
             epw.line4 = fsData.ExemptionPhaseout;
             epw.line5 = epw.line3 - epw.line4;
-            if (this.ustp.FilingStatus == FilingStatus.ABW_MFS && epw.line5 > 61250.0m) { 
+            if (this.ustp.FilingStatus == FilingStatus.MarriedFilingSeparate && epw.line5 > 61250.0m) { 
                 return 0; }
             if (epw.line5 > 122500.0m) { return 0; }
-            decimal divideUp = this.ustp.FilingStatus == FilingStatus.ABW_MFS ? 1250.0m : 2500.0m;
+            decimal divideUp = this.ustp.FilingStatus == FilingStatus.MarriedFilingSeparate ? 1250.0m : 2500.0m;
             // Example: 5,001 over the threshold gives three steps and a 6% reduction.
             epw.line6 = Math.Ceiling(epw.line5 / divideUp);
             epw.line7 = epw.line6 * 0.02m;
@@ -1420,7 +1420,7 @@ namespace west.tax.us.y2018 {
             f6251.line4 = f6251.SumRangeDec((int)Form6251.L1, (int)Form6251.L3);
             // For MFS above AmtCeiling, AMTI is increased by 25% of the excess, limited to the
             // exemption amount.
-            if (this.settings.FilingStatus == FilingStatus.ABW_MFS && f6251.line4 > fsData.AmtCeiling) {
+            if (this.settings.FilingStatus == FilingStatus.MarriedFilingSeparate && f6251.line4 > fsData.AmtCeiling) {
                 f6251.line4 += Math.Min(fsData.AmtExemption, (f6251.line4 - fsData.AmtCeiling) * 0.25m);
             }
             f6251.line5 = f6251.line4 > fsData.AmtPhaseoutStart ? this.calculateAmtExemptionWorkSheet() : fsData.AmtExemption;
@@ -1571,7 +1571,7 @@ namespace west.tax.us.y2018 {
             var f1040 = this.ustp.F1040;
 
             // MFS filers who lived with their spouse get no credit.
-            if (this.settings.FilingStatus == FilingStatus.ABW_MFS && this.payer.LivedWithSpouse) {
+            if (this.settings.FilingStatus == FilingStatus.MarriedFilingSeparate && this.payer.LivedWithSpouse) {
                 f.Clear();
                 return 0;
             }
@@ -1612,7 +1612,7 @@ namespace west.tax.us.y2018 {
                 f.line3 = Math.Min(totalQualifiedExpenses, this.Data.CccBase[1]);
             }
             f.line4 = this.NotLessThanZero(this.payer.PrimaryPayer.EarnedIncome);
-            if (this.settings.FilingStatus == FilingStatus.ABW_MFJ) {
+            if (this.settings.FilingStatus == FilingStatus.MarriedFilingJoint) {
                 f.line5 = this.NotLessThanZero(this.payer.TaxSpouse.EarnedIncome);
             } else {
                 // For non-MFJ filers, line 5 repeats line 4, so only the filer's own earned income
@@ -1802,7 +1802,7 @@ namespace west.tax.us.y2018 {
             } else {
                 eicQ.line1_1 = true;
                 eicQ.line1_2 = true;
-                if (this.settings.FilingStatus == FilingStatus.ABW_MFS) {
+                if (this.settings.FilingStatus == FilingStatus.MarriedFilingSeparate) {
                     eicQ.line1_3 = true;
                     return result;
                 } else { eicQ.line1_3 = false; eicQ.line1_4 = false; eicQ.line1_5 = false; }
@@ -1824,7 +1824,7 @@ namespace west.tax.us.y2018 {
                         // With no qualifying children, the filer, or either spouse for MFJ, must
                         // be 25 to 64 years old.
                         eicQ.line4_2 = 25 <= age && age < 65;
-                        if (this.settings.FilingStatus == FilingStatus.ABW_MFJ) {
+                        if (this.settings.FilingStatus == FilingStatus.MarriedFilingJoint) {
                             int age2 = this.payer.TaxSpouse.GetAgeAsOf(this.LastDayOfTaxYear);
                             eicQ.line4_2 = eicQ.line4_2 || 25 <= age2 && age2 < 65;
                         }
@@ -1832,7 +1832,7 @@ namespace west.tax.us.y2018 {
                             return result;
                         } else {
                             eicQ.line4_3 = true;
-                            eicQ.line4_4 = this.settings.FilingStatus == FilingStatus.ABW_MFJ;
+                            eicQ.line4_4 = this.settings.FilingStatus == FilingStatus.MarriedFilingJoint;
                             eicQ.line4_5 = eicQ.line4_6 = false;
                         }
                     } else {
@@ -1970,9 +1970,9 @@ namespace west.tax.us.y2018 {
         /// </summary>
         private static Boolean resolveCreditOption(CreditQualificationMode option, Boolean autoAnswer) {
             switch (option) {
-                case CreditQualificationMode.Yes:
+                case CreditQualificationMode.Qualify:
                     return true;
-                case CreditQualificationMode.No:
+                case CreditQualificationMode.Exclude:
                     return false;
             }
             return autoAnswer;
@@ -1986,13 +1986,13 @@ namespace west.tax.us.y2018 {
             this.ustp.HardshipDependents = this.payer.HardshipDependentChildrenCount;
             this.ustp.CtcCountOverride = -1;
             this.ustp.DependentCountOverride = -1;
-            if (this.settings.ExemptionCountMethod != ExemptionCountMethod.UseDPEDefault) {
+            if (this.settings.ExemptionCountMethod != ExemptionCountMethod.Automatic) {
                 this.ustp.CtcCountOverride = Math.Min(this.settings.UserExemptions.Dependent, this.settings.UserExemptions.CtcKids);
                 this.ustp.CccCountOverride = Math.Min(this.settings.UserExemptions.Dependent, this.settings.UserExemptions.CccKids);
                 this.ustp.EicCountOverride = this.settings.UserExemptions.EicKids;
             }
 
-            if (this.settings.ExemptionCountMethod == ExemptionCountMethod.Explicit && this.ustp.QualifiedDependentCount != this.settings.UserExemptions.Dependent) {
+            if (this.settings.ExemptionCountMethod == ExemptionCountMethod.User && this.ustp.QualifiedDependentCount != this.settings.UserExemptions.Dependent) {
                 this.ustp.DependentCountOverride = this.settings.UserExemptions.Dependent;
             }
         }
@@ -2017,7 +2017,7 @@ namespace west.tax.us.y2018 {
             // The EIC is added back so the target covers tax before that credit; a negative result
             // is floored at zero. Example: annual target 12,000 and EIC 600 gives 1,050 a month.
             decimal targetMonthlyIncomeTax = Math.Max((targetAnnualIncomeTax + ((TaxPackage2018)fedTaxPkg).EIC) / 12.0m, 0);
-            TaxRateSchedule tbl = d.WithholdingTables[isMarried ? MaritalStatus.MFJ : MaritalStatus.Single];
+            TaxRateSchedule tbl = d.WithholdingTables[isMarried ? MaritalStatus.Married : MaritalStatus.Unmarried];
             Bracket bracket = null;
 
             // Initial Estimated Taxes and withholding allowances. At this point W4 allowances are non-existant.
@@ -2048,8 +2048,8 @@ namespace west.tax.us.y2018 {
             result.EstimatedTaxes = result.WithholdingAllowanceCount == 0 ? Math.Max(targetMonthlyIncomeTax - result.Withholding, 0) : 0.0m;
 
             if (((IUsTaxSettings)pSettings).IncludeAeic && ((TaxPackage2018)fedTaxPkg).EIC > 0 && this.Year < 2011) {
-                MaritalStatus ms = ((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.ABW_HOH ||
-                    ((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.ABW_Single ? MaritalStatus.Single : MaritalStatus.MFJ;
+                MaritalStatus ms = ((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.HeadOfHousehold ||
+                    ((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.Single ? MaritalStatus.Unmarried : MaritalStatus.Married;
 
                 result.Aeic = d.AeicFormulas[ms].GetCredit(amt);
             } else {
@@ -2074,7 +2074,7 @@ namespace west.tax.us.y2018 {
 
             aws.lineC = this.settings.IsFilingAsMarried ? 1 : 0;
             aws.lineD = this.ustp.EffectiveDependentCount;
-            aws.lineE = this.settings.FilingStatus == FilingStatus.ABW_HOH ? 1 : 0;
+            aws.lineE = this.settings.FilingStatus == FilingStatus.HeadOfHousehold ? 1 : 0;
             aws.lineF = this.ustp.F2441.line3 > 2000 ? 1 : 0;
             decimal eicInc = this.settings.IsFilingAsMarried ? 100000 : 70000;
             decimal nonEicInc = this.settings.IsFilingAsMarried ? 100000 : 70000;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using west.tax;
-using zaldador;
 using System.Xml.Serialization;
 
 namespace west.tax.us.y2019 {
@@ -124,17 +123,17 @@ namespace west.tax.us.y2019 {
             // EarnedIncomeCap holds only Single and Married, so other marital statuses need
             // mapping before lookup.
             this.EicFormulas[3] = new EarnedIncomeCreditFormula() { 
-    PhaseInRate = 0.45m, PhaseOutRate = 0.2106m, MaxCredit = 6557.0m, EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>() { [MaritalStatus.Single] = 50162.0m, [MaritalStatus.Married] = 55952.0m }
+    PhaseInRate = 0.45m, PhaseOutRate = 0.2106m, MaxCredit = 6557.0m, EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>() { [MaritalStatus.Unmarried] = 50162.0m, [MaritalStatus.Married] = 55952.0m }
 };
             this.EicFormulas[2] = new EarnedIncomeCreditFormula() { 
-    PhaseInRate = 0.40m, PhaseOutRate = 0.2106m, MaxCredit = 5828.0m, EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>() { [MaritalStatus.Single] = 46703.0m, [MaritalStatus.Married] = 52493.0m }
+    PhaseInRate = 0.40m, PhaseOutRate = 0.2106m, MaxCredit = 5828.0m, EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>() { [MaritalStatus.Unmarried] = 46703.0m, [MaritalStatus.Married] = 52493.0m }
 };
             this.EicFormulas[1] = new EarnedIncomeCreditFormula() { 
-    PhaseInRate = 0.34m, PhaseOutRate = 0.1598m, MaxCredit = 3526.0m, EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>() { [MaritalStatus.Single] = 41094.0m, [MaritalStatus.Married] = 46884.0m }
+    PhaseInRate = 0.34m, PhaseOutRate = 0.1598m, MaxCredit = 3526.0m, EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>() { [MaritalStatus.Unmarried] = 41094.0m, [MaritalStatus.Married] = 46884.0m }
 };
             // With no count the phase-in and phase-out rates are equal: 529 / 0.0765 ≈ 6915.
             this.EicFormulas[0] = new EarnedIncomeCreditFormula() { 
-    PhaseInRate = 0.0765m, PhaseOutRate = 0.0765m, MaxCredit = 529.0m, EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>() { [MaritalStatus.Single] = 15570.0m, [MaritalStatus.Married] = 21370.0m }
+    PhaseInRate = 0.0765m, PhaseOutRate = 0.0765m, MaxCredit = 529.0m, EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>() { [MaritalStatus.Unmarried] = 15570.0m, [MaritalStatus.Married] = 21370.0m }
 };
             // Rate falls by 0.01 for each 2000 step, from 0.35 at 0 and 0.34 at 15000 down to 0.20
             // from 43000 on. Thresholds are listed in ascending order.
@@ -142,7 +141,7 @@ namespace west.tax.us.y2019 {
 new Bracket(0, 0.35m), new Bracket(15000.0m, 0.34m), new Bracket(17000.0m, 0.33m), new Bracket(19000.0m, 0.32m), new Bracket(21000.0m, 0.31m), new Bracket(23000.0m, 0.30m), new Bracket(25000.0m, 0.29m), new Bracket(27000.0m, 0.28m), new Bracket(29000.0m, 0.27m), new Bracket(31000.0m, 0.26m), new Bracket(33000.0m, 0.25m), new Bracket(35000.0m, 0.24m), new Bracket(37000.0m, 0.23m), new Bracket(39000.0m, 0.22m), new Bracket(41000.0m, 0.21m), new Bracket(43000.0m, 0.20m)  });
             // Only Single and Married tables exist. Lookups for other keys throw
             // KeyNotFoundException.
-            this.mWithholdingTables[MaritalStatus.Single] =  new TaxRateSchedule(new Bracket[] { 
+            this.mWithholdingTables[MaritalStatus.Unmarried] =  new TaxRateSchedule(new Bracket[] { 
 new Bracket(0.0m, 0), new Bracket(317.0m, 0.10m), new Bracket(1125.0m, 0.12m), new Bracket(3606.0m, 0.22m), new Bracket(7333.0m, 0.24m), new Bracket(13710.0m, 0.32m), new Bracket(17325.0m, 0.35m), new Bracket(42842.0m, 0.37m)  });
             this.mWithholdingTables[MaritalStatus.Married] =  new TaxRateSchedule(new Bracket[] { 
 new Bracket(0.0m, 0), new Bracket(983.0m, 0.10m), new Bracket(2600.0m, 0.12m), new Bracket(7563.0m, 0.22m), new Bracket(15017.0m, 0.24m), new Bracket(27771.0m, 0.32m), new Bracket(35000.0m, 0.35m), new Bracket(52013.0m, 0.37m)  });
@@ -192,7 +191,7 @@ new Bracket(0, 0.1m), new Bracket(9700.0m, 0.12m), new Bracket(39475.0m, 0.22m),
 new Bracket(0, 0.1m), new Bracket(19400.0m, 0.12m), new Bracket(78950.0m, 0.22m), new Bracket(168400.0m, 0.24m), new Bracket(321450.0m, 0.32m), new Bracket(408200.0m, 0.35m), new Bracket(612350.0m, 0.37m)  });
             fs.AdditionalMedicareBracket = new Bracket(250000.0m, 0.009m);
             fs.UnearnedIncomeMedicareContributionBracket = new Bracket(250000.0m, 0.038m);
-            FilingStatusData[FilingStatus.Married] = fs;
+            FilingStatusData[FilingStatus.MarriedFilingJoint] = fs;
 
             fs = new FilingStatusData();
             fs.AmtPhaseoutStart = 510300.0m;
@@ -220,7 +219,7 @@ new Bracket(0, 0.1m), new Bracket(9700.0m, 0.12m), new Bracket(39475.0m, 0.22m),
             fs.UnearnedIncomeMedicareContributionBracket = new Bracket(125000.0m, 0.038m);
             // Only Single, Married, MFS and Head are filled in. Any other FilingStatus key throws
             // KeyNotFoundException.
-            FilingStatusData[FilingStatus.MFS] = fs;
+            FilingStatusData[FilingStatus.MarriedFilingSeparate] = fs;
 
             fs = new FilingStatusData();
             fs.AmtPhaseoutStart = 510300.0m;
@@ -242,7 +241,7 @@ new Bracket(0, 0.1m), new Bracket(9700.0m, 0.12m), new Bracket(39475.0m, 0.22m),
 new Bracket(0, 0.1m), new Bracket(13850.0m, 0.12m), new Bracket(52850.0m, 0.22m), new Bracket(84200.0m, 0.24m), new Bracket(160700.0m, 0.32m), new Bracket(204100.0m, 0.35m), new Bracket(510300.0m, 0.37m)  });
             fs.AdditionalMedicareBracket = new Bracket(200000.0m, 0.009m);
             fs.UnearnedIncomeMedicareContributionBracket = new Bracket(200000.0m, 0.038m);
-            FilingStatusData[FilingStatus.Head] = fs;
+            FilingStatusData[FilingStatus.HeadOfHousehold] = fs;
 
 
 

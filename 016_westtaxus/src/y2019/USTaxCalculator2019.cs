@@ -8,7 +8,7 @@ using System.Text;
 
 namespace west.tax.us.y2019
 {
-    [TaxCalculator(Jurisdiction.Federal, 2019)]
+    [TaxCalculator(Jurisdiction.US, 2019)]
     public class USTaxCalculator2019 : USTaxCalculatorBase
     {
         #region Object Initialization
@@ -22,7 +22,7 @@ namespace west.tax.us.y2019
         }
 
         public USTaxCalculator2019(MasterTaxPackage masterTp, ITaxPayer payer, ITaxSettings settings, Dictionary<Child, IChildSettings> childSettings, TaxCalculator stateTaxCalculator)
-            : base(Jurisdiction.Federal, masterTp, payer, settings, childSettings, stateTaxCalculator, 2019)
+            : base(Jurisdiction.US, masterTp, payer, settings, childSettings, stateTaxCalculator, 2019)
         {
             SetQBIDThreshold();
             SetLabelDescriptionAsPerYear();
@@ -30,7 +30,7 @@ namespace west.tax.us.y2019
         }
 
         public USTaxCalculator2019(MasterTaxPackage masterTp, ITaxPayer payer, ITaxSettings settings, Dictionary<Child, IChildSettings> childSettings, TaxCalculator stateTaxCalculator, int year)
-            : base(Jurisdiction.Federal, masterTp, payer, settings, childSettings, stateTaxCalculator, year)
+            : base(Jurisdiction.US, masterTp, payer, settings, childSettings, stateTaxCalculator, year)
         {
             SetQBIDThreshold();
             SetLabelDescriptionAsPerYear();
@@ -70,7 +70,7 @@ namespace west.tax.us.y2019
             SetLabels(ref SchedDTaxWs.Descr[14], Data.MFJMax0RateCapitalGains.ToString("C0"), 8);
             SetLabels(ref SchedDTaxWs.Descr[14], Data.HOHMax0RateCapitalGains.ToString("C0"), 17);
             SetLabels(ref SchedDTaxWs.Descr[18], Data.FilingStatusData[FilingStatus.Single].IncomeTaxSchedule.getBracket(0.32m).IncomeThreshold.ToString("C0"), 7);
-            SetLabels(ref SchedDTaxWs.Descr[18], Data.FilingStatusData[FilingStatus.Married].IncomeTaxSchedule.getBracket(0.32m).IncomeThreshold.ToString("C0"), 14);
+            SetLabels(ref SchedDTaxWs.Descr[18], Data.FilingStatusData[FilingStatus.MarriedFilingJoint].IncomeTaxSchedule.getBracket(0.32m).IncomeThreshold.ToString("C0"), 14);
             SetLabels(ref SchedDTaxWs.Descr[18], Data.FilingStatusData[FilingStatus.HeadOfHousehold].IncomeTaxSchedule.getBracket(0.32m).IncomeThreshold.ToString("C0"), 23);
             SetLabels(ref SchedDTaxWs.Descr[25], Data.SingleMax15RateCapitalGains.ToString("C0"), 1);
             SetLabels(ref SchedDTaxWs.Descr[25], Data.MFSMax15RateCapitalGains.ToString("C0"), 4);
@@ -81,8 +81,8 @@ namespace west.tax.us.y2019
         private void SetEICWSLabels()
         {
             SetLabels(ref EicQualWs.Descr[6], Data.EicInvestCap.ToString("C0"), 6);
-            SetLabels(ref EicQualWs.Descr[12], getEicFormula(0).getEarnedIncomeCap(FilingStatus.MarriedSeparate).ToString("C0"), 12);
-            SetLabels(ref EicQualWs.Descr[12], "(" + getEicFormula(0).getEarnedIncomeCap(FilingStatus.Married).ToString("C0"), 13);
+            SetLabels(ref EicQualWs.Descr[12], getEicFormula(0).getEarnedIncomeCap(FilingStatus.MarriedFilingSeparate).ToString("C0"), 12);
+            SetLabels(ref EicQualWs.Descr[12], "(" + getEicFormula(0).getEarnedIncomeCap(FilingStatus.MarriedFilingJoint).ToString("C0"), 13);
         }
 
         private void SetDividendCaptailGainLabels()
@@ -98,15 +98,15 @@ namespace west.tax.us.y2019
 
         private void SetForm6251Labels()
         {
-            SetLabels(ref Form6251.Descr[(int)Form6251.L4], Data.FilingStatusData[FilingStatus.MarriedSeparate].AmtCeiling.ToString("C0") + ",", 19);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L4], Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtCeiling.ToString("C0") + ",", 19);
             SetLabels(ref Form6251.Descr[(int)Form6251.L7], Data.FilingStatusData[FilingStatus.Single].AmtLine30Cap.ToString("C0"), 82);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L7], "(" + Data.FilingStatusData[FilingStatus.MarriedSeparate].AmtLine30Cap.ToString("C0"), 85);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L7], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Cap.ToString("C0"), 85);
             SetLabels(ref Form6251.Descr[(int)Form6251.L7], Data.FilingStatusData[FilingStatus.Single].AmtLine30Reduction.ToString("C0"), 105);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L7], "(" + Data.FilingStatusData[FilingStatus.MarriedSeparate].AmtLine30Reduction.ToString("C0"), 106);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L7], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Reduction.ToString("C0"), 106);
             SetLabels(ref Form6251.Descr[(int)Form6251.L18], Data.FilingStatusData[FilingStatus.Single].AmtLine30Cap.ToString("C0"), 4);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L18], "(" + Data.FilingStatusData[FilingStatus.MarriedSeparate].AmtLine30Cap.ToString("C0"), 7);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L18], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Cap.ToString("C0"), 7);
             SetLabels(ref Form6251.Descr[(int)Form6251.L18], Data.FilingStatusData[FilingStatus.Single].AmtLine30Reduction.ToString("C0"), 27);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L18], "(" + Data.FilingStatusData[FilingStatus.MarriedSeparate].AmtLine30Reduction.ToString("C0"), 28);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L18], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Reduction.ToString("C0"), 28);
             SetLabels(ref Form6251.Descr[(int)Form6251.L19], Data.MFJMax0RateCapitalGains.ToString("C0"), 1);
             SetLabels(ref Form6251.Descr[(int)Form6251.L19], Data.SingleMax0RateCapitalGains.ToString("C0"), 9);
             SetLabels(ref Form6251.Descr[(int)Form6251.L19], Data.HOHMax0RateCapitalGains.ToString("C0"), 17);
@@ -115,19 +115,19 @@ namespace west.tax.us.y2019
             SetLabels(ref Form6251.Descr[(int)Form6251.L25], Data.MFJMax15RateCapitalGains.ToString("C0"), 9);
             SetLabels(ref Form6251.Descr[(int)Form6251.L25], Data.HOHMax15RateCapitalGains.ToString("C0"), 18);
             SetLabels(ref Form6251.Descr[(int)Form6251.L39], Data.FilingStatusData[FilingStatus.Single].AmtLine30Cap.ToString("C0"), 4);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L39], "(" + Data.FilingStatusData[FilingStatus.MarriedSeparate].AmtLine30Cap.ToString("C0"), 7);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L39], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Cap.ToString("C0"), 7);
             SetLabels(ref Form6251.Descr[(int)Form6251.L39], Data.FilingStatusData[FilingStatus.Single].AmtLine30Reduction.ToString("C0"), 27);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L39], "(" + Data.FilingStatusData[FilingStatus.MarriedSeparate].AmtLine30Reduction.ToString("C0"), 28);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L39], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Reduction.ToString("C0"), 28);
         }
 
         private void SetFormAMTexemptionWSLabels()
         {
             SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.Single].AmtExemption.ToString("C0"), 1);
-            SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.Married].AmtExemption.ToString("C0"), 8);
-            SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.MarriedSeparate].AmtExemption.ToString("C0"), 16);
+            SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.MarriedFilingJoint].AmtExemption.ToString("C0"), 8);
+            SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtExemption.ToString("C0"), 16);
             SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.Single].AmtPhaseoutStart.ToString("C0"), 1);
-            SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.Married].AmtPhaseoutStart.ToString("C0"), 8);
-            SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.MarriedSeparate].AmtPhaseoutStart.ToString("C0"), 16);
+            SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.MarriedFilingJoint].AmtPhaseoutStart.ToString("C0"), 8);
+            SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtPhaseoutStart.ToString("C0"), 16);
         }
 
         private void SetYearInLabelDescription()
@@ -268,7 +268,7 @@ namespace west.tax.us.y2019
             // For joint filers each spouse is taxed separately, since each has their own wage
             // base. This must run before Form 1040, which reads these taxes through Schedule 1
             // line 14.
-            if (settings.FilingStatus == FilingStatus.Married)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 calculatePayrollAndSeTaxes(payer.PrimaryPayer, ustp.PayrollSeTaxes);
                 calculatePayrollAndSeTaxes(payer.TaxSpouse, ustp.SpousePayrollSeTaxes);
@@ -355,7 +355,7 @@ namespace west.tax.us.y2019
         {
             get
             {
-                return settings.FilingStatus == FilingStatus.Married;
+                return settings.FilingStatus == FilingStatus.MarriedFilingJoint;
             }
         }
         protected decimal calculateAdditionalMedicareTaxes()
@@ -472,7 +472,7 @@ namespace west.tax.us.y2019
             if (Year >= 2018)
             {
                 // Tax Cut and Jobs Acts places limits on how much can be deducted for state and local taxes.
-                var stateTaxesDeductionLimit = settings.FilingStatus == FilingStatus.MarriedSeparate ? 5000 : 10000;
+                var stateTaxesDeductionLimit = settings.FilingStatus == FilingStatus.MarriedFilingSeparate ? 5000 : 10000;
                 f.line9b = Math.Min(stateTaxesDeductionLimit, f.line9b);
             }
             f.line9c = decimal.Zero;
@@ -610,7 +610,7 @@ namespace west.tax.us.y2019
             {
                 f.line39aBox2_hide = true;
             }
-            if (settings.FilingStatus == FilingStatus.Married)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 var spouse = payer.TaxSpouse;
                 if (spouse.GetAgeAsOf(transitionDate) > 65)
@@ -778,7 +778,7 @@ namespace west.tax.us.y2019
             decimal educatorExpensesMax=default(decimal), educatorExpensesMFJmax=default(decimal);
             educatorExpensesMax = (Year < 2017 ? 250 : Data.EducatorExpenseMax);
             educatorExpensesMFJmax = (Year < 2017 ? 500 : Data.EducatorExpenseMaxMFJ);
-            if (settings.FilingStatus == FilingStatus.Married)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {                
                 return ((educatorExpenses < educatorExpensesMFJmax) ? educatorExpenses : educatorExpensesMFJmax);
             }
@@ -817,7 +817,7 @@ namespace west.tax.us.y2019
             bool shouldItemizeBasedOnDeductionMethod = false;
             // Itemizes when forced by the settings, or under ItemizedIfBetter only when it is
             // strictly larger. A tie uses the standard deduction.
-            if ((settings.EffectiveDeductionMethod == DeductionMethod.ItemizedIfBetter && ustp.ItemizedDeduction > ustp.StandardDeduction) || settings.EffectiveDeductionMethod == DeductionMethod.Itemized)
+            if ((settings.EffectiveDeductionMethod == DeductionMethod.Automatic && ustp.ItemizedDeduction > ustp.StandardDeduction) || settings.EffectiveDeductionMethod == DeductionMethod.Itemized)
             {
                 shouldItemizeBasedOnDeductionMethod = true;
             }
@@ -918,10 +918,10 @@ namespace west.tax.us.y2019
             ws.Clear();
             // Married filing separately, or no interest paid, leaves the worksheet cleared and
             // returns zero.
-            if (payer.StudentLoanInterest <= 0 || settings.FilingStatus == FilingStatus.MarriedSeparate)
+            if (payer.StudentLoanInterest <= 0 || settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
                 return decimal.Zero;
             
-            var isMfj = settings.FilingStatus == FilingStatus.Married;
+            var isMfj = settings.FilingStatus == FilingStatus.MarriedFilingJoint;
             ws.Used = true;
             // Deductible interest is capped at 2,500 before the phaseout. Negative input counts as
             // zero.
@@ -955,7 +955,7 @@ namespace west.tax.us.y2019
             int exemptions = 0;
 
             // Let exemption count method override calculation
-            if (settings.ExemptionCountMethod == ExemptionCountMethod.UserInput)
+            if (settings.ExemptionCountMethod == ExemptionCountMethod.User)
             {
                 ustp.DependentExemptions = settings.UserExemptions.Dependent;
                 ustp.SpecialExemptions = settings.UserExemptions.Special;
@@ -963,7 +963,7 @@ namespace west.tax.us.y2019
                 ustp.SpouseExemptions = settings.UserExemptions.Spouse;
                 exemptions = settings.UserExemptions.Total;
             }
-            else if (settings.ExemptionCountMethod == ExemptionCountMethod.UserSpecialSoftDepCount)
+            else if (settings.ExemptionCountMethod == ExemptionCountMethod.AutomaticForDependents)
             {
                 exemptions += ustp.SpecialExemptions = settings.UserExemptions.Special;
                 exemptions += ustp.PersonalExemptions = settings.UserExemptions.Personal;
@@ -976,7 +976,7 @@ namespace west.tax.us.y2019
                 exemptions++; // using personal exemption we are exempt
                 ustp.PersonalExemptions = 1;
                 // If married, there is a spouse
-                if (settings.FilingStatus == FilingStatus.Married)
+                if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
                 {
                     // Dependent exemptions -- we add 1 for ourself, then add 1 for ourselva and 1 for their spouse if married filing jointly
                     // as per http://www.irs.gov/publications/p17/ch03.html
@@ -1016,8 +1016,8 @@ namespace west.tax.us.y2019
                              payer.ExtraordinaryHealthExpenses + payer.UninsuredChildrenHealthExpenses;
             a.line2 = ustp.Agi;
             short age = payer.PrimaryPayer.GetAgeAsOf(LastDayOfTaxYear);
-            if (settings.FilingStatus == FilingStatus.Married ||
-                settings.FilingStatus == FilingStatus.MarriedSeparate) // life events take affect Jan 1 of year after
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint ||
+                settings.FilingStatus == FilingStatus.MarriedFilingSeparate) // life events take affect Jan 1 of year after
             {
                 if (payer.TaxSpouse != null)
                 {
@@ -1039,7 +1039,7 @@ namespace west.tax.us.y2019
                 string payerId = ((ObjId)base.Payer).Id;
                 // An unmarried filer uses their own state liability when it is listed. Otherwise
                 // the household total is used.
-                if (settings.FilingStatus != FilingStatus.Married && StateTaxPackage.PayerLiability.ContainsKey(payerId))
+                if (settings.FilingStatus != FilingStatus.MarriedFilingJoint && StateTaxPackage.PayerLiability.ContainsKey(payerId))
                 {
                     count = StateTaxPackage.PayerLiability[payerId];
                 }
@@ -1052,13 +1052,13 @@ namespace west.tax.us.y2019
                 // above. Natural takes the larger of income tax and sales tax.
                 switch (settings.StateSalesTaxDeductionOption)
                 {
-                    case StateSalesTaxDeductionOption.Natural:
+                    case StateSalesTaxDeductionOption.Automatic:
                         count = (count2 < payer.CaStateSalesTaxPaid ? payer.CaStateSalesTaxPaid : count2);
                         break;
-                    case StateSalesTaxDeductionOption.BoardOfEqualization:
+                    case StateSalesTaxDeductionOption.Sales:
                         count = payer.CaStateSalesTaxPaid;
                         break;
-                    case StateSalesTaxDeductionOption.StateIncomeTax:
+                    case StateSalesTaxDeductionOption.Income:
                         count = count2;
                         break;
                     default:
@@ -1075,7 +1075,7 @@ namespace west.tax.us.y2019
             {
                 // The state and local tax cap is 5,000 for married filing separately and 10,000
                 // otherwise, for 2018 onward.
-                decimal limit1 = settings.FilingStatus == FilingStatus.MarriedSeparate ? 5000 : 10000;
+                decimal limit1 = settings.FilingStatus == FilingStatus.MarriedFilingSeparate ? 5000 : 10000;
                 a.line5e = Math.Min(limit1, a.line5d);
             }
 
@@ -1150,7 +1150,7 @@ namespace west.tax.us.y2019
                 FilingStatusData fsd = Data.FilingStatusData[settings.FilingStatus];
                 // Married filing separately while living with the spouse has no base amount: 85%
                 // of line 7 goes straight to line 16.
-                if (settings.FilingStatus == FilingStatus.MarriedSeparate && payer.LivedWithSpouse)
+                if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && payer.LivedWithSpouse)
                 {
                     ssbene.line16 = ssbene.line7 * .85m;
                 }
@@ -1451,7 +1451,7 @@ namespace west.tax.us.y2019
             eps.line5 = eps.line3 - eps.line4;
             // Past these excess amounts the steps would reach 100% (49 steps × 2% = 98%, 50 steps
             // = 100%), so the exemption is zero.
-            if (ustp.FilingStatus == FilingStatus.MarriedSeparate && eps.line5 > 61250)
+            if (ustp.FilingStatus == FilingStatus.MarriedFilingSeparate && eps.line5 > 61250)
             {
                 return 0m;
             }
@@ -1460,7 +1460,7 @@ namespace west.tax.us.y2019
             {
                 return 0m;
             }
-            decimal chunk = ustp.FilingStatus == FilingStatus.MarriedSeparate ? 1250 : 2500;
+            decimal chunk = ustp.FilingStatus == FilingStatus.MarriedFilingSeparate ? 1250 : 2500;
             // The phaseout is taken in whole steps, rounding up. For example, an excess of 5,001
             // over the threshold at 2,500 per step gives 3 steps, so 6% of the exemption amount is
             // lost.
@@ -1568,7 +1568,7 @@ namespace west.tax.us.y2019
             f6251.line4 = f6251.SumRangeDec(Form6251.L1, Form6251.L3);
 
             // With increased amounts over the ceiling, Married Separate now exempts from AMT based on a higher threshold (line 29 in prior years )
-            if (settings.FilingStatus == FilingStatus.MarriedSeparate && f6251.line4 > fsd.AmtCeiling)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && f6251.line4 > fsd.AmtCeiling)
             {
                 // For married filing separately above the ceiling, 25% of the excess is added
                 // back, capped at the full exemption.
@@ -1735,7 +1735,7 @@ namespace west.tax.us.y2019
                 new Dictionary<FilingStatus, Dictionary<decimal, decimal>>()
                 {
                     {
-                        FilingStatus.Married, new Dictionary<decimal, decimal>()
+                        FilingStatus.MarriedFilingJoint, new Dictionary<decimal, decimal>()
                         {
                             {.15m, Data.MFJMax0RateCapitalGains},
                             {.35m, Data.MFJMax15RateCapitalGains}
@@ -1749,7 +1749,7 @@ namespace west.tax.us.y2019
                         }
                     },
                     {
-                        FilingStatus.MarriedSeparate, new Dictionary<decimal, decimal>()
+                        FilingStatus.MarriedFilingSeparate, new Dictionary<decimal, decimal>()
                         {
                             {.15m, Data.MFSMax0RateCapitalGains},
                             {.35m, Data.MFSMax15RateCapitalGains}
@@ -1763,7 +1763,7 @@ namespace west.tax.us.y2019
                         }
                     },
                     {
-                        FilingStatus.QualifiedWidow, new Dictionary<decimal, decimal>()
+                        FilingStatus.SurvivingSpouse, new Dictionary<decimal, decimal>()
                         {
                             {.15m, 38600},
                             {.35m, 425800}
@@ -1786,7 +1786,7 @@ namespace west.tax.us.y2019
             Form1040 f1040 = ustp.F1040;
             // Married filing separately while living with the spouse gets no credit, and the form
             // is cleared.
-            if ( settings.FilingStatus == FilingStatus.MarriedSeparate && payer.LivedWithSpouse )
+            if ( settings.FilingStatus == FilingStatus.MarriedFilingSeparate && payer.LivedWithSpouse )
             {
                 f.Clear();
                 return 0;
@@ -1848,7 +1848,7 @@ namespace west.tax.us.y2019
             // The care expense base is limited by the lower earner. Unmarried filers use their own
             // income twice.
             f.line4 = NotLessThanZero(payer.PrimaryPayer.EarnedIncome);
-            if (settings.FilingStatus == FilingStatus.Married)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 f.line5 = NotLessThanZero(payer.TaxSpouse.EarnedIncome);
             }
@@ -2024,7 +2024,7 @@ namespace west.tax.us.y2019
                 f.line9 = ustp.PayrollSeTaxes.Fica + ustp.SpousePayrollSeTaxes.Fica;
                 f.line10 = ustp.Sched1.line14 + s2.line5;
                 f.line11 = f.line9 + f.line10;
-                f.line12 = w.line18a + s3.line11;
+                f.line12 = f1040.line18a + s3.line11;
                 f.line13 = NotLessThanZero(f.line11 - f.line12);
                 f.line14 = Math.Max(f.line8, f.line13);
                 return f.line15 = settings.IncludeRefundableCtc ? Math.Min(f.line5, f.line14) : decimal.Zero;
@@ -2108,7 +2108,7 @@ namespace west.tax.us.y2019
             eicQualWs.line1_1 = true;
 
             eicQualWs.line1_2 = true;
-            if (settings.FilingStatus == FilingStatus.MarriedSeparate)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
             {
                 eicQualWs.line1_3 = true;
                 return 0;
@@ -2143,7 +2143,7 @@ namespace west.tax.us.y2019
                 // Without qualifying children, the filer or the spouse must be at least 25 and
                 // under 65 at year end.
                 eicQualWs.line4_2 = (25 <= age && age < 65);
-                if (settings.FilingStatus == FilingStatus.Married)
+                if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
                 {
                     // First get the life event as of day before transition
                     int spouseAge = payer.TaxSpouse.GetAgeAsOf(LastDayOfTaxYear);
@@ -2154,7 +2154,7 @@ namespace west.tax.us.y2019
                     return 0;
                 }
                 eicQualWs.line4_3 = true;
-                eicQualWs.line4_4 = settings.FilingStatus == FilingStatus.Married;
+                eicQualWs.line4_4 = settings.FilingStatus == FilingStatus.MarriedFilingJoint;
                 eicQualWs.line4_5 = false;
                 eicQualWs.line4_6 = false;
             }
@@ -2323,9 +2323,9 @@ namespace west.tax.us.y2019
             // An explicit yes or no answer wins. Any other mode uses the age test.
             switch (option)
             {
-                case CreditQualificationMode.EnabledWithYesAnswer:
+                case CreditQualificationMode.Qualify:
                     return true;
-                case CreditQualificationMode.DisabledWithNoAnswer:
+                case CreditQualificationMode.Exclude:
                     return false;
                 default:
                     return autoAnswer;
@@ -2349,7 +2349,7 @@ namespace west.tax.us.y2019
 
             // The dependent count is overridden only when user input differs from the qualified
             // count.
-            if (settings.ExemptionCountMethod == ExemptionCountMethod.UserInput &&
+            if (settings.ExemptionCountMethod == ExemptionCountMethod.User &&
                 ustp.QualifiedDependentCount != settings.UserExemptions.Dependent)
             {
                 ustp.DependentCountOverride = settings.UserExemptions.Dependent;
@@ -2380,7 +2380,7 @@ namespace west.tax.us.y2019
             // finite.
             decimal monthlyIncomeTaxToCollect = Math.Max((targetAnnualIncomeTax + ((TaxPackage2019)fedTaxPkg).EIC) / 12, 0);
 
-            TaxRateSchedule s = Data.WithholdingTables[isMarried ? MaritalStatus.m : MaritalStatus.s];
+            TaxRateSchedule s = Data.WithholdingTables[isMarried ? MaritalStatus.Married : MaritalStatus.Unmarried];
             Bracket b = null;
             details.Aeic = 0; // aeic not supported after 2011
 
@@ -2416,8 +2416,8 @@ namespace west.tax.us.y2019
             if (((IUsTaxSettings)pSettings).IncludeAeic && ((TaxPackage2019)fedTaxPkg).EIC > decimal.Zero && Year < 2011)
             {
                 var maritalStatus = ((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.HeadOfHousehold ||
-                                     ((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.Single ? MaritalStatus.s :
-                                         MaritalStatus.m;
+                                     ((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.Single ? MaritalStatus.Unmarried :
+                                         MaritalStatus.Married;
                 details.Aeic = Data.AeicFormulas[maritalStatus].GetCredit(monthlyTaxableWages);
             }
             else

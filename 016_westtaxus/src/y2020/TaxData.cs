@@ -465,8 +465,8 @@ namespace west.tax.us.y2020
                     PhaseOutRate = 0.2106m,
                     MaxCredit = 6660.0m,
                     EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>{
-{MaritalStatus.Single, 50954},
-{MaritalStatus.MarriedJointly, 56844},
+{MaritalStatus.Unmarried, 50954},
+{MaritalStatus.Married, 56844},
 }
                 }
             );
@@ -478,8 +478,8 @@ namespace west.tax.us.y2020
                     PhaseOutRate = 0.2106m,
                     MaxCredit = 5920.0m,
                     EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>{
-{MaritalStatus.Single, 47440},
-{MaritalStatus.MarriedJointly, 53330},
+{MaritalStatus.Unmarried, 47440},
+{MaritalStatus.Married, 53330},
 }
                 }
             );
@@ -491,8 +491,8 @@ namespace west.tax.us.y2020
                     PhaseOutRate = 0.1598m,
                     MaxCredit = 3584.0m,
                     EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>{
-{MaritalStatus.Single, 41756},
-{MaritalStatus.MarriedJointly, 47646},
+{MaritalStatus.Unmarried, 41756},
+{MaritalStatus.Married, 47646},
 }
                 }
             );
@@ -507,8 +507,8 @@ namespace west.tax.us.y2020
                     PhaseOutRate = 0.0765m,
                     MaxCredit = 538.0m,
                     EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>{
-{MaritalStatus.Single, 15820},
-{MaritalStatus.MarriedJointly, 21710},
+{MaritalStatus.Unmarried, 15820},
+{MaritalStatus.Married, 21710},
 }
                 }
             );
@@ -536,7 +536,7 @@ new Bracket(43000.0m, .20m),
             // The first bracket carries a zero rate, so amounts below 317 get no withholding. Only
             // Single and MarriedJointly tables exist, so any other MaritalStatus has no table to
             // look up.
-            mWithholdingTables[MaritalStatus.Single] = new TaxRateSchedule(new Bracket[] {
+            mWithholdingTables[MaritalStatus.Unmarried] = new TaxRateSchedule(new Bracket[] {
                     new Bracket(0.0m, 0.0m),
 new Bracket(317.0m, .1m),
 new Bracket(1140.0m, .12m),
@@ -547,7 +547,7 @@ new Bracket(17596.0m, .35m),
 new Bracket(43517.0m, .37m),
 });
             
-            mWithholdingTables[MaritalStatus.MarriedJointly] = new TaxRateSchedule(new Bracket[] {
+            mWithholdingTables[MaritalStatus.Married] = new TaxRateSchedule(new Bracket[] {
                     new Bracket(0.0m, 0.0m),
 new Bracket(992.0m, .1m),
 new Bracket(2638.0m, .12m),
@@ -586,7 +586,7 @@ new Bracket(518400.0m, .37m),
 AdditionalMedicareBracket = new Bracket(200000m, 0.009m),
 UnearnedIncomeMedicareContributionBracket = new Bracket(200000m, .038m)
 
-            };FilingStatusData[FilingStatus.MarriedJointly] = new FilingStatusData
+            };FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData
             {
                 AmtPhaseoutStart = 1036800.0m,
 FicaWkshtLine10 = 12000.0m,
@@ -613,7 +613,7 @@ new Bracket(622050.0m, .37m),
 AdditionalMedicareBracket = new Bracket(250000m, 0.009m),
 UnearnedIncomeMedicareContributionBracket = new Bracket(250000m, .038m)
 
-            };FilingStatusData[FilingStatus.MarriedSeparately] = new FilingStatusData
+            };FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData
             {
                 AmtPhaseoutStart = 518400.0m,
 FicaWkshtLine10 = 9000.0m,

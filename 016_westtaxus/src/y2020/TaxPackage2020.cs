@@ -745,7 +745,7 @@ namespace west.tax.us.y2020
 		/// requested year and 2020 are passed to the base.
 		/// </summary>
 		public TaxPackage2020(int year)
-			: base(Jurisdiction.Federal, year, 2020)
+			: base(Jurisdiction.US, year, 2020)
 		{
 			mForms[DedAndAdjWs.FormName] = null;
 			mForms[SchedSE.FormName] = null;
@@ -784,7 +784,7 @@ namespace west.tax.us.y2020
 			mForms[Form8812.FormName] = null;
 			// Each entry is a delegate, so the line is read at lookup time and reflects the form's
 			// current state, not its state at construction.
-			mFormLineMap = new Dictionary<string, west.util.Func<decimal>>
+			mFormLineMap = new Dictionary<string, Func<decimal>>
 			{
 				{
 					"Deduction",

@@ -3,7 +3,7 @@ using west.tax;
 using west.tax.us;
 using System.Linq;
 using west.util;
-using west.debug;
+using Math = System.Math;
 
 namespace west.tax.us.y2020
 {
@@ -69,7 +69,7 @@ namespace west.tax.us.y2020
                 f1040.line39aBox1_hide = true;
             if (payer.Blind)
                 f1040.line39aBox2_hide = true;
-            if (settings.FilingStatus == FilingStatus.MFJ)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 ITaxPayer spouse = payer.TaxSpouse;
                 if (spouse.GetAgeAsOf(firstDayNextTaxYear) >= 65)
@@ -150,7 +150,7 @@ namespace west.tax.us.y2020
             // the plain rate schedule is used. With Schedule D, the worksheet chosen elsewhere
             // stands.
             if (!SchedD.Used)
-                ustp.TaxWorksheet = payer.QualifiedDividends > 0 ? divCgWs as TaxWorksheet : null;
+                ustp.TaxWorksheet = payer.QualifiedDividends > 0 ? divCgWs as CTaxForm : null;
 
             if (ustp.TaxWorksheet == schedDTaxWs)
                 f1040.line12a = calcSchedDTaxWorksheet(out bracket);
@@ -240,7 +240,7 @@ namespace west.tax.us.y2020
             educatorExpenseMax = Year < 2017 ? 250.0M : Data.EducatorExpenseMax;
             educatorExpenseMaxMFJ = Year < 2017 ? 500.0M : Data.EducatorExpenseMaxMFJ;
 
-            if (settings.FilingStatus == FilingStatus.MFJ)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 // An amount at or above the cap returns the cap. Before 2017 the caps are fixed at
                 // 250 and 500.
@@ -289,9 +289,9 @@ namespace west.tax.us.y2020
 
             // && binds tighter than ||, so Default itemizes only when itemized strictly exceeds
             // standard. A tie takes the standard deduction, and Itemize always forces itemizing.
-            if (settings.EffectiveDeductionMethod == DeductionMethod.Default &&
+            if (settings.EffectiveDeductionMethod == DeductionMethod.Automatic &&
                 ustp.ItemizedDeduction > ustp.StandardDeduction ||
-                settings.EffectiveDeductionMethod == DeductionMethod.Itemize)
+                settings.EffectiveDeductionMethod == DeductionMethod.Itemized)
             {
                 should = true;
             }
@@ -409,10 +409,10 @@ namespace west.tax.us.y2020
 
             // Married filing separately gets no deduction. The worksheet was cleared first, so a
             // return without interest leaves it unused.
-            if (payer.StudentLoanInterest <= 0 || settings.FilingStatus == FilingStatus.MFS_INC_SPS_ITMZ)
+            if (payer.StudentLoanInterest <= 0 || settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
                 return 0;
 
-            bool mfj = settings.FilingStatus == FilingStatus.MFJ;
+            bool mfj = settings.FilingStatus == FilingStatus.MarriedFilingJoint;
             ws.Used = true;
             ws.line1 = Math.Min(2500, NotLessThanZero(payer.StudentLoanInterest));
             ws.line2 = ustp.F1040.line7b;
@@ -439,7 +439,7 @@ namespace west.tax.us.y2020
         {
             Int32 totalExemptions = 0;
 
-            if (settings.ExemptionCountMethod == ExemptionCountMethod.QuickView)
+            if (settings.ExemptionCountMethod == ExemptionCountMethod.User)
             {
                 ustp.DependentExemptions = settings.UserExemptions.Dependent;
                 ustp.SpecialExemptions = settings.UserExemptions.Special;
@@ -449,7 +449,7 @@ namespace west.tax.us.y2020
                 // QuickView takes the user total as given, without summing the parts stored above.
                 totalExemptions = settings.UserExemptions.Total;
             }
-            else if (settings.ExemptionCountMethod == ExemptionCountMethod.UserExemption)
+            else if (settings.ExemptionCountMethod == ExemptionCountMethod.AutomaticForDependents)
             {
                 totalExemptions += ustp.SpecialExemptions = settings.UserExemptions.Special;
                 totalExemptions += ustp.PersonalExemptions = settings.UserExemptions.Personal;
@@ -463,7 +463,7 @@ namespace west.tax.us.y2020
                 totalExemptions += 1;
                 ustp.PersonalExemptions = 1;
 
-                if (settings.FilingStatus == FilingStatus.MFJ)
+                if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
                 {
                     ustp.SpouseExemptions = 1;
                     totalExemptions += 1;
@@ -496,7 +496,7 @@ namespace west.tax.us.y2020
             SchedA.line2 = ustp.Agi;
 
             Int16 age = payer.PrimaryPayer.GetAgeAsOf(LastDayOfTaxYear);
-            if (settings.FilingStatus == FilingStatus.MFJ || settings.FilingStatus == FilingStatus.MFS_INC_SPS_ITMZ)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint || settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
             {
                 if (payer.TaxSpouse != null)
                 {
@@ -516,7 +516,7 @@ namespace west.tax.us.y2020
             if (StateTaxPackage != null && settings.ItemizeStateTaxes)
             {
                 string payerID = ((ObjId)(object)Payer).Id;
-                if (settings.FilingStatus != FilingStatus.MFJ && StateTaxPackage.PayerLiability.ContainsKey(payerID))
+                if (settings.FilingStatus != FilingStatus.MarriedFilingJoint && StateTaxPackage.PayerLiability.ContainsKey(payerID))
                 {
                     carryOverStateTax = StateTaxPackage.PayerLiability[payerID];
                 }
@@ -529,7 +529,7 @@ namespace west.tax.us.y2020
                 // takes the larger of state liability and sales tax paid.
                 switch (settings.StateSalesTaxDeductionOption)
                 {
-                    case StateSalesTaxDeductionOption.TaxOnStateAndIncomeTax:
+                    case StateSalesTaxDeductionOption.Automatic:
                         if (StateTaxPackage.TaxLiability >= payer.CaStateSalesTaxPaid)
                         {
                             carryOverStateTax = StateTaxPackage.TaxLiability;
@@ -539,10 +539,10 @@ namespace west.tax.us.y2020
                             carryOverStateTax = payer.CaStateSalesTaxPaid;
                         }
                         break;
-                    case StateSalesTaxDeductionOption.SalesTaxOnly:
+                    case StateSalesTaxDeductionOption.Sales:
                         carryOverStateTax = payer.CaStateSalesTaxPaid;
                         break;
-                    case StateSalesTaxDeductionOption.StateTaxOnIncomeTax:
+                    case StateSalesTaxDeductionOption.Income:
                         carryOverStateTax = StateTaxPackage.TaxLiability;
                         break;
                     default:
@@ -562,7 +562,7 @@ namespace west.tax.us.y2020
             {
                 // State and local taxes are capped at 10,000, or 5,000 for married filing
                 // separately.
-                decimal l5Max = (settings.FilingStatus == FilingStatus.MFS_INC_SPS_ITMZ) ? 5000 : 10000;
+                decimal l5Max = (settings.FilingStatus == FilingStatus.MarriedFilingSeparate) ? 5000 : 10000;
                 SchedA.line5e = Math.Min(l5Max, SchedA.line5d);
             }
 
@@ -647,7 +647,7 @@ namespace west.tax.us.y2020
                 FilingStatusData fsd = Data.FilingStatusData[settings.FilingStatus];
 
 
-                if (settings.FilingStatus == FilingStatus.MFS_INC_SPS_ITMZ && payer.LivedWithSpouse)
+                if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && payer.LivedWithSpouse)
                 {
                     //Spouses lived together
                     ws.line16 = ws.line7 * 0.85M;

@@ -273,10 +273,10 @@ namespace west.tax.us.y2020
 			// The cut is 2% per started step of 2,500 (1,250 for mfs). An excess of 5,000 gives 2
 			// steps and 4%; an excess of 5,001 gives 3 steps and 6%. Past 122,500 (61,250 for mfs)
 			// the whole exemption is lost.
-			if(ustp.FilingStatus==FilingStatus.mfs && epwLine.line5 > 61250.0M) return 0M;
+			if(ustp.FilingStatus==FilingStatus.MarriedFilingSeparate && epwLine.line5 > 61250.0M) return 0M;
 			if(			 epwLine.line5 > 122500.0M			) return 0M;
 
-			decimal temp= (ustp.FilingStatus==FilingStatus.mfs) ? 1250M : 2500M;
+			decimal temp= (ustp.FilingStatus==FilingStatus.MarriedFilingSeparate) ? 1250M : 2500M;
 			epwLine.line6 = epwLine.line5/temp;
 			epwLine.line6 = Math.Ceiling(epwLine.line6);
 			epwLine.line7 = epwLine.line6 * 0.02M;
@@ -376,7 +376,7 @@ namespace west.tax.us.y2020
 			// included.
 			f6251.line4 =			f6251.SumRangeDec(Form6251.L1, Form6251.L3); //Sum lines 1-3
 			// For mfs above AmtCeiling, 25% of the excess is added back, at most AmtExemption.
-			if(settings.FilingStatus==FilingStatus.mfs && f6251.line4 > fs.AmtCeiling){
+			if(settings.FilingStatus==FilingStatus.MarriedFilingSeparate && f6251.line4 > fs.AmtCeiling){
 					f6251.line4 += Math.Min(fs.AmtExemption, (f6251.line4-fs.AmtCeiling)*.25M);
 			}
 			if(f6251.line4<=fs.AmtPhaseoutStart){
@@ -510,19 +510,19 @@ namespace west.tax.us.y2020
 
 		private decimal getBracket(decimal percent){
 			Dictionary<FilingStatus, Dictionary<decimal, decimal>> percentInformationDictionary=new Dictionary<FilingStatus, Dictionary<decimal, decimal>>(){
-				{ FilingStatus.mfj, new Dictionary<decimal, decimal>(){
+				{ FilingStatus.MarriedFilingJoint, new Dictionary<decimal, decimal>(){
 						{.15M, Data.MFJMax0RateCapitalGains			},
 						{.35M, Data.MFJMax15RateCapitalGains		}} 	},
-				{ FilingStatus.single, new Dictionary<decimal, decimal>(){
+				{ FilingStatus.Single, new Dictionary<decimal, decimal>(){
 						{.15M, Data.SingleMax0RateCapitalGains		},
 						{.35M, Data.SingleMax15RateCapitalGains		}}	},
-				{ FilingStatus.mfs, new Dictionary<decimal, decimal>(){
+				{ FilingStatus.MarriedFilingSeparate, new Dictionary<decimal, decimal>(){
 						{.15M, Data.MFSMax0RateCapitalGains			},
 						{.35M, Data.MFSMax15RateCapitalGains		} } },
-				{ FilingStatus.hoh, new Dictionary<decimal, decimal>(){
+				{ FilingStatus.HeadOfHousehold, new Dictionary<decimal, decimal>(){
 						{.15M, Data.HOHMax0RateCapitalGains			},
 						{.35M, Data.HOHMax15RateCapitalGains		} } },
-				{ FilingStatus.qw, new Dictionary<decimal, decimal>(){
+				{ FilingStatus.SurvivingSpouse, new Dictionary<decimal, decimal>(){
 						{.15M, 38600M						},
 						{.35M, 425800M					} } }
 			};

@@ -4,7 +4,6 @@ using west.tax.us;
 using west;
 using static west.Global;
 using west.tax;
-using west.io.efile.us;
 
 namespace west.tax.us.y2020 {
   public partial class USTaxCalculator2020 : USTaxCalculatorBase {
@@ -16,13 +15,13 @@ namespace west.tax.us.y2020 {
     /// </summary>
     /// <returns>Line 11 for Nonrefundable Credit Worksheet</returns>
     private decimal calcForm2441() {
-      FilingStatusItem filingStatus = Data.FilingStatusData[settings.FilingStatus];
+      FilingStatusData filingStatus = Data.FilingStatusData[settings.FilingStatus];
 
       var f2441 = Form2441Factory();
       Form1040 f1040 = ustp.F1040;
 
       // If the Filer lived with spouse and is using filing status 3, the credit is not allowed
-      if(settings.FilingStatus == FilingStatus.Mfs && payer.LivedWithSpouse) {
+      if(settings.FilingStatus == FilingStatus.MarriedFilingSeparate && payer.LivedWithSpouse) {
         f2441.Clear();
         return 0;
       }
@@ -80,7 +79,7 @@ namespace west.tax.us.y2020 {
 
       f2441.line4 = NotLessThanZero(payer.PrimaryPayer.EarnedIncome);
 
-      if (settings.FilingStatus == FilingStatus.Mfj) {
+      if (settings.FilingStatus == FilingStatus.MarriedFilingJoint) {
         f2441.line5 = NotLessThanZero(payer.TaxSpouse.EarnedIncome);
 
       } else {

@@ -4,8 +4,7 @@ using west.tax;
 
 namespace west.tax.us.y2020
 {
-    [TaxCalculator(Jurisdiction.US, 2020)]
-    public class USTaxCalculator2020 : USTaxCalculatorBase
+    public partial class USTaxCalculator2020 : USTaxCalculatorBase
     {       
         protected virtual decimal calcCtc()
         {            

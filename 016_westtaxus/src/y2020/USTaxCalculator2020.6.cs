@@ -59,10 +59,10 @@ namespace west.tax.us.y2020
       bool flag = this.settings.ReceivesExemption((ITaxDependent) kid);
       if (this.settings.IsCustodianOf((ITaxDependent) kid))
       {
-        if (this.resolveCreditOption(this.ChildSettings[kid].EnableChildTaxCredit, age < USTaxCalculator2020.MaxCreditAgeForCtc) && flag)
+        if (resolveCreditOption(this.ChildSettings[kid].EnableChildTaxCredit, age < USTaxCalculator2020.MaxCreditAgeForCtc) && flag)
           return true;
       }
-      else if (flag && this.resolveCreditOption(this.ChildSettings[kid].EnableChildTaxCredit, age < USTaxCalculator2020.MaxCreditAgeForCtc))
+      else if (flag && resolveCreditOption(this.ChildSettings[kid].EnableChildTaxCredit, age < USTaxCalculator2020.MaxCreditAgeForCtc))
         return true;
       return false;
     }
@@ -71,9 +71,9 @@ namespace west.tax.us.y2020
     {
       switch (this.settings.FilingStatus)
       {
-        case FilingStatus.MFJ:
+        case FilingStatus.MarriedFilingJoint:
           return this.Data.CTCAddLimitMFJ;
-        case FilingStatus.HOH:
+        case FilingStatus.HeadOfHousehold:
           return this.Data.CTCAddLimitHH;
         // Every status other than MFJ and HOH uses the general limit.
         default:

@@ -4,13 +4,11 @@ namespace west.tax.us.y2020 {
     using System.Xml.Serialization;
     using LitJson;
     using System.IO;
-    using zaldador;
     using west.tax;
 
     /// <FormPage formName="Misc." formSource="File 6251.cs" />
     /// <FormPage formName="Misc." formSource="File 8812.cs" />
-    [TaxCalculatorAttribute(Jurisdiction.Federal, 2020)]
-    public class USTaxCalculator2020 : USTaxCalculatorBase {
+    public partial class USTaxCalculator2020 : USTaxCalculatorBase {
         /// <FormPage formName="Misc." formSource="File 8812.cs" tagged="true"/>
         protected virtual decimal calcForm8812() {
             dynamic data = Data.FilingStatusData[this.settings.FilingStatus];

@@ -6,13 +6,8 @@ using System.Linq;
 using System.Collections.Generic;
 
 using west;
-using west.CCH;
-using west.xsd;
 using west.tax;
-using west.config;
 using west.support;
-using west.percentage;
-using west.tax.us.Model;
 
 #endregion
 namespace west.tax.us.y2020 {
@@ -23,10 +18,10 @@ namespace west.tax.us.y2020 {
         protected static readonly int MaxCreditAgeForCtc = 6;
 
         /// <summary>
-        /// Returns the rescue-plan variant when it applies. The variants are typed as object, so
-        /// callers read them dynamically.
+        /// Returns the rescue-plan variant when it applies. The variants are returned as dynamic,
+        /// so callers read their lines dynamically.
         /// </summary>
-        private object FormCtcWsFactory()
+        private dynamic FormCtcWsFactory()
         {
             if (IsPartOfRescuePlan)
             {
@@ -35,7 +30,7 @@ namespace west.tax.us.y2020 {
             return ustp.CtcWs;
         }
 
-        private object Form8812Factory()
+        private dynamic Form8812Factory()
         {
             if (IsPartOfRescuePlan)
             {
@@ -44,7 +39,7 @@ namespace west.tax.us.y2020 {
             return ustp.F8812;
         }
 
-        private object Form2441Factory()
+        private dynamic Form2441Factory()
         {
             if (IsPartOfRescuePlan)
             {
@@ -161,7 +156,7 @@ namespace west.tax.us.y2020 {
                 {
                     ws.line1_3 = false;
                 }
-                else if (settings.FilingStatus == FilingStatus.SEPARATE)
+                else if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
                 {
                     ws.line1_3 = true;
                     return retVal = 0;
@@ -207,7 +202,7 @@ namespace west.tax.us.y2020 {
 
                 int payersAge = payer.GetAgeAsOf(base.LastDayOfTaxYear);
                 ws.line4_2 = IsPayerInAgeBracket(payersAge);
-                if (settings.FilingStatus == FilingStatus.JOINT)
+                if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
                 {
                     int payersSpouseAge = payer.TaxSpouse.GetAgeAsOf(base.LastDayOfTaxYear);
                     ws.line4_2 = ws.line4_2 || IsPayerInAgeBracket(payersSpouseAge);
@@ -220,7 +215,7 @@ namespace west.tax.us.y2020 {
                 else
                 {
                     ws.line4_3 = true;
-                    ws.line4_4 = settings.FilingStatus == FilingStatus.JOINT;
+                    ws.line4_4 = settings.FilingStatus == FilingStatus.MarriedFilingJoint;
                     ws.line4_5 = ws.line4_6 = false;
                 }
             }
@@ -292,7 +287,7 @@ namespace west.tax.us.y2020 {
 
         private bool IsSeparatedButQualifiedForFedEITCStatus()
         {
-            return IsPartOfRescuePlan && settings.FilingStatus == FilingStatus.SEPARATE && this.mPayer.SeparatedButQualifiedForFedEITCStatus;
+            return IsPartOfRescuePlan && settings.FilingStatus == FilingStatus.MarriedFilingSeparate && this.mPayer.SeparatedButQualifiedForFedEITCStatus;
         }
 
 
@@ -450,9 +445,9 @@ namespace west.tax.us.y2020 {
         {
             switch (option)
             {
-                case CreditQualificationMode.AlwaysQualify:
+                case CreditQualificationMode.Qualify:
                     return true;
-                case CreditQualificationMode.NeverQualify:
+                case CreditQualificationMode.Exclude:
                     return false;
                 default:
                     return autoAnswer;
@@ -480,7 +475,7 @@ namespace west.tax.us.y2020 {
 
             // A dependent override is set only in Manual mode and only when it differs from the
             // qualified count.
-            if (settings.ExemptionCountMethod == ExemptionCountMethod.Manual &&
+            if (settings.ExemptionCountMethod == ExemptionCountMethod.User &&
                 ustp.QualifiedDependentCount != settings.UserExemptions.Dependent)
             {
                 ustp.DependentCountOverride = settings.UserExemptions.Dependent;
@@ -516,7 +511,7 @@ namespace west.tax.us.y2020 {
             // target of 6000 plus an EIC of 1200 gives 600 a month.
             monthlyTarget = Math.Max((targetAnnualIncomeTax + eic) / 12, 0.00m);
 
-            TaxRateSchedule tableForStatus = Data.WithholdingTables[isMarried ? MaritalStatus.MARRIED : MaritalStatus.SINGLE];
+            TaxRateSchedule tableForStatus = Data.WithholdingTables[isMarried ? MaritalStatus.Married : MaritalStatus.Unmarried];
             decimal withholding;
             Bracket bracket = null;
 
@@ -551,8 +546,8 @@ namespace west.tax.us.y2020 {
             if (((IUsTaxSettings) pSettings).IncludeAeic &&
                 ((TaxPackage2020) fedTaxPkg).EIC > 0.00m && Year < 2011)
             {
-                MaritalStatus ms = (((IUsTaxSettings) pSettings).FilingStatus == FilingStatus.HEAD_OF_HOUSEHOLD ||
-                    ((IUsTaxSettings) pSettings).FilingStatus == FilingStatus.SINGLE) ? MaritalStatus.SINGLE : MaritalStatus.MARRIED;
+                MaritalStatus ms = (((IUsTaxSettings) pSettings).FilingStatus == FilingStatus.HeadOfHousehold ||
+                    ((IUsTaxSettings) pSettings).FilingStatus == FilingStatus.Single) ? MaritalStatus.Unmarried : MaritalStatus.Married;
 
                 details.Aeic = Data.AeicFormulas[ms].GetCredit(taxableIncome);
             }
@@ -594,7 +589,7 @@ namespace west.tax.us.y2020 {
             allowancesWs.lineD = ustp.EffectiveDependentCount;
 
             // E
-            allowancesWs.lineE = (int) settings.FilingStatus == (int) FilingStatus.HEAD_OF_HOUSEHOLD? 1 : 0;
+            allowancesWs.lineE = (int) settings.FilingStatus == (int) FilingStatus.HeadOfHousehold? 1 : 0;
 
             //  F
             allowancesWs.lineF = f2441Form.line3 > 2000.00m ? 1 : 0;
@@ -615,7 +610,7 @@ namespace west.tax.us.y2020 {
             allowancesWs.lineG = ustp.QualifiedCtcCount * claims;
 
             //  H
-            allowancesWs.lineH = allowancesWs.SumRangeInt((int)AllowancesWs.LA, (int)AllowancesWs.LG);
+            allowancesWs.lineH = allowancesWs.SumRangeInt((int)AllowancesWs.LA, (int)AllowancesWs.LG, true);
             #endregion
 
             #region Deductions and Adjustments Worksheet

@@ -69,8 +69,8 @@ namespace west.tax.us.y2020
 
             // The threshold where the 32% bracket starts, for each filing status.
             SetLabels(ref SchedDTaxWs.Descr[18], Data.FilingStatusData[FilingStatus.Single].IncomeTaxSchedule.getBracket(0.32m).IncomeThreshold.ToString("C0"), 7);
-            SetLabels(ref SchedDTaxWs.Descr[18], Data.FilingStatusData[FilingStatus.MFJ].IncomeTaxSchedule.getBracket(0.32m).IncomeThreshold.ToString("C0"), 14);
-            SetLabels(ref SchedDTaxWs.Descr[18], Data.FilingStatusData[FilingStatus.HOH].IncomeTaxSchedule.getBracket(0.32m).IncomeThreshold.ToString("C0"), 23);
+            SetLabels(ref SchedDTaxWs.Descr[18], Data.FilingStatusData[FilingStatus.MarriedFilingJoint].IncomeTaxSchedule.getBracket(0.32m).IncomeThreshold.ToString("C0"), 14);
+            SetLabels(ref SchedDTaxWs.Descr[18], Data.FilingStatusData[FilingStatus.HeadOfHousehold].IncomeTaxSchedule.getBracket(0.32m).IncomeThreshold.ToString("C0"), 23);
 
             SetLabels(ref SchedDTaxWs.Descr[25], Data.SingleMax15RateCapitalGains.ToString("C0"), 1);
             SetLabels(ref SchedDTaxWs.Descr[25], Data.MFSMax15RateCapitalGains.ToString("C0"), 4);
@@ -80,8 +80,8 @@ namespace west.tax.us.y2020
         private void SetEICWSLabels()
         {
             SetLabels(ref EicQualWs.Descr[6], Data.EicInvestCap.ToString("C0"), 6);
-            SetLabels(ref EicQualWs.Descr[12], getEicFormula(0).getEarnedIncomeCap(FilingStatus.MFS).ToString("C0"), 12);
-            SetLabels(ref EicQualWs.Descr[12], "(" + getEicFormula(0).getEarnedIncomeCap(FilingStatus.MFJ).ToString("C0"), 13);
+            SetLabels(ref EicQualWs.Descr[12], getEicFormula(0).getEarnedIncomeCap(FilingStatus.MarriedFilingSeparate).ToString("C0"), 12);
+            SetLabels(ref EicQualWs.Descr[12], "(" + getEicFormula(0).getEarnedIncomeCap(FilingStatus.MarriedFilingJoint).ToString("C0"), 13);
         }
         private void SetDividendCaptailGainLabels()
         {
@@ -98,19 +98,19 @@ namespace west.tax.us.y2020
         {
             // The content carries the trailing comma because the whole word, punctuation included,
             // is overwritten. The leading "(" in other calls works the same way.
-            SetLabels(ref Form6251.Descr[(int)Form6251.L4], Data.FilingStatusData[FilingStatus.MFS].AmtCeiling.ToString("C0") + ",", 19);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L4], Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtCeiling.ToString("C0") + ",", 19);
 
             SetLabels(ref Form6251.Descr[(int)Form6251.L7], Data.FilingStatusData[FilingStatus.Single].AmtLine30Cap.ToString("C0"), 82);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L7], "(" + Data.FilingStatusData[FilingStatus.MFS].AmtLine30Cap.ToString("C0"), 85);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L7], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Cap.ToString("C0"), 85);
 
             SetLabels(ref Form6251.Descr[(int)Form6251.L7], Data.FilingStatusData[FilingStatus.Single].AmtLine30Reduction.ToString("C0"), 105);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L7], "(" + Data.FilingStatusData[FilingStatus.MFS].AmtLine30Reduction.ToString("C0"), 106);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L7], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Reduction.ToString("C0"), 106);
 
             SetLabels(ref Form6251.Descr[(int)Form6251.L18], Data.FilingStatusData[FilingStatus.Single].AmtLine30Cap.ToString("C0"), 4);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L18], "(" + Data.FilingStatusData[FilingStatus.MFS].AmtLine30Cap.ToString("C0"), 7);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L18], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Cap.ToString("C0"), 7);
 
             SetLabels(ref Form6251.Descr[(int)Form6251.L18], Data.FilingStatusData[FilingStatus.Single].AmtLine30Reduction.ToString("C0"), 27);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L18], "(" + Data.FilingStatusData[FilingStatus.MFS].AmtLine30Reduction.ToString("C0"), 28);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L18], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Reduction.ToString("C0"), 28);
 
             SetLabels(ref Form6251.Descr[(int)Form6251.L19], Data.MFJMax0RateCapitalGains.ToString("C0"), 1);
             SetLabels(ref Form6251.Descr[(int)Form6251.L19], Data.SingleMax0RateCapitalGains.ToString("C0"), 9);
@@ -122,19 +122,19 @@ namespace west.tax.us.y2020
             SetLabels(ref Form6251.Descr[(int)Form6251.L25], Data.HOHMax15RateCapitalGains.ToString("C0"), 18);
 
             SetLabels(ref Form6251.Descr[(int)Form6251.L39], Data.FilingStatusData[FilingStatus.Single].AmtLine30Cap.ToString("C0"), 4);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L39], "(" + Data.FilingStatusData[FilingStatus.MFS].AmtLine30Cap.ToString("C0"), 7);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L39], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Cap.ToString("C0"), 7);
 
             SetLabels(ref Form6251.Descr[(int)Form6251.L39], Data.FilingStatusData[FilingStatus.Single].AmtLine30Reduction.ToString("C0"), 27);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L39], "(" + Data.FilingStatusData[FilingStatus.MFS].AmtLine30Reduction.ToString("C0"), 28);   
+            SetLabels(ref Form6251.Descr[(int)Form6251.L39], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Reduction.ToString("C0"), 28);   
         }
         private void SetFormAMTexemptionWSLabels()
         {
             SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.Single].AmtExemption.ToString("C0"), 1);
-            SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.MFJ].AmtExemption.ToString("C0"), 8);
-            SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.MFS].AmtExemption.ToString("C0"), 16);
+            SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.MarriedFilingJoint].AmtExemption.ToString("C0"), 8);
+            SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtExemption.ToString("C0"), 16);
             SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.Single].AmtPhaseoutStart.ToString("C0"), 1);
-            SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.MFJ].AmtPhaseoutStart.ToString("C0"), 8);
-            SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.MFS].AmtPhaseoutStart.ToString("C0"), 16);
+            SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.MarriedFilingJoint].AmtPhaseoutStart.ToString("C0"), 8);
+            SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtPhaseoutStart.ToString("C0"), 16);
 
         }
 
@@ -256,7 +256,7 @@ namespace west.tax.us.y2020
 
             // Married filing jointly computes payroll and SE taxes for each spouse into separate
             // sets. Otherwise only the primary set is filled.
-            if (settings.FilingStatus == FilingStatus.MFJ)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 calculatePayrollAndSeTaxes(payer.PrimaryPayer, ustp.PayrollSeTaxes);
                 calculatePayrollAndSeTaxes(payer.TaxSpouse, ustp.SpousePayrollSeTaxes);
@@ -356,7 +356,7 @@ namespace west.tax.us.y2020
             }
         }
 
-        private bool IncludeSpouse { get { return settings.FilingStatus == FilingStatus.MFJ; } }
+        private bool IncludeSpouse { get { return settings.FilingStatus == FilingStatus.MarriedFilingJoint; } }
 
         protected decimal calculateAdditionalMedicareTaxes()
         {
@@ -499,7 +499,7 @@ namespace west.tax.us.y2020
             {
                 // From 2018 the state tax share is capped at 10,000, or 5,000 when married filing
                 // separately.
-                var limitation = settings.FilingStatus == FilingStatus.MFS ? 10000m / 2 : 10000m;
+                var limitation = settings.FilingStatus == FilingStatus.MarriedFilingSeparate ? 10000m / 2 : 10000m;
                 form.line9b = Math.Min(limitation, form.line9b);
             }
 

@@ -201,7 +201,7 @@ namespace west.tax.us.y2021
                 PhaseOutRate = .2106m,
                 MaxCredit = 6728,
                 EarnedIncomeCap = new Dictionary<MaritalStatus, decimal> {
-                    { MaritalStatus.Single, 51464 },
+                    { MaritalStatus.Unmarried, 51464 },
                     { MaritalStatus.Married, 57414 }
                 }
             };
@@ -214,7 +214,7 @@ namespace west.tax.us.y2021
                 PhaseOutRate = .2106m,
                 MaxCredit = 5980,
                 EarnedIncomeCap = new Dictionary<MaritalStatus, decimal> {
-                    { MaritalStatus.Single, 47915 },
+                    { MaritalStatus.Unmarried, 47915 },
                     { MaritalStatus.Married, 53865 }
                 }
             };
@@ -225,7 +225,7 @@ namespace west.tax.us.y2021
                 PhaseOutRate = .1598m,
                 MaxCredit = 3618m,
                 EarnedIncomeCap = new Dictionary<MaritalStatus, decimal> {
-                    { MaritalStatus.Single, 42158 },
+                    { MaritalStatus.Unmarried, 42158 },
                     { MaritalStatus.Married, 48108 }
                 }
             };
@@ -238,13 +238,13 @@ namespace west.tax.us.y2021
                 PhaseOutRate = .153m,
                 MaxCredit = 1502m,
                 EarnedIncomeCap = new Dictionary<MaritalStatus, decimal> {
-                    { MaritalStatus.Single, 21430 },
+                    { MaritalStatus.Unmarried, 21430 },
                     { MaritalStatus.Married, 27380 }
                 }
             };
 
             //withholding 4.c.1.
-            mWithholdingTables[MaritalStatus.Single] = new TaxRateSchedule(new Bracket[]
+            mWithholdingTables[MaritalStatus.Unmarried] = new TaxRateSchedule(new Bracket[]
             {
                 new Bracket(0, 0),
                 new Bracket(3290, .100m),
@@ -299,7 +299,7 @@ namespace west.tax.us.y2021
             };
 
             //line tax rate schedule Line 36, Capital Gain and Dividend Tax Rate Schedule (use tax table on pg 22)
-            FilingStatusData[FilingStatus.MFJ] = new FilingStatusData()
+            FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData()
             {
                 AmtPhaseoutStart = 1047200,
                 FicaWkshtLine10 = 12000,
@@ -328,7 +328,7 @@ namespace west.tax.us.y2021
             };
 
             //line tax rate schedule Line 36, Capital Gain and Dividend Tax Rate Schedule (use tax table on pg 22)
-            FilingStatusData[FilingStatus.MFS] = new FilingStatusData()
+            FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData()
             {
                 AmtPhaseoutStart = 523600,
                 FicaWkshtLine10 = 9000,
@@ -357,7 +357,7 @@ namespace west.tax.us.y2021
             };
 
             //line tax rate schedule Line 36, Capital Gain and Dividend Tax Rate Schedule (use tax table on pg 22)
-            FilingStatusData[FilingStatus.HoH] = new FilingStatusData()
+            FilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData()
             {
                 AmtPhaseoutStart = 523600,
                 FicaWkshtLine10 = 9000,

@@ -59,7 +59,7 @@ namespace west.tax.us.y2021
 		/// instance is created on first access through the matching getter. A form added to this
 		/// package needs a line here, a field and a getter.
 		/// </summary>
-		public TaxPackage2021(int year) : base(Jurisdiction.Federal, year, 2021)
+		public TaxPackage2021(int year) : base(Jurisdiction.US, year, 2021)
 		{
             mForms[DedAndAdjWs.FormName] = null;
             mForms[SchedSE.FormName] = null;
@@ -98,7 +98,7 @@ namespace west.tax.us.y2021
             mForms[Form8812.FormName] = null;
 			// Maps summary line names to delegates, not values, so each read reflects the current
 			// Form 1040 state at the time it is called.
-			mFormLineMap = new Dictionary<string, Func<decimal>>
+			mFormLineMap = new Dictionary<string, System.Func<decimal>>
 			{
 				{ "Deduction", () => F1040.line9 },
 				{ "TaxableIncome", () => F1040.line11b },

@@ -1,11 +1,7 @@
-using west.accounting;
-using west.io;
 using west.tax;
 using west.tax.us;
-using west.tax.us.ca.y2021;
-using west.tax.us.ctc.y2021;
-using west.tax.us.eic.y2021;
 using west.util;
+using Math = System.Math;
 using System;
 using System.Linq;
 
@@ -88,7 +84,7 @@ namespace west.tax.us.y2021
             if (payer.GetAgeAsOf(dummyMidnightDec31) >= 65) { f.line39aBox1_hide = true; }
             if (payer.Blind) { f.line39aBox2_hide = true; }
 
-            if (settings.FilingStatus == FilingStatus.MFJ)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 var spouse = payer.TaxSpouse;
                 if (spouse.GetAgeAsOf(dummyMidnightDec31) >= 65) { f.line39aBox3_hide = true; }
@@ -276,7 +272,7 @@ namespace west.tax.us.y2021
             educatorExpenseMax = base.Year < 2017 ? 250m : Data.EducatorExpenseMax;
             educatorExpenseMaxMFJ = base.Year < 2017 ? 500m : Data.EducatorExpenseMaxMFJ;
 
-            if (settings.FilingStatus == FilingStatus.MFJ)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 return educatorExpenses < educatorExpenseMaxMFJ ? educatorExpenses : educatorExpenseMaxMFJ;
             }
@@ -318,8 +314,8 @@ namespace west.tax.us.y2021
             bool result = false;
             // A forced Itemize always itemizes. LowerOfItemizedOrStandard itemizes only when
             // itemized is strictly greater, so a tie takes the standard deduction.
-            if ((this.settings.EffectiveDeductionMethod == DeductionMethod.LowerOfItemizedOrStandard && this.ustp.ItemizedDeduction > this.ustp.StandardDeduction)
-                || this.settings.EffectiveDeductionMethod == DeductionMethod.Itemize)
+            if ((this.settings.EffectiveDeductionMethod == DeductionMethod.Automatic && this.ustp.ItemizedDeduction > this.ustp.StandardDeduction)
+                || this.settings.EffectiveDeductionMethod == DeductionMethod.Itemized)
             {
                 result = true;
             }
@@ -445,12 +441,12 @@ namespace west.tax.us.y2021
 
             // No interest, or married filing separately, gives no deduction. The worksheet stays
             // cleared and unused.
-            if (payer.StudentLoanInterest <= 0 || settings.FilingStatus == FilingStatus.MFS)
+            if (payer.StudentLoanInterest <= 0 || settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
             {
                 return 0.00m;
             }
 
-            bool isMFJ = settings.FilingStatus == FilingStatus.MFJ;
+            bool isMFJ = settings.FilingStatus == FilingStatus.MarriedFilingJoint;
 
             p.Used = true;
             // Deductible interest is capped at 2,500.
@@ -485,7 +481,7 @@ namespace west.tax.us.y2021
             int result = 0;
 
             // In manual mode the user's total is returned as entered, not the sum of its parts.
-            if (settings.ExemptionCountMethod == ExemptionCountMethod.Manually)
+            if (settings.ExemptionCountMethod == ExemptionCountMethod.User)
             {
                 ustp.DependentExemptions = settings.UserExemptions.Dependent;
                 ustp.SpecialExemptions = settings.UserExemptions.Special;
@@ -493,7 +489,7 @@ namespace west.tax.us.y2021
                 ustp.SpouseExemptions = settings.UserExemptions.Spouse;
                 result = settings.UserExemptions.Total;
             }
-            else if (settings.ExemptionCountMethod == ExemptionCountMethod.Computed)
+            else if (settings.ExemptionCountMethod == ExemptionCountMethod.AutomaticForDependents)
             {
                 // Go through exemption types that the user
                 // is allowed to set manually
@@ -512,7 +508,7 @@ namespace west.tax.us.y2021
                 // Precalculated mode gives one personal exemption, one for the spouse on joint
                 // returns, plus dependents and user special exemptions.
                 ustp.PersonalExemptions = 1;
-                if (settings.FilingStatus == FilingStatus.MFJ)
+                if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
                 {
                     ustp.SpouseExemptions = 1;
                     result++;
@@ -548,7 +544,7 @@ namespace west.tax.us.y2021
 
             // The medical floor uses the older of payer and spouse on joint or separate returns.
             short taxPayerAge = payer.PrimaryPayer.GetAgeAsOf(base.LastDayOfTaxYear);
-            if (settings.FilingStatus == FilingStatus.MFJ || settings.FilingStatus == FilingStatus.MFS)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint || settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
             {
                 if (payer.TaxSpouse != null)
                 {
@@ -567,7 +563,7 @@ namespace west.tax.us.y2021
             if ((object)StateTaxPackage != null && settings.ItemizeStateTaxes)
             {
                 string id = ((ObjId)(object)base.Payer).Id;
-                if (settings.FilingStatus != FilingStatus.MFJ && StateTaxPackage.PayerLiability.ContainsKey(id))
+                if (settings.FilingStatus != FilingStatus.MarriedFilingJoint && StateTaxPackage.PayerLiability.ContainsKey(id))
                 {
                     amount = StateTaxPackage.PayerLiability[id];
                 }
@@ -579,18 +575,18 @@ namespace west.tax.us.y2021
                 decimal stateTaxLiability = StateTaxPackage.TaxLiability;
                 switch (settings.StateSalesTaxDeductionOption)
                 {
-                    case StateSalesTaxDeductionOption.UseAmountDeterminedByTaxComputation:
+                    case StateSalesTaxDeductionOption.Automatic:
                         {
                             // Uses whichever is larger, state tax liability or sales tax paid.
                             amount = stateTaxLiability >= payer.CaStateSalesTaxPaid ? stateTaxLiability : payer.CaStateSalesTaxPaid;
                             break;
                         }
-                    case StateSalesTaxDeductionOption.UseDeductibleSalesTaxAmountPaid:
+                    case StateSalesTaxDeductionOption.Sales:
                         {
                             amount = payer.CaStateSalesTaxPaid;
                             break;
                         }
-                    case StateSalesTaxDeductionOption.UseAmountPaidToState:
+                    case StateSalesTaxDeductionOption.Income:
                         {
                             amount = stateTaxLiability;
                             break;
@@ -608,7 +604,7 @@ namespace west.tax.us.y2021
             {
                 // State, local and property taxes are capped after 2017, at 10,000 or 5,000 when
                 // filing separately. For example, 7,000 + 6,000 gives 10,000.
-                decimal propertyStateSalesTaxDeductionCap = (settings.FilingStatus == FilingStatus.MFS ? 5000.00m : 10000.00m);
+                decimal propertyStateSalesTaxDeductionCap = (settings.FilingStatus == FilingStatus.MarriedFilingSeparate ? 5000.00m : 10000.00m);
                 p.line5e = Math.Min(propertyStateSalesTaxDeductionCap, p.line5d);
             }
 
@@ -693,7 +689,7 @@ namespace west.tax.us.y2021
                 var o = Data.FilingStatusData[settings.FilingStatus];
                 // Married filing separately while living with the spouse skips the base amounts:
                 // 85% of line 7 is taxable straight away.
-                if (settings.FilingStatus == FilingStatus.MFS && payer.LivedWithSpouse)
+                if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && payer.LivedWithSpouse)
                 {
                     p.line16 = p.line7 * .85m;
                 }

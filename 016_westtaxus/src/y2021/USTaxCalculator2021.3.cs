@@ -247,13 +247,13 @@ namespace west.tax.us.y2021
       ws.line3 = ustp.Agi;
       ws.line4 = fsData.ExemptionPhaseout;
       ws.line5 = ws.line3 - ws.line4;
-      if (((TaxPackage)ustp).FilingStatus == FilingStatus.MarriedFilingSeparately && ws.line5 > 61250.0m)
+      if (((TaxPackage)ustp).FilingStatus == FilingStatus.MarriedFilingSeparate && ws.line5 > 61250.0m)
         return 0;
       // 122,500 / 2,500 is 49 steps, or 98%; one cent more makes 50 steps, the whole amount, so
       // zero is returned directly. The 61,250 limit above is the same step count at 1,250.
       if (ws.line5 > 122500.0m)
         return 0;
-      decimal ws6Divisor = (((TaxPackage)ustp).FilingStatus == FilingStatus.MarriedFilingSeparately) ? 1250.0m : 2500.0m;
+      decimal ws6Divisor = (((TaxPackage)ustp).FilingStatus == FilingStatus.MarriedFilingSeparate) ? 1250.0m : 2500.0m;
       // Each started 2,500 of excess (1,250 if married filing separately) costs 2%. An excess of
       // 5,001 gives 3 steps, or 6%, so 8,000 of exemptions drops by 480 to 7,520.
       ws.line6 = Math.Ceiling(ws.line5 / ws6Divisor);
@@ -352,7 +352,7 @@ namespace west.tax.us.y2021
       // This sum has to come after line2f is set so that line4 includes the loss deduction.
       f6251.line4 = f6251.SumRangeDec(Form6251.L1, Form6251.L3);
       //Part II no instructions provided
-      if (settings.FilingStatus == FilingStatus.MarriedFilingSeparately && f6251.line4 > fsData.AmtCeiling)
+      if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && f6251.line4 > fsData.AmtCeiling)
         f6251.line4 += Math.Min(fsData.AmtExemption, (f6251.line4 - fsData.AmtCeiling) * .25m);
         // Only the line above depends on the if; this line runs for every filing status.
         f6251.line5 = (f6251.line4 <= fsData.AmtPhaseoutStart) ? fsData.AmtExemption : calculateAmtExemptionWorkSheet();
@@ -486,7 +486,7 @@ namespace west.tax.us.y2021
     {
       var ltTaxRate = new Dictionary<FilingStatus, Dictionary<decimal, decimal>>()
       {
-        {FilingStatus.MarriedFilingJointly, new Dictionary<decimal, decimal>()
+        {FilingStatus.MarriedFilingJoint, new Dictionary<decimal, decimal>()
           {
             {0.15m, Data.MFJMax0RateCapitalGains},
             {0.35m, Data.MFJMax15RateCapitalGains}
@@ -499,7 +499,7 @@ namespace west.tax.us.y2021
           }
         }, //Single
         {
-          FilingStatus.MarriedFilingSeparately, new Dictionary<decimal, decimal> {
+          FilingStatus.MarriedFilingSeparate, new Dictionary<decimal, decimal> {
             {0.15m, Data.MFSMax0RateCapitalGains },
             {0.35m, Data.MFSMax15RateCapitalGains }
           }
@@ -509,7 +509,7 @@ namespace west.tax.us.y2021
           {0.35m, Data.HOHMax15RateCapitalGains }
           }
         },
-        { FilingStatus.Qualifying_Widow ,new Dictionary<decimal, decimal>{
+        { FilingStatus.SurvivingSpouse ,new Dictionary<decimal, decimal>{
           {0.15m, 38550m + 50m },
           {0.35m, 425800m }
           }

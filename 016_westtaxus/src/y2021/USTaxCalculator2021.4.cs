@@ -14,7 +14,7 @@ namespace west.tax.us.y2021
             Form1040 f1040 = ustp.F1040;
 
             // Separate filers who lived with their spouse get a cleared form and no credit.
-            if (settings.FilingStatus == FilingStatus.Mfs && payer.LivedWithSpouse)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && payer.LivedWithSpouse)
             {
                 f2441.Clear();
                 return 0.0m;
@@ -82,7 +82,7 @@ namespace west.tax.us.y2021
             }
 
             f2441.line4 = NotLessThanZero(payer.PrimaryPayer.EarnedIncome);
-            if (settings.FilingStatus == FilingStatus.Mfj)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 f2441.line5 = NotLessThanZero(payer.TaxSpouse.EarnedIncome);
             }

@@ -1,8 +1,5 @@
 using System;
-using west.tax.metadata;
-using west.tax.us.y2021.metadata;
 using west.util;
-using static west.tax.us.y2021.YearMetadataFilingStatus;
 
 namespace west.tax.us.y2021 {
     public partial class USTaxCalculator2021 : USTaxCalculatorBase {

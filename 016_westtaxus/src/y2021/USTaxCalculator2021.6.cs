@@ -1,6 +1,5 @@
 using System;
 using west.tax;
-using west.tax.usr;
 
 namespace west.tax.us.y2021
 {
@@ -104,11 +103,11 @@ namespace west.tax.us.y2021
         {
             switch (settings.FilingStatus)
             {
-                case FilingStatus.S:
+                case FilingStatus.Single:
                     return Data.CTCAddLimit;
-                case FilingStatus.MFJ:
+                case FilingStatus.MarriedFilingJoint:
                     return Data.CTCAddLimitMFJ;
-                case FilingStatus.HH:
+                case FilingStatus.HeadOfHousehold:
                     return Data.CTCAddLimitHH;
             }
             // Any filing status other than S, MFJ or HH uses the single limit.

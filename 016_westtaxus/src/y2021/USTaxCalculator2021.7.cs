@@ -2,9 +2,7 @@ using System;
 using System.ComponentModel.Design;
 using System.Dynamic;
 using System.Linq;
-using west.tax.ct.y2014;
-using west.tax.us.y2015;
-using west.tax.us.y2016;
+using west.support;
 using west.tax.us.y2017;
 using west.tax.us.y2018;
 using west.tax.us.y2019;
@@ -20,22 +18,22 @@ namespace west.tax.us.y2021
         protected static readonly int MaxCreditAgeForCtc = 6;
 
         /// <summary>
-        /// These choose the Rescue Plan variant of each form. They return object so callers work
-        /// with it through dynamic.
+        /// These choose the Rescue Plan variant of each form. They return dynamic so callers work
+        /// with either variant.
         /// </summary>
-        private object FormCtcWsFactory()
+        private dynamic FormCtcWsFactory()
         {
             if (IsPartOfRescuePlan)
                 return (object)ustp.CtcWs_RescuePlan;
             return (object)ustp.CtcWs;
         }
-        private object Form8812Factory()
+        private dynamic Form8812Factory()
         {
             if (IsPartOfRescuePlan)
                 return (object)ustp.F8812_RescuePlan;
             return (object)ustp.F8812;
         }
-        private object Form2441Factory()
+        private dynamic Form2441Factory()
         {
             if (IsPartOfRescuePlan)
                 return (object)ustp.F2441_RescuePlan;
@@ -116,7 +114,7 @@ namespace west.tax.us.y2021
             else
                 EicQualWs.line1_1 = true;
             EicQualWs.line1_2 = true; // Taxpayer has suffiecient earned income.
-            if (settings.FilingStatus == FilingStatus.Mfs && !settings.SeparatedButQualifiedForFedEITCStatus) //MFS && !separated_qual
+            if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && !settings.SeparatedButQualifiedForFedEITCStatus) //MFS && !separated_qual
             {
                 EicQualWs.line1_3 = true;
                 value = 0M;
@@ -155,7 +153,7 @@ namespace west.tax.us.y2021
                 // Age is taken on the last day of the tax year: at least 25 and under 65. For
                 // joint filers, either spouse meeting it is enough.
                 EicQualWs.line4_2 = (25 <= age && age < 65);
-                if (settings.FilingStatus == FilingStatus.Mfj)
+                if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
                 {
                     int spouseAge = payer.TaxSpouse.GetAgeAsOf(LastDayOfTaxYear);
                     EicQualWs.line4_2 = EicQualWs.line4_2 || (25 <= spouseAge && spouseAge < 65);
@@ -167,7 +165,7 @@ namespace west.tax.us.y2021
                 }
                 else
                     EicQualWs.line4_3 = true;
-                EicQualWs.line4_4 = (settings.FilingStatus == FilingStatus.Mfj);
+                EicQualWs.line4_4 = (settings.FilingStatus == FilingStatus.MarriedFilingJoint);
                 EicQualWs.line4_5 = false;
                 EicQualWs.line4_6 = false;
             }
@@ -348,9 +346,9 @@ namespace west.tax.us.y2021
         {
             switch (option)
             {
-                case CreditQualificationMode.QualificationEnabled:
+                case CreditQualificationMode.Qualify:
                     return true;
-                case CreditQualificationMode.QualificationDisabled:
+                case CreditQualificationMode.Exclude:
                     return false;
             }
             // Explicit enabled or disabled settings override age. Any other mode falls back to the
@@ -363,7 +361,7 @@ namespace west.tax.us.y2021
             // -1 means no override.
             ustp.CtcCountOverride = -1;
             ustp.DependentCountOverride = -1;
-            if (settings.ExemptionCountMethod != ExemptionCountMethod.UseQualifingChildOutput)
+            if (settings.ExemptionCountMethod != ExemptionCountMethod.Automatic)
             {
                 // User-entered credit counts are capped at the user's dependent count.
                 ustp.CtcCountOverride = Math.Min(settings.UserExemptions.Dependent, settings.UserExemptions.CtcKids);
@@ -372,7 +370,7 @@ namespace west.tax.us.y2021
             }
             // The dependent override is only set when it differs from the computed qualified
             // count.
-            if (settings.ExemptionCountMethod == ExemptionCountMethod.UseDependentOutput
+            if (settings.ExemptionCountMethod == ExemptionCountMethod.User
                 && ustp.QualifiedDependentCount != settings.UserExemptions.Dependent)
             {
                 ustp.DependentCountOverride = settings.UserExemptions.Dependent;
@@ -400,7 +398,7 @@ namespace west.tax.us.y2021
             // EIC is added back to the target tax, and the monthly figure is floored at zero.
             decimal monthlyTaxObligation = Math.Max((targetAnnualIncomeTax + ((TaxPackage2021)fedTaxPkg).EIC) / 12M, 0M);
 
-            TaxRateSchedule withholdingTable = Data.WithholdingTables[filingAsJoint ? MaritalStatus.Married : MaritalStatus.Single];
+            TaxRateSchedule withholdingTable = Data.WithholdingTables[filingAsJoint ? MaritalStatus.Married : MaritalStatus.Unmarried];
             Bracket usedBracket;
 
             wd.Aeic = 0;
@@ -439,7 +437,7 @@ namespace west.tax.us.y2021
             // package has a positive EIC.
             if (((IUsTaxSettings)pSettings).IncludeAeic && ((TaxPackage2021)fedTaxPkg).EIC > 0 && Year < 2011)
             {
-                MaritalStatus maritalStatus = (((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.Hoh || ((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.Single) ? MaritalStatus.Single : MaritalStatus.Married;
+                MaritalStatus maritalStatus = (((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.HeadOfHousehold || ((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.Single) ? MaritalStatus.Unmarried : MaritalStatus.Married;
                 wd.Aeic = Data.AeicFormulas[maritalStatus].GetCredit(monthlyTaxableIncome);
             }
             else
@@ -451,7 +449,7 @@ namespace west.tax.us.y2021
         }
         private void populateW4()
         {
-            FW4 FW4 = this.ustp.FW4;
+            FormW4 FW4 = this.ustp.FW4;
             AllowancesWs AllowancesWs = this.ustp.AllowancesWs;
             DedAndAdjWs DedAndAdjWs = this.ustp.DedAndAdjWs;
             dynamic f2441 = this.Form2441Factory();
@@ -473,7 +471,7 @@ namespace west.tax.us.y2021
             }
             AllowancesWs.lineC = settings.IsFilingAsMarried ? 1 : 0;
             AllowancesWs.lineD = ustp.EffectiveDependentCount;
-            AllowancesWs.lineE = settings.FilingStatus == FilingStatus.Hoh ? 1 : 0;
+            AllowancesWs.lineE = settings.FilingStatus == FilingStatus.HeadOfHousehold ? 1 : 0;
             AllowancesWs.lineF = f2441.line3 > 2000M ? 1 : 0;
             decimal singleLimit = settings.IsFilingAsMarried ? 100000M : 70000M;
             decimal marriedLimit = settings.IsFilingAsMarried ? 100000M : 70000M;

@@ -2,12 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.XPath;
-using west.tax.us.y2021.EicWs;
-using westUtils;
-using west.Threading.Internal;
-using west.support.Interview;
-using static west.support.TaxSupportStringFunctions.TaxStringFunctionLib;
-using west.scripting;
 using west;
 using west.support;
 using static System.Decimal;
@@ -75,9 +69,9 @@ namespace west.tax.us.y2021
             // The label shows where the 32% bracket starts for each filing status.
             SetLabels(ref SchedDTaxWs.Descr[18], Data.FilingStatusData[FilingStatus.Single]
                 .IncomeTaxSchedule.getBracket(0.32M).IncomeThreshold.ToString("C0"), 7);
-            SetLabels(ref SchedDTaxWs.Descr[18], Data.FilingStatusData[FilingStatus.MFJ]
+            SetLabels(ref SchedDTaxWs.Descr[18], Data.FilingStatusData[FilingStatus.MarriedFilingJoint]
                 .IncomeTaxSchedule.getBracket(0.32M).IncomeThreshold.ToString("C0"), 14);
-            SetLabels(ref SchedDTaxWs.Descr[18], Data.FilingStatusData[FilingStatus.HOH]
+            SetLabels(ref SchedDTaxWs.Descr[18], Data.FilingStatusData[FilingStatus.HeadOfHousehold]
                 .IncomeTaxSchedule.getBracket(0.32M).IncomeThreshold.ToString("C0"), 23);
             SetLabels(ref SchedDTaxWs.Descr[25], Data.SingleMax15RateCapitalGains.ToString("C0"), 1);
             SetLabels(ref SchedDTaxWs.Descr[25], Data.MFSMax15RateCapitalGains.ToString("C0"), 4);
@@ -89,9 +83,9 @@ namespace west.tax.us.y2021
         {
             SetLabels(ref EicQualWs.Descr[6], Data.EicInvestCap.ToString("C0"), 6);
 
-            SetLabels(ref EicQualWs.Descr[12], getEicFormula(0).getEarnedIncomeCap(FilingStatus.MFS).ToString("C0"), 12);
+            SetLabels(ref EicQualWs.Descr[12], getEicFormula(0).getEarnedIncomeCap(FilingStatus.MarriedFilingSeparate).ToString("C0"), 12);
             // The "(" is kept because it was part of the replaced word.
-            SetLabels(ref EicQualWs.Descr[12], "(" + getEicFormula(0).getEarnedIncomeCap(FilingStatus.MFJ).ToString("C0"), 13);
+            SetLabels(ref EicQualWs.Descr[12], "(" + getEicFormula(0).getEarnedIncomeCap(FilingStatus.MarriedFilingJoint).ToString("C0"), 13);
         }
 
         void SetDividendCaptailGainLabels ()
@@ -108,17 +102,17 @@ namespace west.tax.us.y2021
         void SetForm6251Labels ()
         {
             // The trailing comma was part of the replaced word.
-            SetLabels(ref Form6251.Descr[Form6251.L4], Data.FilingStatusData[FilingStatus.MFS].AmtCeiling.ToString("C0")+",", 19 );
+            SetLabels(ref Form6251.Descr[Form6251.L4], Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtCeiling.ToString("C0")+",", 19 );
             SetLabels(ref Form6251.Descr[Form6251.L7], Data.FilingStatusData[FilingStatus.Single].AmtLine30Cap.ToString("C0"), 82);
             // The leading "(" restores punctuation that belonged to the replaced word; the same
             // holds for the other "(" labels.
-            SetLabels(ref Form6251.Descr[Form6251.L7], "(" + Data.FilingStatusData[FilingStatus.MFS].AmtLine30Cap.ToString("C0"), 85);
+            SetLabels(ref Form6251.Descr[Form6251.L7], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Cap.ToString("C0"), 85);
             SetLabels(ref Form6251.Descr[Form6251.L7], Data.FilingStatusData[FilingStatus.Single].AmtLine30Reduction.ToString("C0"), 105);
-            SetLabels(ref Form6251.Descr[Form6251.L7], "(" + Data.FilingStatusData[FilingStatus.MFS].AmtLine30Reduction.ToString("C0"), 106);
+            SetLabels(ref Form6251.Descr[Form6251.L7], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Reduction.ToString("C0"), 106);
             SetLabels(ref Form6251.Descr[Form6251.L18], Data.FilingStatusData[FilingStatus.Single].AmtLine30Cap.ToString("C0"), 4);
-            SetLabels(ref Form6251.Descr[Form6251.L18], "(" + Data.FilingStatusData[FilingStatus.MFS].AmtLine30Cap.ToString("C0"), 7);
+            SetLabels(ref Form6251.Descr[Form6251.L18], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Cap.ToString("C0"), 7);
             SetLabels(ref Form6251.Descr[Form6251.L18], Data.FilingStatusData[FilingStatus.Single].AmtLine30Reduction.ToString("C0"), 27);
-            SetLabels(ref Form6251.Descr[Form6251.L18], "(" + Data.FilingStatusData[FilingStatus.MFS].AmtLine30Reduction.ToString("C0"), 28);
+            SetLabels(ref Form6251.Descr[Form6251.L18], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Reduction.ToString("C0"), 28);
             SetLabels(ref Form6251.Descr[Form6251.L19], Data.MFJMax0RateCapitalGains.ToString("C0"), 1);
             SetLabels(ref Form6251.Descr[Form6251.L19], Data.SingleMax0RateCapitalGains.ToString("C0"), 9);
             SetLabels(ref Form6251.Descr[Form6251.L19], Data.HOHMax0RateCapitalGains.ToString("C0"), 17);
@@ -127,19 +121,19 @@ namespace west.tax.us.y2021
             SetLabels(ref Form6251.Descr[Form6251.L25], Data.MFJMax15RateCapitalGains.ToString("C0"), 9);
             SetLabels(ref Form6251.Descr[Form6251.L25], Data.HOHMax15RateCapitalGains.ToString("C0"), 18);
             SetLabels(ref Form6251.Descr[Form6251.L39], Data.FilingStatusData[FilingStatus.Single].AmtLine30Cap.ToString("C0"), 4);
-            SetLabels(ref Form6251.Descr[Form6251.L39], "(" + Data.FilingStatusData[FilingStatus.MFS].AmtLine30Cap.ToString("C0"), 7);
+            SetLabels(ref Form6251.Descr[Form6251.L39], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Cap.ToString("C0"), 7);
             SetLabels(ref Form6251.Descr[Form6251.L39], Data.FilingStatusData[FilingStatus.Single].AmtLine30Reduction.ToString("C0"), 27);
-            SetLabels(ref Form6251.Descr[Form6251.L39], "(" + Data.FilingStatusData[FilingStatus.MFS].AmtLine30Reduction.ToString("C0"), 28);
+            SetLabels(ref Form6251.Descr[Form6251.L39], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Reduction.ToString("C0"), 28);
         }
 
         void SetFormAMTexemptionWSLabels ()
         {
             SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.Single].AmtExemption.ToString("C0"), 1);
-            SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.MFJ].AmtExemption.ToString("C0"), 8);
-            SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.MFS].AmtExemption.ToString("C0"), 16);
+            SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.MarriedFilingJoint].AmtExemption.ToString("C0"), 8);
+            SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtExemption.ToString("C0"), 16);
             SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.Single].AmtPhaseoutStart.ToString("C0"), 1);
-            SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.MFJ].AmtPhaseoutStart.ToString("C0"), 8);
-            SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.MFS].AmtPhaseoutStart.ToString("C0"), 16);
+            SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.MarriedFilingJoint].AmtPhaseoutStart.ToString("C0"), 8);
+            SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtPhaseoutStart.ToString("C0"), 16);
         }
 
         void SetYearInLabelDescription ()
@@ -236,7 +230,7 @@ namespace west.tax.us.y2021
         
             // MFJ splits payroll and SE tax by partner. Other statuses charge the whole payer to
             // the primary slot.
-            if (settings.FilingStatus == FilingStatus.MFJ)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 // Calculate Payroll taxes, etc for main payer
                 calculatePayrollAndSeTaxes(payer.PrimaryPayer, ustp.PayrollSeTaxes);
@@ -326,7 +320,7 @@ namespace west.tax.us.y2021
             }
         }
 
-        private bool IncludeSpouse { get { return settings.FilingStatus == FilingStatus.MFJ; } }
+        private bool IncludeSpouse { get { return settings.FilingStatus == FilingStatus.MarriedFilingJoint; } }
     
  
         protected decimal calculateAdditionalMedicareTaxes()
@@ -471,7 +465,7 @@ namespace west.tax.us.y2021
             if (Year >= 2018)
             {
                 // new for tax year 2018--ten grand cap on state / local income tax
-                decimal cap = (settings.FilingStatus == FilingStatus.MFS) ? 5000M : 10000M;
+                decimal cap = (settings.FilingStatus == FilingStatus.MarriedFilingSeparate) ? 5000M : 10000M;
                 // The cap is applied after the pro-rated deduction, so it can only lower it.
                 F8960.line9b = Math.Min(cap, F8960.line9b);
             }

@@ -272,7 +272,7 @@ namespace west.tax.us.y2022 {
                 PhaseOutRate = 0.2106m,
                 MaxCredit = 6935.0m,
                 EarnedIncomeCap = new Dictionary<MaritalStatus, decimal> {
-                    {MaritalStatus.Single, 53057.0m},
+                    {MaritalStatus.Unmarried, 53057.0m},
                     {MaritalStatus.Married, 59187.0m}
                 }
             };
@@ -281,7 +281,7 @@ namespace west.tax.us.y2022 {
                 PhaseOutRate = 0.2106m,
                 MaxCredit = 6164.0m,
                 EarnedIncomeCap = new Dictionary<MaritalStatus, decimal> {
-                    {MaritalStatus.Single, 49399.0m},
+                    {MaritalStatus.Unmarried, 49399.0m},
                     {MaritalStatus.Married, 55529.0m}
                 }
             };
@@ -290,7 +290,7 @@ namespace west.tax.us.y2022 {
                 PhaseOutRate = 0.1598m,
                 MaxCredit = 3733.0m,
                 EarnedIncomeCap = new Dictionary<MaritalStatus, decimal> {
-                    {MaritalStatus.Single, 43492.0m},
+                    {MaritalStatus.Unmarried, 43492.0m},
                     {MaritalStatus.Married, 49622.0m}
                 }
             };
@@ -300,7 +300,7 @@ namespace west.tax.us.y2022 {
                 PhaseOutRate = 0.0765m,
                 MaxCredit = 560m,
                 EarnedIncomeCap = new Dictionary<MaritalStatus, decimal> {
-                    {MaritalStatus.Single, 16480.0m},
+                    {MaritalStatus.Unmarried, 16480.0m},
                     {MaritalStatus.Married, 22610.0m}
                 }
             };
@@ -353,7 +353,7 @@ namespace west.tax.us.y2022 {
             });
             // Brackets must stay in ascending order of their starting amount. Up to 363 the rate
             // is 0.
-            this.mWithholdingTables[MaritalStatus.Single] = new TaxRateSchedule(new Bracket[] {
+            this.mWithholdingTables[MaritalStatus.Unmarried] = new TaxRateSchedule(new Bracket[] {
                 new Bracket(0m, 0.0m),
                 new Bracket(363.0m, 0.1m),
                 new Bracket(1219.0m, 0.12m),
@@ -403,7 +403,7 @@ namespace west.tax.us.y2022 {
                  UnearnedIncomeMedicareContributionBracket = new Bracket(200000.0m, 0.038m)
             };
             // The standard deduction here (25,900) is exactly twice the Single amount (12,950).
-            this.mFilingStatusData[FilingStatus.MarriedJointly] = new FilingStatusData {
+            this.mFilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData {
                 AmtPhaseoutStart = 1079800m,
                 FicaWkshtLine10 = 12000m,
                 AmtCeiling = 1552200m,
@@ -431,7 +431,7 @@ namespace west.tax.us.y2022 {
             };
             // CapitalLossCap (1,500) and AmtLine30Cap (103,050) are half of the amounts for the
             // other statuses. AmtLine30Reduction of 2,061 is half of 4,121, rounded up.
-            this.mFilingStatusData[FilingStatus.MarriedSeparately] = new FilingStatusData {
+            this.mFilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData {
                 AmtPhaseoutStart = 539900m,
                 FicaWkshtLine10 = 9000m,
                 AmtCeiling = 776100m,

@@ -56,7 +56,7 @@ namespace west.tax.us.y2022
         /// UsTaxPackage even when they differ.
         /// </summary>
         public TaxPackage2022() : this(2022) {}
-        public TaxPackage2022(int year) : base(Jurisdiction.Federal, year, 2022)
+        public TaxPackage2022(int year) : base(Jurisdiction.US, year, 2022)
         {
             #region Forms
             // Every form name is registered here with a null value. The typed properties below
@@ -103,7 +103,7 @@ namespace west.tax.us.y2022
             // Each entry is a lambda, so the Form 1040 line is read when the entry is invoked, not
             // when the map is built. Values therefore follow later recomputation, and F1040 is
             // only resolved on first use.
-            mFormLineMap = new System.Collections.Generic.Dictionary<string, west.util.Func<decimal>>()
+            mFormLineMap = new System.Collections.Generic.Dictionary<string, System.Func<decimal>>()
             {
                 { "Deduction",       () => F1040.line9  },
                 { "TaxableIncome",   () => F1040.line11b},

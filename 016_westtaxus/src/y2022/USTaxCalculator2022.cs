@@ -7,7 +7,7 @@ using west.support;
 
 namespace west.tax.us.y2022
 {
-    [TaxCalculator(Jurisdiction.United_States, 2022)]
+    [TaxCalculator(Jurisdiction.US, 2022)]
     public class USTaxCalculator2022 : USTaxCalculatorBase
     {
         private decimal ModifiedAGIUnemploymentExclusion;
@@ -20,7 +20,7 @@ namespace west.tax.us.y2022
         }
 
         public USTaxCalculator2022(MasterTaxPackage masterTp, ITaxPayer payer, ITaxSettings settings, Dictionary<Child, IChildSettings> childSettings, TaxCalculator stateTaxCalculator) :
-            base(Jurisdiction.United_States, masterTp, payer, settings, childSettings, stateTaxCalculator, 2022)
+            base(Jurisdiction.US, masterTp, payer, settings, childSettings, stateTaxCalculator, 2022)
         {
             SetQBIDThreshold();
             SetLabelDescriptionAsPerYear();
@@ -29,7 +29,7 @@ namespace west.tax.us.y2022
         }
 
         public USTaxCalculator2022(MasterTaxPackage masterTp, ITaxPayer payer, ITaxSettings settings, Dictionary<Child, IChildSettings> childSettings, TaxCalculator stateTaxCalculator, int year) :
-            base(Jurisdiction.United_States, masterTp, payer, settings, childSettings, stateTaxCalculator, year)
+            base(Jurisdiction.US, masterTp, payer, settings, childSettings, stateTaxCalculator, year)
         {
             SetQBIDThreshold();
             SetLabelDescriptionAsPerYear();
@@ -69,8 +69,8 @@ namespace west.tax.us.y2022
             SetLabels(ref SchedDTaxWs.Descr[14], Data.MFJMax0RateCapitalGains.ToString("C0"), 8);
             SetLabels(ref SchedDTaxWs.Descr[14], Data.HOHMax0RateCapitalGains.ToString("C0"), 17);
 
-            SetLabels(ref SchedDTaxWs.Descr[18], Data.FilingStatusData[FilingStatus.SingleOrEquivalent].IncomeTaxSchedule.getBracket(0.32m).IncomeThreshold.ToString("C0"), 7);
-            SetLabels(ref SchedDTaxWs.Descr[18], Data.FilingStatusData[FilingStatus.MarriedFilingJointly].IncomeTaxSchedule.getBracket(0.32m).IncomeThreshold.ToString("C0"), 14);
+            SetLabels(ref SchedDTaxWs.Descr[18], Data.FilingStatusData[FilingStatus.Single].IncomeTaxSchedule.getBracket(0.32m).IncomeThreshold.ToString("C0"), 7);
+            SetLabels(ref SchedDTaxWs.Descr[18], Data.FilingStatusData[FilingStatus.MarriedFilingJoint].IncomeTaxSchedule.getBracket(0.32m).IncomeThreshold.ToString("C0"), 14);
             SetLabels(ref SchedDTaxWs.Descr[18], Data.FilingStatusData[FilingStatus.HeadOfHousehold].IncomeTaxSchedule.getBracket(0.32m).IncomeThreshold.ToString("C0"), 23);
 
             SetLabels(ref SchedDTaxWs.Descr[25], Data.SingleMax15RateCapitalGains.ToString("C0"), 1);
@@ -82,8 +82,8 @@ namespace west.tax.us.y2022
         private void SetEICWSLabels()
         {
             SetLabels(ref EicQualWs.Descr[6], Data.EicInvestCap.ToString("C0"), 6);
-            SetLabels(ref EicQualWs.Descr[12], getEicFormula(0).getEarnedIncomeCap(FilingStatus.MarriedFilingSeparately).ToString("C0"), 12);
-            SetLabels(ref EicQualWs.Descr[12], "(" + getEicFormula(0).getEarnedIncomeCap(FilingStatus.MarriedFilingJointly).ToString("C0"), 13);
+            SetLabels(ref EicQualWs.Descr[12], getEicFormula(0).getEarnedIncomeCap(FilingStatus.MarriedFilingSeparate).ToString("C0"), 12);
+            SetLabels(ref EicQualWs.Descr[12], "(" + getEicFormula(0).getEarnedIncomeCap(FilingStatus.MarriedFilingJoint).ToString("C0"), 13);
         }
 
         private void SetDividendCaptailGainLabels()
@@ -100,16 +100,16 @@ namespace west.tax.us.y2022
 
         private void SetForm6251Labels()
         {
-            SetLabels(ref Form6251.Descr[(int)Form6251.L4], Data.FilingStatusData[FilingStatus.MarriedFilingSeparately].AmtCeiling.ToString("C0") + ",", 19);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L7], Data.FilingStatusData[FilingStatus.SingleOrEquivalent].AmtLine30Cap.ToString("C0"), 82);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L7], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparately].AmtLine30Cap.ToString("C0"), 85);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L7], Data.FilingStatusData[FilingStatus.SingleOrEquivalent].AmtLine30Reduction.ToString("C0"), 105);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L7], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparately].AmtLine30Reduction.ToString("C0"), 106);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L4], Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtCeiling.ToString("C0") + ",", 19);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L7], Data.FilingStatusData[FilingStatus.Single].AmtLine30Cap.ToString("C0"), 82);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L7], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Cap.ToString("C0"), 85);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L7], Data.FilingStatusData[FilingStatus.Single].AmtLine30Reduction.ToString("C0"), 105);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L7], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Reduction.ToString("C0"), 106);
 
-            SetLabels(ref Form6251.Descr[(int)Form6251.L18], Data.FilingStatusData[FilingStatus.SingleOrEquivalent].AmtLine30Cap.ToString("C0"), 4);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L18], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparately].AmtLine30Cap.ToString("C0"), 7);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L18], Data.FilingStatusData[FilingStatus.SingleOrEquivalent].AmtLine30Reduction.ToString("C0"), 27);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L18], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparately].AmtLine30Reduction.ToString("C0"), 28);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L18], Data.FilingStatusData[FilingStatus.Single].AmtLine30Cap.ToString("C0"), 4);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L18], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Cap.ToString("C0"), 7);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L18], Data.FilingStatusData[FilingStatus.Single].AmtLine30Reduction.ToString("C0"), 27);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L18], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Reduction.ToString("C0"), 28);
 
             SetLabels(ref Form6251.Descr[(int)Form6251.L19], Data.MFJMax0RateCapitalGains.ToString("C0"), 1);
             SetLabels(ref Form6251.Descr[(int)Form6251.L19], Data.SingleMax0RateCapitalGains.ToString("C0"), 9);
@@ -120,22 +120,22 @@ namespace west.tax.us.y2022
             SetLabels(ref Form6251.Descr[(int)Form6251.L25], Data.MFJMax15RateCapitalGains.ToString("C0"), 9);
             SetLabels(ref Form6251.Descr[(int)Form6251.L25], Data.HOHMax15RateCapitalGains.ToString("C0"), 18);
 
-            SetLabels(ref Form6251.Descr[(int)Form6251.L39], Data.FilingStatusData[FilingStatus.SingleOrEquivalent].AmtLine30Cap.ToString("C0"), 4);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L39], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparately].AmtLine30Cap.ToString("C0"), 7);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L39], Data.FilingStatusData[FilingStatus.SingleOrEquivalent].AmtLine30Reduction.ToString("C0"), 27);
-            SetLabels(ref Form6251.Descr[(int)Form6251.L39], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparately].AmtLine30Reduction.ToString("C0"), 28);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L39], Data.FilingStatusData[FilingStatus.Single].AmtLine30Cap.ToString("C0"), 4);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L39], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Cap.ToString("C0"), 7);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L39], Data.FilingStatusData[FilingStatus.Single].AmtLine30Reduction.ToString("C0"), 27);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L39], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Reduction.ToString("C0"), 28);
 
         }
 
         private void SetFormAMTexemptionWSLabels()
         {
-            SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.SingleOrEquivalent].AmtExemption.ToString("C0"), 1);
-            SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.MarriedFilingJointly].AmtExemption.ToString("C0"), 8);
-            SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.MarriedFilingSeparately].AmtExemption.ToString("C0"), 16);
+            SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.Single].AmtExemption.ToString("C0"), 1);
+            SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.MarriedFilingJoint].AmtExemption.ToString("C0"), 8);
+            SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtExemption.ToString("C0"), 16);
 
-            SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.SingleOrEquivalent].AmtPhaseoutStart.ToString("C0"), 1);
-            SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.MarriedFilingJointly].AmtPhaseoutStart.ToString("C0"), 8);
-            SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.MarriedFilingSeparately].AmtPhaseoutStart.ToString("C0"), 16);
+            SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.Single].AmtPhaseoutStart.ToString("C0"), 1);
+            SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.MarriedFilingJoint].AmtPhaseoutStart.ToString("C0"), 8);
+            SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtPhaseoutStart.ToString("C0"), 16);
         }
 
         private void SetYearInLabelDescription()
@@ -223,7 +223,7 @@ namespace west.tax.us.y2022
             // Joint filers get payroll and self-employment taxes worked out per person, since the
             // Social Security wage base applies to each earner on their own; other statuses use
             // the household payer alone.
-            if (settings.FilingStatus == FilingStatus.MarriedFilingJointly)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 calculatePayrollAndSeTaxes(payer.PrimaryPayer, ustp.PayrollSeTaxes);
                 calculatePayrollAndSeTaxes(payer.TaxSpouse, ustp.SpousePayrollSeTaxes);
@@ -320,7 +320,7 @@ namespace west.tax.us.y2022
 
         private bool IncludeSpouse
         {
-            get { return settings.FilingStatus == FilingStatus.MarriedFilingJointly; }
+            get { return settings.FilingStatus == FilingStatus.MarriedFilingJoint; }
         }
 
         /// <summary>
@@ -534,7 +534,7 @@ namespace west.tax.us.y2022
             // used for state and local taxes on Schedule A.
             if (Year >= 2018)
             {
-                decimal invExpmntLimit = (settings.FilingStatus == FilingStatus.MarriedFilingSeparately) ? 5000 : 10000;
+                decimal invExpmntLimit = (settings.FilingStatus == FilingStatus.MarriedFilingSeparate) ? 5000 : 10000;
                 f.line9b = Math.Min(invExpmntLimit, f.line9b);
             }
 
@@ -792,7 +792,7 @@ namespace west.tax.us.y2022
                 f1040.line39aBox2_hide = true;
             }
 
-            if (settings.FilingStatus == FilingStatus.MarriedFilingJointly)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 ITaxPayer spouse = payer.TaxSpouse;
                 if (spouse.GetAgeAsOf(bDateAnchor) > 65)
@@ -1050,8 +1050,8 @@ namespace west.tax.us.y2022
 
             // At or above the fixed limit (364,200 joint, 182,100 otherwise), the wage and
             // property limits apply. Below it, the deduction is 20% of QBI.
-            if ((settings.FilingStatus == FilingStatus.MarriedFilingJointly && mTaxableIncome >= 364200) 
-                || (settings.FilingStatus != FilingStatus.MarriedFilingJointly && mTaxableIncome >= 182100))
+            if ((settings.FilingStatus == FilingStatus.MarriedFilingJoint && mTaxableIncome >= 364200) 
+                || (settings.FilingStatus != FilingStatus.MarriedFilingJoint && mTaxableIncome >= 182100))
             {
                 qbidWorksheet.line4A = FetchQbidWorksheet(1).AllocableWages;
                 qbidWorksheet.line4B = FetchQbidWorksheet(2).AllocableWages;
@@ -1106,9 +1106,9 @@ namespace west.tax.us.y2022
             qbidWorksheet.line19B = qbidWorksheet.line17B - qbidWorksheet.line18B;
             qbidWorksheet.line19C = qbidWorksheet.line17C - qbidWorksheet.line18C;
             qbidWorksheet.line20A = mTaxableIncome;
-            qbidWorksheet.line21A = (settings.FilingStatus == FilingStatus.MarriedFilingJointly) ? 364200 : 182100;
+            qbidWorksheet.line21A = (settings.FilingStatus == FilingStatus.MarriedFilingJoint) ? 364200 : 182100;
             qbidWorksheet.line22A = (qbidWorksheet.line20A < qbidWorksheet.line21A) ? 0.0m : qbidWorksheet.line20A - qbidWorksheet.line21A;
-            qbidWorksheet.line23A = (qbidWorksheet.line20A < qbidWorksheet.line21A) ? 0.0m : (settings.FilingStatus == FilingStatus.MarriedFilingJointly) ? 100000 : 50000;
+            qbidWorksheet.line23A = (qbidWorksheet.line20A < qbidWorksheet.line21A) ? 0.0m : (settings.FilingStatus == FilingStatus.MarriedFilingJoint) ? 100000 : 50000;
             // Phase-in fraction. Example: joint taxable income of 414,200 gives 50,000 / 100,000 =
             // 0.5.
             qbidWorksheet.line24A = (qbidWorksheet.line20A < qbidWorksheet.line21A) ? 0.0m : qbidWorksheet.line22A / qbidWorksheet.line23A;
@@ -1174,13 +1174,13 @@ namespace west.tax.us.y2022
             qbidWorksheetSchA.line5 = mTaxableIncome;
 
             //Row 6
-            qbidWorksheetSchA.line6 = ((settings.FilingStatus == FilingStatus.MarriedFilingJointly) ? 340100 : 170050);
+            qbidWorksheetSchA.line6 = ((settings.FilingStatus == FilingStatus.MarriedFilingJoint) ? 340100 : 170050);
 
             //Row 7
             qbidWorksheetSchA.line7 = (qbidWorksheetSchA.line5 < qbidWorksheetSchA.line6) ? 0.0m : qbidWorksheetSchA.line5 - qbidWorksheetSchA.line6;
 
             //Row 8
-            qbidWorksheetSchA.line8 = (qbidWorksheetSchA.line5 < qbidWorksheetSchA.line6) ? 0.0m : ((settings.FilingStatus == FilingStatus.MarriedFilingJointly) ? 100000 : 50000);
+            qbidWorksheetSchA.line8 = (qbidWorksheetSchA.line5 < qbidWorksheetSchA.line6) ? 0.0m : ((settings.FilingStatus == FilingStatus.MarriedFilingJoint) ? 100000 : 50000);
 
             //Row 9
             qbidWorksheetSchA.line9 = (qbidWorksheetSchA.line5 < qbidWorksheetSchA.line6) ? 0.0m : qbidWorksheetSchA.line7 / qbidWorksheetSchA.line8;
@@ -1237,7 +1237,7 @@ namespace west.tax.us.y2022
             maxCap = Year < 2017 ? 250.00m : Data.EducatorExpenseMax;
             maxCapForMfj = Year < 2017 ? 500.00m : Data.EducatorExpenseMaxMFJ;
 
-            if (settings.FilingStatus == FilingStatus.MarriedFilingJointly)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 return educatorExpenses < maxCapForMfj ? educatorExpenses : maxCapForMfj;
             }
@@ -1276,16 +1276,16 @@ namespace west.tax.us.y2022
         }
 
         /// <summary>
-        /// Due to operator precedence the rule reads (Itemized and itemized &gt; standard) or
-        /// Better. So "Better" always itemizes, whichever amount is larger.
+        /// Due to operator precedence the rule reads (Automatic and itemized &gt; standard) or
+        /// Itemized. So "Itemized" always itemizes, whichever amount is larger.
         /// </summary>
         private bool shouldItemize()
         {
             bool result = false;
 
-            if (settings.EffectiveDeductionMethod == DeductionMethod.Itemized &&
+            if (settings.EffectiveDeductionMethod == DeductionMethod.Automatic &&
                 ustp.ItemizedDeduction > ustp.StandardDeduction ||
-                settings.EffectiveDeductionMethod == DeductionMethod.Better)
+                settings.EffectiveDeductionMethod == DeductionMethod.Itemized)
             {
                 result = true;
             }
@@ -1457,12 +1457,12 @@ namespace west.tax.us.y2022
             FedStudentLoanDeductionWs ws = ustp.FedStudentLoanDeductionWs;
             ws.Clear();
 
-            if (payer.StudentLoanInterest <= 0m || settings.FilingStatus == FilingStatus.MarriedFilingSeparately)
+            if (payer.StudentLoanInterest <= 0m || settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
             {
                 return 0m;
             }
 
-            bool mfj = settings.FilingStatus == FilingStatus.MarriedFilingJointly;
+            bool mfj = settings.FilingStatus == FilingStatus.MarriedFilingJoint;
 
             ws.Used = true;
             ws.line1 = Math.Min(2500m, NotLessThanZero(payer.StudentLoanInterest));
@@ -1501,7 +1501,7 @@ namespace west.tax.us.y2022
         {
             int result = 0;
 
-            if (settings.ExemptionCountMethod == ExemptionCountMethod.Provided)
+            if (settings.ExemptionCountMethod == ExemptionCountMethod.User)
             {
                 ustp.DependentExemptions = settings.UserExemptions.Dependent;
                 ustp.SpecialExemptions = settings.UserExemptions.Special;
@@ -1511,7 +1511,7 @@ namespace west.tax.us.y2022
                 result = settings.UserExemptions.Total;
             }
 
-            else if (settings.ExemptionCountMethod == ExemptionCountMethod.CountSkipDependent)
+            else if (settings.ExemptionCountMethod == ExemptionCountMethod.AutomaticForDependents)
             {
 
                 result += ustp.SpecialExemptions = settings.UserExemptions.Special;
@@ -1526,7 +1526,7 @@ namespace west.tax.us.y2022
                 result += 1;
                 ustp.PersonalExemptions = 1;
 
-                if (settings.FilingStatus == FilingStatus.MarriedFilingJointly)
+                if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
                 {
                     ustp.SpouseExemptions = 1;
                     result += 1;
@@ -1574,7 +1574,7 @@ namespace west.tax.us.y2022
             // For married filers the older spouse's age decides the medical floor; a 65-or-older
             // filer gets 7.5% only through 2018.
             short primAge = payer.PrimaryPayer.GetAgeAsOf( LastDayOfTaxYear );
-            if (settings.FilingStatus == FilingStatus.MarriedFilingJointly || settings.FilingStatus == FilingStatus.MarriedFilingSeparately)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint || settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
             {
                 if (payer.TaxSpouse != null)
                     primAge = Math.Max(primAge, payer.TaxSpouse.GetAgeAsOf(LastDayOfTaxYear));
@@ -1595,7 +1595,7 @@ namespace west.tax.us.y2022
             if (StateTaxPackage != null && settings.ItemizeStateTaxes)
             {
                 string acctId = ((ObjId)base.Payer).Id;
-                if (settings.FilingStatus != FilingStatus.MarriedFilingJointly)
+                if (settings.FilingStatus != FilingStatus.MarriedFilingJoint)
                 {
                     // Non-joint filers use their own liability entry when there is one. Note that
                     // the option switch below then sets line 5a again.
@@ -1608,7 +1608,7 @@ namespace west.tax.us.y2022
                 decimal StateTaxValue = StateTaxPackage.TaxLiability;
                 switch (settings.StateSalesTaxDeductionOption)
                 {
-                    case StateSalesTaxDeductionOption.Greater:
+                    case StateSalesTaxDeductionOption.Automatic:
                         if (StateTaxValue >= payer.CaStateSalesTaxPaid)
                         {
                             _l5a = StateTaxValue;
@@ -1645,7 +1645,7 @@ namespace west.tax.us.y2022
 
             // The state and local tax cap of 5,000 (separate) or 10,000 applies only from 2018.
             // For 2017 and earlier line 5e stays unset.
-            decimal capForLine5e = settings.FilingStatus == FilingStatus.MarriedFilingSeparately ? 5000.00m : 10000.00m;
+            decimal capForLine5e = settings.FilingStatus == FilingStatus.MarriedFilingSeparate ? 5000.00m : 10000.00m;
 
             if (Year > 2017)
             {
@@ -1761,7 +1761,7 @@ namespace west.tax.us.y2022
 
                 // A separate filer who lived with the spouse has no base amount: 85% of
                 // provisional income is taxable, held to 85% of benefits.
-                if (settings.FilingStatus == FilingStatus.MarriedFilingSeparately && payer.LivedWithSpouse)
+                if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && payer.LivedWithSpouse)
                 {
                     ws.line16 = ws.line7 * 0.85m;
                 }
@@ -2127,13 +2127,13 @@ namespace west.tax.us.y2022
 
             ws.line5 = ws.line3 - ws.line4;
 
-            if (ustp.FilingStatus == FilingStatus.MarriedFilingSeparately && ws.line5 > 61250.0m)
+            if (ustp.FilingStatus == FilingStatus.MarriedFilingSeparate && ws.line5 > 61250.0m)
                 return 0.0M;
 
             if (ws.line5 > 122500.0m)
                 return 0.0m;
 
-            decimal divisor = ustp.FilingStatus == FilingStatus.MarriedFilingSeparately ? 1250.0m : 2500.0m;
+            decimal divisor = ustp.FilingStatus == FilingStatus.MarriedFilingSeparate ? 1250.0m : 2500.0m;
 
             // Ceiling rounds up any partial step. Example: 3,000 over is 2 steps, a 4% cut.
             ws.line6 = Math.Ceiling(ws.line5 / divisor);
@@ -2256,7 +2256,7 @@ namespace west.tax.us.y2022
 
             // For separate filers above the ceiling, AMTI goes up by the smaller of the exemption
             // and 25% of the excess.
-            if(settings.FilingStatus == FilingStatus.MarriedFilingSeparately && f6.line4 > fsData.AmtCeiling)
+            if(settings.FilingStatus == FilingStatus.MarriedFilingSeparate && f6.line4 > fsData.AmtCeiling)
             {
                 f6.line4 += Math.Min(fsData.AmtExemption, (f6.line4 - fsData.AmtCeiling) * 0.25m);
             }
@@ -2443,7 +2443,7 @@ namespace west.tax.us.y2022
                 new Dictionary<FilingStatus, Dictionary<decimal, decimal>>()
             {
                 {
-                    FilingStatus.MarriedFilingJointly,
+                    FilingStatus.MarriedFilingJoint,
                     new Dictionary<decimal, decimal>()
                     {
                         { 0.15m, Data.MFJMax0RateCapitalGains },
@@ -2452,7 +2452,7 @@ namespace west.tax.us.y2022
                 },
 
                 {
-                    FilingStatus.SingleOrEquivalent,
+                    FilingStatus.Single,
                     new Dictionary<decimal, decimal>()
                     {
                         { 0.15m, Data.SingleMax0RateCapitalGains },
@@ -2461,7 +2461,7 @@ namespace west.tax.us.y2022
                 },
 
                 {
-                    FilingStatus.MarriedFilingSeparately,
+                    FilingStatus.MarriedFilingSeparate,
                     new Dictionary<decimal, decimal>()
                     {
                         { 0.15m, Data.MFSMax0RateCapitalGains },
@@ -2479,7 +2479,7 @@ namespace west.tax.us.y2022
                 },
 
                 {
-                    FilingStatus.NonResidentAlien,
+                    FilingStatus.SurvivingSpouse,
                     new Dictionary<decimal, decimal>()
                     {
                         { 0.15m, 38600.00M },
@@ -2513,7 +2513,7 @@ namespace west.tax.us.y2022
             decimal[] ccdcBase = Data.CccBase;
             TaxRateSchedule CccRate = Data.Cdcc;
 
-            if (settings.FilingStatus == FilingStatus.MarriedFilingSeparately && payer.LivedWithSpouse)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && payer.LivedWithSpouse)
             {
                 ws.Clear();
                 return 0m;
@@ -2580,7 +2580,7 @@ namespace west.tax.us.y2022
 
             ws.line4 = NotLessThanZero(payer.PrimaryPayer.EarnedIncome);
 
-            if (settings.FilingStatus == FilingStatus.MarriedFilingJointly)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 ws.line5 = NotLessThanZero(payer.TaxSpouse.EarnedIncome);
             }
@@ -2817,17 +2817,17 @@ namespace west.tax.us.y2022
             return f.line15;
         }
 
-        private object FormCtcWsFactory()
+        private dynamic FormCtcWsFactory()
         {
             return IsPartOfRescuePlan ? (dynamic)ustp.CtcWs_RescuePlan : ustp.CtcWs;
         }
 
-        private object Form8812Factory()
+        private dynamic Form8812Factory()
         {
             return IsPartOfRescuePlan ? (dynamic)ustp.F8812_RescuePlan : ustp.F8812;
         }
 
-        private object Form2441Factory()
+        private dynamic Form2441Factory()
         {
             return IsPartOfRescuePlan ? (dynamic)ustp.F2441_RescuePlan : ustp.F2441;
         }
@@ -2927,7 +2927,7 @@ namespace west.tax.us.y2022
 
             s.line1_2 = true;
 
-            if( settings.FilingStatus == FilingStatus.MarriedFilingSeparately && !settings.SeparatedButQualifiedForFedEITCStatus )
+            if( settings.FilingStatus == FilingStatus.MarriedFilingSeparate && !settings.SeparatedButQualifiedForFedEITCStatus )
             {
                 s.line1_3 = true;
                 return 0m;
@@ -2975,7 +2975,7 @@ namespace west.tax.us.y2022
                 // end.
                 s.line4_2 = ( 25 <= primaryAge && primaryAge < 65 );
 
-                if( settings.FilingStatus == FilingStatus.MarriedFilingJointly )
+                if( settings.FilingStatus == FilingStatus.MarriedFilingJoint )
                 {
                     int spouseAge = payer.TaxSpouse.GetAgeAsOf( LastDayOfTaxYear );
 
@@ -2989,7 +2989,7 @@ namespace west.tax.us.y2022
 
                 s.line4_3 = true;
 
-                s.line4_4 = settings.FilingStatus == FilingStatus.MarriedFilingJointly;
+                s.line4_4 = settings.FilingStatus == FilingStatus.MarriedFilingJoint;
 
                 s.line4_5 = s.line4_6 = false;
             }
@@ -3180,9 +3180,9 @@ namespace west.tax.us.y2022
         /// </summary>
         private static bool resolveCreditOption(CreditQualificationMode option, bool autoAnswer)
         {
-            return option == CreditQualificationMode.Override ?
+            return option == CreditQualificationMode.Qualify ?
                 true :
-                option == CreditQualificationMode.Disable ? false :
+                option == CreditQualificationMode.Exclude ? false :
                 autoAnswer;
         }
 
@@ -3194,8 +3194,8 @@ namespace west.tax.us.y2022
             ustp.CtcCountOverride = -1;
             ustp.DependentCountOverride = -1;
             
-            if (settings.ExemptionCountMethod == ExemptionCountMethod.Provided ||
-                settings.ExemptionCountMethod == ExemptionCountMethod.CountSkipDependent)
+            if (settings.ExemptionCountMethod == ExemptionCountMethod.User ||
+                settings.ExemptionCountMethod == ExemptionCountMethod.AutomaticForDependents)
             {
                 ustp.CtcCountOverride = Math.Min(settings.UserExemptions.Dependent, settings.UserExemptions.CtcKids);
                 ustp.CccCountOverride = Math.Min(settings.UserExemptions.Dependent, settings.UserExemptions.CccKids);
@@ -3204,7 +3204,7 @@ namespace west.tax.us.y2022
 
 
             // the user is overriding the system's dependent count
-            if (settings.ExemptionCountMethod == ExemptionCountMethod.Provided &&
+            if (settings.ExemptionCountMethod == ExemptionCountMethod.User &&
                 ustp.QualifiedDependentCount != settings.UserExemptions.Dependent)
             {
                 ustp.DependentCountOverride = settings.UserExemptions.Dependent;
@@ -3238,7 +3238,7 @@ namespace west.tax.us.y2022
             var grossAnualTaxableWages = p.TaxableWages / 12;
             // The target is one month's tax plus EIC, and never negative.
             var targetedWithholding = Math.Max((targetAnnualIncomeTax + ((TaxPackage2022)fedTaxPkg).EIC) / 12, 0m);
-            var withholdingTable = Data.WithholdingTables[isMfj ? MaritalStatus.Married : MaritalStatus.Single];
+            var withholdingTable = Data.WithholdingTables[isMfj ? MaritalStatus.Married : MaritalStatus.Unmarried];
 
             Bracket windingUpToBracket = null;
 
@@ -3276,8 +3276,8 @@ namespace west.tax.us.y2022
 
             if (((IUsTaxSettings)pSettings).IncludeAeic && ((TaxPackage2022)fedTaxPkg).EIC > decimal.Zero && base.Year < 2011)
             {
-                MaritalStatus stat = ((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.HeadOfHousehold || ((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.SingleOrEquivalent ?
-                    MaritalStatus.Single : MaritalStatus.Married;
+                MaritalStatus stat = ((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.HeadOfHousehold || ((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.Single ?
+                    MaritalStatus.Unmarried : MaritalStatus.Married;
                 
                 details.Aeic = Data.AeicFormulas[stat].GetCredit(grossAnualTaxableWages);
             }

@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using zaldaDor;
 
 namespace west.tax.us.y2023
 {

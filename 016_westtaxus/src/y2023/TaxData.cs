@@ -489,7 +489,7 @@ namespace west.tax.us.y2023
 				};
 		
 			// Married Filing Jointly
-			FilingStatusData[FilingStatus.MarriedFilingJointly] = 
+			FilingStatusData[FilingStatus.MarriedFilingJoint] = 
 				new FilingStatusData
 				{
 					AmtPhaseoutStart = new decimal(1156300.00),		// no Qualified dividento + Schedule D
@@ -520,7 +520,7 @@ namespace west.tax.us.y2023
 				};
 
 			// Married Filing Separately
-			FilingStatusData[FilingStatus.MarriedFilingSeparately] = 
+			FilingStatusData[FilingStatus.MarriedFilingSeparate] = 
 				new FilingStatusData
 				{
 					AmtPhaseoutStart = new decimal(578150.00),		// no Qualified dividento + Schedule D

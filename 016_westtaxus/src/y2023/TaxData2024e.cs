@@ -127,7 +127,7 @@ namespace west.tax.us.y2023
         EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>()
         {
           { MaritalStatus.Unmarried, 59899.0M },
-          { MaritalStatus.MarriedFilingJointly, 66819.0M },
+          { MaritalStatus.Married, 66819.0M },
         },
       };
       this.mEicFormulas[2] = new EarnedIncomeCreditFormula()
@@ -138,7 +138,7 @@ namespace west.tax.us.y2023
         EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>()
         {
           { MaritalStatus.Unmarried, 55768.0M },
-          { MaritalStatus.MarriedFilingJointly, 62688.0M },
+          { MaritalStatus.Married, 62688.0M },
         },
       };
       // Maximum credit is reached at 4,213 / 0.34 ≈ 12,391 of earned income.
@@ -150,7 +150,7 @@ namespace west.tax.us.y2023
         EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>()
         {
           { MaritalStatus.Unmarried, 49084.0M },
-          { MaritalStatus.MarriedFilingJointly, 56004.0M },
+          { MaritalStatus.Married, 56004.0M },
         },
       };
       // With no children the phase-in and phase-out rates are equal, and the maximum is reached at
@@ -163,7 +163,7 @@ namespace west.tax.us.y2023
         EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>()
         {
           { MaritalStatus.Unmarried, 18591.0M },
-          { MaritalStatus.MarriedFilingJointly, 25511.0M },
+          { MaritalStatus.Married, 25511.0M },
         },
       };
       // The rate falls one point for each 2,000 step from 15,000 up to 43,000 and then stays at
@@ -200,7 +200,7 @@ namespace west.tax.us.y2023
         new Bracket(28.1e+3M, 35e-2M),
         new Bracket(51.279e+3M, 37e-2M),
       });
-      this.mWithholdingTables[MaritalStatus.MarriedFilingJointly] = new TaxRateSchedule(new Bracket[]
+      this.mWithholdingTables[MaritalStatus.Married] = new TaxRateSchedule(new Bracket[]
       {
         new Bracket(0, 0),
         new Bracket(1.368e+3M, 10e-2M),
@@ -241,7 +241,7 @@ namespace west.tax.us.y2023
         }),
         AdditionalMedicareBracket = new Bracket(200000.0M, 0.9e-2M),
         UnearnedIncomeMedicareContributionBracket = new Bracket(200000.0M, 3.8e-2M),
-      }; this.FilingStatusData[FilingStatus.MarriedFilingJointly] = new FilingStatusData()
+      }; this.FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData()
       {
         AmtPhaseoutStart = 1218700.0M,
         FicaWkshtLine10 = 12000.0M,
@@ -271,7 +271,7 @@ namespace west.tax.us.y2023
       };
       // Most married-filing-separately limits are half the joint figures. AmtLine30Cap is 116,300,
       // half of 232,600, and CapitalLossCap is 1,500, half of 3,000.
-      this.FilingStatusData[FilingStatus.MarriedFilingSeparately] = new FilingStatusData()
+      this.FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData()
       {
         AmtPhaseoutStart = 609350.0M,
         FicaWkshtLine10 = 9000.0M,

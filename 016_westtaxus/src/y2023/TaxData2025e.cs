@@ -208,25 +208,25 @@ namespace west.tax.us.y2023
 		        	PhaseInRate = 0.45m,
 		        	PhaseOutRate = 0.2106m,
 		        	MaxCredit = 8173.0m,
-		        	EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>{{MaritalStatus.Single, 62520.0m}, {MaritalStatus.MFJ, 69743.0m}}
+		        	EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>{{MaritalStatus.Unmarried, 62520.0m}, {MaritalStatus.Married, 69743.0m}}
 		        };
 		        EicFormulas[2] = new EarnedIncomeCreditFormula{
 		        	PhaseInRate = 0.4m,
 		        	PhaseOutRate = 0.2106m,
 		        	MaxCredit = 7265.0m,
-		        	EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>{{MaritalStatus.Single, 58209.0m}, {MaritalStatus.MFJ, 65431.0m}}
+		        	EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>{{MaritalStatus.Unmarried, 58209.0m}, {MaritalStatus.Married, 65431.0m}}
 		        };
 		        EicFormulas[1] = new EarnedIncomeCreditFormula{
 		        	PhaseInRate = 0.34m,
 		        	PhaseOutRate = 0.1598m,
 		        	MaxCredit = 4397.0m,
-		        	EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>{{MaritalStatus.Single, 51232.0m}, {MaritalStatus.MFJ, 58455.0m}}
+		        	EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>{{MaritalStatus.Unmarried, 51232.0m}, {MaritalStatus.Married, 58455.0m}}
 		        };
 		        EicFormulas[0] = new EarnedIncomeCreditFormula{
 		        	PhaseInRate = 0.0765m,
 		        	PhaseOutRate = 0.0765m,
 		        	MaxCredit = 660.0m,
-		        	EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>{{MaritalStatus.Single, 19405.0m}, {MaritalStatus.MFJ, 26627.0m}}
+		        	EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>{{MaritalStatus.Unmarried, 19405.0m}, {MaritalStatus.Married, 26627.0m}}
 		        };
 		        // The rate starts at 35% and drops one point for each 2,000 step above 15,000,
 		        // reaching the 20% floor at 43,000. For example, income of 20,000 falls in the
@@ -251,7 +251,7 @@ namespace west.tax.us.y2023
 		     	);
 		     	// Each Bracket pairs a starting amount with the rate charged above it. Brackets
 		     	// are listed lowest first.
-		     	WithholdingTables[MaritalStatus.Single] = new TaxRateSchedule(
+		     	WithholdingTables[MaritalStatus.Unmarried] = new TaxRateSchedule(
 		        	new Bracket(0, 0.0m),
 		        	new Bracket(522.00m, 0.1m),
 		        	new Bracket(1531.00m, 0.12m),
@@ -261,7 +261,7 @@ namespace west.tax.us.y2023
 		        	new Bracket(2933.00m, 0.35m),
 		        	new Bracket(53523.00m, 0.37m)
 		        );
-		        WithholdingTables[MaritalStatus.MFJ] = new TaxRateSchedule(
+		        WithholdingTables[MaritalStatus.Married] = new TaxRateSchedule(
 		        	new Bracket(0, 0.0m),
 		        	new Bracket(1428.00m, 0.1m),
 		        	new Bracket(3436.00m, 0.12m),
@@ -299,7 +299,7 @@ namespace west.tax.us.y2023
  						AdditionalMedicareBracket = new Bracket(200000.0m, 0.009m),
  						UnearnedIncomeMedicareContributionBracket = new Bracket(200000.0m, 0.038m)
 		            };
-		        FilingStatusData[FilingStatus.MFJ] = new FilingStatusData{
+		        FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData{
 		            	AmtPhaseoutStart = 1272030.0m,
 		            	FicaWkshtLine10 = 12000.0m,
 		            	AmtCeiling = 1828550.0m,
@@ -325,7 +325,7 @@ namespace west.tax.us.y2023
  						AdditionalMedicareBracket = new Bracket(250000.0m, 0.009m),
  						UnearnedIncomeMedicareContributionBracket = new Bracket(250000.0m, 0.038m)
 		            };
-		        FilingStatusData[FilingStatus.MFS] = new FilingStatusData{
+		        FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData{
 		            	AmtPhaseoutStart = 636015.0m,
 		            	FicaWkshtLine10 = 9000.0m,
 		            	AmtCeiling = 914275.0m,
@@ -351,7 +351,7 @@ namespace west.tax.us.y2023
  						AdditionalMedicareBracket = new Bracket(125000.0m, 0.009m),
  						UnearnedIncomeMedicareContributionBracket = new Bracket(125000.0m, 0.038m)
 		            };
-		        FilingStatusData[FilingStatus.HOH] = new FilingStatusData{
+		        FilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData{
 		            	AmtPhaseoutStart = 636015.0m,
 		            	FicaWkshtLine10 = 9000.0m,
 		            	AmtCeiling = 993815.0m,

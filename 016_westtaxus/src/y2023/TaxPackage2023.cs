@@ -1,4 +1,5 @@
 using west.util;
+using Math = System.Math;
 using System;
 using System.Collections.Generic;
 using LitJson;
@@ -91,7 +92,7 @@ namespace west.tax.us.y2023
         /// jurisdiction is set because the return is federal.
         /// </summary>
         public TaxPackage2023(int year)
-            : base(Jurisdiction.None, year, 2023)
+            : base(Jurisdiction.US, year, 2023)
         {
 			// Each form name is registered in mForms with a null value so the base class knows the
 			// name before the form is loaded. Every form with a property below needs an entry
@@ -135,7 +136,7 @@ namespace west.tax.us.y2023
 			this.mForms[Form8812.FormName] = null;
 			// The lambdas read F1040 only when they are invoked, so building this map does not
 			// load Form 1040. Lookups go by these exact key strings.
-			this.mFormLineMap = new Dictionary<string, west.util.Func<decimal>>()
+			this.mFormLineMap = new Dictionary<string, Func<decimal>>()
             {
                 { "Deduction", () => this.F1040.line9 },
                 { "TaxableIncome", () => this.F1040.line11b },

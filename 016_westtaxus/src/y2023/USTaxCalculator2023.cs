@@ -71,7 +71,7 @@ namespace west.tax.us.y2023
             SetLabels(ref SchedDTaxWs.Descr[14], Data.MFJMax0RateCapitalGains.ToString("C0"), 8);
             SetLabels(ref SchedDTaxWs.Descr[14], Data.HOHMax0RateCapitalGains.ToString("C0"), 17);
             SetLabels(ref SchedDTaxWs.Descr[18], Data.FilingStatusData[FilingStatus.Single].IncomeTaxSchedule.getBracket(0.32m).IncomeThreshold.ToString("C0"), 7);
-            SetLabels(ref SchedDTaxWs.Descr[18], Data.FilingStatusData[FilingStatus.MarriedJoint].IncomeTaxSchedule.getBracket(0.32m).IncomeThreshold.ToString("C0"), 14);
+            SetLabels(ref SchedDTaxWs.Descr[18], Data.FilingStatusData[FilingStatus.MarriedFilingJoint].IncomeTaxSchedule.getBracket(0.32m).IncomeThreshold.ToString("C0"), 14);
             SetLabels(ref SchedDTaxWs.Descr[18], Data.FilingStatusData[FilingStatus.HeadOfHousehold].IncomeTaxSchedule.getBracket(0.32m).IncomeThreshold.ToString("C0"), 23);
             SetLabels(ref SchedDTaxWs.Descr[25], Data.SingleMax15RateCapitalGains.ToString("C0"), 1);
             SetLabels(ref SchedDTaxWs.Descr[25], Data.MFSMax15RateCapitalGains.ToString("C0"), 4);
@@ -82,8 +82,8 @@ namespace west.tax.us.y2023
         private void SetEICWSLabels()
         {
             SetLabels(ref EicQualWs.Descr[6], Data.EicInvestCap.ToString("C0"), 6);
-            SetLabels(ref EicQualWs.Descr[12], getEicFormula(0).getEarnedIncomeCap(FilingStatus.MarriedSeparate).ToString("C0"), 12);
-            SetLabels(ref EicQualWs.Descr[12], "(" + getEicFormula(0).getEarnedIncomeCap(FilingStatus.MarriedJoint).ToString("C0"), 13);
+            SetLabels(ref EicQualWs.Descr[12], getEicFormula(0).getEarnedIncomeCap(FilingStatus.MarriedFilingSeparate).ToString("C0"), 12);
+            SetLabels(ref EicQualWs.Descr[12], "(" + getEicFormula(0).getEarnedIncomeCap(FilingStatus.MarriedFilingJoint).ToString("C0"), 13);
         }
         private void SetDividendCaptailGainLabels()
         {
@@ -98,15 +98,15 @@ namespace west.tax.us.y2023
         }
         private void SetForm6251Labels()
         {
-            SetLabels(ref Form6251.Descr[(int)Form6251.L4], Data.FilingStatusData[FilingStatus.MarriedSeparate].AmtCeiling.ToString("C0") + ",", 19);
+            SetLabels(ref Form6251.Descr[(int)Form6251.L4], Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtCeiling.ToString("C0") + ",", 19);
             SetLabels(ref Form6251.Descr[(int)Form6251.L7], Data.FilingStatusData[FilingStatus.Single].AmtLine30Cap.ToString("C0"), 82);
-            SetLabels(ref Form6251.Descr[Form6251.L7], "(" + Data.FilingStatusData[FilingStatus.MarriedSeparate].AmtLine30Cap.ToString("C0"), 85);
+            SetLabels(ref Form6251.Descr[Form6251.L7], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Cap.ToString("C0"), 85);
             SetLabels(ref Form6251.Descr[Form6251.L7], Data.FilingStatusData[FilingStatus.Single].AmtLine30Reduction.ToString("C0"), 105);
-            SetLabels(ref Form6251.Descr[Form6251.L7], "(" + Data.FilingStatusData[FilingStatus.MarriedSeparate].AmtLine30Reduction.ToString("C0"), 106);
+            SetLabels(ref Form6251.Descr[Form6251.L7], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Reduction.ToString("C0"), 106);
             SetLabels(ref Form6251.Descr[Form6251.L18], Data.FilingStatusData[FilingStatus.Single].AmtLine30Cap.ToString("C0"), 4);
-            SetLabels(ref Form6251.Descr[Form6251.L18], "(" + Data.FilingStatusData[FilingStatus.MarriedSeparate].AmtLine30Cap.ToString("C0"), 7);
+            SetLabels(ref Form6251.Descr[Form6251.L18], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Cap.ToString("C0"), 7);
             SetLabels(ref Form6251.Descr[Form6251.L18], Data.FilingStatusData[FilingStatus.Single].AmtLine30Reduction.ToString("C0"), 27);
-            SetLabels(ref Form6251.Descr[Form6251.L18], "(" + Data.FilingStatusData[FilingStatus.MarriedSeparate].AmtLine30Reduction.ToString("C0"), 28);
+            SetLabels(ref Form6251.Descr[Form6251.L18], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Reduction.ToString("C0"), 28);
             SetLabels(ref Form6251.Descr[Form6251.L19], Data.MFJMax0RateCapitalGains.ToString("C0"), 1);
             SetLabels(ref Form6251.Descr[Form6251.L19], Data.SingleMax0RateCapitalGains.ToString("C0"), 9);
             SetLabels(ref Form6251.Descr[Form6251.L19], Data.HOHMax0RateCapitalGains.ToString("C0"), 17);
@@ -115,19 +115,19 @@ namespace west.tax.us.y2023
             SetLabels(ref Form6251.Descr[Form6251.L25], Data.MFJMax15RateCapitalGains.ToString("C0"), 9);
             SetLabels(ref Form6251.Descr[Form6251.L25], Data.HOHMax15RateCapitalGains.ToString("C0"), 18);
             SetLabels(ref Form6251.Descr[Form6251.L39], Data.FilingStatusData[FilingStatus.Single].AmtLine30Cap.ToString("C0"), 4);
-            SetLabels(ref Form6251.Descr[Form6251.L39], "(" + Data.FilingStatusData[FilingStatus.MarriedSeparate].AmtLine30Cap.ToString("C0"), 7);
+            SetLabels(ref Form6251.Descr[Form6251.L39], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Cap.ToString("C0"), 7);
             SetLabels(ref Form6251.Descr[Form6251.L39], Data.FilingStatusData[FilingStatus.Single].AmtLine30Reduction.ToString("C0"), 27);
-            SetLabels(ref Form6251.Descr[Form6251.L39], "(" + Data.FilingStatusData[FilingStatus.MarriedSeparate].AmtLine30Reduction.ToString("C0"), 28);
+            SetLabels(ref Form6251.Descr[Form6251.L39], "(" + Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtLine30Reduction.ToString("C0"), 28);
 
         }
         private void SetFormAMTexemptionWSLabels()
         {
             SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.Single].AmtExemption.ToString("C0"), 1);
-            SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.MarriedJoint].AmtExemption.ToString("C0"), 8);
-            SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.MarriedSeparate].AmtExemption.ToString("C0"), 16);
+            SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.MarriedFilingJoint].AmtExemption.ToString("C0"), 8);
+            SetLabels(ref AMTexemptionWS.Descr[0], Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtExemption.ToString("C0"), 16);
             SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.Single].AmtPhaseoutStart.ToString("C0"), 1);
-            SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.MarriedJoint].AmtPhaseoutStart.ToString("C0"), 8);
-            SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.MarriedSeparate].AmtPhaseoutStart.ToString("C0"), 16);
+            SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.MarriedFilingJoint].AmtPhaseoutStart.ToString("C0"), 8);
+            SetLabels(ref AMTexemptionWS.Descr[2], Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtPhaseoutStart.ToString("C0"), 16);
 
         }
 
@@ -243,7 +243,7 @@ namespace west.tax.us.y2023
 
             // Joint filers get separate payroll and SE tax per spouse. Other statuses compute once
             // for the payer into the primary set.
-            if (settings.FilingStatus == FilingStatus.MarriedJoint)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 calculatePayrollAndSeTaxes(payer.PrimaryPayer, ustp.PayrollSeTaxes);
                 calculatePayrollAndSeTaxes(payer.TaxSpouse, ustp.SpousePayrollSeTaxes);
@@ -332,7 +332,7 @@ namespace west.tax.us.y2023
             }
         }
 
-        private bool IncludeSpouse => settings.FilingStatus == FilingStatus.MFJ;
+        private bool IncludeSpouse => settings.FilingStatus == FilingStatus.MarriedFilingJoint;
 
         #region Federal Additional Medicare Taxes
 
@@ -475,7 +475,7 @@ namespace west.tax.us.y2023
             // otherwise, matching the Schedule A line 5e cap.
             if (Year >= 2018)
             {
-                var cap = settings.FilingStatus == FilingStatus.MarriedSeparate ? 5000 : 10000;
+                var cap = settings.FilingStatus == FilingStatus.MarriedFilingSeparate ? 5000 : 10000;
                 f8960.line9b = Math.Min(cap, f8960.line9b);
             }
 
@@ -689,7 +689,7 @@ namespace west.tax.us.y2023
             if (payer.Blind)
                 f1040.line39aBox2_hide = true;
 
-            if (settings.FilingStatus == FilingStatus.MFJ)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 var Spouse = payer.TaxSpouse;
                 // The spouse must be older than 65 here, while the primary payer qualifies at 65
@@ -906,7 +906,7 @@ namespace west.tax.us.y2023
             // Above the threshold on taxable income before QBI (364,200 joint, 182,100 otherwise),
             // the wage and property limits apply per business. Below it, line 13 is simply 20% of
             // QBI.
-            if (settings.FilingStatus == FilingStatus.MarriedJoint ? w >= 364200 : w >= 182100)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint ? w >= 364200 : w >= 182100)
             {
                 form8995.line4A = FetchQbidWorksheet(1).AllocableWages;
                 form8995.line4B = FetchQbidWorksheet(2).AllocableWages;
@@ -973,9 +973,9 @@ namespace west.tax.us.y2023
             form8995.line19C = form8995.line17C - form8995.line18C;
 
             form8995.line20A = w;
-            form8995.line21A = (settings.FilingStatus == FilingStatus.MarriedJoint) ? 364200 : 182100;
+            form8995.line21A = (settings.FilingStatus == FilingStatus.MarriedFilingJoint) ? 364200 : 182100;
             form8995.line22A = form8995.line20A < form8995.line21A ? 0 : form8995.line20A - form8995.line21A;
-            form8995.line23A = form8995.line20A < form8995.line21A ? 0 : (settings.FilingStatus == FilingStatus.MarriedJoint ? 100000 : 50000);
+            form8995.line23A = form8995.line20A < form8995.line21A ? 0 : (settings.FilingStatus == FilingStatus.MarriedFilingJoint ? 100000 : 50000);
             // The phase-in ratio is the excess over the threshold divided by 100,000 (joint) or
             // 50,000. For example, an excess of 25,000 single gives 0.5. Below the threshold the
             // ratio is 0, avoiding division by zero.
@@ -1041,9 +1041,9 @@ namespace west.tax.us.y2023
             form8995_SchedA.line4C = FetchQbidWorksheet(3).AllocableUnadjustedTaxBasisInProperty;
 
             form8995_SchedA.line5 = w;
-            form8995_SchedA.line6 = (settings.FilingStatus == FilingStatus.MarriedJoint) ? 340100 : 170050;
+            form8995_SchedA.line6 = (settings.FilingStatus == FilingStatus.MarriedFilingJoint) ? 340100 : 170050;
             form8995_SchedA.line7 = form8995_SchedA.line5 < form8995_SchedA.line6 ? 0 : form8995_SchedA.line5 - form8995_SchedA.line6;
-            form8995_SchedA.line8 = form8995_SchedA.line5 < form8995_SchedA.line6 ? 0 : (settings.FilingStatus == FilingStatus.MarriedJoint ? 100000 : 50000);
+            form8995_SchedA.line8 = form8995_SchedA.line5 < form8995_SchedA.line6 ? 0 : (settings.FilingStatus == FilingStatus.MarriedFilingJoint ? 100000 : 50000);
             // When w is at or above the threshold, line 9 is a fraction, not a percent. Line 10
             // subtracts it from 100.
             form8995_SchedA.line9 = form8995_SchedA.line5 < form8995_SchedA.line6 ? 0 : form8995_SchedA.line7 / form8995_SchedA.line8;
@@ -1091,7 +1091,7 @@ namespace west.tax.us.y2023
             result = ((Year < 2017) ? 250 : Data.EducatorExpenseMax);
             edExCap = ((Year < 2017) ? 500 : Data.EducatorExpenseMaxMFJ);
 
-            if (settings.FilingStatus == FilingStatus.MarriedJoint)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 // Joint filers use the married cap. Others use the single cap, which is 250 and
                 // 500 before 2017.
@@ -1140,7 +1140,7 @@ namespace west.tax.us.y2023
             if (
                 ((settings.EffectiveDeductionMethod == DeductionMethod.Itemized) &&
                     (ustp.ItemizedDeduction > ustp.StandardDeduction))
-                || settings.EffectiveDeductionMethod == DeductionMethod.Optimized
+                || settings.EffectiveDeductionMethod == DeductionMethod.Automatic
                 )
             {
                 result = true;
@@ -1301,12 +1301,12 @@ namespace west.tax.us.y2023
 
             // Married separate filers and payers with no positive interest get 0, and the
             // worksheet stays cleared.
-            if (payer.StudentLoanInterest <= 0M || settings.FilingStatus == FilingStatus.MFS)
+            if (payer.StudentLoanInterest <= 0M || settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
             {
                 return 0m;
             }
 
-            bool isMfj = settings.FilingStatus == FilingStatus.MFJ;
+            bool isMfj = settings.FilingStatus == FilingStatus.MarriedFilingJoint;
             slw.Used= true;
 
             // Interest is capped at 2,500 before the phase-out.
@@ -1352,7 +1352,7 @@ namespace west.tax.us.y2023
                 ustp.SpouseExemptions = settings.UserExemptions.Spouse;
                 exemptions = settings.UserExemptions.Total;
             }
-            else if (settings.ExemptionCountMethod == ExemptionCountMethod.AnalyzeAGI)
+            else if (settings.ExemptionCountMethod == ExemptionCountMethod.AutomaticForDependents)
             {
                 exemptions += ustp.SpecialExemptions = settings.UserExemptions.Special;
                 exemptions += ustp.PersonalExemptions = settings.UserExemptions.Personal;
@@ -1364,7 +1364,7 @@ namespace west.tax.us.y2023
                 ++exemptions;
                 ustp.PersonalExemptions = 1;
 
-                if (settings.FilingStatus == FilingStatus.MarriedJoint)
+                if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
                 {
                     ustp.SpouseExemptions = 1;
                     ++exemptions;
@@ -1411,7 +1411,7 @@ namespace west.tax.us.y2023
             // For married filers the older spouse's age decides the medical floor.
             short age = payer.PrimaryPayer.GetAgeAsOf(LastDayOfTaxYear);
 
-            if (settings.FilingStatus == FilingStatus.MarriedJoint || settings.FilingStatus == FilingStatus.MarriedSeparate)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint || settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
             {
                 if (payer.TaxSpouse != null)
                     age = Math.Max(age, payer.TaxSpouse.GetAgeAsOf(LastDayOfTaxYear));
@@ -1434,7 +1434,7 @@ namespace west.tax.us.y2023
 
                 // if you are married you have to add up each taxpayers deduction paid in their name only as opposed to
                 // payer.TaxLiability which paid with Joint MFJ will taxes paid are still split and not separate
-                if (settings.FilingStatus != FilingStatus.MarriedJoint && StateTaxPackage.PayerLiability.ContainsKey(payerId))
+                if (settings.FilingStatus != FilingStatus.MarriedFilingJoint && StateTaxPackage.PayerLiability.ContainsKey(payerId))
                 {
                     stateIncomeTaxRefund = StateTaxPackage.PayerLiability[payerId];
                 }
@@ -1451,16 +1451,16 @@ namespace west.tax.us.y2023
                 // the per-payer figure chosen just before.
                 switch (settings.StateSalesTaxDeductionOption)
                 {
-                    case StateSalesTaxDeductionOption.Optimize:
+                    case StateSalesTaxDeductionOption.Automatic:
                         if (stateSalesTaxPayment < payer.CaStateSalesTaxPaid)
                             stateIncomeTaxRefund = payer.CaStateSalesTaxPaid;
                         else
                             stateIncomeTaxRefund = stateSalesTaxPayment;
                         break; //line 5f
-                    case StateSalesTaxDeductionOption.SalesTax:
+                    case StateSalesTaxDeductionOption.Sales:
                         stateIncomeTaxRefund = payer.CaStateSalesTaxPaid;
                         break;
-                    case StateSalesTaxDeductionOption.IncomeTax:
+                    case StateSalesTaxDeductionOption.Income:
                         stateIncomeTaxRefund = stateSalesTaxPayment;
                         break;
                     default:
@@ -1478,7 +1478,7 @@ namespace west.tax.us.y2023
             // the cleared form holds, and line 7 adds it as is.
             if (Year > 2017)
             {
-                decimal amount = settings.FilingStatus == FilingStatus.MarriedSeparate ? 5000 : 10000;
+                decimal amount = settings.FilingStatus == FilingStatus.MarriedFilingSeparate ? 5000 : 10000;
                 schedA.line5e = Math.Min(amount, schedA.line5d);
             }
 
@@ -1572,7 +1572,7 @@ namespace west.tax.us.y2023
                 // For married separate filers who lived with their spouse, 85% of the line 7
                 // income is taxable, with no base amounts. Line 18 still caps it at 85% of
                 // benefits.
-                if (settings.FilingStatus == FilingStatus.MarriedSeparate && payer.LivedWithSpouse)
+                if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && payer.LivedWithSpouse)
                 {
                     ssWs.line16 = ssWs.line7 * .85m;
                 }
@@ -1920,7 +1920,7 @@ namespace west.tax.us.y2023
 
             // Exemptions vanish once AGI exceeds the phase-out start by more than 61,250 (married
             // separate) or 122,500 otherwise.
-            if (ustp.FilingStatus == FilingStatus.MarriedSeparate && epWs.line5 > 61250m)
+            if (ustp.FilingStatus == FilingStatus.MarriedFilingSeparate && epWs.line5 > 61250m)
             {
                 return 0;
             }
@@ -1929,7 +1929,7 @@ namespace west.tax.us.y2023
                 return 0;
             }
 
-            decimal divisor = ustp.FilingStatus == FilingStatus.MarriedSeparate ? 1250m : 2500m;
+            decimal divisor = ustp.FilingStatus == FilingStatus.MarriedFilingSeparate ? 1250m : 2500m;
 
             // Each started step of 2,500 (1,250 for married separate) removes 2%. For example, an
             // excess of 5,001 gives 3 steps, which is a 6% reduction.
@@ -2058,7 +2058,7 @@ namespace west.tax.us.y2023
 
             // For married separate filers above AmtCeiling, AMTI is increased by 25% of the
             // excess, capped at the exemption amount.
-            if (settings.FilingStatus == FilingStatus.MarriedSeparate && form6251.line4 > fsData.AmtCeiling)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && form6251.line4 > fsData.AmtCeiling)
                 form6251.line4 += Math.Min(fsData.AmtExemption, (form6251.line4 - fsData.AmtCeiling) * .25m);
 
             // line 5 exemption is always a constant though filingstatus has a role in phase out limitations
@@ -2229,11 +2229,11 @@ namespace west.tax.us.y2023
             // the map throws the same way.
             Dictionary<FilingStatus, Dictionary<decimal, decimal>> collect = new Dictionary<FilingStatus, Dictionary<decimal, decimal>>
             {
-                { FilingStatus.MarriedJoint, new Dictionary<decimal,decimal>() {{0.15m, Data.MFJMax0RateCapitalGains},{0.35m,Data.MFJMax15RateCapitalGains}} },
+                { FilingStatus.MarriedFilingJoint, new Dictionary<decimal,decimal>() {{0.15m, Data.MFJMax0RateCapitalGains},{0.35m,Data.MFJMax15RateCapitalGains}} },
                 { FilingStatus.Single, new Dictionary<decimal,decimal>() {{0.15m, Data.SingleMax0RateCapitalGains},{0.35m,Data.SingleMax15RateCapitalGains}} },
-                { FilingStatus.MarriedSeparate, new Dictionary<decimal,decimal>() {{0.15m, Data.MFSMax0RateCapitalGains},{0.35m,Data.MFSMax15RateCapitalGains}} },
+                { FilingStatus.MarriedFilingSeparate, new Dictionary<decimal,decimal>() {{0.15m, Data.MFSMax0RateCapitalGains},{0.35m,Data.MFSMax15RateCapitalGains}} },
                 { FilingStatus.HeadOfHousehold, new Dictionary<decimal,decimal>() {{0.15m, Data.HOHMax0RateCapitalGains},{0.35m,Data.HOHMax15RateCapitalGains}} },
-                { FilingStatus.QualifyingSpouse, new Dictionary<decimal,decimal>() {{0.15m, 38600},{0.35m,425800}} }
+                { FilingStatus.SurvivingSpouse, new Dictionary<decimal,decimal>() {{0.15m, 38600},{0.35m,425800}} }
             };
 
             TaxRateSchedule schedule = Data.FilingStatusData[settings.FilingStatus].IncomeTaxSchedule;
@@ -2255,7 +2255,7 @@ namespace west.tax.us.y2023
 
             // Married separate filers who lived with their spouse get no care credit, and the form
             // is cleared.
-            if (settings.FilingStatus == FilingStatus.MarriedSeparate && payer.LivedWithSpouse)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && payer.LivedWithSpouse)
             {
                 form2441.Clear();
                 return 0m;
@@ -2323,7 +2323,7 @@ namespace west.tax.us.y2023
             // figure limits expenses.
             form2441.line4 = NotLessThanZero(payer.PrimaryPayer.EarnedIncome);
 
-            if (settings.FilingStatus == FilingStatus.MarriedJoint)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 form2441.line5 = NotLessThanZero(payer.TaxSpouse.EarnedIncome);
             }
@@ -2542,17 +2542,17 @@ namespace west.tax.us.y2023
         }
 
 
-        private object FormCtcWsFactory()
+        private dynamic FormCtcWsFactory()
         {
             return IsPartOfRescuePlan ? ustp.CtcWs_RescuePlan : (object) ustp.CtcWs;
         }
 
-        private object Form8812Factory()
+        private dynamic Form8812Factory()
         {
             return IsPartOfRescuePlan ? ustp.F8812_RescuePlan : (object) ustp.F8812;
         }
 
-        private object Form2441Factory()
+        private dynamic Form2441Factory()
         {
             return IsPartOfRescuePlan ? ustp.F2441_RescuePlan : (object) ustp.F2441;
         }
@@ -2629,7 +2629,7 @@ namespace west.tax.us.y2023
                 wsq.line1_2 = true;
 
                 // Married separate filers get EIC only when flagged as separated but qualified.
-                if (settings.FilingStatus == FilingStatus.MarriedSeparate && !settings.SeparatedButQualifiedForFedEITCStatus)
+                if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && !settings.SeparatedButQualifiedForFedEITCStatus)
                 {
                     wsq.line1_3 = true;
                     results = 0;
@@ -2672,7 +2672,7 @@ namespace west.tax.us.y2023
                     // least 25 and under 65.
                     wsq.line4_2 = 25 <= taxpayerAge && taxpayerAge < 65;
 
-                    if (settings.FilingStatus == FilingStatus.MarriedJoint)
+                    if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
                     {
                         int spouseAge = payer.TaxSpouse.GetAgeAsOf(LastDayOfTaxYear);
                         wsq.line4_2 = wsq.line4_2 || (25 <= spouseAge && spouseAge < 65);
@@ -2684,7 +2684,7 @@ namespace west.tax.us.y2023
                         return results;
                     }
                     wsq.line4_3 = true;
-                    wsq.line4_4 = settings.FilingStatus == FilingStatus.MarriedJoint;
+                    wsq.line4_4 = settings.FilingStatus == FilingStatus.MarriedFilingJoint;
                     wsq.line4_5 = wsq.line4_6 = false;
                 }
                 else
@@ -2868,8 +2868,8 @@ namespace west.tax.us.y2023
             switch (option)
             {
                 // Always and Never force the answer. Any other mode falls back to the age test.
-                case CreditQualificationMode.Always: return true;
-                case CreditQualificationMode.Never: return false;
+                case CreditQualificationMode.Qualify: return true;
+                case CreditQualificationMode.Exclude: return false;
             }
 
             return autoAnswer;
@@ -2885,7 +2885,7 @@ namespace west.tax.us.y2023
 
             // Outside Qualifier mode, the CTC and care-credit overrides are capped at the user's
             // dependent count. The EIC override is not capped.
-            if (settings.ExemptionCountMethod != ExemptionCountMethod.Qualifier)
+            if (settings.ExemptionCountMethod != ExemptionCountMethod.Automatic)
             {
                 // make sure count overrides are less than dependent count
                 ustp.CtcCountOverride =  Math.Min(settings.UserExemptions.Dependent, settings.UserExemptions.CtcKids);
@@ -2928,7 +2928,7 @@ namespace west.tax.us.y2023
                     taxableMonthWage = p.TaxableWages / 12,
                     expTax = Math.Max(((targetAnnualIncomeTax + ((TaxPackage2023)fedTaxPkg).EIC) / 12m), 0);
 
-            TaxRateSchedule jtrs = Data.WithholdingTables[isFilingMarried ? MaritalStatus.Married : MaritalStatus.Single];
+            TaxRateSchedule jtrs = Data.WithholdingTables[isFilingMarried ? MaritalStatus.Married : MaritalStatus.Unmarried];
             Bracket withheldTaxBracket = null;
 
             tr.Aeic = 0;
@@ -2971,7 +2971,7 @@ namespace west.tax.us.y2023
             if (((IUsTaxSettings)pSettings).IncludeAeic && ((TaxPackage2023)fedTaxPkg).EIC > 0 && Year < 2011)
             {
                 MaritalStatus aeicMaritalStatus = ((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.HeadOfHousehold || ((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.Single ?
-                    MaritalStatus.Single : MaritalStatus.Married;
+                    MaritalStatus.Unmarried : MaritalStatus.Married;
 
                 tr.Aeic = Data.AeicFormulas[aeicMaritalStatus].GetCredit(taxableMonthWage);
             }

@@ -7,7 +7,7 @@ namespace west.tax.us.y2023
     /// Registered as the estimated 2024 US calculator; it reuses all 2023 calculation rules and
     /// swaps in only the 2024 estimated tax data.
     /// </summary>
-    [TaxCalculator(Jurisdiction.UnitedStates, 2024, BaseYear = 2023, Estimated = true)]
+    [TaxCalculator(Jurisdiction.US, 2024, BaseYear = 2023, Estimated = true)]
     public class USTaxCalculator2024Estimated : USTaxCalculator2023
     {
         //-----------------------------------------------------------------------------------------

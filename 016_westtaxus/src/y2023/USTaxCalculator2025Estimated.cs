@@ -7,7 +7,7 @@ namespace west.tax.us.y2023
     /// Registered as the estimated 2025 US calculator, built on the 2023 rules with only the tax
     /// data replaced.
     /// </summary>
-    [TaxCalculatorAttribute(Jurisdiction.UnitedStates, 2025, BaseYear=2023, Estimated = true)]
+    [TaxCalculatorAttribute(Jurisdiction.US, 2025, BaseYear=2023, Estimated = true)]
     public class USTaxCalculator2025Estimated : USTaxCalculator2023
     {
         //-----------------------------------------------------------------------------------------
