@@ -116,8 +116,8 @@ namespace west.tax.us.Test
             caseModel.SupportCase.P1.EducatorExpenses = 600;
             IPartnerSettings p1Settings = caseModel.SupportCase.P1Settings;
             IPartnerSettings p2Settings = caseModel.SupportCase.P2Settings;
-            ((IUsTaxSettings)p1Settings).FilingStatus = FilingStatus.MFJ;
-            ((IUsTaxSettings)p2Settings).FilingStatus = FilingStatus.MFJ;
+            ((IUsTaxSettings)p1Settings).FilingStatus = FilingStatus.MarriedFilingJoint;
+            ((IUsTaxSettings)p2Settings).FilingStatus = FilingStatus.MarriedFilingJoint;
 
             caseModel.Calculate();
             MasterTaxPackage taxCalc = caseModel.Results.Finances.P1Finances.TaxPackage;
@@ -151,8 +151,8 @@ namespace west.tax.us.Test
             caseModel.SupportCase.P1.EducatorExpenses = 400;
             IPartnerSettings p1Settings = caseModel.SupportCase.P1Settings;
             IPartnerSettings p2Settings = caseModel.SupportCase.P2Settings;
-            ((IUsTaxSettings)p1Settings).FilingStatus = FilingStatus.MFJ;
-            ((IUsTaxSettings)p2Settings).FilingStatus = FilingStatus.MFJ;
+            ((IUsTaxSettings)p1Settings).FilingStatus = FilingStatus.MarriedFilingJoint;
+            ((IUsTaxSettings)p2Settings).FilingStatus = FilingStatus.MarriedFilingJoint;
 
             caseModel.Calculate();
             MasterTaxPackage taxCalc = caseModel.Results.Finances.P1Finances.TaxPackage;

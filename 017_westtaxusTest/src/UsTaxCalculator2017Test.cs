@@ -77,7 +77,7 @@ namespace west.tax.us.Test {
       var child = partnerSettings.SupportCase.PrimaryRelationship.AddChild();
       partnerSettings.SupportCase.ChildSettings[child].Custodian = supportCase.PrimaryRelationship.Partner1;
       partnerSettings.IncludeCtc = true;
-      partnerSettings.ExemptionCountMethod = ExemptionCountMethod.UserSet;
+      partnerSettings.ExemptionCountMethod = ExemptionCountMethod.User;
       partnerSettings.UserExemptions.Dependent = 1;
       partnerSettings.UserExemptions.CtcKids = 1;
       usaTaxCalculator.Calculate();

@@ -93,7 +93,7 @@ namespace west.tax.us.Test
             var child = setting.SupportCase.PrimaryRelationship.AddChild();
             setting.SupportCase.ChildSettings[child].Custodian = setting.SupportCase.PrimaryRelationship.Partner1;
             setting.IncludeCtc = true;
-            setting.ExemptionCountMethod = ExemptionCountMethod.UsePersonalExemptions;
+            setting.ExemptionCountMethod = ExemptionCountMethod.User;
             setting.UserExemptions.Dependent = 1;
             setting.UserExemptions.CtcKids = 1;
 

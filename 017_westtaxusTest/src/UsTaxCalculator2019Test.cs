@@ -92,7 +92,7 @@ namespace west.tax.us.Test
             partnerSettings.IncludeCtc = true;
             // User exemptions override counting from the case, so one dependent and one child for
             // the child tax credit are used whatever the case holds.
-            partnerSettings.ExemptionCountMethod = ExemptionCountMethod.UserExemptions;
+            partnerSettings.ExemptionCountMethod = ExemptionCountMethod.User;
             partnerSettings.UserExemptions.Dependent = 1;
             partnerSettings.UserExemptions.CtcKids = 1;
 

@@ -123,7 +123,7 @@ namespace west.tax.us.Test
             // The credit is counted only when it is switched on and the manual exemption counts
             // name one dependent and one qualifying child.
             setting.IncludeCtc = true;
-            setting.ExemptionCountMethod = ExemptionCountMethod.UsePersonalExemptions;
+            setting.ExemptionCountMethod = ExemptionCountMethod.User;
             setting.UserExemptions.Dependent = 1;
             setting.UserExemptions.CtcKids = 1;
 
@@ -219,8 +219,8 @@ namespace west.tax.us.Test
 
             // Both partners are set to joint filing so the joint cap applies. Here 600 is entered
             // and 500 is expected.
-            p1Settings.FilingStatus =  FilingStatus.MFJ;
-            p2Settings.FilingStatus =  FilingStatus.MFJ;
+            p1Settings.FilingStatus =  FilingStatus.MarriedFilingJoint;
+            p2Settings.FilingStatus =  FilingStatus.MarriedFilingJoint;
 
             caseModel.Calculate();
             Assert.AreEqual(((y2020.Sched1)(caseModel.Results.Finances.P1Finances.TaxPackage.UsTaxPackage.Forms[y2020.Sched1.FormName])).line10, expected);
@@ -243,8 +243,8 @@ namespace west.tax.us.Test
             var p1Settings = caseModel.SupportCase.P1Settings;
             var p2Settings = caseModel.SupportCase.P2Settings;
 
-            p1Settings.FilingStatus =  FilingStatus.MFJ;
-            p2Settings.FilingStatus =  FilingStatus.MFJ;
+            p1Settings.FilingStatus =  FilingStatus.MarriedFilingJoint;
+            p2Settings.FilingStatus =  FilingStatus.MarriedFilingJoint;
 
 
             caseModel.Calculate();
@@ -262,7 +262,7 @@ namespace west.tax.us.Test
             var sc = new SupportCaseComposite(this.supportCase);
 
             caseModel.SupportCase.P1.Wages = 5000;
-            caseModel.SupportCase.P1Settings.FilingStatus =  FilingStatus.Separate;
+            caseModel.SupportCase.P1Settings.FilingStatus =  FilingStatus.MarriedFilingSeparate;
             sc.p1.SeparatedButQualifiedForFedEITCStatus = true;
 
             caseModel.Calculate();

@@ -32,7 +32,7 @@ namespace west.tax.us.Test
 			mtc.SupportCase.Year = 2014;
 			// Joint filing with only Partner1 self-employed. The spouse's self-employment tax must
 			// then come out as zero.
-			mtc.SupportCase.PrimaryRelationship.Partner1.Settings.FilingStatus = mtc.SupportCase.PrimaryRelationship.Partner2.Settings.FilingStatus = FilingStatus.MFJ;
+			mtc.SupportCase.PrimaryRelationship.Partner1.Settings.FilingStatus = mtc.SupportCase.PrimaryRelationship.Partner2.Settings.FilingStatus = FilingStatus.MarriedFilingJoint;
 			mtc.SupportCase.PrimaryRelationship.Partner1.SelfEmployedIncome = 100000;
 			mtc.Calculate ();
 
@@ -103,7 +103,7 @@ namespace west.tax.us.Test
 
             (cm.SupportCase.P1Settings as support.PartnerSettings).FilingStatus =
                 (cm.SupportCase.P2Settings as support.PartnerSettings).FilingStatus =
-                    FilingStatus.MFJ;
+                    FilingStatus.MarriedFilingJoint;
 
             cm.Calculate();
 
@@ -145,7 +145,7 @@ namespace west.tax.us.Test
         {
             var cm = support.CaseModel.GetTaxesOnlyModel();
 
-            cm.SupportCase.P1Settings.DeductionMethod = DeductionMethod.StandardDeductionMethod;
+            cm.SupportCase.P1Settings.DeductionMethod = DeductionMethod.Standard;
 
             cm.Calculate();
 

@@ -42,6 +42,15 @@ namespace west.tax.us.y2018 {
                 {0.35m, 425800m }
             } }
         };
+        /// <summary>
+        /// Builds the calculator without a state tax calculator.
+        /// </summary>
+        public USTaxCalculator2018(MasterTaxPackage masterTp,
+                                       ITaxPayer payer,
+                                       ITaxSettings settings,
+                                       Dictionary<Child, IChildSettings> childSettings)
+            : this(masterTp, payer, settings, childSettings, null) {
+        }
         public USTaxCalculator2018(MasterTaxPackage masterTp,
                                        ITaxPayer payer,
                                        ITaxSettings settings,

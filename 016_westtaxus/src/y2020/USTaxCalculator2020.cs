@@ -19,6 +19,14 @@ namespace west.tax.us.y2020
             SetLabelDescriptionAsPerYear();
             SetYearInLabelDescription();
         }
+        /// <summary>
+        /// Builds the calculator without a state tax calculator.
+        /// </summary>
+        public USTaxCalculator2020(MasterTaxPackage masterTp, ITaxPayer payer, ITaxSettings settings,
+                                   Dictionary<Child, support.IChildSettings> childSettings)
+            : this(masterTp, payer, settings, childSettings, null)
+        {
+        }
         public USTaxCalculator2020(MasterTaxPackage masterTp, ITaxPayer payer, ITaxSettings settings,
                                    Dictionary<Child, support.IChildSettings> childSettings, TaxCalculator stateTaxCalculator)
             : base(Jurisdiction.US, masterTp, payer, settings, childSettings, stateTaxCalculator, 2020)
