@@ -1133,14 +1133,14 @@ namespace west.tax.us.y2023
         {
             bool result = false;
 
-            // if the user elected to use the itemized deduction
+            // if the deduction method is automatic
             // AND the itemized deduction is larger than the standard deduction
-            // OR the deduction method is optimized
+            // OR the user elected to use the itemized deduction
 
             if (
-                ((settings.EffectiveDeductionMethod == DeductionMethod.Itemized) &&
+                ((settings.EffectiveDeductionMethod == DeductionMethod.Automatic) &&
                     (ustp.ItemizedDeduction > ustp.StandardDeduction))
-                || settings.EffectiveDeductionMethod == DeductionMethod.Automatic
+                || settings.EffectiveDeductionMethod == DeductionMethod.Itemized
                 )
             {
                 result = true;
