@@ -2542,7 +2542,7 @@ namespace west.tax.us.y2023
 	} // end Form2441
 
 	/// <summary>
-	/// Form 2441 as changed by the American Rescue Plan Act of 2021: larger expense limits and a refundable credit.
+	/// Form 2441 as changed by the American Rescue Plan Act of 2021: larger expense limits and a refundable credit. The lines stand at the same positions as on Form2441, so Form2441 line indexes serve both.
 	/// </summary>
 	[Serializable]
 	public class Form2441_RescuePlan : CTaxForm
@@ -2554,21 +2554,35 @@ namespace west.tax.us.y2023
 		public static readonly string FormDescr="";
 		public static readonly string FormParent="1040";
 		public static readonly string CollationOrder="13";
-		public const int LineCount=11;
+		public const int LineCount=25;
 
 		private FormLine[] mLines = new FormLine[]
 		{
-			new FormLine("2",Form2441_RescuePlan.Descr[0],0),
-			new FormLine("3",Form2441_RescuePlan.Descr[1],Decimal.Zero),
-			new FormLine("4",Form2441_RescuePlan.Descr[2],Decimal.Zero),
-			new FormLine("5",Form2441_RescuePlan.Descr[3],Decimal.Zero),
-			new FormLine("6",Form2441_RescuePlan.Descr[4],Decimal.Zero),
-			new FormLine("7",Form2441_RescuePlan.Descr[5],Decimal.Zero),
-			new FormLine("8",Form2441_RescuePlan.Descr[6],Decimal.Zero),
-			new FormLine("9",Form2441_RescuePlan.Descr[7],Decimal.Zero),
-			new FormLine("10",Form2441_RescuePlan.Descr[8],Decimal.Zero),
-			new FormLine("11",Form2441_RescuePlan.Descr[9],Decimal.Zero),
-			new FormLine("11a",Form2441_RescuePlan.Descr[10],Decimal.Zero)
+			new FormLine("1a",Form2441_RescuePlan.Descr[0],""),
+			new FormLine("1b",Form2441_RescuePlan.Descr[1],""),
+			new FormLine("1c",Form2441_RescuePlan.Descr[2],""),
+			new FormLine("1d",Form2441_RescuePlan.Descr[3],Decimal.Zero),
+			new FormLine("Q",Form2441_RescuePlan.Descr[4],false),
+			new FormLine("2a",Form2441_RescuePlan.Descr[5],""),
+			new FormLine("2a-2",Form2441_RescuePlan.Descr[6],""),
+			new FormLine("2b",Form2441_RescuePlan.Descr[7],""),
+			new FormLine("2",Form2441_RescuePlan.Descr[8],0),
+			new FormLine("3",Form2441_RescuePlan.Descr[9],Decimal.Zero),
+			new FormLine("4",Form2441_RescuePlan.Descr[10],Decimal.Zero),
+			new FormLine("5",Form2441_RescuePlan.Descr[11],Decimal.Zero),
+			new FormLine("6",Form2441_RescuePlan.Descr[12],Decimal.Zero),
+			new FormLine("7",Form2441_RescuePlan.Descr[13],Decimal.Zero),
+			new FormLine("8",Form2441_RescuePlan.Descr[14],Decimal.Zero),
+			new FormLine("9",Form2441_RescuePlan.Descr[15],Decimal.Zero),
+			new FormLine("10",Form2441_RescuePlan.Descr[16],Decimal.Zero),
+			new FormLine("11",Form2441_RescuePlan.Descr[17],Decimal.Zero),
+			new FormLine("11a",Form2441_RescuePlan.Descr[18],Decimal.Zero),
+			new FormLine("12",Form2441_RescuePlan.Descr[19],Decimal.Zero),
+			new FormLine("13",Form2441_RescuePlan.Descr[20],Decimal.Zero),
+			new FormLine("14",Form2441_RescuePlan.Descr[21],Decimal.Zero),
+			new FormLine("15",Form2441_RescuePlan.Descr[22],Decimal.Zero),
+			new FormLine("16",Form2441_RescuePlan.Descr[23],Decimal.Zero),
+			new FormLine("17",Form2441_RescuePlan.Descr[24],Decimal.Zero)
 		};
 
 		public Form2441_RescuePlan():base("Form2441_RescuePlan",2023){}
@@ -2608,30 +2622,44 @@ namespace west.tax.us.y2023
 
 		public static string[] Descr= new string[]
 		{
-			"Number of qualifying persons for whom you incurred and paid qualified expenses",
+			"Care provider's name",
+			"Care provider's address",
+			"Care provider's identifying number (SSN or EIN)",
+			"Amount paid to the care provider",
+			"Did you receive dependent care benefits?",
+			"Qualifying person's first name",
+			"Qualifying person's last name",
+			"Qualifying person's social security number",
+			"Qualified expenses you incurred and paid in 2023 for each qualifying person (number of qualifying persons)",
 			"Add the amounts in column (c) of line 2. Don't enter more than $8,000 for one qualifying person or $16,000 for two or more persons",
 			"Enter your earned income",
 			"If married filing jointly, enter your spouse's earned income; all others, enter the amount from line 4",
 			"Enter the smallest of line 3, 4, or 5",
 			"Enter the amount from Form 1040, line 8b",
 			"Enter on line 8 the decimal amount from the table that applies to the amount on line 7",
-			"Multiply line 6 by the decimal amount on line 8",
+			"Multiply line 6 by the decimal amount on line 8. If you paid 2022 expenses in 2023, see the instructions",
 			"Tax liability limit. Enter the amount from the Credit Limit Worksheet",
 			"Nonrefundable credit for child and dependent care expenses. Enter the smaller of line 9 or line 10",
-			"Refundable part of the credit. Subtract line 10 from line 9. If zero or less, enter -0-"
+			"Refundable part of the credit. Subtract line 10 from line 9. If zero or less, enter -0-",
+			"Enter the total amount of dependent care benefits you received in 2023 (Form W-2, box 10)",
+			"Enter the amount, if any, you carried over from 2022 and used in 2023 during the grace period",
+			"Enter the amount, if any, you forfeited or carried forward to 2024.",
+			"Combine lines 12 through 14",
+			"Enter the total amount of qualified expenses incurred in 2023 for the care of the qualifying person(s)",
+			"Enter the smaller of line 15 or 16"
 		};
 
-		public static readonly ushort L2=0;
-		public static readonly ushort L3=1;
-		public static readonly ushort L4=2;
-		public static readonly ushort L5=3;
-		public static readonly ushort L6=4;
-		public static readonly ushort L7=5;
-		public static readonly ushort L8=6;
-		public static readonly ushort L9=7;
-		public static readonly ushort L10=8;
-		public static readonly ushort L11=9;
-		public static readonly ushort L11a=10;
+		public static readonly ushort L2=8;
+		public static readonly ushort L3=9;
+		public static readonly ushort L4=10;
+		public static readonly ushort L5=11;
+		public static readonly ushort L6=12;
+		public static readonly ushort L7=13;
+		public static readonly ushort L8=14;
+		public static readonly ushort L9=15;
+		public static readonly ushort L10=16;
+		public static readonly ushort L11=17;
+		public static readonly ushort L11a=18;
 
 		// line 2
 		public int line2

@@ -258,7 +258,7 @@ namespace west.tax.us.y2023
 		        	new Bracket(4623.00m, 0.22m),
 		        	new Bracket(9265.00m, 0.24m),
 		        	new Bracket(17218.00m, 0.32m),
-		        	new Bracket(2933.00m, 0.35m),
+		        	new Bracket(29330.00m, 0.35m),
 		        	new Bracket(53523.00m, 0.37m)
 		        );
 		        WithholdingTables[MaritalStatus.Married] = new TaxRateSchedule(
