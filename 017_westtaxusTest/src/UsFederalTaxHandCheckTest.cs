@@ -1,0 +1,62 @@
+using System;
+using NUnit.Framework;
+using west.support;
+
+namespace west.tax.us.Test
+{
+    /// <summary>
+    /// Federal total tax (Form 1040 line 16) of a whole case against a hand computation from the
+    /// year's published rate schedules.
+    /// </summary>
+    [TestFixture]
+    public class UsFederalTaxHandCheckTest
+    {
+        private static decimal Line(CaseModel cm, string formName, int line)
+        {
+            TaxPackage tp = cm.Results.Finances.P1Finances.TaxPackage.UsTaxPackage;
+            return (decimal)tp.Forms[formName].Lines[line].Value;
+        }
+
+        [Test]
+        public void SingleWithWages2022()
+        {
+            var cm = CaseModel.GetTaxesOnlyModel();
+            cm.SupportCase.Year = 2022;
+            cm.SupportCase.P1.Wages = 60000m;
+
+            cm.Calculate();
+
+            // 60,000 - 12,950 standard deduction = 47,050 taxable:
+            // 10% x 10,275 + 12% x 31,500 + 22% x 5,275 = 1,027.50 + 3,780 + 1,160.50 = 5,968.
+            Assert.AreEqual(5968m, Line(cm, y2022.Form1040.FormName, y2022.Form1040.L16));
+        }
+
+        [Test]
+        public void MarriedJointWithSelfEmploymentDividendsAndTwoChildren2023()
+        {
+            var cm = CaseModel.GetTaxesOnlyModel();
+            SupportCase sc = cm.SupportCase;
+            sc.Year = 2023;
+            sc.P1.Wages = 80000m;
+            sc.P1.QualifiedDividends = 4000m;
+            sc.P2.SelfEmployedIncome = 30000m;
+            ((IUsTaxSettings)sc.P1Settings).FilingStatus = FilingStatus.MarriedFilingJoint;
+            ((IUsTaxSettings)sc.P2Settings).FilingStatus = FilingStatus.MarriedFilingJoint;
+            foreach (int born in new[] { 2012, 2014 })
+            {
+                Child child = sc.PrimaryRelationship.AddChild();
+                child.DateOfBirth = new DateTime(born, 6, 1);
+                sc.ChildSettings[child].Custodian = sc.PrimaryRelationship.Partner1;
+            }
+
+            cm.Calculate();
+
+            // SE tax: 30,000 x 92.35% x 15.3% = 4,238.87; half of it is an adjustment.
+            // AGI 114,000 - 2,119.43 = 111,880.57; less 27,700 standard deduction = 84,180.57.
+            // Ordinary part 80,180.57: 10% x 22,000 + 12% x 58,180.57 = 9,181.67; the 4,000 of
+            // dividends stays under the 89,250 0% limit. Tax 9,182 - 4,000 child tax credit
+            // + 4,239 SE tax = 9,421.
+            Assert.AreEqual(9421m, Line(cm, y2023.Form1040.FormName, y2023.Form1040.L16));
+        }
+    }
+}
