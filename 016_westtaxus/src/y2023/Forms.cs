@@ -5370,7 +5370,7 @@ namespace west.tax.us.y2023
 		public static readonly string FormId="Form8995_SchedA";
 		public static readonly string FormType="schedule";
 		public static readonly string FormName="Specified Service Trades or Businesses";
-		public static readonly string FormNumber="8995-A";
+		public static readonly string FormNumber="A";
 		public static readonly string FormDescr="";
 		public static readonly string FormParent="8995-A";
 		public static readonly string CollationOrder="34";
