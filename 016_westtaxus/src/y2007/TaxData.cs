@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using FilingStatus = west.tax.FilingStatus;
+using FilingStatus = west.tax.us.FilingStatus;
 
 namespace west.tax.us.y2007
 {
@@ -724,7 +724,7 @@ namespace west.tax.us.y2007
 			hohData.ExemptionPhaseout = 195500;
 			// The casts are redundant because the values are already FilingStatusData. Assigning
 			// through the indexer replaces any existing entry for the key rather than throwing.
-			FilingStatusData[FilingStatus.HOH] = (FilingStatusData)hohData;
+			FilingStatusData[FilingStatus.HeadOfHousehold] = (FilingStatusData)hohData;
 
 			// MFS figures are roughly half of MFJ. Examples are the AMT exemption (33125 vs
 			// 66250), the capital loss cap (1500 vs 3000) and the item deduction threshold (78200
@@ -750,7 +750,7 @@ namespace west.tax.us.y2007
 			mfsData.ExemptionCap = 178550;
 			mfsData.AmtCeiling = 207500;
 			mfsData.ExemptionPhaseout = 117300;
-			FilingStatusData[FilingStatus.MFS] = (FilingStatusData)mfsData;
+			FilingStatusData[FilingStatus.MarriedFilingSeparate] = (FilingStatusData)mfsData;
 
 			FilingStatusData mfjData = new FilingStatusData();
 			mfjData.AmtPhaseoutStart = 150000;
@@ -773,7 +773,7 @@ namespace west.tax.us.y2007
 			mfjData.ExemptionCap = 357100;
 			mfjData.AmtCeiling = 415000;
 			mfjData.ExemptionPhaseout = 234600;
-			FilingStatusData[FilingStatus.MFJ] = (FilingStatusData)mfjData;
+			FilingStatusData[FilingStatus.MarriedFilingJoint] = (FilingStatusData)mfjData;
 
 			FilingStatusData singleData = new FilingStatusData();
 			singleData.AmtPhaseoutStart = 112500;
@@ -796,7 +796,7 @@ namespace west.tax.us.y2007
 			singleData.ExemptionCap = 278900;
 			singleData.AmtCeiling = 289900;
 			singleData.ExemptionPhaseout = 156400;
-			FilingStatusData[FilingStatus.SINGLE] = (FilingStatusData)singleData;
+			FilingStatusData[FilingStatus.Single] = (FilingStatusData)singleData;
 
 			// Married and single differ only in StartPhaseOut (1449 vs 1282).
 			CreditFormula aeicMuFormula = new CreditFormula();
@@ -810,7 +810,7 @@ namespace west.tax.us.y2007
 			aeicSiFormula.PhaseOutRate = 0.09588M;
 			aeicSiFormula.IncomeBase = 699;
 			aeicSiFormula.StartPhaseOut = 1282;
-			AeicFormulas[MaritalStatus.Single] = aeicSiFormula;
+			AeicFormulas[MaritalStatus.Unmarried] = aeicSiFormula;
 
 			// With one child, the phase-in tops out at 8390 * 0.34005, which is about 2853. The
 			// credit then falls by 0.1598 per dollar above 15390.
@@ -855,7 +855,7 @@ namespace west.tax.us.y2007
 
 			// The single table starts withholding at 221, so it starts far lower than the married
 			// table does.
-			WithholdingTables[MaritalStatus.Single] =
+			WithholdingTables[MaritalStatus.Unmarried] =
 				new TaxRateSchedule(
 					new Bracket[] {
 						new Bracket(0, 0),

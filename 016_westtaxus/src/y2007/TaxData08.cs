@@ -411,7 +411,7 @@ namespace west.tax.us.y2007
             formula.IncomeBase = 715;
 
             formula.StartPhaseOut = 1311;
-            AeicFormulas[MaritalStatus.Single] = formula;
+            AeicFormulas[MaritalStatus.Unmarried] = formula;
 
 
             formula = new CreditFormula();
@@ -451,7 +451,7 @@ namespace west.tax.us.y2007
                 new Bracket(30425m,0.35m)
             });
 
-            WithholdingTables[MaritalStatus.Single] = new TaxRateSchedule(new Bracket[]{
+            WithholdingTables[MaritalStatus.Unmarried] = new TaxRateSchedule(new Bracket[]{
                 new Bracket(0m,0m),
                 new Bracket(221m,0.1m),
                 new Bracket(858m,0.15m),

@@ -7,14 +7,14 @@ namespace west.tax.us.y2007 {
         /// <summary>
         /// </summary>
         public USTaxCalculator(MasterTaxPackage masterTp, ITaxPayer payer, ITaxSettings settings, Dictionary<Child, west.support.IChildSettings> childSettings, TaxCalculator stateTaxCalculator) : 
-                base(Jurisdiction.eIRS, masterTp, payer, settings, childSettings, stateTaxCalculator, 2007) {
+                base(Jurisdiction.US, masterTp, payer, settings, childSettings, stateTaxCalculator, 2007) {
             initData();
         }
 
         /// <summary>
         /// </summary>
         public USTaxCalculator(MasterTaxPackage masterTp, ITaxPayer payer, ITaxSettings settings, Dictionary<Child, west.support.IChildSettings> childSettings, TaxCalculator stateTaxCalculator, int year) : 
-                base(Jurisdiction.eIRS, masterTp, payer, settings, childSettings, stateTaxCalculator, year) {
+                base(Jurisdiction.US, masterTp, payer, settings, childSettings, stateTaxCalculator, year) {
             initData();
         }
 
@@ -97,7 +97,7 @@ namespace west.tax.us.y2007 {
             calculatePayrollAndSeTaxes(payer.PrimaryPayer, ustp.PayrollSeTaxes);
 
             // SET POINT: Spouse-Payroll And SE Taxes
-            if (settings.FilingStatus == FilingStatus.MARRIED_COMBINED) {
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint) {
                 calculatePayrollAndSeTaxes(payer.TaxSpouse, ustp.SpousePayrollSeTaxes);
             }
 
@@ -119,7 +119,7 @@ namespace west.tax.us.y2007 {
             MfjTaxSettings tSettings = settings as MfjTaxSettings;
             // For a master MFJ calculation the partner-specific settings are loaded before the
             // partner's taxes are figured.
-            if (tSettings != null && settings.MfjType == west.support.MfjType.MASTER) {
+            if (tSettings != null && settings.MfjType == west.support.MfjType.In) {
                 tSettings.GetPartnerSettings(p as Partner);
             }
             // Calculate FICA taxes.
@@ -207,7 +207,7 @@ namespace west.tax.us.y2007 {
             }
 
             // Spouse
-            if (settings.FilingStatus == FilingStatus.MARRIED_COMBINED) {
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint) {
                 ITaxPayer spouse = payer.TaxSpouse;
                 if (spouse.GetAgeAsOf(endOfYear) > 65) {
                     f1040.line39aBox3 = true;
@@ -362,8 +362,8 @@ namespace west.tax.us.y2007 {
 
             // Under BEST, itemizing wins only when it is strictly larger, so a tie takes the
             // standard deduction. Under ITEMIZED, itemizing is forced even when it is smaller.
-            if ((settings.EffectiveDeductionMethod == DeductionMethod.BEST && ustp.ItemizedDeduction > ustp.StandardDeduction) ||
-                        settings.EffectiveDeductionMethod == DeductionMethod.ITEMIZED)
+            if ((settings.EffectiveDeductionMethod == DeductionMethod.Automatic && ustp.ItemizedDeduction > ustp.StandardDeduction) ||
+                        settings.EffectiveDeductionMethod == DeductionMethod.Itemized)
                 shouldItemize = true;
             else
                 shouldItemize = false;
@@ -378,11 +378,11 @@ namespace west.tax.us.y2007 {
             ScheduleD sd = ustp.ScheduleD;
 
             ((west.tax.TaxPackage)ustp).FilingStatus = settings.FilingStatus;
-            f1040.line1 = settings.FilingStatus == FilingStatus.SINGLE;
-            f1040.line2 = settings.FilingStatus == FilingStatus.MARRIED_COMBINED;
-            f1040.line3 = settings.FilingStatus == FilingStatus.MARRIED_SEPARATE;
-            f1040.line4 = settings.FilingStatus == FilingStatus.HEAD_OF_HOUSEHOLD;
-            f1040.line5 = settings.FilingStatus == FilingStatus.WIDOW;
+            f1040.line1 = settings.FilingStatus == FilingStatus.Single;
+            f1040.line2 = settings.FilingStatus == FilingStatus.MarriedFilingJoint;
+            f1040.line3 = settings.FilingStatus == FilingStatus.MarriedFilingSeparate;
+            f1040.line4 = settings.FilingStatus == FilingStatus.HeadOfHousehold;
+            f1040.line5 = settings.FilingStatus == FilingStatus.SurvivingSpouse;
             // EffectiveCtcCount depends on qualifyDependents and determineDependentCount having
             // already run in Calculate.
             f1040.line6c4 = ustp.EffectiveCtcCount;
@@ -450,7 +450,7 @@ namespace west.tax.us.y2007 {
             var numEx = 0;
 
             // Exemption Count
-            if (settings.ExemptionCountMethod == ExemptionCountMethod.USER_SPECIFIED) {
+            if (settings.ExemptionCountMethod == ExemptionCountMethod.User) {
                 // MANUAL
                 ustp.DependentExemptions = settings.UserExemptions.Dependent;
                 ustp.SpecialExemptions = settings.UserExemptions.Special;
@@ -463,7 +463,7 @@ namespace west.tax.us.y2007 {
                 // return, plus the effective dependants, plus the user's special exemptions.
                 numEx++;
                 ustp.PersonalExemptions = 1;
-                if (settings.FilingStatus == FilingStatus.MARRIED_COMBINED) {
+                if (settings.FilingStatus == FilingStatus.MarriedFilingJoint) {
                     ustp.SpouseExemptions = 1;
                     numEx++;
                 }
@@ -502,7 +502,7 @@ namespace west.tax.us.y2007 {
                 string payerId = ((ObjId)mPayer).Id;
                 // Separate filers take their own share of state liability when one is recorded. A
                 // joint return, or a payer with no entry, uses the package total.
-                if (settings.FilingStatus != FilingStatus.MARRIED_COMBINED && StateTaxPackage.PayerLiability.ContainsKey(payerId))
+                if (settings.FilingStatus != FilingStatus.MarriedFilingJoint && StateTaxPackage.PayerLiability.ContainsKey(payerId))
                     stateTaxesResult = StateTaxPackage.PayerLiability[payerId];
                 else
                     stateTaxesResult = StateTaxPackage.TaxLiability;
@@ -511,11 +511,11 @@ namespace west.tax.us.y2007 {
                 // lookup has no effect on the final figure.
                 decimal ssTax = StateTaxPackage.TaxLiability;
                 switch (settings.StateSalesTaxDeductionOption) {
-                    case StateSalesTaxDeductionOption.GREATER:
+                    case StateSalesTaxDeductionOption.Automatic:
                         stateTaxesResult = Math.Max(ssTax, payer.CaStateSalesTaxPaid); break;
-                    case StateSalesTaxDeductionOption.SALES_TAX:
+                    case StateSalesTaxDeductionOption.Sales:
                         stateTaxesResult = payer.CaStateSalesTaxPaid; break;
-                    case StateSalesTaxDeductionOption.STATE_INCOME_TAX:
+                    case StateSalesTaxDeductionOption.Income:
                         stateTaxesResult = ssTax; break;
                     default:
                         stateTaxesResult = ssTax; break;
@@ -600,7 +600,7 @@ namespace west.tax.us.y2007 {
                 FilingStatusData fsd = Data.FilingStatusData[settings.FilingStatus];
                 // A separate filer who lived with the spouse skips the base amounts, so up to 85%
                 // of line 7 is counted, still capped by line 17.
-                if (settings.FilingStatus == FilingStatus.MARRIED_SEPARATE && payer.LivedWithSpouse) {
+                if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && payer.LivedWithSpouse) {
                     // Line 17- 85% of amt from line 20a
                     fw.line16 = fw.line7 * 0.85m;
                 } else {
@@ -992,7 +992,7 @@ namespace west.tax.us.y2007 {
                 decimal priorTotal = ustp.PersonalExemptionsCount * person;
 
                 decimal overAmount = phaseout;
-                decimal per = (settings.FilingStatus == FilingStatus.MARRIED_SEPARATE) ? 1250 : 2500;
+                decimal per = (settings.FilingStatus == FilingStatus.MarriedFilingSeparate) ? 1250 : 2500;
                 // Each full or partial 2,500 step over the threshold (1,250 for separate filers)
                 // cuts exemptions by 2%. For example, 6,000 over the threshold rounds up to 3
                 // steps, which is 6%.
@@ -1128,7 +1128,7 @@ namespace west.tax.us.y2007 {
             form6251.line28 = form6251.SumRangeDec(Form6251.L1, Form6251.L27);
 
             // peculiar logic for 2007 ceiling calc, per instructions.
-            if( settings.FilingStatus == FilingStatus.MARRIED_SEPARATE && form6251.line28 > fsd.AmtCeiling )
+            if( settings.FilingStatus == FilingStatus.MarriedFilingSeparate && form6251.line28 > fsd.AmtCeiling )
                     form6251.line28 +=
                             Math.Min( 29000, (form6251.line28 - fsd.AmtCeiling) * 0.25m );
             
@@ -1169,7 +1169,7 @@ namespace west.tax.us.y2007 {
                 // Separate filers use half the 26%/28% breakpoint and half the offset. The offset
                 // makes the two rates meet at the breakpoint: 175,000 × 0.28 − 3,500 = 175,000 ×
                 // 0.26.
-                if( settings.FilingStatus == FilingStatus.MARRIED_SEPARATE ) {
+                if( settings.FilingStatus == FilingStatus.MarriedFilingSeparate ) {
                         sum1  = 87500.0m;
                     sum2 = 1750.0m;
                 } else {
@@ -1232,7 +1232,7 @@ namespace west.tax.us.y2007 {
 
             decimal level1; decimal level2;
 
-            if( settings.FilingStatus == FilingStatus.MARRIED_SEPARATE ) {
+            if( settings.FilingStatus == FilingStatus.MarriedFilingSeparate ) {
                 // 0 MFS
                     level1  = 87500.0m;
                 level2 = 1750.0m;
@@ -1290,7 +1290,7 @@ namespace west.tax.us.y2007 {
             Form1040 f1040 = ustp.F1040;
 
             // Disallow per annual pub (Section 36, boxes 4 and 7)
-            if (settings.FilingStatus == FilingStatus.MARRIED_SEPARATE && payer.LivedWithSpouse) {
+            if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && payer.LivedWithSpouse) {
                 f2441.Clear();
                 return 0m;
             }
@@ -1310,7 +1310,7 @@ namespace west.tax.us.y2007 {
             f2441.line4  = payer.PrimaryPayer.EarnedIncome;
             // The lower earner limits the base. A non-joint filer's own income is used twice, so
             // that test has no effect.
-            if( settings.FilingStatus == FilingStatus.MARRIED_COMBINED )
+            if( settings.FilingStatus == FilingStatus.MarriedFilingJoint )
                 f2441.line5  = payer.TaxSpouse.EarnedIncome;
             else
                 f2441.line5  = f2441.line4;
@@ -1493,11 +1493,11 @@ namespace west.tax.us.y2007 {
         protected CreditFormula getEicFormula() {
             EicFormulaType eicType;
             if( ustp.EffectiveEicCount >= 2 ) {
-                eicType = EicFormulaType.HasTwoPlusDependents;
+                eicType = EicFormulaType.TwoOrMoreKids;
             } else if( ustp.EffectiveEicCount.Equals( 1 ) ) {
-                eicType = EicFormulaType.HasOneDependent;
+                eicType = EicFormulaType.OneKid;
             } else
-                eicType = EicFormulaType.NoDependents;
+                eicType = EicFormulaType.NoKids;
 
             return Data.EicFormulas[ eicType ];
         }
@@ -1531,7 +1531,7 @@ namespace west.tax.us.y2007 {
                 wsheet.line1_1 = true;
             wsheet.line1_2  = true;
             // Separate filers never qualify for EIC.
-            if( settings.FilingStatus == FilingStatus.MARRIED_SEPARATE ) {
+            if( settings.FilingStatus == FilingStatus.MarriedFilingSeparate ) {
                 wsheet.line1_3  = true;
                 return 0;
             } else
@@ -1569,7 +1569,7 @@ namespace west.tax.us.y2007 {
                 // Part B, cont. Qual Earned Income Test,
                 // 2007 - Do not have taxpayer or spouse be 65.
                 // 2007 - Changes, cond. allowing 65 or older taxpayer, but, now disallowing eic
-                if( f1040.line39aBox1 == true ||  ( settings.FilingStatus == FilingStatus.MARRIED_COMBINED && f1040.line39aBox3 == true ))   {
+                if( f1040.line39aBox1 == true ||  ( settings.FilingStatus == FilingStatus.MarriedFilingJoint && f1040.line39aBox3 == true ))   {
                     wsheet.line4_4  = false;
                     return 0;
                 } else {
@@ -1718,7 +1718,7 @@ namespace west.tax.us.y2007 {
             decimal phaseOutInc = 0.0m;
             // Only joint filers get a higher phase-out range, 3,000 from 2008 and 2,000 before
             // that. All other statuses get none.
-            if( fs == FilingStatus.MARRIED_COMBINED ) {
+            if( fs == FilingStatus.MarriedFilingJoint ) {
                 if (Year >= 2008) {
                     phaseOutInc = 3000.0m;
                 }
@@ -1746,14 +1746,14 @@ namespace west.tax.us.y2007 {
                         dq.Ccdc = resolveCreditOption(cs.EnableChildCareCredit, age <= MaxCdccAge);
                         dq.Eic = resolveCreditOption(cs.EnableEarnedIncomeCredit, age <= MaxEicAge);
                         dq.Ctc = (resolveCreditOption(cs.EnableChildTaxCredit, age <= MaxCtcAge)
-                                                                && cs.User8332Release == ThreeWayOption.NO);
-                        dq.ExemptionRelease = cs.User8332Release == ThreeWayOption.YES;
-                        dq.Dependent = cs.User8332Release == ThreeWayOption.NO;
+                                                                && cs.User8332Release == ThreeWayOption.No);
+                        dq.ExemptionRelease = cs.User8332Release == ThreeWayOption.Yes;
+                        dq.Dependent = cs.User8332Release == ThreeWayOption.No;
                     }
                     else {
                         // A non-custodial parent gets the dependency exemption and the CTC only
                         // when the 8332 release is YES. EIC and CDCC stay off.
-                        if (cs.User8332Release == ThreeWayOption.YES) {
+                        if (cs.User8332Release == ThreeWayOption.Yes) {
                             // 8332 Option specified, so pass the exemption dependency exemption onto the other parent.
                             dq.Ctc = resolveCreditOption(cs.EnableChildTaxCredit, age <= MaxCtcAge);
                             dq.Dependent = true;   // Auto allow dependency exemption.
@@ -1766,9 +1766,9 @@ namespace west.tax.us.y2007 {
 
         private static bool resolveCreditOption(CreditQualificationMode option, bool autoAnswer) {
             switch (option) {
-                case CreditQualificationMode.ALLOW:
+                case CreditQualificationMode.Qualify:
                 return true;
-                case CreditQualificationMode.DISALLOW:
+                case CreditQualificationMode.Exclude:
                 return false;
                 default:
                 // Any mode other than ALLOW or DISALLOW falls back to the age test.
@@ -1787,7 +1787,7 @@ namespace west.tax.us.y2007 {
             ustp.CtcCountOverride = -1;
             ustp.DependentCountOverride = -1;
 
-            if (settings.ExemptionCountMethod != ExemptionCountMethod.USER_PER_CALCULATE) {
+            if (settings.ExemptionCountMethod != ExemptionCountMethod.Automatic) {
             
                 //  Any additional method of specifying exemptions must be checked at this step.
 
@@ -1821,7 +1821,7 @@ namespace west.tax.us.y2007 {
             // back. The monthly figure is floored at zero so a negative target never asks for
             // negative withholding.
             decimal monthlyIncomeTax = Math.Max((targetAnnualIncomeTax + ((TaxPackage)fedTaxPkg).EIC) / 12, 0.0m);
-            TaxRateSchedule schedule = Data.WithholdingTables[martial ? MaritalStatus.Marrier : MaritalStatus.Single];
+            TaxRateSchedule schedule = Data.WithholdingTables[martial ? MaritalStatus.Married : MaritalStatus.Unmarried];
             Bracket totalBracket = null;
             details.Aeic = 0.0m;
 
@@ -1858,12 +1858,12 @@ namespace west.tax.us.y2007 {
             IUsTaxSettings usSettings = (IUsTaxSettings)pSettings;
             if (usSettings.IncludeAeic && ((TaxPackage)fedTaxPkg).EIC > 0.0m) {
                 MaritalStatus status;
-                if (usSettings.FilingStatus == FilingStatus.HEAD_OF_HOUSEHOLD
-                    || usSettings.FilingStatus == FilingStatus.SINGLE) {
-                    status = MaritalStatus.Single;
+                if (usSettings.FilingStatus == FilingStatus.HeadOfHousehold
+                    || usSettings.FilingStatus == FilingStatus.Single) {
+                    status = MaritalStatus.Unmarried;
                 }
                 else {
-                    status = MaritalStatus.Marrier;
+                    status = MaritalStatus.Married;
                 }
 
                 // Head of household files as single here, and every other status uses the married

@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using west;
 using west.tax;
 using west.support;
-using west.financial;
 
-using FilingStatus = west.tax.FilingStatus;
+using FilingStatus = west.tax.us.FilingStatus;
 
 namespace west.tax.us.y2007
 {

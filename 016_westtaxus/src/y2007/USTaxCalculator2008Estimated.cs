@@ -8,7 +8,7 @@ namespace west.tax.us.y2007
     /// Registered as the federal calculator for 2008, estimated from 2007 data; the engine finds it
     /// through this attribute.
     /// </summary>
-    [TaxCalculator(Jurisdiction.Federal,2008,BaseYear=2007,Estimated=true)]
+    [TaxCalculator(Jurisdiction.US,2008,BaseYear=2007,Estimated=true)]
     public class USTaxCalculator2008Estimated:USTaxCalculator<TaxData08>
     {
 

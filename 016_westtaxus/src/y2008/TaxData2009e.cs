@@ -21,7 +21,7 @@ namespace west.tax.us.y2008
 				new west.tax.Bracket(31725m, 0.35m));
 			// Same layout as the married table with lower bounds; the two tables are selected only
 			// by MaritalStatus, not by the four filing statuses.
-			WithholdingTables[MaritalStatus.Single] = new west.tax.TaxRateSchedule(
+			WithholdingTables[MaritalStatus.Unmarried] = new west.tax.TaxRateSchedule(
 				new west.tax.Bracket(0m, 0.0m),
 				new west.tax.Bracket(598m, 0.1m),
 				new west.tax.Bracket(867m, 0.15m),
@@ -38,7 +38,7 @@ namespace west.tax.us.y2008
 				PhaseOutRate = 0.09588m,
 				StartPhaseOut = 1785.0m
 			};
-			AeicFormulas[MaritalStatus.Single] = new CreditFormula()
+			AeicFormulas[MaritalStatus.Unmarried] = new CreditFormula()
 			{
 				PhaseInRate = 0.204m,
 				IncomeBase = 745.0m,
@@ -106,7 +106,7 @@ namespace west.tax.us.y2008
 			};
 			// Several married-separately amounts are about half the joint figures, such as the
 			// 1500 capital loss cap against 3000.
-			FilingStatusData[FilingStatus.MarriedFilingSeparately] = new FilingStatusData()
+			FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData()
 			{
 				IncomeTaxSchedule = new west.tax.TaxRateSchedule(
 					new west.tax.Bracket(0.0m, 0.1m),
@@ -127,7 +127,7 @@ namespace west.tax.us.y2008
 				ItemDedThresh = 83400.0m,
 				StandardDeduction = 5700.0m
 			};
-			FilingStatusData[FilingStatus.MarriedFilingJointly] = new FilingStatusData()
+			FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData()
 			{
 				IncomeTaxSchedule = new west.tax.TaxRateSchedule(
 					new west.tax.Bracket(0.0m, 0.1m),

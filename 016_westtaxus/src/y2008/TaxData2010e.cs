@@ -186,7 +186,7 @@ public class TaxData2010e : ITaxData {
     protected TaxData2010e() {
       // Bracket starts must rise through each schedule, and the first bracket starts at 0 so that
       // every amount falls into some bracket.
-      WithholdingTables[MaritalStatus.MARRIED] = new TaxRateSchedule( new Bracket[] {
+      WithholdingTables[MaritalStatus.Married] = new TaxRateSchedule( new Bracket[] {
           new Bracket(0.0M, 0.0M),
           new Bracket(1352.0M, 0.1M),
           new Bracket(2099.0M, 0.15M),
@@ -195,7 +195,7 @@ public class TaxData2010e : ITaxData {
           new Bracket(18591.0M, 0.33M),
           new Bracket(32676.0M, 0.35M)});
 
-      WithholdingTables[MaritalStatus.SINGLE] = new TaxRateSchedule( new Bracket[] {
+      WithholdingTables[MaritalStatus.Unmarried] = new TaxRateSchedule( new Bracket[] {
           new Bracket(0.0M, 0.0M),
           new Bracket(615.0M, 0.1M),
           new Bracket(893.0M, 0.15M),
@@ -211,7 +211,7 @@ public class TaxData2010e : ITaxData {
       aeicFormula.IncomeBase = 767.35M;
       aeicFormula.PhaseOutRate = .09588M;
       aeicFormula.StartPhaseOut = 1838.55M;
-      AeicFormulas[MaritalStatus.MARRIED] = aeicFormula;
+      AeicFormulas[MaritalStatus.Married] = aeicFormula;
       
       // A fresh object is needed for each key. Reusing the same object would let a change to one
       // entry alter the other.
@@ -220,7 +220,7 @@ public class TaxData2010e : ITaxData {
       aeicFormula.IncomeBase = 767.35M;
       aeicFormula.PhaseOutRate = .09588M;
       aeicFormula.StartPhaseOut = 1409.04M;
-      AeicFormulas[MaritalStatus.SINGLE] = aeicFormula;
+      AeicFormulas[MaritalStatus.Unmarried] = aeicFormula;
 
       // EIC
       CreditFormula eicFormula = new CreditFormula();
@@ -272,7 +272,7 @@ public class TaxData2010e : ITaxData {
       mfj.CapitalLossCap = 3000.0M;
       mfj.ExemptionCap = 340925.0M;
       mfj.ExemptionPhaseout = 214750.0M;
-      FilingStatusData[FilingStatus.MARRIED_FILING_JOINTLY] = mfj;
+      FilingStatusData[FilingStatus.MarriedFilingJoint] = mfj;
 
       FilingStatusData mfs = new FilingStatusData();
       // The lower brackets here match the single schedule, but the upper starts are lower, and the
@@ -296,7 +296,7 @@ public class TaxData2010e : ITaxData {
       mfs.CapitalLossCap = 1500.0M;
       mfs.ExemptionCap = 191950.0M;
       mfs.ExemptionPhaseout = 128850.0M;
-      FilingStatusData[FilingStatus.MARRIED_FILING_SEPARATELY] = mfs;
+      FilingStatusData[FilingStatus.MarriedFilingSeparate] = mfs;
 
       FilingStatusData hoh = new FilingStatusData();
       hoh.IncomeTaxSchedule = new TaxRateSchedule(new Bracket[] {
@@ -318,7 +318,7 @@ public class TaxData2010e : ITaxData {
       hoh.CapitalLossCap = 3000.0M;
       hoh.ExemptionCap = 383875.0M;
       hoh.ExemptionPhaseout = 257700.0M;
-      FilingStatusData[FilingStatus.HEAD_OF_HOUSEHOLD] = hoh;
+      FilingStatusData[FilingStatus.HeadOfHousehold] = hoh;
 
       FilingStatusData s = new FilingStatusData();
       // Brackets for the single filing status. The AMT fields match married filing jointly, while
@@ -342,7 +342,7 @@ public class TaxData2010e : ITaxData {
       s.CapitalLossCap = 3000.0M;
       s.ExemptionCap = 297975.0M;
       s.ExemptionPhaseout = 171800.0M;
-      FilingStatusData[FilingStatus.SINGLE] = s;
+      FilingStatusData[FilingStatus.Single] = s;
     }
 
     /// <summary>

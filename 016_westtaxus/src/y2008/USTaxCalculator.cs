@@ -11,13 +11,13 @@ namespace west.tax.us.y2008 {
   {
     public USTaxCalculator(MasterTaxPackage masterTp, ITaxPayer payer, ITaxSettings settings,
       Dictionary<Child, IChildSettings> childSettings, TaxCalculator stateTaxCalculator)
-      : base(Jurisdiction.United_States, masterTp, payer, settings, childSettings, stateTaxCalculator, 2008)
+      : base(Jurisdiction.US, masterTp, payer, settings, childSettings, stateTaxCalculator, 2008)
     { initData(); }
 
     public USTaxCalculator(MasterTaxPackage masterTp, ITaxPayer payer, ITaxSettings settings,
       Dictionary<Child, IChildSettings> childSettings, TaxCalculator stateTaxCalculator,
       int year)
-      : base(Jurisdiction.United_States, masterTp, payer, settings, childSettings, stateTaxCalculator, year)
+      : base(Jurisdiction.US, masterTp, payer, settings, childSettings, stateTaxCalculator, year)
     {    initData();    }
 
     protected virtual void initData() {
@@ -48,7 +48,7 @@ namespace west.tax.us.y2008 {
     public override MasterTaxPackage Calculate() {
       mMasterTp.UsTaxPackage = CreateTaxPackage();
       calculatePayrollAndSeTaxes(payer.PrimaryPayer, ustp.PayrollSeTaxes);
-      if (settings.FilingStatus == FilingStatus.MarriedFilingJointly) {
+      if (settings.FilingStatus == FilingStatus.MarriedFilingJoint) {
         calculatePayrollAndSeTaxes(payer.TaxSpouse, ustp.SpousePayrollSeTaxes);
       }
       qualifyDependents();
@@ -68,7 +68,7 @@ namespace west.tax.us.y2008 {
     protected void calculatePayrollAndSeTaxes(ITaxPayer p, PayrollAndSETaxes pseTaxes) {
       IUsTaxSettings s = settings;
       // For split joint returns, each partner's own include flags apply, not the joint settings.
-      if ((settings is MfjTaxSettings) && (settings.MfjType == MfjType.Split)) {
+      if ((settings is MfjTaxSettings) && (settings.MfjType == MfjType.In)) {
         s = ((MfjTaxSettings)settings).GetPartnerSettings(p as Partner);
       }
       decimal wages = p.PayrollTaxableWages;
@@ -140,7 +140,7 @@ namespace west.tax.us.y2008 {
         numUnearned += 1;
       }
 
-      if (settings.FilingStatus == FilingStatus.MarriedFilingJointly) {
+      if (settings.FilingStatus == FilingStatus.MarriedFilingJoint) {
         ITaxPayer spouse = payer.TaxSpouse;
         if (spouse.GetAgeAsOf(yearEnd) >= 65) {
           f1040.line39aBox3 = true;
@@ -278,9 +278,9 @@ namespace west.tax.us.y2008 {
     private bool shouldItemize() {
       bool answer = false;
 
-      if (((settings.EffectiveDeductionMethod == DeductionMethod.ItemizedDeduction)
+      if (((settings.EffectiveDeductionMethod == DeductionMethod.Automatic)
         && (ustp.ItemizedDeduction > ustp.StandardDeduction))
-        || (settings.EffectiveDeductionMethod == DeductionMethod.StandardDeduction))
+        || (settings.EffectiveDeductionMethod == DeductionMethod.Itemized))
       {
         answer = true;
       }
@@ -300,10 +300,10 @@ namespace west.tax.us.y2008 {
       // Calc Form 1040
       ((west.tax.TaxPackage)ustp).FilingStatus = settings.FilingStatus;
       f1040.line1 = settings.FilingStatus == FilingStatus.Single;
-      f1040.line2 = settings.FilingStatus == FilingStatus.MarriedFilingJointly;
-      f1040.line3 = settings.FilingStatus == FilingStatus.MarriedFilingSeparately;
+      f1040.line2 = settings.FilingStatus == FilingStatus.MarriedFilingJoint;
+      f1040.line3 = settings.FilingStatus == FilingStatus.MarriedFilingSeparate;
       f1040.line4 = settings.FilingStatus == FilingStatus.HeadOfHousehold;
-      f1040.line5 = settings.FilingStatus == FilingStatus.QualifyingWidowOrWidower;
+      f1040.line5 = settings.FilingStatus == FilingStatus.SurvivingSpouse;
 
       f1040.line6c4 = ustp.EffectiveCtcCount;
       f1040.line6d = calculateNumberOfExemptions();
@@ -344,7 +344,7 @@ namespace west.tax.us.y2008 {
       if (mYear == 2009) {
         // per PL 111-5
         decimal dur = Math.Max(0m, payer.UnemploymentCompensation - 2400m);
-        if (settings.FilingStatus == tax.us.FilingStatus.MarriedFilingJointly)
+        if (settings.FilingStatus == tax.us.FilingStatus.MarriedFilingJoint)
         {
           dur = Math.Max(0m, payer.PrimaryPayer.UnemploymentCompensation - 2400m);
           dur += Math.Max(0m, payer.TaxSpouse.UnemploymentCompensation - 2400m);
@@ -394,7 +394,7 @@ namespace west.tax.us.y2008 {
       int answer = 0;
       // Manual counts are copied as entered. Automatic counts allow one for the payer, one for a
       // joint spouse, plus effective dependents and user special exemptions.
-      if (settings.ExemptionCountMethod == ExemptionCountMethod.UserManual) {
+      if (settings.ExemptionCountMethod == ExemptionCountMethod.User) {
         ustp.DependentExemptions = settings.UserExemptions.Dependent;
         ustp.SpecialExemptions = settings.UserExemptions.Special;
         ustp.PersonalExemptions = settings.UserExemptions.Personal;
@@ -404,7 +404,7 @@ namespace west.tax.us.y2008 {
       else {
         answer = answer + 1;
         ustp.PersonalExemptions = 1;
-        if (settings.FilingStatus == FilingStatus.MarriedFilingJointly) {
+        if (settings.FilingStatus == FilingStatus.MarriedFilingJoint) {
           ustp.SpouseExemptions = 1;
           answer = answer + 1;
         }
@@ -439,7 +439,7 @@ namespace west.tax.us.y2008 {
       stateTax = 0M;
       if ((StateTaxPackage != null) && settings.ItemizeStateTaxes) {
         string payerKey = ((ObjId)mPayer).Id;
-        if ((settings.FilingStatus != FilingStatus.MarriedFilingJointly)
+        if ((settings.FilingStatus != FilingStatus.MarriedFilingJoint)
           && StateTaxPackage.PayerLiability.ContainsKey(payerKey)) {
           stateTax = StateTaxPackage.PayerLiability[payerKey];
         }
@@ -448,7 +448,7 @@ namespace west.tax.us.y2008 {
         }
         decimal stateStax = StateTaxPackage.TaxLiability;
         switch (settings.StateSalesTaxDeductionOption) {
-          case StateSalesTaxDeductionOption.Auto :
+          case StateSalesTaxDeductionOption.Automatic :
             if (stateStax >= payer.CaStateSalesTaxPaid) {
               stateTax = stateStax;
               schedA.line5a = true;
@@ -458,11 +458,11 @@ namespace west.tax.us.y2008 {
               schedA.line5b = true;
             }
             break;
-          case StateSalesTaxDeductionOption.StateSales :
+          case StateSalesTaxDeductionOption.Sales :
             stateTax = payer.CaStateSalesTaxPaid;
             schedA.line5b = true;
             break;
-          case StateSalesTaxDeductionOption.StateIncome :
+          case StateSalesTaxDeductionOption.Income :
             stateTax = stateStax;
             schedA.line5a = true;
             break;
@@ -541,7 +541,7 @@ namespace west.tax.us.y2008 {
         FilingStatusData data = Data.FilingStatusData[settings.FilingStatus];
         // Married filing separately while living with the spouse skips the base amounts. 85% of
         // the excess is taxable, still capped by line 17.
-        if ((settings.FilingStatus == FilingStatus.MarriedFilingSeparately) && payer.LivedWithSpouse) {
+        if ((settings.FilingStatus == FilingStatus.MarriedFilingSeparate) && payer.LivedWithSpouse) {
           ssBenWs.line16 = ssBenWs.line7 * 0.85m;
         }
         else {  // compute a FICA
@@ -845,7 +845,7 @@ namespace west.tax.us.y2008 {
       // Standard deduction is raised by property tax paid, capped at 1000 for joint filers and 500
       // otherwise.
       answer += Math.Min(
-        settings.FilingStatus == FilingStatus.MarriedFilingJointly ? 1000m : 500m,
+        settings.FilingStatus == FilingStatus.MarriedFilingJoint ? 1000m : 500m,
         payer.PropertyTax
       );
       return answer;
@@ -868,7 +868,7 @@ namespace west.tax.us.y2008 {
       // The excess over the phaseout threshold is counted in steps of 2500, or 1250 for married
       // filing separately, rounded up. Each step removes 2% (1/50).
       decimal phaseOutTimes = Math.Ceiling((ustp.Agi - phaseOut)
-        / (settings.FilingStatus == FilingStatus.MarriedFilingSeparately ? 1250m : 2500m));
+        / (settings.FilingStatus == FilingStatus.MarriedFilingSeparate ? 1250m : 2500m));
       decimal phaseoutLimitApplies = (1.0M * (phaseOutTimes)) / 50.0M;
 
       decimal phaseoutPercent;
@@ -988,7 +988,7 @@ namespace west.tax.us.y2008 {
       // Line 29 is summed again so that it includes the negative line 27 just set.
       f6251.line29 = f6251.SumRangeDec(Form6251.L1, Form6251.L28);
 
-      if (settings.FilingStatus == tax.us.FilingStatus.MarriedFilingSeparately) {
+      if (settings.FilingStatus == tax.us.FilingStatus.MarriedFilingSeparate) {
         if (f6251.line29 > data.AmtCeiling) {
           f6251.line29 += Math.Min(34975m,
             ((f6251.line29 - data.AmtCeiling) * .25M));
@@ -1032,7 +1032,7 @@ namespace west.tax.us.y2008 {
         form2448Ceiling = 0m;
         form2448CeilingAdj = 0m;
 
-        if (settings.FilingStatus == tax.us.FilingStatus.MarriedFilingSeparately) {
+        if (settings.FilingStatus == tax.us.FilingStatus.MarriedFilingSeparate) {
           form2448Ceiling = 87500m;
           form2448CeilingAdj = 1750m;
         }
@@ -1083,7 +1083,7 @@ namespace west.tax.us.y2008 {
       decimal section3PhaseOutCeiling = 0m;
       decimal section3PhaseOutDiff = 0m;
 
-      if (settings.FilingStatus == tax.us.FilingStatus.MarriedFilingSeparately) {
+      if (settings.FilingStatus == tax.us.FilingStatus.MarriedFilingSeparate) {
         section3PhaseOutCeiling  = 87500m;
         section3PhaseOutDiff = 1750m;
       }
@@ -1132,7 +1132,7 @@ namespace west.tax.us.y2008 {
       Form1040 f1040 = ustp.F1040;
       // Married filing separately while living with the spouse gets no care credit, and the form
       // is cleared.
-      if ((settings.FilingStatus == FilingStatus.MarriedFilingSeparately) && payer.LivedWithSpouse) {
+      if ((settings.FilingStatus == FilingStatus.MarriedFilingSeparate) && payer.LivedWithSpouse) {
         f2441.Clear();
         return 0m;
       }
@@ -1151,7 +1151,7 @@ namespace west.tax.us.y2008 {
         f2441.line3 = Math.Min(preLimitCccExpenses, Data.CccBase[1]);
       }
       f2441.line4 = payer.PrimaryPayer.EarnedIncome;
-      if (settings.FilingStatus == FilingStatus.MarriedFilingJointly) {
+      if (settings.FilingStatus == FilingStatus.MarriedFilingJoint) {
         f2441.line5 = payer.TaxSpouse.EarnedIncome;
       }
       else {
@@ -1361,7 +1361,7 @@ namespace west.tax.us.y2008 {
       }
       eicQw.line1_1 = true;
       eicQw.line1_2 = true;
-      if (settings.FilingStatus == tax.us.FilingStatus.MarriedFilingSeparately) {
+      if (settings.FilingStatus == tax.us.FilingStatus.MarriedFilingSeparate) {
         eicQw.line1_3 = true;
         return answer;
       }
@@ -1396,7 +1396,7 @@ namespace west.tax.us.y2008 {
         eicQw.line4_2 = false;
         eicQw.line4_3 = false;
         if (f1040.line39aBox1 ||
-          ((settings.FilingStatus == tax.us.FilingStatus.MarriedFilingJointly) &&
+          ((settings.FilingStatus == tax.us.FilingStatus.MarriedFilingJoint) &&
             f1040.line39aBox3))
         {
           eicQw.line4_4 = false;
@@ -1527,7 +1527,7 @@ namespace west.tax.us.y2008 {
     protected virtual decimal getEicPhaseOutIncrease(FilingStatus fs) {
       decimal retValue;
       retValue = 0m;
-      if (fs == FilingStatus.MarriedFilingJointly) {
+      if (fs == FilingStatus.MarriedFilingJoint) {
         // Only joint filers get the higher phaseout start: 3000 from 2008 on, 2000 before.
         retValue = base.Year >= 2008 ? 3000m : 2000m;
       }
@@ -1566,9 +1566,9 @@ namespace west.tax.us.y2008 {
     /// </summary>
     private static bool resolveCreditOption(CreditQualificationMode option, bool autoAnswer) {
       switch (option) {
-        case CreditQualificationMode.Y :
+        case CreditQualificationMode.Qualify :
           return true;
-        case CreditQualificationMode.N :
+        case CreditQualificationMode.Exclude :
           return false;
         default:
           return autoAnswer;
@@ -1600,7 +1600,7 @@ namespace west.tax.us.y2008 {
         decimal phaseOut = 75000m;
         decimal reduce = 2M/(100M);
 
-        if (((west.tax.TaxPackage)ustp).FilingStatus == tax.us.FilingStatus.MarriedFilingJointly) {
+        if (((west.tax.TaxPackage)ustp).FilingStatus == tax.us.FilingStatus.MarriedFilingJoint) {
           cap = 800m;
           phaseOut = 150000m;
         }
@@ -1637,8 +1637,8 @@ namespace west.tax.us.y2008 {
       // The target is annual tax plus EIC, spread over 12 months and never negative.
       decimal minWithhold = Math.Max((targetAnnualIncomeTax + ((TaxPackage)fedTaxPkg).EIC) / 12m, 0M);
       TaxRateSchedule taxSchedule = Data.WithholdingTables[isMarriedViaSettings
-        ? MaritalStatus.MarriedFilingJointly
-        : MaritalStatus.SingleOrMarriedFilingSeparately];
+        ? MaritalStatus.Married
+        : MaritalStatus.Unmarried];
       Bracket irrelevant = null;
       wd.Aeic = 0m;
       if (taxablePay > 0m) {
@@ -1677,8 +1677,8 @@ namespace west.tax.us.y2008 {
         MaritalStatus maritalStatus = (
           ((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.HeadOfHousehold ||
           ((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.Single)
-          ? MaritalStatus.SingleOrMarriedFilingSeparately
-          : MaritalStatus.MarriedFilingJointly;
+          ? MaritalStatus.Unmarried
+          : MaritalStatus.Married;
         wd.Aeic = Data.AeicFormulas[maritalStatus].GetCredit(taxablePay);
       }
       else {

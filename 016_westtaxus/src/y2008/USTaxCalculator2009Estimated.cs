@@ -8,7 +8,7 @@ namespace west.tax.us.y2008
     /// Registered as the 2009 federal calculator, estimated from 2008 data; it is found through
     /// this attribute.
     /// </summary>
-    [TaxCalculator(Jurisdiction.Federal,2009,BaseYear=2008,Estimated=true)]
+    [TaxCalculator(Jurisdiction.US,2009,BaseYear=2008,Estimated=true)]
     public class USTaxCalculator2009Estimated:USTaxCalculator<TaxData2009e>
     {
 

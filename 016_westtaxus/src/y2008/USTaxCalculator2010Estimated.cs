@@ -8,7 +8,7 @@ namespace west.tax.us.y2008
     /// Registered as the 2010 federal calculator with base year 2008; the attribute is what lets
     /// the engine find it.
     /// </summary>
-    [TaxCalculator(Jurisdiction.Federal,2010,BaseYear=2008,Estimated=true)]
+    [TaxCalculator(Jurisdiction.US,2010,BaseYear=2008,Estimated=true)]
     public class USTaxCalculator2010Estimated:USTaxCalculator<TaxData2010e>
     {
 

@@ -254,7 +254,7 @@ namespace west.tax.us.y2009
                         new west.tax.Bracket(384859.5M, 0.35M)
                     }
                 );
-            this.FilingStatusData[FilingStatus.MarriedFill] = m2011;
+            this.FilingStatusData[FilingStatus.MarriedFilingJoint] = m2011;
             #endregion
             #region MARRIED FILING SEPARATE
             FilingStatusData ms2011 = new FilingStatusData();
@@ -283,7 +283,7 @@ namespace west.tax.us.y2009
                         new west.tax.Bracket(192429.75M, 0.35M)
                     }
                 );
-            this.FilingStatusData[FilingStatus.MarriedSeparate] = ms2011;
+            this.FilingStatusData[FilingStatus.MarriedFilingSeparate] = ms2011;
             #endregion
             #region HEAD OF HOUSEHOLD
             FilingStatusData h2011 = new FilingStatusData();

@@ -439,7 +439,7 @@ namespace west.tax.us.y2009
             fmf.StartPhaseOut = 17850.00M;
             // Add throws on a duplicate key. That is harmless here only because the constructor
             // runs once per instance.
-            mAeicFormulas.Add(MaritalStatus.Single, fhl);
+            mAeicFormulas.Add(MaritalStatus.Unmarried, fhl);
             mAeicFormulas.Add(MaritalStatus.Married, fmf);
 
             // Read this schedule as a rate lookup, not as marginal brackets. The rate drops one
@@ -469,7 +469,7 @@ namespace west.tax.us.y2009
             
             // The first bracket has a zero rate, so annualized wages up to 5,980 for single, or
             // 13,130 for married, have nothing withheld.
-            mWithholdingTables[MaritalStatus.Single] = new TaxRateSchedule(new Bracket[] {
+            mWithholdingTables[MaritalStatus.Unmarried] = new TaxRateSchedule(new Bracket[] {
                  new Bracket(0.0M, 0.0M),
                  new Bracket(5980.0M, .10M), 
                  new Bracket(8670.0M, .15M),
@@ -514,7 +514,7 @@ namespace west.tax.us.y2009
                         new Bracket(372950.0M, .35M)});
 
 
-            var mfj = FilingStatusData[FilingStatus.MarriedFilingJointly] = new FilingStatusData();
+            var mfj = FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData();
             mfj.AmtPhaseoutStart = 150000.00M;
             mfj.FicaWkshtLine10 = 12000.00M;
             mfj.AmtCeiling = 433800.00M;
@@ -535,7 +535,7 @@ namespace west.tax.us.y2009
                         new Bracket(208850.0M, .33M),
                         new Bracket(372950.0M, .35M)});
                        
-            var mfs = FilingStatusData[FilingStatus.MarriedFilingSeparately] = new FilingStatusData();
+            var mfs = FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData();
             mfs.AmtPhaseoutStart = 75000.00M;
             mfs.FicaWkshtLine10 = 9000.00M;
             mfs.AmtCeiling = 216900.00M;

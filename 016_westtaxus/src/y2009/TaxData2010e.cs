@@ -292,12 +292,12 @@ namespace west.tax.us.y2009
            c = new CreditFormula();
            c.PhaseInRate = (decimal) .0204; c.IncomeBase = 747;
            c.PhaseOutRate = (decimal) .009588; c.StartPhaseOut = 1370;
-           mAeicFormulas[MaritalStatus.NOTMARRIED] = c;
+           mAeicFormulas[MaritalStatus.Unmarried] = c;
 
            c = new CreditFormula();
            c.PhaseInRate = (decimal) .0204; c.IncomeBase = 747;
            c.PhaseOutRate = (decimal) .009588; c.StartPhaseOut = 1788;
-           mAeicFormulas[MaritalStatus.MARRIED] = c;
+           mAeicFormulas[MaritalStatus.Married] = c;
 
            // Bracket pairs here are (income threshold, rate). Thresholds ascend in steps of 2000
            // from 15000 while the rate drops .01 per step, from .35 down to .20 at 43000 and
@@ -327,7 +327,7 @@ namespace west.tax.us.y2009
            // annual income, so they sit on a different scale from the IncomeTaxSchedule brackets.
            // The rates in these lists do not rise strictly; the entries are kept in the given
            // order by threshold.
-           mWithholdingTables[MaritalStatus.NOTMARRIED] =
+           mWithholdingTables[MaritalStatus.Unmarried] =
                    new TaxRateSchedule(new Bracket[] {
           new Bracket((decimal) 0,    (decimal) 0),
                    new Bracket((decimal) 50.40,   (decimal) .10),
@@ -338,7 +338,7 @@ namespace west.tax.us.y2009
                    new Bracket((decimal) 730.80,  (decimal) .28),
                    new Bracket((decimal) 1449.20, (decimal) .33),
                    new Bracket((decimal) 3130.80, (decimal) .35)});
-           mWithholdingTables[MaritalStatus.MARRIED] =
+           mWithholdingTables[MaritalStatus.Married] =
                    new TaxRateSchedule(new Bracket[] {
           new Bracket((decimal) 0,    (decimal) 0),
                    new Bracket((decimal) 114.60,  (decimal) .10),
@@ -353,7 +353,7 @@ namespace west.tax.us.y2009
 
            // Each FilingStatusData is placed in the dictionary before its fields are filled in.
            // This is fine because the dictionary holds a reference to the same object.
-           fsd = new FilingStatusData(); mFilingStatusData[FilingStatus.SINGLE] = fsd;
+           fsd = new FilingStatusData(); mFilingStatusData[FilingStatus.Single] = fsd;
            fsd.AmtPhaseoutStart = 112500;
            fsd.FicaWkshtLine10 = 9000;
            fsd.AmtCeiling = 299300;
@@ -376,7 +376,7 @@ namespace west.tax.us.y2009
 
            // FilingStatus keys with no entry here cause a KeyNotFoundException for callers who use
            // the indexer.
-           fsd = new FilingStatusData(); mFilingStatusData[FilingStatus.JOINT] = fsd;
+           fsd = new FilingStatusData(); mFilingStatusData[FilingStatus.MarriedFilingJoint] = fsd;
            fsd.AmtPhaseoutStart = 150000;
            fsd.FicaWkshtLine10 = 12000;
            fsd.AmtCeiling = 433800;
@@ -397,10 +397,9 @@ namespace west.tax.us.y2009
                    new Bracket(209250, (decimal) .33),
                    new Bracket(373650, (decimal) .35)});
 
-           // This entry holds half the JOINT figures, for example the capital loss cap is 1500
-           // against 3000 and the AmtExemption is 35475, even though its key is JOINT_WIDOW. The
-           // figures are listed as they stand.
-           fsd = new FilingStatusData(); mFilingStatusData[FilingStatus.JOINT_WIDOW] = fsd;
+           // Married filing separately: about half the JOINT figures, for example the capital loss
+           // cap is 1500 against 3000 and the AmtExemption is 35475.
+           fsd = new FilingStatusData(); mFilingStatusData[FilingStatus.MarriedFilingSeparate] = fsd;
            fsd.AmtPhaseoutStart = 75000;
            fsd.FicaWkshtLine10 = 9000;
            fsd.AmtCeiling = 216900;
@@ -421,7 +420,7 @@ namespace west.tax.us.y2009
                    new Bracket(104625, (decimal) .33),
                    new Bracket(186825, (decimal) .35)});
 
-           fsd = new FilingStatusData(); mFilingStatusData[FilingStatus.HEAD] = fsd;
+           fsd = new FilingStatusData(); mFilingStatusData[FilingStatus.HeadOfHousehold] = fsd;
            fsd.AmtPhaseoutStart = 112500;
            fsd.FicaWkshtLine10 = 9000;
            fsd.AmtCeiling = 299300;

@@ -47,7 +47,7 @@ namespace west.tax.us.y2009
             Dictionary<Child, support.IChildSettings> childSettings,
             TaxCalculator stateTaxCalculator)
             : // Must always assume the latest tax year if this constructor is used.
-              base(Jurisdiction.Federal, masterTp, payer, settings, childSettings, stateTaxCalculator, 2009)
+              base(Jurisdiction.US, masterTp, payer, settings, childSettings, stateTaxCalculator, 2009)
         {
             // The age cut-off date is set again here so it follows the year passed to the base
             // class.
@@ -61,7 +61,7 @@ namespace west.tax.us.y2009
             Dictionary<Child, support.IChildSettings> childSettings,
             TaxCalculator stateTaxCalculator,
             int year)
-            : base(Jurisdiction.Federal, masterTp, payer, settings, childSettings, stateTaxCalculator, year)
+            : base(Jurisdiction.US, masterTp, payer, settings, childSettings, stateTaxCalculator, year)
         {
             initData();
         }
@@ -223,7 +223,7 @@ namespace west.tax.us.y2009
             // primary's choices.
             if (
                 (settings is MfjTaxSettings) &&
-                (settings.MfjType == support.MfjType.PrimaryOnly))
+                (settings.MfjType == support.MfjType.In))
             {
                 _settings = (settings as MfjTaxSettings).GetPartnerSettings(p as Partner);
             }
@@ -581,12 +581,12 @@ namespace west.tax.us.y2009
 
             // Client preference
             if (
-                (settings.EffectiveDeductionMethod == DeductionMethod.ItemizeIfMore) &&
+                (settings.EffectiveDeductionMethod == DeductionMethod.Automatic) &&
                 (ustp.ItemizedDeduction > ustp.StandardDeduction))
             {
                 itemize = true;
             }
-            else if (settings.EffectiveDeductionMethod == DeductionMethod.Itemize)
+            else if (settings.EffectiveDeductionMethod == DeductionMethod.Itemized)
             {
                 itemize = true;
             }
@@ -641,7 +641,7 @@ namespace west.tax.us.y2009
             f1040.line2 = settings.FilingStatus == FilingStatus.MarriedFilingJoint;
             f1040.line3 = settings.FilingStatus == FilingStatus.MarriedFilingSeparate;
             f1040.line4 = settings.FilingStatus == FilingStatus.HeadOfHousehold;
-            f1040.line5 = settings.FilingStatus == FilingStatus.QualifyingWidow;
+            f1040.line5 = settings.FilingStatus == FilingStatus.SurvivingSpouse;
 
             //
             // Exemptions first, since they are needed to calc AGI.
@@ -818,7 +818,7 @@ namespace west.tax.us.y2009
 
             // Custom values replace every count, and the user's total is returned as given, not
             // the sum of the parts.
-            if (settings.ExemptionCountMethod == ExemptionCountMethod.UseCustomValues)
+            if (settings.ExemptionCountMethod == ExemptionCountMethod.User)
             {
                 ustp.DependentExemptions = settings.UserExemptions.Dependent;
                 ustp.SpecialExemptions = settings.UserExemptions.Special;
@@ -826,7 +826,7 @@ namespace west.tax.us.y2009
                 ustp.SpouseExemptions = settings.UserExemptions.Spouse;
                 exemptions = settings.UserExemptions.Total;
             }
-            else if (settings.ExemptionCountMethod == ExemptionCountMethod.AckGiveQualifiedCountAndSpecialCount)
+            else if (settings.ExemptionCountMethod == ExemptionCountMethod.AutomaticForDependents)
             {
                 // Count up all the exemptions.
                 exemptions += ustp.SpecialExemptions = settings.UserExemptions.Special;
@@ -932,7 +932,7 @@ namespace west.tax.us.y2009
                 {
                     switch (settings.StateSalesTaxDeductionOption)
                     {
-                        case StateSalesTaxDeductionOption.UseGreaterOf:
+                        case StateSalesTaxDeductionOption.Automatic:
                             {
                                 if (calculatedStateSalesTaxes >= payer.CaStateSalesTaxPaid)
                                 {
@@ -946,13 +946,13 @@ namespace west.tax.us.y2009
                                 }
                                 break;
                             }
-                        case StateSalesTaxDeductionOption.UseOneSpecifiedOption:
+                        case StateSalesTaxDeductionOption.Sales:
                             {
                                 taxAmount = payer.CaStateSalesTaxPaid;
                                 schedA.line5b = true;
                                 break;
                             }
-                        case StateSalesTaxDeductionOption.UseStateCalculation:
+                        case StateSalesTaxDeductionOption.Income:
                             {
                                 taxAmount = calculatedStateSalesTaxes;
                                 schedA.line5a = true;
@@ -2833,9 +2833,9 @@ namespace west.tax.us.y2009
             // An explicit setting overrides the age test; any other mode falls back to autoAnswer.
             switch (option)
             {
-                case CreditQualificationMode.AlwaysClaim:
+                case CreditQualificationMode.Qualify:
                     return true;
-                case CreditQualificationMode.NeverClaim:
+                case CreditQualificationMode.Exclude:
                     return false;
                 default:
                     break;
@@ -2857,7 +2857,7 @@ namespace west.tax.us.y2009
 
             // Apart from the auto-with-hardship method, the child tax credit and child care counts
             // are limited to the dependents entered by the user.
-            if (settings.ExemptionCountMethod != ExemptionCountMethod.AutoWithHardship)
+            if (settings.ExemptionCountMethod != ExemptionCountMethod.Automatic)
             {
                 // CCC could be limited by the number of dependents.
                 ustp.CtcCountOverride = Math.Min(
@@ -2870,7 +2870,7 @@ namespace west.tax.us.y2009
             }
             
             // A custom dependent count overrides the computed count only when the two differ.
-            if (settings.ExemptionCountMethod == ExemptionCountMethod.UseCustomValues &&
+            if (settings.ExemptionCountMethod == ExemptionCountMethod.User &&
                 (ustp.QualifiedDependentCount != settings.UserExemptions.Dependent))
             {
                 ustp.DependentCountOverride = settings.UserExemptions.Dependent;
@@ -2957,7 +2957,7 @@ namespace west.tax.us.y2009
 
             TaxRateSchedule wkhSchedule = Data.WithholdingTables[
                 ((isMarriedStatus) ? MaritalStatus.Married :
-                MaritalStatus.Single)];
+                MaritalStatus.Unmarried)];
 
             Bracket b = null;
 
@@ -3021,7 +3021,7 @@ namespace west.tax.us.y2009
                                   FilingStatus.HeadOfHousehold ||
                                   ((IUsTaxSettings)pSettings).FilingStatus ==
                                   FilingStatus.Single)
-                        ? MaritalStatus.Single
+                        ? MaritalStatus.Unmarried
                         : MaritalStatus.Married;
 
                 result.Aeic = Data.AeicFormulas[aeicStatus].GetCredit(taxableWagesPerMonth);

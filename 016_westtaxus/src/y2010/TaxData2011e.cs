@@ -94,7 +94,7 @@ namespace west.tax.us.y2010
 			#region AEIC Setup
 			// Both formulas are all zeros, so any calculation that uses them yields no credit for
 			// either marital status.
-			AeicFormulas[MaritalStatus.Single] = new CreditFormula
+			AeicFormulas[MaritalStatus.Unmarried] = new CreditFormula
 			{
 				PhaseInRate = 0.00m,
 				IncomeBase = 0.00m,
@@ -138,7 +138,7 @@ namespace west.tax.us.y2010
 
 			// Brackets are listed by ascending lower bound, with the first rate applying from
 			// zero. The single table taxes nothing below 175, and the 0.10 rate starts at 175.
-			mWithholdingTables[MaritalStatus.Single] = new TaxRateSchedule(
+			mWithholdingTables[MaritalStatus.Unmarried] = new TaxRateSchedule(
 				new Bracket(0.00m, 0.00m),
 				new Bracket(175.00m, 0.10m),
 				new Bracket(883.00m, 0.15m),

@@ -392,7 +392,7 @@ namespace west.tax.us.y2010
 
 
             // Single
-            FilingStatusData[FilingStatus.Unmarried] = new FilingStatusData
+            FilingStatusData[FilingStatus.Single] = new FilingStatusData
             {
                 StandardDeduction = 5850M,
                 IncomeTaxSchedule = new TaxRateSchedule(new Bracket[]
@@ -419,7 +419,7 @@ namespace west.tax.us.y2010
 
 
             // Married filing jointly 
-            FilingStatusData[FilingStatus.Married] = new FilingStatusData
+            FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData
             {
                 StandardDeduction = 11700M,
                 IncomeTaxSchedule = new TaxRateSchedule(new Bracket[]
@@ -447,7 +447,7 @@ namespace west.tax.us.y2010
 
 
             // Married filing separately 
-            FilingStatusData[FilingStatus.Mfs] = new FilingStatusData
+            FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData
             {
                 StandardDeduction = 5850M,
                 IncomeTaxSchedule = new TaxRateSchedule(new Bracket[]
@@ -475,7 +475,7 @@ namespace west.tax.us.y2010
 
 
             // Head-of-household filing status 
-            FilingStatusData[FilingStatus.Hoh] = new FilingStatusData
+            FilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData
             {
                 StandardDeduction = 8600M,
                 IncomeTaxSchedule = new TaxRateSchedule(new Bracket[]

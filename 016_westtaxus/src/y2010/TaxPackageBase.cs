@@ -32,7 +32,7 @@ namespace west.tax.us.y2010
         /// Each form is registered by name with a null value, so the table lists every form in the
         /// package before any of them exists; creation is left to getForm.
         /// </summary>
-        public TaxPackageBase(int year) : base(Jurisdiction.Federal, year, 2010)
+        public TaxPackageBase(int year) : base(Jurisdiction.US, year, 2010)
         {
             mForms[Form6251.FormName]=null;
             mForms[FormW4.FormName]=null;

@@ -39,7 +39,7 @@ namespace west.tax.us.y2010
 			Dictionary<Child, west.support.IChildSettings> childSettings,
 			west.tax.TaxCalculator stateTaxCalculator)
 			:
-			base(jurisdiction: Jurisdiction.Unknown, masterTp: masterTp, payer: payer, settings: settings, childSettings: childSettings, stateTaxCalculator: stateTaxCalculator, year: 2010)
+			base(juris: Jurisdiction.US, tp: masterTp, payer: payer, settings: settings, childSettings: childSettings, stateTaxCalculator: stateTaxCalculator, year: 2010)
 		{
 			this.initData();
 		}
@@ -54,7 +54,7 @@ namespace west.tax.us.y2010
 			Dictionary<Child, west.support.IChildSettings> childSettings,
 			west.tax.TaxCalculator stateTaxCalculator,
 			int year)
-			: base(Jurisdiction.Unknown, masterTp, payer, settings, childSettings, stateTaxCalculator, year)
+			: base(Jurisdiction.US, masterTp, payer, settings, childSettings, stateTaxCalculator, year)
 		{
 			this.initData();
 		}
@@ -76,7 +76,7 @@ namespace west.tax.us.y2010
 
 
 
-		public override TaxPackage CreateTaxPackage()
+		public override west.tax.TaxPackage CreateTaxPackage()
 		{
 			return new TaxPackage(Year);
 		}
@@ -168,7 +168,7 @@ namespace west.tax.us.y2010
 
 			// Calculate self-employment and fica taxes for each payer if sufficient income
 			this.calculatePayrollAndSeTaxes(p: payer.PrimaryPayer, pseTaxes: ustp.PayrollSeTaxes);
-			if (settings.FilingStatus == FilingStatus.MarriedJointly)
+			if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
 			{
 				this.calculatePayrollAndSeTaxes(p: payer.TaxSpouse, pseTaxes: ustp.SpousePayrollSeTaxes);
 			}
@@ -190,7 +190,7 @@ namespace west.tax.us.y2010
 			// for MFS taxes, there are two taxpayers who may have IncludeSet and IncludeSocialSecurity different,
 			if (settings is MfjTaxSettings)
 			{
-				if (settings.MfjType == west.support.MfjType.Separate)
+				if (settings.MfjType == west.support.MfjType.In)
 				{
 					pSettings = ((west.tax.MfjTaxSettings)settings).GetPartnerSettings(p as Partner);
 				}
@@ -317,7 +317,7 @@ namespace west.tax.us.y2010
 				f.line39aBox2 = true;
 				line39a++;
 			}
-			if (settings.FilingStatus == FilingStatus.MarriedJointly)
+			if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
 			{
 				west.tax.ITaxPayer tpSpouse = payer.TaxSpouse;
 				if (tpSpouse.GetAgeAsOf(evalDate) >= 65)
@@ -516,7 +516,7 @@ namespace west.tax.us.y2010
 		{
 			bool itemize = false;
 
-			if ((settings.EffectiveDeductionMethod == DeductionMethod.BestAmong &&
+			if ((settings.EffectiveDeductionMethod == DeductionMethod.Automatic &&
                 ustp.ItemizedDeduction > ustp.StandardDeduction) || settings.EffectiveDeductionMethod == DeductionMethod.Itemized)
 			{
 				itemize = true;
@@ -541,10 +541,10 @@ namespace west.tax.us.y2010
 
 			// Filing Status
 			f.line1 = settings.FilingStatus == FilingStatus.Single;
-			f.line2 = settings.FilingStatus == FilingStatus.MarriedJointly;
-			f.line3 = settings.FilingStatus == FilingStatus.MarriedSeparately;
-			f.line4 = settings.FilingStatus == FilingStatus.HeadOfHouseHold;
-			f.line5 = settings.FilingStatus == FilingStatus.QualifyingWidow;
+			f.line2 = settings.FilingStatus == FilingStatus.MarriedFilingJoint;
+			f.line3 = settings.FilingStatus == FilingStatus.MarriedFilingSeparate;
+			f.line4 = settings.FilingStatus == FilingStatus.HeadOfHousehold;
+			f.line5 = settings.FilingStatus == FilingStatus.SurvivingSpouse;
 
 			// Exemptions
 			f.line6c4 = ustp.EffectiveCtcCount;
@@ -647,7 +647,7 @@ namespace west.tax.us.y2010
 		protected int calculateNumberOfExemptions()
 		{
 			int numExemptions = 0;
-			if (settings.ExemptionCountMethod == ExemptionCountMethod.UserCountsAll)
+			if (settings.ExemptionCountMethod == ExemptionCountMethod.User)
 			{
 				// automatically use test exemption sheet values
 				ustp.DependentExemptions = settings.UserExemptions.Dependent;
@@ -656,7 +656,7 @@ namespace west.tax.us.y2010
 				ustp.SpouseExemptions = settings.UserExemptions.Spouse;
 				numExemptions = settings.UserExemptions.Total;
 			}
-			else if (settings.ExemptionCountMethod == ExemptionCountMethod.UserCountsDependents)
+			else if (settings.ExemptionCountMethod == ExemptionCountMethod.AutomaticForDependents)
 			{
 				numExemptions +=
 					ustp.SpecialExemptions = settings.UserExemptions.Special;
@@ -667,12 +667,12 @@ namespace west.tax.us.y2010
 				numExemptions +=
 					ustp.DependentExemptions = ustp.EffectiveDependentCount;
 			}
-			else   // ExemptionCountMethod.Computed
+			else   // ExemptionCountMethod.Automatic
 			{
 				numExemptions++;
 				ustp.PersonalExemptions = 1;
 
-				if (settings.FilingStatus == FilingStatus.MarriedJointly)
+				if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
 				{
 					ustp.SpouseExemptions = 1;
 					numExemptions++;
@@ -734,7 +734,7 @@ namespace west.tax.us.y2010
 
 					// For a non-joint return, this payer's own share of state liability is used
 					// when the state package has it. Otherwise the total liability is used.
-					if (settings.FilingStatus != FilingStatus.MarriedJointly &&
+					if (settings.FilingStatus != FilingStatus.MarriedFilingJoint &&
 					   this.StateTaxPackage.PayerLiability.ContainsKey(spouseId))
 					{
 						line5 = this.StateTaxPackage.PayerLiability[spouseId];
@@ -754,7 +754,7 @@ namespace west.tax.us.y2010
 						// the user can choose to use given sales tax or income taxes on SchedA
 						switch (this.settings.StateSalesTaxDeductionOption)
 						{
-							case StateSalesTaxDeductionOption.Maximum:
+							case StateSalesTaxDeductionOption.Automatic:
 								if (stateLiability >= this.payer.CaStateSalesTaxPaid)
 								{
 									line5 = stateLiability;
@@ -768,12 +768,12 @@ namespace west.tax.us.y2010
 
 								break;
 
-							case StateSalesTaxDeductionOption.DeductSaleTaxFromTable:
+							case StateSalesTaxDeductionOption.Sales:
 								line5 = this.payer.CaStateSalesTaxPaid;
 								sa.line5b = true;
 								break;
 
-							case StateSalesTaxDeductionOption.DeductAllIncomeTax:
+							case StateSalesTaxDeductionOption.Income:
 								line5 = stateLiability;
 								sa.line5a = true;
 								break;
@@ -896,7 +896,7 @@ namespace west.tax.us.y2010
 
 
 				// Calculate the maximum taxable benefit
-				if (settings.FilingStatus == FilingStatus.MarriedSeparately && payer.LivedWithSpouse)
+				if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && payer.LivedWithSpouse)
 				{
 					// Married filing separately while living with the spouse: 85% of line 7, with
 					// no base amount.
@@ -1291,7 +1291,7 @@ namespace west.tax.us.y2010
 			// Each started step of AGI over the limit adds 2%: 2,500 per step, or 1,250 when
 			// married filing separately. Example: with AGI 3,000 over the limit,
 			// Ceiling(3000/2500) = 2 steps, so factor = 0.04.
-			decimal factor = Math.Ceiling((ustp.Agi - x) / ((settings.FilingStatus == FilingStatus.MarriedSeparately) ? 1250 : incr)) * 0.02M;
+			decimal factor = Math.Ceiling((ustp.Agi - x) / ((settings.FilingStatus == FilingStatus.MarriedFilingSeparate) ? 1250 : incr)) * 0.02M;
 
 			decimal temp = 0M;
 			// temp is 0, so phaseOutAmt is always 0 and the Max below always returns point
@@ -1430,7 +1430,7 @@ namespace west.tax.us.y2010
 
 			f6251.line28 = f6251.SumRangeDec(Form6251.L1, Form6251.L27);
 
-			if (settings.FilingStatus == FilingStatus.MarriedSeparately)
+			if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
 			{
 				if (f6251.line28 > fsd.AmtCeiling)
 				{
@@ -1495,7 +1495,7 @@ namespace west.tax.us.y2010
 			{
 				decimal amt1 = 0M;
 				decimal amt2 = 0M;
-				if (settings.FilingStatus == FilingStatus.MarriedSeparately)
+				if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
 				{
 					amt1 = 87500M;
 					amt2 = 1750M;
@@ -1570,7 +1570,7 @@ namespace west.tax.us.y2010
 
 			decimal amt1 = 0M;
 			decimal amt2 = 0M;
-			if (settings.FilingStatus == FilingStatus.MarriedSeparately)
+			if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
 			{
 				amt1 = 87500M;
 				amt2 = 1750M;
@@ -1652,7 +1652,7 @@ namespace west.tax.us.y2010
 
 			// Married filing separately while living with the spouse gets no credit, and the form
 			// is cleared.
-			if (settings.FilingStatus == FilingStatus.MarriedSeparately &&
+			if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate &&
 				this.payer.LivedWithSpouse)
 			{
 				f.Clear();
@@ -1729,7 +1729,7 @@ namespace west.tax.us.y2010
 
 			f.line4 = this.payer.PrimaryPayer.EarnedIncome;
 
-			if (settings.FilingStatus == FilingStatus.MarriedJointly)
+			if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
 			{
 				f.line5 = this.payer.TaxSpouse.EarnedIncome;
 			}
@@ -2085,7 +2085,7 @@ namespace west.tax.us.y2010
 			qual.line1_2 = true;
 
 			// State c
-			if (settings.FilingStatus == FilingStatus.MarriedSeparately)
+			if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
 			{
 				qual.line1_3 = true;
 				return line65;
@@ -2154,7 +2154,7 @@ namespace west.tax.us.y2010
 				// state C
 				if (line4c1Age >= 25 && line4c1Age < 65)
 				{
-					if (settings.FilingStatus == FilingStatus.MarriedJointly)
+					if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
 					{
 						int line4c2Age = payer.TaxSpouse.GetAgeAsOf(this.mLastDayOfTaxYear);
 
@@ -2189,7 +2189,7 @@ namespace west.tax.us.y2010
 
 
 				// state e
-				if (settings.FilingStatus == FilingStatus.MarriedJointly)
+				if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
 				{
 					qual.line4_5 = true;
 					qual.line4_6 = false;     // filing jointly
@@ -2394,7 +2394,7 @@ namespace west.tax.us.y2010
 		protected virtual decimal getEicPhaseOutIncrease(FilingStatus fs)
 		{
 			decimal increase = 0M;
-			if (fs == FilingStatus.MarriedJointly)
+			if (fs == FilingStatus.MarriedFilingJoint)
 				increase = 5000M;
 			return increase;
 		}
@@ -2469,10 +2469,10 @@ namespace west.tax.us.y2010
 		{
 			switch (option)
 			{
-				case tax.CreditQualificationMode.On:
+				case tax.CreditQualificationMode.Qualify:
 					return true;
 
-				case tax.CreditQualificationMode.Off:
+				case tax.CreditQualificationMode.Exclude:
 					return false;
 			}
 			return autoAnswer;
@@ -2485,7 +2485,7 @@ namespace west.tax.us.y2010
 			// counts are computed.
 			this.ustp.CtcCountOverride = -1;
 			this.ustp.DependentCountOverride = -1;
-			if (this.settings.ExemptionCountMethod != ExemptionCountMethod.Computed)
+			if (this.settings.ExemptionCountMethod != ExemptionCountMethod.Automatic)
 			{
 				// User-entered child tax credit and child-care counts cannot exceed the user's
 				// dependent count.
@@ -2496,7 +2496,7 @@ namespace west.tax.us.y2010
 
 			// The dependent override is only set when the user's count differs from the computed
 			// count.
-			if (this.settings.ExemptionCountMethod == ExemptionCountMethod.UserCountsAll &&
+			if (this.settings.ExemptionCountMethod == ExemptionCountMethod.User &&
 				this.ustp.QualifiedDependentCount != settings.UserExemptions.Dependent)
 			{
 				ustp.DependentCountOverride = settings.UserExemptions.Dependent;
@@ -2527,7 +2527,7 @@ namespace west.tax.us.y2010
 				decimal income = 75000M;
 				decimal phaseOut = 0.0200M;
 
-				if (this.ustp.FilingStatus == FilingStatus.MarriedJointly)
+				if (this.ustp.FilingStatus == FilingStatus.MarriedFilingJoint)
 				{
 					amount = 800M;
 					income = 150000M;
@@ -2587,7 +2587,7 @@ namespace west.tax.us.y2010
 
 
 			// call widhholding tax table function
-			TaxRateSchedule taxTable = mTaxData.WithholdingTables[persFilingAsMarried ? MaritalStatus.Married : MaritalStatus.Single];
+			TaxRateSchedule taxTable = mTaxData.WithholdingTables[persFilingAsMarried ? MaritalStatus.Married : MaritalStatus.Unmarried];
 
 			Bracket bracket = null;
 			details.Aeic = decimal.Zero;
@@ -2642,9 +2642,9 @@ namespace west.tax.us.y2010
 			if (((IUsTaxSettings)pSettings).IncludeAeic && ((west.tax.us.y2010.TaxPackage)fedTaxPkg).EIC > decimal.Zero && Year < 2011)
 			{
 				// determine tax status first
-				MaritalStatus taxStatus = (((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.HeadOfHouseHold ||
+				MaritalStatus taxStatus = (((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.HeadOfHousehold ||
 					((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.Single) ?
-					MaritalStatus.Single : MaritalStatus.Married;
+					MaritalStatus.Unmarried : MaritalStatus.Married;
 
 
 				// get or calculate aeic

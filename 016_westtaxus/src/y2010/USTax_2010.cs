@@ -408,7 +408,7 @@ namespace west.tax.us.y2010 {
             singleAeic.IncomeBase = 747;
             singleAeic.PhaseOutRate = .09588M;
             singleAeic.StartPhaseOut = 1370;
-            AeicFormulas[MaritalStatus.Single] = singleAeic;
+            AeicFormulas[MaritalStatus.Unmarried] = singleAeic;
 
             // Married
             CreditFormula marriedAeic = new CreditFormula();
@@ -443,7 +443,7 @@ namespace west.tax.us.y2010 {
             mWhAllowance = 304.17M;
 
             // Single
-            mWithholdingTables[MaritalStatus.Single] = new TaxRateSchedule(new Bracket[] { // 2010
+            mWithholdingTables[MaritalStatus.Unmarried] = new TaxRateSchedule(new Bracket[] { // 2010
 
                 new Bracket(0, 0),
                 new Bracket(504, .1M),
@@ -524,7 +524,7 @@ namespace west.tax.us.y2010 {
                 new Bracket(209250, .33M),
                 new Bracket(373650, .35M)
             });
-            FilingStatusData[FilingStatus.MarriedJoint] = fs;
+            FilingStatusData[FilingStatus.MarriedFilingJoint] = fs;
 
             // Married Filing Separate
             fs = new FilingStatusData(); // 2010
@@ -550,7 +550,7 @@ namespace west.tax.us.y2010 {
                 new Bracket(104625, .33M),
                 new Bracket(186825, .35M)
             });
-            FilingStatusData[FilingStatus.MarriedSeparate] = fs;
+            FilingStatusData[FilingStatus.MarriedFilingSeparate] = fs;
 
             // Head of Household
             fs = new FilingStatusData(); // 2010
@@ -575,7 +575,7 @@ namespace west.tax.us.y2010 {
                 new Bracket(190550, .33M),
                 new Bracket(373650, .35M)
             });
-            FilingStatusData[FilingStatus.HeadOfHouseHold] = fs;
+            FilingStatusData[FilingStatus.HeadOfHousehold] = fs;
         } // TaxData
 
         /// <summary>

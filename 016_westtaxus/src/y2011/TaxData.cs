@@ -446,7 +446,7 @@ namespace west.tax.us.y2011
 			aeicFormulaSingle.IncomeBase = 0.0m;
 			aeicFormulaSingle.PhaseOutRate = 0.0m;
 			aeicFormulaSingle.StartPhaseOut = 0.0m;
-			AeicFormulas[MaritalStatus.Single] = aeicFormulaSingle;
+			AeicFormulas[MaritalStatus.Unmarried] = aeicFormulaSingle;
 
 			CreditFormula aeicFormulaMarried = new CreditFormula();
 			aeicFormulaMarried.PhaseInRate = 0.0m;
@@ -481,7 +481,7 @@ namespace west.tax.us.y2011
 
 			// Withholding brackets are keyed by MaritalStatus, not FilingStatus, so only Single
 			// and Married exist. Thresholds must ascend, and the first bracket has a zero rate.
-			mWithholdingTables[MaritalStatus.Single] = new TaxRateSchedule(
+			mWithholdingTables[MaritalStatus.Unmarried] = new TaxRateSchedule(
 				new Bracket[]
 				{
 					new Bracket(0.0m, 0.00m),
@@ -558,7 +558,7 @@ namespace west.tax.us.y2011
 					new Bracket(212300.0m, 0.33m),
 					new Bracket(379150.0m, 0.35m) });
 
-			FilingStatusData[FilingStatus.Married] = mData;
+			FilingStatusData[FilingStatus.MarriedFilingJoint] = mData;
 
 			// Several limits here are half of the Married values. The capital loss cap is 1500
 			// against 3000, and the top bracket starts at 189575, half of 379150.
@@ -585,7 +585,7 @@ namespace west.tax.us.y2011
 					new Bracket(106150.0m, 0.33m),
 					new Bracket(189575.0m, 0.35m) });
 
-			FilingStatusData[FilingStatus.MarriedFilingSeparately] = mSepData;
+			FilingStatusData[FilingStatus.MarriedFilingSeparate] = mSepData;
 
 			// Identical to Single except for the standard deduction and the bracket thresholds.
 			FilingStatusData hoData = new FilingStatusData();

@@ -3,7 +3,6 @@ namespace west.tax.us.y2011
 	#region Using Directives
 
     using System.Collections.Generic;
-    using west.tax.ui;
     using System;
     using west.util;
     using LitJson;
@@ -101,14 +100,14 @@ namespace west.tax.us.y2011
 			formSingle.IncomeBase = 0.0m;
 			formSingle.PhaseOutRate = 0.0m;
 			formSingle.StartPhaseOut = 0.0m;
-			this.AeicFormulas[MaritalStatus.single] = formSingle;
+			this.AeicFormulas[MaritalStatus.Unmarried] = formSingle;
 
 			CreditFormula formMarried = new CreditFormula();
 			formMarried.PhaseInRate = 0.0m;
 			formMarried.IncomeBase = 0.0m;
 			formMarried.PhaseOutRate = 0.0m;
 			formMarried.StartPhaseOut = 0.0m;
-			this.AeicFormulas[MaritalStatus.married] = formMarried;
+			this.AeicFormulas[MaritalStatus.Married] = formMarried;
 
 			// The first bracket starts at 0.35 and each 2000 step lowers the rate by one point,
 			// down to 0.20 from 43000 up. For example, an income of 20000 falls in the 19000
@@ -139,7 +138,7 @@ namespace west.tax.us.y2011
 
 			// Each schedule must list its brackets in ascending order of threshold, beginning at
 			// zero.
-			this.mWithholdingTables[MaritalStatus.single] =
+			this.mWithholdingTables[MaritalStatus.Unmarried] =
 				new TaxRateSchedule(
 					new[]
 					{
@@ -151,7 +150,7 @@ namespace west.tax.us.y2011
 						new Bracket(15067, 0.33m), 
 						new Bracket(32542, 0.35m)
 					});
-			this.mWithholdingTables[MaritalStatus.married] =
+			this.mWithholdingTables[MaritalStatus.Married] =
 				new TaxRateSchedule(
 				new[]
 					{
@@ -193,7 +192,7 @@ namespace west.tax.us.y2011
 					});
 			// A FilingStatus that is never stored here has no entry, so a dictionary indexer
 			// lookup for it throws KeyNotFoundException.
-			this.FilingStatusData[FilingStatus.single] = fs0;
+			this.FilingStatusData[FilingStatus.Single] = fs0;
 
 			FilingStatusData fs1 = new FilingStatusData();
 			fs1.AmtPhaseoutStart = 150000;
@@ -218,7 +217,7 @@ namespace west.tax.us.y2011
 						new Bracket(217450.0m, .33m), 
 						new Bracket(388350.0m, .35m),
 					});
-			this.FilingStatusData[FilingStatus.married] = fs1;
+			this.FilingStatusData[FilingStatus.MarriedFilingJoint] = fs1;
 
 			FilingStatusData fs2 = new FilingStatusData();
 			fs2.AmtPhaseoutStart = 75000;
@@ -247,7 +246,7 @@ namespace west.tax.us.y2011
 						new Bracket(108725.0m, .33m), 
 						new Bracket(194175.0m, .35m),
 					});
-			this.FilingStatusData[FilingStatus.survivingSpouse] = fs2;
+			this.FilingStatusData[FilingStatus.MarriedFilingSeparate] = fs2;
 
 			// Head of household uses the same minimum tax, credit phase-out and worksheet figures
 			// as single, but has its own standard deduction and wider brackets.
@@ -274,7 +273,7 @@ namespace west.tax.us.y2011
 						new Bracket(198050.0m, .33m), 
 						new Bracket(388350.0m, .35m),
 					});
-			this.FilingStatusData[FilingStatus.headOfHousehold] = fs3;
+			this.FilingStatusData[FilingStatus.HeadOfHousehold] = fs3;
 		}
 		#endregion
 

@@ -186,7 +186,7 @@ namespace west.tax.us.y2011 {
                 StartPhaseOut = 0.00m,
             };
 
-            mAeicFormulas[MaritalStatus.Single] = new CreditFormula
+            mAeicFormulas[MaritalStatus.Unmarried] = new CreditFormula
             {
                 PhaseInRate = 0.000m,
                 IncomeBase = 0.00m,
@@ -230,7 +230,7 @@ namespace west.tax.us.y2011 {
 
             // Single starts taxing at a higher threshold than Married here, so the two tables are
             // not interchangeable.
-            mWithholdingTables[MaritalStatus.Single] = new TaxRateSchedule(
+            mWithholdingTables[MaritalStatus.Unmarried] = new TaxRateSchedule(
                 new Bracket( 0.00m, 0.00m),
                 new Bracket( 693.225m, 0.10m),
                 new Bracket(2182.375m, 0.15m),
@@ -269,7 +269,7 @@ namespace west.tax.us.y2011 {
            };
             // Set through the FilingStatusData property, which returns the same dictionary as
             // mFilingStatusData, so the effect is the same as the Single entry above.
-            FilingStatusData[FilingStatus.MarriedFilingJointly] = new FilingStatusData
+            FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData
             {
                 AmtPhaseoutStart=150000.00M,
                 FicaWkshtLine10=12000.00M,
@@ -297,7 +297,7 @@ namespace west.tax.us.y2011 {
 
             // Most amounts are half the MarriedFilingJointly values, for example CapitalLossCap
             // 1500 and AmtExemption 39492.0025.
-            FilingStatusData[FilingStatus.MarriedFilingSeparately] = new FilingStatusData
+            FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData
             {
                 AmtPhaseoutStart=75000.00M, 
                 FicaWkshtLine10=9000.00M, 

@@ -80,7 +80,7 @@ namespace west.tax.us.y2011
 
             // calculate payroll taxes of partners
             calculatePayrollAndSeTaxes(payer.PrimaryPayer, ustp.PayrollSeTaxes);
-            if (settings.FilingStatus == FilingStatus.MarriedJoint)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 calculatePayrollAndSeTaxes(payer.TaxSpouse, ustp.SpousePayrollSeTaxes);
             }
@@ -107,7 +107,7 @@ namespace west.tax.us.y2011
             // For married-and-married joint settings, each partner's own settings drive inclusion
             // flags and filing status.
             if( this.settings is MfjTaxSettings && 
-                this.settings.MfjType==MfjType.MM )
+                this.settings.MfjType==MfjType.In )
             {
                 sse = ((MfjTaxSettings)this.settings).GetPartnerSettings( p as Partner );
             }
@@ -270,7 +270,7 @@ namespace west.tax.us.y2011
                 F1040.line39aBox2 = true;
                 ++exemptions;
             }
-            if (settings.FilingStatus == FilingStatus.MarriedJoint)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 ITaxPayer spouse = payer.TaxSpouse;
                 if (spouse.GetAgeAsOf(dateToCheckAge) >= 65)
@@ -413,7 +413,7 @@ namespace west.tax.us.y2011
             F1040.line51 = settings.IncludeCtc ? calcCtc() : 0;
             F1040.line52 = 0;
             F1040.line53 = 0;
-            F1040.line54 = F1040.SumRangeDec(Form1040.L47, Form1040.L53, includeStart: true);
+            F1040.line54 = F1040.SumRangeDec(Form1040.L47, Form1040.L53, true);
 
             // Section 18: subtotal
             F1040.line55 = this.NotLessThanZero( F1040.line46 - F1040.line54 );
@@ -446,7 +446,7 @@ namespace west.tax.us.y2011
             F1040.line70 = 0;
             F1040.line71 = 0;
             F1040.line72 = F1040.SumDec( Form1040.L62, Form1040.L63, Form1040.L64a ) +
-                F1040.SumRangeDec( Form1040.L65, Form1040.L71, includeStart: true );
+                F1040.SumRangeDec( Form1040.L65, Form1040.L71, true );
             F1040.line73 = 0;
             F1040.line74a = 0;
             F1040.line75 = 0;
@@ -459,7 +459,7 @@ namespace west.tax.us.y2011
             bool r = false;
             // Itemize when the user chose itemizing, or when recommending and itemized deductions
             // exceed the standard amount. Ties go to standard.
-            if ((this.settings.EffectiveDeductionMethod == DeductionMethod.Recommend &&
+            if ((this.settings.EffectiveDeductionMethod == DeductionMethod.Automatic &&
                 this.ustp.ItemizedDeduction > this.ustp.StandardDeduction) ||
                 this.settings.EffectiveDeductionMethod == DeductionMethod.Itemized)
             {
@@ -481,10 +481,10 @@ namespace west.tax.us.y2011
             
             // header chkboxes
             F1040.line1 = ( settings.FilingStatus == FilingStatus.Single);
-            F1040.line2 = ( settings.FilingStatus == FilingStatus.MarriedJoint);
-            F1040.line3 = ( settings.FilingStatus == FilingStatus.MarriedSeperate);
+            F1040.line2 = ( settings.FilingStatus == FilingStatus.MarriedFilingJoint);
+            F1040.line3 = ( settings.FilingStatus == FilingStatus.MarriedFilingSeparate);
             F1040.line4 = ( settings.FilingStatus == FilingStatus.HeadOfHousehold);
-            F1040.line5 = ( settings.FilingStatus == FilingStatus.QualifiedWidower);
+            F1040.line5 = ( settings.FilingStatus == FilingStatus.SurvivingSpouse);
             
             // first & last name, ssn
             // (print from profile)
@@ -596,7 +596,7 @@ namespace west.tax.us.y2011
             int total = 0;
 
             // count personal exemptions
-            if (settings.ExemptionCountMethod == ExemptionCountMethod.ManualCount)
+            if (settings.ExemptionCountMethod == ExemptionCountMethod.User)
             {
                 ustp.DependentExemptions = settings.UserExemptions.Dependent;
                 ustp.SpecialExemptions = settings.UserExemptions.Special;
@@ -604,7 +604,7 @@ namespace west.tax.us.y2011
                 ustp.SpouseExemptions = settings.UserExemptions.Spouse;
                 total = settings.UserExemptions.Total;
             }
-            else if (settings.ExemptionCountMethod == ExemptionCountMethod.RecommendCount)
+            else if (settings.ExemptionCountMethod == ExemptionCountMethod.AutomaticForDependents)
             {
                 total += ustp.SpecialExemptions = settings.UserExemptions.Special;
                 total += ustp.PersonalExemptions = settings.UserExemptions.Personal;
@@ -615,7 +615,7 @@ namespace west.tax.us.y2011
             {
                 ++total; // personal exemption
                 ustp.PersonalExemptions = 1;
-                if (settings.FilingStatus == FilingStatus.MarriedJoint)
+                if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
                 {
                     ustp.SpouseExemptions = 1;
                     ++total;
@@ -664,7 +664,7 @@ namespace west.tax.us.y2011
                 string id = ((ObjId)mPayer).Id;
                 // Outside joint filing, the payer's own state liability is used when present, and
                 // the total otherwise.
-                if (settings.FilingStatus != FilingStatus.MarriedJoint &&
+                if (settings.FilingStatus != FilingStatus.MarriedFilingJoint &&
                     StateTaxPackage.PayerLiability.ContainsKey(id))
                 {
                     stateSalesIncomeTax = StateTaxPackage.PayerLiability[id];
@@ -682,7 +682,7 @@ namespace west.tax.us.y2011
                 {
                     switch (settings.StateSalesTaxDeductionOption)
                     {
-                        case StateSalesTaxDeductionOption.Recommended:
+                        case StateSalesTaxDeductionOption.Automatic:
                             if (stateIncomeTax >= payer.CaStateSalesTaxPaid)
                             {
                                 stateSalesIncomeTax = stateIncomeTax;
@@ -694,11 +694,11 @@ namespace west.tax.us.y2011
                                 SchedA.line5b = true;
                             }
                             break;
-                        case StateSalesTaxDeductionOption.SalesTaxTable:
+                        case StateSalesTaxDeductionOption.Sales:
                             stateSalesIncomeTax = payer.CaStateSalesTaxPaid;
                             SchedA.line5b = true;
                             break;
-                        case StateSalesTaxDeductionOption.StateIncomeTax:
+                        case StateSalesTaxDeductionOption.Income:
                             stateSalesIncomeTax = stateIncomeTax;
                             SchedA.line5a = true;
                             break;
@@ -796,7 +796,7 @@ namespace west.tax.us.y2011
                 FilingStatusData fsData = mTaxData.FilingStatusData[settings.FilingStatus];
 
                 // married filing separately and lived with spouse
-                if (settings.FilingStatus == FilingStatus.MarriedSeperate && payer.LivedWithSpouse)
+                if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && payer.LivedWithSpouse)
                 {
                     Ws.line16 = Ws.line7 * 0.8500M;
                 }
@@ -1102,7 +1102,7 @@ namespace west.tax.us.y2011
             // separately, with partial steps rounded up. For example, 6000 over the start gives 3
             // steps, which is 6%.
             appliedPhaseOut = Math.Ceiling((ustp.Agi - base1) / 
-                (settings.FilingStatus==FilingStatus.MarriedSeperate ? 1250M : 2500.0M)) * .02M;
+                (settings.FilingStatus==FilingStatus.MarriedFilingSeparate ? 1250M : 2500.0M)) * .02M;
             decimal percentToUse;
             percentToUse = 0;
             decimal superBruce =
@@ -1226,7 +1226,7 @@ namespace west.tax.us.y2011
             F6251.line28 = F6251.SumRangeDec(Form6251.L1, Form6251.L27);
 
             // Check line 28 for max. addition
-            if(settings.FilingStatus==FilingStatus.MarriedSeperate &&
+            if(settings.FilingStatus==FilingStatus.MarriedFilingSeparate &&
                 F6251.line28 > fsData.AmtCeiling)
             {
                 // For married filing separately above the ceiling, line 28 is increased by a
@@ -1278,7 +1278,7 @@ namespace west.tax.us.y2011
                 decimal parlay = 0;
                 decimal magna = 0;
                 #region Determine tier thresholds
-                if (settings.FilingStatus == FilingStatus.MarriedSeperate)
+                if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
                 {
                     parlay = 87500;
                     magna = 1750;
@@ -1345,7 +1345,7 @@ namespace west.tax.us.y2011
 
             decimal parlay = 0, magna = 0;
             #region Determine tier thresholds
-            if (settings.FilingStatus == FilingStatus.MarriedSeperate)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
             {
                 parlay = 87500;
                 magna = 1750;
@@ -1421,7 +1421,7 @@ namespace west.tax.us.y2011
             Form1040 F1040 = ustp.F1040;
             // Married filing separately while living with the spouse gets no credit. The form is
             // cleared so no stale lines remain.
-            if (settings.FilingStatus == FilingStatus.MarriedSeperate && payer.LivedWithSpouse)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && payer.LivedWithSpouse)
             {
                 F2441.Clear();
                 return 0;
@@ -1488,7 +1488,7 @@ namespace west.tax.us.y2011
             // Negative earned income is floored at zero. If it is zero, line 6 is zero and no
             // credit follows.
             F2441.line4 = Math.Max(0, payer.PrimaryPayer.EarnedIncome);
-            if (settings.FilingStatus == FilingStatus.MarriedJoint)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 F2441.line5 = Math.Max(0, payer.TaxSpouse.EarnedIncome);
             }
@@ -1558,7 +1558,7 @@ namespace west.tax.us.y2011
                 Ws.line7 = F1040.line46;
                 // The credit is limited to tax left after lines 47–50. Line 48 must already hold
                 // the child care credit when this runs.
-                Ws.line8 = F1040.SumRangeDec(Form1040.L47, Form1040.L50, includeStart: true);
+                Ws.line8 = F1040.SumRangeDec(Form1040.L47, Form1040.L50, true);
                 // When tax and earlier credits match to the dollar, there is no tax left to offset
                 // and the credit is zero.
                 if (Math.Round(Ws.line7) == Math.Round(Ws.line8))
@@ -1773,7 +1773,7 @@ namespace west.tax.us.y2011
             Ws.line1_2 = true;
             // Married filing separately cannot claim the credit, so it returns 0 after marking the
             // box.
-            if (settings.FilingStatus == FilingStatus.MarriedSeperate)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
             {
 
                 Ws.line1_3 = true;
@@ -1826,7 +1826,7 @@ namespace west.tax.us.y2011
                 if (tAge >= 25 && tAge < 65)
                 {
                     // test spouse age as well when filing jointly
-                    if (settings.FilingStatus == FilingStatus.MarriedJoint)
+                    if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
                     {
                         int spouseAge = payer.TaxSpouse.GetAgeAsOf(mLastDayOfTaxYear);
                         if (spouseAge >= 25 && spouseAge < 65)
@@ -1853,7 +1853,7 @@ namespace west.tax.us.y2011
                     return returnVar; // also used by 8812
                 }
                 Ws.line4_4 = true;
-                if (settings.FilingStatus == FilingStatus.MarriedJoint)
+                if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
                 {
                     Ws.line4_5 = true;
                     Ws.line4_6 = false;
@@ -1995,7 +1995,7 @@ namespace west.tax.us.y2011
         {
             decimal returnVar;
             returnVar = 0; // default
-            if (fs == FilingStatus.MarriedJoint)
+            if (fs == FilingStatus.MarriedFilingJoint)
                 returnVar = 5000;
             return returnVar;
         }
@@ -2050,9 +2050,9 @@ namespace west.tax.us.y2011
         {
             switch (option)
             {
-                case CreditQualificationMode.Enabled:
+                case CreditQualificationMode.Qualify:
                     return true;
-                case CreditQualificationMode.Disabled:
+                case CreditQualificationMode.Exclude:
                     return false;
                 case CreditQualificationMode.Auto:
                     return autoAnswer;
@@ -2070,7 +2070,7 @@ namespace west.tax.us.y2011
             ustp.DependentCountOverride = -1;
             // User counts override credit counts unless settings are to be ignored. Child and care
             // counts are capped at the user's dependent count.
-            if (settings.ExemptionCountMethod != ExemptionCountMethod.RecommendIgnoreSettings)
+            if (settings.ExemptionCountMethod != ExemptionCountMethod.Automatic)
             {
                 ustp.CtcCountOverride = Math.Min(settings.UserExemptions.Dependent, settings.UserExemptions.CtcKids);
                 ustp.CccCountOverride = Math.Min(settings.UserExemptions.Dependent, settings.UserExemptions.CccKids);
@@ -2078,7 +2078,7 @@ namespace west.tax.us.y2011
             }
 
             // step 2: a manual dependent count overrides the qualified count
-            if (settings.ExemptionCountMethod == ExemptionCountMethod.ManualCount &&
+            if (settings.ExemptionCountMethod == ExemptionCountMethod.User &&
                 ustp.QualifiedDependentCount != settings.UserExemptions.Dependent)
             {
                 ustp.DependentCountOverride = settings.UserExemptions.Dependent;
@@ -2102,7 +2102,7 @@ namespace west.tax.us.y2011
             // target of 550.
             decimal target = Math.Max((targetAnnualIncomeTax + ((TaxPackage)(object)fedTaxPkg).EIC) / 12, 0);
             TaxRateSchedule table = 
-                mTaxData.WithholdingTables[isMarried ? MaritalStatus.Married : MaritalStatus.Single];
+                mTaxData.WithholdingTables[isMarried ? MaritalStatus.Married : MaritalStatus.Unmarried];
 
             Bracket bracket = null;
             details.Aeic = 0;
@@ -2144,7 +2144,7 @@ namespace west.tax.us.y2011
             {
                 // Head of household and single use the single advance-credit formula. Every other
                 // status uses the married one.
-                MaritalStatus filingStatus = ((IUsTaxSettings)((object)pSettings)).FilingStatus == FilingStatus.HeadOfHousehold || ((IUsTaxSettings)((object)pSettings)).FilingStatus == FilingStatus.Single ? MaritalStatus.Single : MaritalStatus.Married;
+                MaritalStatus filingStatus = ((IUsTaxSettings)((object)pSettings)).FilingStatus == FilingStatus.HeadOfHousehold || ((IUsTaxSettings)((object)pSettings)).FilingStatus == FilingStatus.Single ? MaritalStatus.Unmarried : MaritalStatus.Married;
                 details.Aeic = mTaxData.AeicFormulas[filingStatus].GetCredit(monthlyIncome);
             }
             else

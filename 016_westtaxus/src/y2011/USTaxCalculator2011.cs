@@ -8,7 +8,7 @@ namespace west.tax.us.y2011
     /// <summary>
     /// The attribute ties this class to the United States and the year 2011.
     /// </summary>
-    [TaxCalculator(Jurisdiction.United_States, 2011)]
+    [TaxCalculator(Jurisdiction.US, 2011)]
     public class USTaxCalculator2011 : USTaxCalculator<TaxData>
     {
 		/// <summary>

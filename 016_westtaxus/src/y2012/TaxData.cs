@@ -121,7 +121,7 @@ namespace west.tax.us.y2012
                 EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>()
                 {
                     { MaritalStatus.Unmarried,  45060.0M },
-                    { MaritalStatus.MarriedJointly, 50270.0M }
+                    { MaritalStatus.Married, 50270.0M }
                 }
             };
 
@@ -133,7 +133,7 @@ namespace west.tax.us.y2012
                 EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>()
                 {
                     { MaritalStatus.Unmarried,  41952.0M },
-                    { MaritalStatus.MarriedJointly, 47162.0M }
+                    { MaritalStatus.Married, 47162.0M }
                 }
             };
 
@@ -145,7 +145,7 @@ namespace west.tax.us.y2012
                 EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>()
                 {
                     { MaritalStatus.Unmarried, 36920.0M },
-                    { MaritalStatus.MarriedJointly, 42130.0M }
+                    { MaritalStatus.Married, 42130.0M }
                 }
             };
 
@@ -157,7 +157,7 @@ namespace west.tax.us.y2012
                 EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>()
                 {
                     { MaritalStatus.Unmarried, 13980.0M },
-                    { MaritalStatus.MarriedJointly, 19190.0M }
+                    { MaritalStatus.Married, 19190.0M }
                 }
             };
 
@@ -195,7 +195,7 @@ namespace west.tax.us.y2012
                 new Bracket(32542.00M, 0.35M)
             );
 
-            mWithholdingTables[MaritalStatus.MarriedJointly] = new TaxRateSchedule(new Bracket(0.0M, 0.00M),
+            mWithholdingTables[MaritalStatus.Married] = new TaxRateSchedule(new Bracket(0.0M, 0.00M),
                 new Bracket(675.00M, 0.10M),
                 new Bracket(2125.00M, 0.15M),
                 new Bracket(6567.00M, 0.25M),
@@ -227,7 +227,7 @@ namespace west.tax.us.y2012
                     new Bracket(388350.0M, 0.35M))
             };
 
-            FilingStatusData[FilingStatus.MarriedFilingJointly] = new FilingStatusData()
+            FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData()
             {
                 AmtPhaseoutStart = 150000.0M,
                 FicaWkshtLine10 = 12000.0M,
@@ -250,7 +250,7 @@ namespace west.tax.us.y2012
 
             // Each bracket start is half of the joint one. Example: 217450 ÷ 2 = 108725 and 388350
             // ÷ 2 = 194175. Keep this relation if joint figures change.
-            FilingStatusData[FilingStatus.MarriedFilingSeparately] = new FilingStatusData()
+            FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData()
             {
                 AmtPhaseoutStart = 75000.0M,
                 FicaWkshtLine10 = 9000.0M,

@@ -359,7 +359,7 @@ namespace west.tax.us.y2012
                 new Bracket(38192.0m, .396m)
                 );
 
-            mFilingStatusData[FilingStatus.SingleFiler] = new FilingStatusData()
+            mFilingStatusData[FilingStatus.Single] = new FilingStatusData()
             {
                 AmtPhaseoutStart = 115400.0m,
                 FicaWkshtLine10 = 9000.0m,
@@ -389,7 +389,7 @@ namespace west.tax.us.y2012
             // Joint-filer thresholds for the first brackets are exactly twice the single ones
             // (8925 to 17850, 36250 to 72500), but the higher brackets and the Medicare thresholds
             // of 250000 are not double.
-            mFilingStatusData[FilingStatus.MarriedFilingJointly] = new FilingStatusData()
+            mFilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData()
             {
                 AmtPhaseoutStart = 153900.0m,
                 FicaWkshtLine10 = 12000.0m,

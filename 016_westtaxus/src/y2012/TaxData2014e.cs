@@ -240,12 +240,12 @@ namespace west.tax.us.y2012
 			// Keyed by qualifying-child count 0 to 3; a lookup for more children must clamp to 3
 			// or it throws KeyNotFoundException. Each formula also needs both Single and Married
 			// caps, since EarnedIncomeCap is indexed by marital status.
-			mEicFormulas[3] = new EarnedIncomeCreditFormula() { PhaseInRate = .45m, PhaseOutRate = .2106m, MaxCredit = 6108, EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>() { { MaritalStatus.Single, 46716 }, { MaritalStatus.Married, 52113 } } };
-			mEicFormulas[2] = new EarnedIncomeCreditFormula() { PhaseInRate = .40m, PhaseOutRate = .2106m, MaxCredit = 5429, EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>() { { MaritalStatus.Single, 43494 }, { MaritalStatus.Married, 48890 } } };
-			mEicFormulas[1] = new EarnedIncomeCreditFormula() { PhaseInRate = .34m, PhaseOutRate = .1598m, MaxCredit = 3284, EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>() { { MaritalStatus.Single, 38271 }, { MaritalStatus.Married, 43668 } } };
+			mEicFormulas[3] = new EarnedIncomeCreditFormula() { PhaseInRate = .45m, PhaseOutRate = .2106m, MaxCredit = 6108, EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>() { { MaritalStatus.Unmarried, 46716 }, { MaritalStatus.Married, 52113 } } };
+			mEicFormulas[2] = new EarnedIncomeCreditFormula() { PhaseInRate = .40m, PhaseOutRate = .2106m, MaxCredit = 5429, EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>() { { MaritalStatus.Unmarried, 43494 }, { MaritalStatus.Married, 48890 } } };
+			mEicFormulas[1] = new EarnedIncomeCreditFormula() { PhaseInRate = .34m, PhaseOutRate = .1598m, MaxCredit = 3284, EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>() { { MaritalStatus.Unmarried, 38271 }, { MaritalStatus.Married, 43668 } } };
 			// With no children the credit rises at 7.65 percent to 492, reached near 492 / .0765 =
 			// 6431 of earnings, and falls at the same rate to zero at the 14492 single cap.
-			mEicFormulas[0] = new EarnedIncomeCreditFormula() { PhaseInRate = .0765m, PhaseOutRate = .0765m, MaxCredit = 492, EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>() { { MaritalStatus.Single, 14492 }, { MaritalStatus.Married, 19888 } } };
+			mEicFormulas[0] = new EarnedIncomeCreditFormula() { PhaseInRate = .0765m, PhaseOutRate = .0765m, MaxCredit = 492, EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>() { { MaritalStatus.Unmarried, 14492 }, { MaritalStatus.Married, 19888 } } };
 	
 			// Dependent care credit rate falls one point per 2000 of income above 15000, from 35
 			// percent down to a 20 percent floor from 43000 up; the Bracket threshold here selects
@@ -276,7 +276,7 @@ namespace west.tax.us.y2012
 			
 			// Withholding brackets are keyed only by Single or Married, not by filing status, so
 			// HeadOfHousehold and MarriedSeparate callers must map to one of these two.
-			mWithholdingTables[MaritalStatus.Single] = new TaxRateSchedule(
+			mWithholdingTables[MaritalStatus.Unmarried] = new TaxRateSchedule(
 							new Bracket(0, .000m), 
 							new Bracket(185, .10m), 
 							new Bracket(937, .15m), 
@@ -327,7 +327,7 @@ namespace west.tax.us.y2012
 				};	
 			// Married thresholds are not double the single ones in every field; for example
 			// StandardDeduction 12325 against 6160, so values cannot be derived by doubling.
-			mFilingStatusData[FilingStatus.Married] = new FilingStatusData()
+			mFilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData()
 				{ 
 					AmtPhaseoutStart = (decimal)155525.0,
 					FicaWkshtLine10 = (decimal)12000.0,
@@ -380,7 +380,7 @@ namespace west.tax.us.y2012
 					AdditionalMedicareBracket = new Bracket(125000.0m, .009m),
 					UnearnedIncomeMedicareContributionBracket = new Bracket(125000.0m, .038m)
 				};	
-			mFilingStatusData[FilingStatus.MarriedSeparate] = new FilingStatusData()
+			mFilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData()
 				{ 
 					AmtPhaseoutStart = (decimal)116620.0,
 					FicaWkshtLine10 = (decimal)9000.0,

@@ -8,11 +8,11 @@ namespace west.tax.us.y2012
 {
   public class USTaxCalculator<TaxDataType> : USTaxCalculatorBase where TaxDataType : class, ITaxData
   {
-    public USTaxCalculator(MasterTaxPackage masterTp, ITaxPayer payer, ITaxSettings settings, Dictionary<Child, IChildSettings> childSettings, TaxCalculator stateTaxCalculator) : base(Jurisdiction.Federal, masterTp, payer, settings, childSettings, stateTaxCalculator, 2012)
+    public USTaxCalculator(MasterTaxPackage masterTp, ITaxPayer payer, ITaxSettings settings, Dictionary<Child, IChildSettings> childSettings, TaxCalculator stateTaxCalculator) : base(Jurisdiction.US, masterTp, payer, settings, childSettings, stateTaxCalculator, 2012)
     {
       initData();
     }
-    public USTaxCalculator(MasterTaxPackage masterTp, ITaxPayer payer, ITaxSettings settings, Dictionary<Child, IChildSettings> childSettings, TaxCalculator stateTaxCalculator, int year) : base(Jurisdiction.Federal, masterTp, payer, settings, childSettings, stateTaxCalculator, year)
+    public USTaxCalculator(MasterTaxPackage masterTp, ITaxPayer payer, ITaxSettings settings, Dictionary<Child, IChildSettings> childSettings, TaxCalculator stateTaxCalculator, int year) : base(Jurisdiction.US, masterTp, payer, settings, childSettings, stateTaxCalculator, year)
     {
       initData();
     }
@@ -39,7 +39,7 @@ namespace west.tax.us.y2012
       // Payroll and SE taxes must be set before the 1040 is built, because the SE-tax deduction
       // (line 27) and the line 56 SE tax read them.
       calculatePayrollAndSeTaxes(payer.PrimaryPayer, ustp.PayrollSeTaxes);
-      if (settings.FilingStatus == FilingStatus.MarriedJoint)
+      if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
       {
         calculatePayrollAndSeTaxes(payer.TaxSpouse, ustp.SpousePayrollSeTaxes);
       }
@@ -56,7 +56,7 @@ namespace west.tax.us.y2012
       var ussettings = settings;
       // Partner-style joint settings are swapped for the individual partner's settings, so each
       // person's include flags decide their own payroll taxes.
-      if ((settings is MfjTaxSettings) && (settings.MfjType == MfjType.Partner))
+      if ((settings is MfjTaxSettings) && (settings.MfjType == MfjType.In))
       {
         ussettings = ((MfjTaxSettings)settings).GetPartnerSettings(p as Partner);
       }
@@ -119,7 +119,7 @@ namespace west.tax.us.y2012
 
     bool IncludeSpouse
     {
-      get { return settings.FilingStatus == FilingStatus.MarriedJoint; }
+      get { return settings.FilingStatus == FilingStatus.MarriedFilingJoint; }
     }
     protected decimal calculateAdditionalMedicareTaxes()
     {
@@ -227,7 +227,7 @@ namespace west.tax.us.y2012
         f1040.line39aBox2 = true;
         exemptionCountForElderlyOrBlind++;
       }
-      if (settings.FilingStatus == FilingStatus.MarriedJoint)
+      if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
       {
           ITaxPayer spouse = payer.TaxSpouse;
           if (spouse.GetAgeAsOf(startOf2015) >= 65)
@@ -329,7 +329,7 @@ namespace west.tax.us.y2012
       }
       else
       {
-          f1040.line44 = getTaxOwed(settings.FilingStatus, f1040.line43.Value, out taxBracket);
+          f1040.line44 = getTaxOwed(settings.FilingStatus, f1040.line43, out taxBracket);
       }
       ustp.IncomeTaxBracket = taxBracket;
       #endregion
@@ -433,7 +433,7 @@ namespace west.tax.us.y2012
         bool doItemize = false;
         // In Auto mode, itemizing wins only when it is strictly larger, so a tie takes the
         // standard deduction. The Itemized method always itemizes.
-        if (((settings.EffectiveDeductionMethod == DeductionMethod.Auto) && (ustp.ItemizedDeduction > ustp.StandardDeduction))
+        if (((settings.EffectiveDeductionMethod == DeductionMethod.Automatic) && (ustp.ItemizedDeduction > ustp.StandardDeduction))
             || (settings.EffectiveDeductionMethod == DeductionMethod.Itemized))
         {
             doItemize = true;
@@ -450,10 +450,10 @@ namespace west.tax.us.y2012
       SchedD schedD = ustp.SchedD;
       ustp.FilingStatus = settings.FilingStatus;
       f1040.line1 = (settings.FilingStatus == FilingStatus.Single);
-      f1040.line2 = (settings.FilingStatus == FilingStatus.MarriedJoint);
-      f1040.line3 = (settings.FilingStatus == FilingStatus.MarriedSeparate);
+      f1040.line2 = (settings.FilingStatus == FilingStatus.MarriedFilingJoint);
+      f1040.line3 = (settings.FilingStatus == FilingStatus.MarriedFilingSeparate);
       f1040.line4 = (settings.FilingStatus == FilingStatus.HeadOfHousehold);
-      f1040.line5 = (settings.FilingStatus == FilingStatus.QualifyingWidow);
+      f1040.line5 = (settings.FilingStatus == FilingStatus.SurvivingSpouse);
 
       f1040.line6c4 = ustp.EffectiveCtcCount;
       f1040.line6d = calculateNumberOfExemptions();
@@ -537,7 +537,7 @@ namespace west.tax.us.y2012
         // educators may claim the lessor of their qualified educator expenses or a capped amount
         singleOrMarriedSepEducatorExpenseCap = new decimal(250);
         marriedFilingJointEducatorExpenseCap = new decimal(500);
-        if (settings.FilingStatus == FilingStatus.MarriedJoint)
+        if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
         {
             return educatorExpenses < marriedFilingJointEducatorExpenseCap ? educatorExpenses : marriedFilingJointEducatorExpenseCap;
         }
@@ -550,7 +550,7 @@ namespace west.tax.us.y2012
     protected int calculateNumberOfExemptions()
     {
       int count = 0;
-      if (settings.ExemptionCountMethod == ExemptionCountMethod.Override)
+      if (settings.ExemptionCountMethod == ExemptionCountMethod.User)
       {
         ustp.DependentExemptions = settings.UserExemptions.Dependent;
         ustp.SpecialExemptions = settings.UserExemptions.Special;
@@ -558,7 +558,7 @@ namespace west.tax.us.y2012
         ustp.SpouseExemptions = settings.UserExemptions.Spouse;
         count = settings.UserExemptions.Total;
       }
-      else if (settings.ExemptionCountMethod == ExemptionCountMethod.UserCounters)
+      else if (settings.ExemptionCountMethod == ExemptionCountMethod.AutomaticForDependents)
       {
         count += ustp.SpecialExemptions = settings.UserExemptions.Special;
         count += ustp.PersonalExemptions = settings.UserExemptions.Personal;
@@ -572,7 +572,7 @@ namespace west.tax.us.y2012
         ++count;
         ustp.PersonalExemptions = 1;
 
-        if (settings.FilingStatus == FilingStatus.MarriedJoint)
+        if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
         {
           ustp.SpouseExemptions = 1;
           ++count;
@@ -602,7 +602,7 @@ namespace west.tax.us.y2012
       // The age is fixed as of the end of 2013 rather than of the tax year. In a joint return, the
       // older spouse decides the 7.5% medical floor.
       short age = payer.PrimaryPayer.GetAgeAsOf(new DateTime(2013, 12, 31));
-      if (settings.FilingStatus == FilingStatus.MarriedJoint)
+      if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
       {
           age = Math.Max(age, payer.TaxSpouse.GetAgeAsOf(new DateTime(2013, 12, 31)));
       }
@@ -617,7 +617,7 @@ namespace west.tax.us.y2012
           string id = ((ObjId)mPayer).Id;
           // A non-joint filer uses their own state liability when the state package has one keyed
           // by the payer's Id. Otherwise, the total liability is used.
-          if ((settings.FilingStatus != FilingStatus.MarriedJoint) && (StateTaxPackage.PayerLiability.ContainsKey(id)))
+          if ((settings.FilingStatus != FilingStatus.MarriedFilingJoint) && (StateTaxPackage.PayerLiability.ContainsKey(id)))
           {
               stateTaxDeduction = StateTaxPackage.PayerLiability[id];
           }
@@ -633,7 +633,7 @@ namespace west.tax.us.y2012
           {
               switch (UsTaxSettings.StateSalesTaxDeductionOption)
               {
-                  case StateSalesTaxDeductionOption.Auto:
+                  case StateSalesTaxDeductionOption.Automatic:
                       if (stateSalesTaxDeduction >= payer.CaStateSalesTaxPaid)
                       {
                           stateTaxDeduction = stateSalesTaxDeduction;
@@ -645,11 +645,11 @@ namespace west.tax.us.y2012
                           schedA.line5b = true;
                       }
                       break;
-                  case StateSalesTaxDeductionOption.Standard:
+                  case StateSalesTaxDeductionOption.Sales:
                       stateTaxDeduction = payer.CaStateSalesTaxPaid;
                       schedA.line5b = true;
                       break;
-                  case StateSalesTaxDeductionOption.Actual:
+                  case StateSalesTaxDeductionOption.Income:
                       stateTaxDeduction = stateSalesTaxDeduction;
                       schedA.line5a = true;
                       break;
@@ -736,7 +736,7 @@ namespace west.tax.us.y2012
         var fsData = mTaxData.FilingStatusData[settings.FilingStatus];
         // A separate filer who lived with their spouse gets no base amounts, and 85% of line 7
         // becomes taxable straight away.
-        if (settings.FilingStatus == FilingStatus.MarriedSeparate && payer.LivedWithSpouse)
+        if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && payer.LivedWithSpouse)
         {
           ssbeneWs.line16 = ssbeneWs.line7 * .85m;
         }
@@ -794,7 +794,7 @@ namespace west.tax.us.y2012
         // The reduction is the smaller of 80% of the reducible deductions and 3% of AGI over the
         // threshold. For example, AGI 300,000 over a 250,000 threshold gives 1,500.
         itemDedWs.line4 = itemDedWs.line3 * .8m;
-        itemDedWs.line5 = form1040.line38.Value;
+        itemDedWs.line5 = form1040.line38;
         itemDedWs.line6 = fsData.ItemDedThresh;      
         if (itemDedWs.line6 > itemDedWs.line5)
         {
@@ -834,7 +834,7 @@ namespace west.tax.us.y2012
       schedD.line15 = payer.LongTermCapitalGain + schedD.line11;
       schedD.line16 = schedD.line7 + schedD.line15;
 
-      if (schedD.line16.Value < 0)
+      if (schedD.line16 < 0)
       {
         schedD.line17 = false;
         schedD.line18 = 0.0m;
@@ -842,22 +842,22 @@ namespace west.tax.us.y2012
         schedD.line20 = false;
         // The net loss is capped by CapitalLossCap and stored as a negative number, which line 13
         // uses.
-        netCapitalGain = schedD.line21 = -Math.Min(Math.Abs(schedD.line16.Value), fsData.CapitalLossCap);
+        netCapitalGain = schedD.line21 = -Math.Min(Math.Abs(schedD.line16), fsData.CapitalLossCap);
         schedD.line22 = form1040.line9b > 0 ? true : false;
-         ustp.TaxWorksheet = schedD.line22.Value ? ustp.DivCgWs : null;
+         ustp.TaxWorksheet = schedD.line22 ? ustp.DivCgWs : null;
       }
       else
       {
-        netCapitalGain = schedD.line16.Value;
+        netCapitalGain = schedD.line16;
         schedD.line17 = schedD.line15 >= 0 && schedD.line16 >= 0;
-        if (!schedD.line17.Value)
+        if (!schedD.line17)
         {
           schedD.line18 = 0.0m;
           schedD.line19 = 0.0m;
           schedD.line20 = false;
           schedD.line21 = 0.0m;
           schedD.line22 = form1040.line9b > 0;
-          ustp.TaxWorksheet = schedD.line22.Value ? ustp.DivCgWs : null;
+          ustp.TaxWorksheet = schedD.line22 ? ustp.DivCgWs : null;
         }
         else
         {
@@ -866,7 +866,7 @@ namespace west.tax.us.y2012
           schedD.line20 = schedD.line19 == 0.0m && schedD.line18 == 0.0m;
           // Section 1250 gain (line 19) sends the return to the Schedule D worksheet. Otherwise,
           // the simpler dividend worksheet is used.
-          ustp.TaxWorksheet = schedD.line20.Value ? ustp.DivCgWs : ustp.SchedDTaxWs;
+          ustp.TaxWorksheet = schedD.line20 ? ustp.DivCgWs : ustp.SchedDTaxWs;
           schedD.line21 = 0.0m;
         }
       }
@@ -885,7 +885,7 @@ namespace west.tax.us.y2012
       schedDTaxWs.line4 = 0.0m;
       schedDTaxWs.line5 = schedDTaxWs.line4 - schedDTaxWs.line3;
       schedDTaxWs.line6 = schedDTaxWs.line2 - schedDTaxWs.line5;
-      schedDTaxWs.line7 = Math.Min(schedD.line15.Value, schedD.line16.Value);
+      schedDTaxWs.line7 = Math.Min(schedD.line15, schedD.line16);
       schedDTaxWs.line8 = Math.Min(schedDTaxWs.line3, schedDTaxWs.line4);
       schedDTaxWs.line9 = Math.Max(0, schedDTaxWs.line7 - schedDTaxWs.line8);
       schedDTaxWs.line10 = schedDTaxWs.line6 + schedDTaxWs.line9;
@@ -960,9 +960,9 @@ namespace west.tax.us.y2012
 
       Bracket bracket1 = null;
       Bracket bracket2 = null;
-      schedDTaxWs.line34 = getTaxOwed(ustp.FilingStatus, schedDTaxWs.line19.Value, out bracket1);
+      schedDTaxWs.line34 = getTaxOwed(ustp.FilingStatus, schedDTaxWs.line19, out bracket1);
       schedDTaxWs.line35 = schedDTaxWs.SumDec(SchedDTaxWs.L24, SchedDTaxWs.L30, SchedDTaxWs.L33, SchedDTaxWs.L34);
-      schedDTaxWs.line36 = getTaxOwed(ustp.FilingStatus, schedDTaxWs.line1.Value, out bracket2);
+      schedDTaxWs.line36 = getTaxOwed(ustp.FilingStatus, schedDTaxWs.line1, out bracket2);
       // The worksheet result is used only when it doesn't exceed regular tax on all income. The
       // bracket is reported to match the figure that was used.
       if (schedDTaxWs.line35 <= schedDTaxWs.line36)
@@ -990,7 +990,7 @@ namespace west.tax.us.y2012
       divCgWs.line2 = form1040.line9b;
       // With Schedule D in use, the smaller of net long-term gain and total net gain counts,
       // floored at zero. Without it, line 13 is taken as it is.
-      divCgWs.line3 = schedD.Used ? this.NotLessThanZero(Math.Min(schedD.line15.Value, schedD.line16.Value)) : form1040.line13;
+      divCgWs.line3 = schedD.Used ? this.NotLessThanZero(Math.Min(schedD.line15, schedD.line16)) : form1040.line13;
       divCgWs.line4 = divCgWs.line2 + divCgWs.line3;
       divCgWs.line5 = 0;
       divCgWs.line6 = this.NotLessThanZero(divCgWs.line4 - divCgWs.line5);
@@ -1007,9 +1007,9 @@ namespace west.tax.us.y2012
       divCgWs.line15 = divCgWs.line14 * mTaxData.LongTermCapGainsRate;
       Bracket bracket1 = null;
       Bracket bracket2 = null;
-      divCgWs.line16 = getTaxOwed(settings.FilingStatus, divCgWs.line7.Value, out bracket1);
+      divCgWs.line16 = getTaxOwed(settings.FilingStatus, divCgWs.line7, out bracket1);
       divCgWs.line17 = divCgWs.line15 + divCgWs.line16;
-      divCgWs.line18 = getTaxOwed(settings.FilingStatus, divCgWs.line1.Value, out bracket2);
+      divCgWs.line18 = getTaxOwed(settings.FilingStatus, divCgWs.line1, out bracket2);
       if (divCgWs.line17 < divCgWs.line18)
       {
         bracket = bracket1;
@@ -1032,7 +1032,7 @@ namespace west.tax.us.y2012
         divCgWs.Used = true;
         divCgWs.line1 = form1040.line43;
         divCgWs.line2 = form1040.line9b;
-        divCgWs.line3 = schedD.Used ? this.NotLessThanZero(Math.Min(schedD.line15.Value, schedD.line16.Value)) : form1040.line13;
+        divCgWs.line3 = schedD.Used ? this.NotLessThanZero(Math.Min(schedD.line15, schedD.line16)) : form1040.line13;
         divCgWs.line4 = divCgWs.line2 + divCgWs.line3;
         divCgWs.line5 = 0;
         divCgWs.line6 = this.NotLessThanZero(divCgWs.line4 - divCgWs.line5);
@@ -1065,9 +1065,9 @@ namespace west.tax.us.y2012
 
         Bracket bracket1 = null;
         Bracket bracket2 = null;
-        divCgWs.line16 = getTaxOwed(settings.FilingStatus, divCgWs.line7.Value, out bracket1);
+        divCgWs.line16 = getTaxOwed(settings.FilingStatus, divCgWs.line7, out bracket1);
         divCgWs.line17 = divCgWs.line15 + divCgWs.line16;
-        divCgWs.line18 = getTaxOwed(settings.FilingStatus, divCgWs.line1.Value, out bracket2);
+        divCgWs.line18 = getTaxOwed(settings.FilingStatus, divCgWs.line1, out bracket2);
         if (divCgWs.line17 < divCgWs.line18)
         {
             bracket = bracket1;
@@ -1085,7 +1085,7 @@ namespace west.tax.us.y2012
     {
       decimal stdDeduction = mTaxData.FilingStatusData[settings.FilingStatus].StandardDeduction;
 
-      int numberElderlyOrBlind = ustp.F1040.line39a.Value;
+      int numberElderlyOrBlind = ustp.F1040.line39a;
       if (numberElderlyOrBlind > 0)
       {
         if (settings.IsFilingAsMarried)
@@ -1114,7 +1114,7 @@ namespace west.tax.us.y2012
       decimal UpperLimit = exemptionPhaseout;
       // Each 2,500 of AGI over the threshold, or part of it (1,250 for separate filers), removes
       // 2%. For example, 6,000 over gives ceil(2.4) = 3, so 6%.
-      var ceiling = Math.Ceiling((ustp.Agi.Value - UpperLimit) / (settings.FilingStatus == FilingStatus.MarriedSeparate ? 1250 : 2500));
+      var ceiling = Math.Ceiling((ustp.Agi - UpperLimit) / (settings.FilingStatus == FilingStatus.MarriedFilingSeparate ? 1250 : 2500));
       decimal phaseoutPercent = ceiling * .02m;
       decimal personalExemptionMultiplier; personalExemptionMultiplier = 0.0m;
       // A multiplier of zero for 2012 leaves the exemptions unreduced, because the Max then picks
@@ -1148,7 +1148,7 @@ namespace west.tax.us.y2012
       {
         // AGI over the phaseout is rounded up to the next 1,000, and 5% of it reduces the credit.
         // For example, 1,200 over gives 2,000, which is a 100 reduction.
-        pub972.line6 = west.util.Math.RoundUp(pub972.line4.Value - pub972.line5, 1000);
+        pub972.line6 = west.util.Math.RoundUp(pub972.line4 - pub972.line5, 1000);
         pub972.line7 = pub972.line6 * .05m;
       }
       else
@@ -1163,7 +1163,7 @@ namespace west.tax.us.y2012
         pub972.line10 = form1040.SumDec(Form1040.L47, Form1040.L48, Form1040.L49, Form1040.L50, Form1040.L51);
         pub972.line11 = pub972.line10;
         pub972.line12 = pub972.line9 - pub972.line11;
-        ctcThatGetsSetForReal = pub972.line13 = Math.Min(pub972.line12.Value, pub972.line8);
+        ctcThatGetsSetForReal = pub972.line13 = Math.Min(pub972.line12, pub972.line8);
       }
       else
       {
@@ -1188,7 +1188,7 @@ namespace west.tax.us.y2012
       if (ustp.Itemized)
       {
         amt.line1 = form1040.line41;
-        amt.line2 = Math.Min(.025m * ustp.Agi.Value, schedA.line4);
+        amt.line2 = Math.Min(.025m * ustp.Agi, schedA.line4);
         amt.line3 = schedA.line5 + schedA.line6 + schedA.line8;
         amt.line4 = payer.AmtMortgageInterestAjustment;
         amt.line5 = schedA.line27;
@@ -1228,7 +1228,7 @@ namespace west.tax.us.y2012
       // deduction. Line 11 is reset to 0 beforehand so it doesn't feed its own base.
       amt.line11 = -Math.Min(.09m * amtDeductionsFactors, payer.AmtNetOperatingLossDeduction);
       amt.line28 = amt.SumRangeDec(Form6251.L1, Form6251.L27);
-      if (settings.FilingStatus == FilingStatus.MarriedSeparate && amt.line28 > fsData.AmtCeiling)
+      if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && amt.line28 > fsData.AmtCeiling)
       {
         // Separate filers above the ceiling add back a quarter of the excess, up to 36,225.
         amt.line28 += Math.Min(36225, (amt.line28 - fsData.AmtCeiling) * 0.25m);
@@ -1254,7 +1254,7 @@ namespace west.tax.us.y2012
         // The exemption shrinks by 25 cents for each dollar over the phaseout start and never goes
         // below zero.
         amt.line29 = this.NotLessThanZero(amtExemption -
-                                           (this.NotLessThanZero(amt.line28.Value - amtPhaseoutStart) * .25m));
+                                           (this.NotLessThanZero(amt.line28 - amtPhaseoutStart) * .25m));
       }
       amt.line30 = this.NotLessThanZero(amt.line28 - amt.line29);
       if (amt.line30 <= 0.0m)
@@ -1275,7 +1275,7 @@ namespace west.tax.us.y2012
       {
         decimal rate28BracketMax = 0.0m;
         decimal base26Rates = 0.0m;
-        if (settings.FilingStatus == FilingStatus.MarriedSeparate)
+        if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
         {
           rate28BracketMax = 87500;
           base26Rates = 1750;
@@ -1299,7 +1299,7 @@ namespace west.tax.us.y2012
       amt.line32 = 0.0m;
       amt.line33 = amt.line31 - amt.line32;
       amt.line34 = form1040.line44;
-      return amt.line35 = this.NotLessThanZero(amt.line33.Value - amt.line34.Value);
+      return amt.line35 = this.NotLessThanZero(amt.line33 - amt.line34);
     }
 
     protected virtual decimal calcForm6251PartIII()
@@ -1328,16 +1328,16 @@ namespace west.tax.us.y2012
       amt.line38 = schedD.line19;
       if (ustp.TaxWorksheet == schedDTaxWs)
       {
-        amt.line39 = Math.Min(amt.line37.Value + amt.line38.Value, schedDTaxWs.line10.Value);
+        amt.line39 = Math.Min(amt.line37 + amt.line38, schedDTaxWs.line10);
       }
       else
       {
         amt.line39 = amt.line37;
       }
-      amt.line40 = Math.Min(amt.line36.Value, amt.line39.Value);
+      amt.line40 = Math.Min(amt.line36, amt.line39);
       amt.line41 = amt.line36 - amt.line40;
 
-      if (settings.FilingStatus == FilingStatus.MarriedSeparate)
+      if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
       {
         rate26BracketMax = 87500;
         base26Rates = 1750;
@@ -1365,19 +1365,19 @@ namespace west.tax.us.y2012
         amt.line44 = 0;
       }
       amt.line45 = this.NotLessThanZero(amt.line43 - amt.line44);
-      amt.line46 = Math.Min(amt.line36.Value, amt.line37.Value);
+      amt.line46 = Math.Min(amt.line36, amt.line37);
       amt.line47 = Math.Min(amt.line45, amt.line46);
         decimal amt28rateApplies = 0.0m;
-        decimal amt26rateApplies = amt.line46.Value - amt.line47.Value;
+        decimal amt26rateApplies = amt.line46 - amt.line47;
         if (ustp.Year > 2012)
         {
             var bounds2 = fsData.IncomeTaxSchedule.getBracketIncomeRange(0.35m);
             decimal amt26TransitionPoint = bounds2[1];
             // After 2012, gain up to the top of the 35% bracket is taxed at 15%, and the rest at
             // 20%.
-            amt26rateApplies = Math.Min(amt.line46.Value, 
-                this.NotLessThanZero(amt26TransitionPoint - amt.line47.Value - amt.line44.Value - amt.line45.Value));
-            amt28rateApplies = amt.line46.Value - amt.line47.Value - amt26rateApplies;
+            amt26rateApplies = Math.Min(amt.line46, 
+                this.NotLessThanZero(amt26TransitionPoint - amt.line47 - amt.line44 - amt.line45));
+            amt28rateApplies = amt.line46 - amt.line47 - amt26rateApplies;
         }
       amt.line48 = amt.line46 - amt.line47;
 
@@ -1398,7 +1398,7 @@ namespace west.tax.us.y2012
                      ? amt.line36 * .26m
                      : amt.line36 * .28m - base26Rates;
      // The AMT on Part III is never more than the flat 26/28% tax on the whole base.
-     return amt.line54 = Math.Min(amt.line52.Value, amt.line53.Value);
+     return amt.line54 = Math.Min(amt.line52, amt.line53);
     }
 
     private decimal calcForm2441()
@@ -1408,7 +1408,7 @@ namespace west.tax.us.y2012
       Form1040 f1040 = ustp.F1040;
       // A separate filer who lived with their spouse gets no dependent care credit, and the form
       // is cleared.
-      if (settings.FilingStatus == FilingStatus.MarriedSeparate && payer.LivedWithSpouse)
+      if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && payer.LivedWithSpouse)
       {       // see instructions for marital status combinations
         f2441.Clear();
         return 0;
@@ -1466,7 +1466,7 @@ namespace west.tax.us.y2012
         f2441.line3 = Math.Min(exp, mTaxData.CccBase[1]);
       }
       f2441.line4 = Math.Max(0, payer.PrimaryPayer.EarnedIncome);
-      if (settings.FilingStatus == FilingStatus.MarriedJoint)
+      if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
       {
           f2441.line5 = Math.Max(0, payer.TaxSpouse.EarnedIncome);
       }
@@ -1476,7 +1476,7 @@ namespace west.tax.us.y2012
         // the filer's income limits the credit.
         f2441.line5 = f2441.line4;
       }
-      f2441.line6 = Math.Min(Math.Min(f2441.line3.Value, f2441.line4.Value), f2441.line5.Value);
+      f2441.line6 = Math.Min(Math.Min(f2441.line3, f2441.line4), f2441.line5);
 
       f2441.line7 = ustp.Agi;
       f2441.line8 = mTaxData.Cdcc.getRate(f2441.line7);
@@ -1513,7 +1513,7 @@ namespace west.tax.us.y2012
       ctcWs.line3 = fs.CtcPhaseout;
       if (ctcWs.line2 > ctcWs.line3)
       {
-        ctcWs.line4 = west.util.Math.RoundUp(ctcWs.line2.Value - ctcWs.line3.Value, 1000);
+        ctcWs.line4 = west.util.Math.RoundUp(ctcWs.line2 - ctcWs.line3, 1000);
         ctcWs.line5 = ctcWs.line4 * .05m;
 
       }
@@ -1528,14 +1528,14 @@ namespace west.tax.us.y2012
         ctcWs.line6 = ctcWs.line1 - ctcWs.line5;
         ctcWs.line7 = f1040.line46;
         ctcWs.line8 = f1040.SumRangeDec(Form1040.L47, Form1040.L50);
-        if (Math.Round(ctcWs.line7.Value) == Math.Round(ctcWs.line8.Value))
+        if (Math.Round(ctcWs.line7) == Math.Round(ctcWs.line8))
         {
           ctc = 0;
         }
         else
         {
           ctcWs.line9 = ctcWs.line7 - ctcWs.line8;
-          ctc = ctcWs.line10 = (Math.Min(ctcWs.line6.Value, ctcWs.line9.Value));
+          ctc = ctcWs.line10 = (Math.Min(ctcWs.line6, ctcWs.line9));
         }
       }
       else
@@ -1638,14 +1638,14 @@ namespace west.tax.us.y2012
           }
           else
           {
-            ctc = f8812.line13 = Math.Min(f8812.line6.Value, f8812.line3.Value);
+            ctc = f8812.line13 = Math.Min(f8812.line6, f8812.line3);
           }
         }
         else
         {
           if (f8812.line6 >= f8812.line3)
           {
-            ctc = f8812.line13 = f8812.line3.Value;
+            ctc = f8812.line13 = f8812.line3;
           }
           else
           {
@@ -1653,9 +1653,9 @@ namespace west.tax.us.y2012
             f8812.line8 = f1040.line27 + f1040.line57;
             f8812.line9 = f8812.line7 + f8812.line8;
             f8812.line10 = f1040.line64a + f1040.line69;
-            f8812.line11 = Math.Max(0, f8812.line9.Value - f8812.line10);
-            f8812.line12 = Math.Max(f8812.line6.Value, f8812.line11);
-            ctc = f8812.line13 = Math.Min(f8812.line3.Value, f8812.line12);
+            f8812.line11 = Math.Max(0, f8812.line9 - f8812.line10);
+            f8812.line12 = Math.Max(f8812.line6, f8812.line11);
+            ctc = f8812.line13 = Math.Min(f8812.line3, f8812.line12);
           }
         }
       }
@@ -1671,7 +1671,7 @@ namespace west.tax.us.y2012
       if (sum > 0)
       {
         var lin3 = ustp.SelfEmploymentTax / 2;
-            retamt = sum.Value - lin3;
+            retamt = sum - lin3;
       }
       return retamt;
     }
@@ -1723,7 +1723,7 @@ namespace west.tax.us.y2012
       }
       q.line1_1 = true;
       q.line1_2 = true;
-      if (settings.FilingStatus == FilingStatus.MarriedSeparate)
+      if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
       {
         q.line1_3 = true;
         return credit;
@@ -1763,7 +1763,7 @@ namespace west.tax.us.y2012
         // Without a qualifying child, the filer, or in a joint return either spouse, must be at
         // least 25 and under 65 at year end.
         q.line4_2 = (25 <= age && age < 65);
-        if (settings.FilingStatus == FilingStatus.MarriedJoint)
+        if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
         {
           {
               int age2 = payer.TaxSpouse.GetAgeAsOf(mLastDayOfTaxYear);
@@ -1776,7 +1776,7 @@ namespace west.tax.us.y2012
         }
 
         q.line4_3 = true;
-        q.line4_4 = settings.FilingStatus == FilingStatus.MarriedJoint;
+        q.line4_4 = settings.FilingStatus == FilingStatus.MarriedFilingJoint;
         q.line4_5 = q.line4_6 = false;
       }
       else
@@ -1826,7 +1826,7 @@ namespace west.tax.us.y2012
       }
       EarnedIncomeCreditFormula eicData = getEicFormula(ustp.EffectiveEicCount);
       ewsA.line1 = ustp.EicQualWs.line5_2;
-      ewsA.line2 = eicData.GetCredit(ewsA.line1.Value, settings.FilingStatus);
+      ewsA.line2 = eicData.GetCredit(ewsA.line1, settings.FilingStatus);
       if (ewsA.line2 <= 0)
       {
         return credit;
@@ -1845,8 +1845,8 @@ namespace west.tax.us.y2012
         }
         else
         {
-          ewsA.line5 = eicData.GetCredit(ewsA.line3.Value, settings.FilingStatus);
-          ewsA.line6 = Math.Min(ewsA.line5.Value, ewsA.line2.Value);
+          ewsA.line5 = eicData.GetCredit(ewsA.line3, settings.FilingStatus);
+          ewsA.line6 = Math.Min(ewsA.line5, ewsA.line2);
         }
         credit = ewsA.line6;
       }
@@ -1886,7 +1886,7 @@ namespace west.tax.us.y2012
       }
       ewsB.line5 = true;
       ewsB.line6 = ewsB.line4b;
-      ewsB.line7 = eicData.GetCredit(ewsB.line6.Value, settings.FilingStatus);
+      ewsB.line7 = eicData.GetCredit(ewsB.line6, settings.FilingStatus);
       if (ewsB.line7 <= 0.0m)
       {
         return credit = 0.0m;
@@ -1902,8 +1902,8 @@ namespace west.tax.us.y2012
       }
       else
       {
-        ewsB.line10 = eicData.GetCredit(ewsB.line8.Value, settings.FilingStatus);
-        credit = ewsB.line11 = Math.Min(ewsB.line7.Value, ewsB.line10.Value);
+        ewsB.line10 = eicData.GetCredit(ewsB.line8, settings.FilingStatus);
+        credit = ewsB.line11 = Math.Min(ewsB.line7, ewsB.line10);
       }
       return credit;
     }
@@ -1945,9 +1945,9 @@ namespace west.tax.us.y2012
       {
         case CreditQualificationMode.Auto:
           return autoAnswer;
-        case CreditQualificationMode.On:
+        case CreditQualificationMode.Qualify:
           return true;
-        case CreditQualificationMode.Off:
+        case CreditQualificationMode.Exclude:
           return false;
       }
       return autoAnswer;
@@ -1957,13 +1957,13 @@ namespace west.tax.us.y2012
       ustp.HardshipDependents = payer.HardshipDependentChildrenCount;
       ustp.CtcCountOverride = -1;
       ustp.DependentCountOverride = -1;
-      if (settings.ExemptionCountMethod != ExemptionCountMethod.Auto)
+      if (settings.ExemptionCountMethod != ExemptionCountMethod.Automatic)
       {  //if anything but automatic then set the overrides for the override or mixed method
         ustp.CtcCountOverride = System.Math.Min(settings.UserExemptions.Dependent, settings.UserExemptions.CtcKids);
         ustp.CccCountOverride = System.Math.Min(settings.UserExemptions.Dependent, settings.UserExemptions.CccKids);
         ustp.EicCountOverride = settings.UserExemptions.EicKids;
       }
-      if (settings.ExemptionCountMethod == ExemptionCountMethod.Override)
+      if (settings.ExemptionCountMethod == ExemptionCountMethod.User)
       { //set to the dependent count to override for the override method only
         if (ustp.QualifiedDependentCount != settings.UserExemptions.Dependent) // all the other dependents are auto fillers
         {
@@ -1984,7 +1984,7 @@ namespace west.tax.us.y2012
             var monthlyWages = p.TaxableWages/12;
             //get the payroll amounts owed to the fed divided by 12
             var feassment = Math.Max((targetAnnualIncomeTax + ((TaxPackage)fedTaxPkg).EIC) / 12, 0);
-            var ws = mTaxData.WithholdingTables[isFilingAsMarried ? MaritalStatus.MarriedFilingJointly : MaritalStatus.SingleOrMarriedFilingSeparately];
+            var ws = mTaxData.WithholdingTables[isFilingAsMarried ? MaritalStatus.Married : MaritalStatus.Unmarried];
             Bracket tb = null;
 
             result.Aeic = 0;
@@ -2013,7 +2013,7 @@ namespace west.tax.us.y2012
             result.EstimatedTaxes = (result.WithholdingAllowanceCount == 0) ? Math.Max(feassment - result.Withholding, 0) : 0;
             if (((IUsTaxSettings)pSettings).IncludeAeic && (((TaxPackage)fedTaxPkg).EIC > 0) && (this.Year < 2011))
             {
-                MaritalStatus ms = (((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.HeadOfHousehold) || (((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.Single) ? MaritalStatus.SingleOrMarriedFilingSeparately : MaritalStatus.MarriedFilingJointly;
+                MaritalStatus ms = (((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.HeadOfHousehold) || (((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.Single) ? MaritalStatus.Unmarried : MaritalStatus.Married;
                 result.Aeic = mTaxData.AeicFormulas[ms].GetCredit(monthlyWages);
             }
             else

@@ -316,7 +316,7 @@ namespace west.tax.us.y2013 {
 				AdditionalMedicareBracket = new Bracket(200000.0M, .009M),
 				UnearnedIncomeMedicareContributionBracket = new Bracket(200000.0M, .038M),
 			};
-			FilingStatusData[FilingStatus.MarriedJoint] = new FilingStatusData() {
+			FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData() {
 				AmtPhaseoutStart = 156500.0M,
 				FicaWkshtLine10 = 12000.0M,
 				AmtCeiling = 484900.0M,
@@ -344,7 +344,7 @@ namespace west.tax.us.y2013 {
 			};
 			// Most MarriedSeparate amounts are half the MarriedJoint ones: 78,250, 91,250, 1,795,
 			// 152,525 and 125,000. CapitalLossCap is half of the 3,000 used by the other statuses.
-			FilingStatusData[FilingStatus.MarriedSeparate] = new FilingStatusData() {
+			FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData() {
 				AmtPhaseoutStart = 78250.0M,
 				FicaWkshtLine10 = 9000.0M,
 				AmtCeiling = 242450.0M,

@@ -278,7 +278,7 @@ namespace west.tax.us.y2013 {
 			});
 			// Only four filing statuses receive data in this constructor. Reading any other
 			// FilingStatus key through the indexer throws KeyNotFoundException.
-			FilingStatusData [FilingStatus.Unmarried] = new FilingStatusData {
+			FilingStatusData [FilingStatus.Single] = new FilingStatusData {
 				AmtPhaseoutStart = 118090.0m,
 				FicaWkshtLine10 = 9000.0m,
 				AmtCeiling = 330710.0m,
@@ -306,7 +306,7 @@ namespace west.tax.us.y2013 {
 			};
 			// Several figures here are exactly double the unmarried ones. For example,
 			// StandardDeduction is 12480 = 2 × 6240, and the 10% bracket ends at 18250 = 2 × 9125.
-			FilingStatusData [FilingStatus.Married] = new FilingStatusData {
+			FilingStatusData [FilingStatus.MarriedFilingJoint] = new FilingStatusData {
 				AmtPhaseoutStart = 157555.0m,
 				FicaWkshtLine10 = 12000.0m,
 				AmtCeiling = 488175.0m,
@@ -334,7 +334,7 @@ namespace west.tax.us.y2013 {
 			};
 			// This entry uses half the unmarried figures in several places: CapitalLossCap is
 			// 1500, AmtLine30Cap is 91850 and AmtLine30Reduction is 1795.
-			FilingStatusData [FilingStatus.QualifyingWidow] = new FilingStatusData {
+			FilingStatusData [FilingStatus.MarriedFilingSeparate] = new FilingStatusData {
 				AmtPhaseoutStart = 78775.0m,
 				FicaWkshtLine10 = 9000.0m,
 				AmtCeiling = 244075.0m,
@@ -360,7 +360,7 @@ namespace west.tax.us.y2013 {
 				AdditionalMedicareBracket = new Bracket(125000.0m, 0.009m),
 				UnearnedIncomeMedicareContributionBracket = new Bracket(125000.0m, 0.038m)
 			};
-			FilingStatusData [FilingStatus.SeparateFiled] = new FilingStatusData {
+			FilingStatusData [FilingStatus.HeadOfHousehold] = new FilingStatusData {
 				AmtPhaseoutStart = 118090.0m,
 				FicaWkshtLine10 = 9000.0m,
 				AmtCeiling = 330710.0m,

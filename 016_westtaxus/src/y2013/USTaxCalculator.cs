@@ -23,7 +23,7 @@ namespace west.tax.us.y2013
             MasterTaxPackage masterTp, ITaxPayer payer, ITaxSettings settings,
             Dictionary<Child, support.IChildSettings> childSettings,
             TaxCalculator stateTaxCalculator)
-            : base(Jurisdiction.United_States, masterTp, payer, settings, childSettings, stateTaxCalculator, 2013)
+            : base(Jurisdiction.US, masterTp, payer, settings, childSettings, stateTaxCalculator, 2013)
         {
             // initData is virtual, so a subclass override runs before that subclass's own
             // constructor body.
@@ -34,7 +34,7 @@ namespace west.tax.us.y2013
             MasterTaxPackage masterTp, ITaxPayer payer, ITaxSettings settings,
             Dictionary<Child, support.IChildSettings> childSettings,
             TaxCalculator stateTaxCalculator, int year)
-            : base(Jurisdiction.United_States, masterTp, payer, settings, childSettings, stateTaxCalculator, year)
+            : base(Jurisdiction.US, masterTp, payer, settings, childSettings, stateTaxCalculator, year)
         {
             initData();
         }
@@ -80,7 +80,7 @@ namespace west.tax.us.y2013
             // Under MFJ each spouse gets separate payroll and SE taxes, so each spouse's Social
             // Security base is applied on its own. In every other status the whole payer goes into
             // the primary slot and the spouse slot is not filled here.
-            if (settings.FilingStatus == FilingStatus.Mfj)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 calculatePayrollAndSeTaxes(payer.PrimaryPayer, ustp.PayrollSeTaxes);
                 calculatePayrollAndSeTaxes(payer.TaxSpouse, ustp.SpousePayrollSeTaxes);
@@ -170,7 +170,7 @@ namespace west.tax.us.y2013
             }
         }
 
-        private bool IncludeSpouse { get { return settings.FilingStatus == FilingStatus.Mfj; } }
+        private bool IncludeSpouse { get { return settings.FilingStatus == FilingStatus.MarriedFilingJoint; } }
 
         /// <summary>
         /// Splits the additional Medicare tax between spouses in proportion to each one's wages
@@ -409,7 +409,7 @@ namespace west.tax.us.y2013
                 form.line39aBox2 = true;
                 ++form.line39a;
             }
-            if (settings.FilingStatus == FilingStatus.Mfj)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 ITaxPayer spouse = payer.TaxSpouse;
                 if (spouse.GetAgeAsOf(nextYear) >= 65){
@@ -544,8 +544,8 @@ namespace west.tax.us.y2013
         private bool shouldItemize()
         {
             bool shouldItemize;
-            if ((settings.EffectiveDeductionMethod == DeductionMethod.Itemized && ustp.ItemizedDeduction > ustp.StandardDeduction)
-                || settings.EffectiveDeductionMethod == DeductionMethod.Automatic){
+            if ((settings.EffectiveDeductionMethod == DeductionMethod.Automatic && ustp.ItemizedDeduction > ustp.StandardDeduction)
+                || settings.EffectiveDeductionMethod == DeductionMethod.Itemized){
                 // use itemized
                 shouldItemize = true;
             }
@@ -568,10 +568,10 @@ namespace west.tax.us.y2013
 
             // Filing Status
             form.line1 = settings.FilingStatus == FilingStatus.Single;
-            form.line2 = settings.FilingStatus == FilingStatus.Mfj;
+            form.line2 = settings.FilingStatus == FilingStatus.MarriedFilingJoint;
             form.line3 = settings.FilingStatus == FilingStatus.MarriedFilingSeparate;
             form.line4 = settings.FilingStatus == FilingStatus.HeadOfHousehold;
-            form.line5 = settings.FilingStatus == FilingStatus.Widow;
+            form.line5 = settings.FilingStatus == FilingStatus.SurvivingSpouse;
 
             form.line6c4 = ustp.EffectiveCtcCount;
             form.line6d = calculateNumberOfExemptions();
@@ -657,7 +657,7 @@ namespace west.tax.us.y2013
             decimal married, single, lesserCap;
             married = 250;
             single = 500;
-            if (settings.FilingStatus == FilingStatus.Mfj)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 lesserCap = educatorExpenses < single ? educatorExpenses : single;
                 return lesserCap;
@@ -676,7 +676,7 @@ namespace west.tax.us.y2013
                 return 0;
 
             FedStudentLoanDeductionWs ws = ustp.FedStudentLoanDeductionWs;
-            var isMfj = settings.FilingStatus == FilingStatus.Mfj;
+            var isMfj = settings.FilingStatus == FilingStatus.MarriedFilingJoint;
 
             ws.Clear();
             ws.Used = true;
@@ -710,7 +710,7 @@ namespace west.tax.us.y2013
         protected int calculateNumberOfExemptions()
         {
             var result = 0;
-            if (settings.ExemptionCountMethod == ExemptionCountMethod.UserInput)
+            if (settings.ExemptionCountMethod == ExemptionCountMethod.User)
             {
                 // Not checking exemptions for clients, just plugging in user input into exemptions count.
                 ustp.DependentExemptions = settings.UserExemptions.Dependent;
@@ -719,7 +719,7 @@ namespace west.tax.us.y2013
                 ustp.SpouseExemptions = settings.UserExemptions.Spouse;
                 result = settings.UserExemptions.Total;
             }
-            else if (settings.ExemptionCountMethod == ExemptionCountMethod.OnlyUserSpecialExemptions)
+            else if (settings.ExemptionCountMethod == ExemptionCountMethod.AutomaticForDependents)
             {
                 result += ustp.SpecialExemptions = settings.UserExemptions.Special;
                 result += ustp.PersonalExemptions = settings.UserExemptions.Personal;
@@ -730,7 +730,7 @@ namespace west.tax.us.y2013
             {
                 result++;
                 ustp.PersonalExemptions = 1;
-                if (settings.FilingStatus == FilingStatus.Mfj)
+                if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
                 {
                     ustp.SpouseExemptions = 1;
                     result++;
@@ -765,7 +765,7 @@ namespace west.tax.us.y2013
 
             var elderlyAge = payer.PrimaryPayer.GetAgeAsOf(LastDayOfTaxYear);
 
-            var spouseIsAu = (settings.FilingStatus == FilingStatus.Mfj ||
+            var spouseIsAu = (settings.FilingStatus == FilingStatus.MarriedFilingJoint ||
                         settings.FilingStatus == FilingStatus.MarriedFilingSeparate);
 
             if (spouseIsAu) elderlyAge = Math.Max(elderlyAge, payer.TaxSpouse.GetAgeAsOf(LastDayOfTaxYear));
@@ -784,7 +784,7 @@ namespace west.tax.us.y2013
                 string payerId = ((ObjId)mPayer).Id;
                 // When not MFJ, the payer's own state liability is used if the state package lists
                 // one. Otherwise the total liability is used.
-                if (settings.FilingStatus != FilingStatus.Mfj && StateTaxPackage.PayerLiability.ContainsKey(payerId))
+                if (settings.FilingStatus != FilingStatus.MarriedFilingJoint && StateTaxPackage.PayerLiability.ContainsKey(payerId))
                 {
                     stateTaxPayment = StateTaxPackage.PayerLiability[payerId];
                 }
@@ -812,12 +812,12 @@ namespace west.tax.us.y2013
                         }
                         break;
 
-                    case StateSalesTaxDeductionOption.UseEstimatesTable:
+                    case StateSalesTaxDeductionOption.Sales:
                         stateTaxPayment = payer.CaStateSalesTaxPaid;
                         schedA.line5b = true;
                         //line 5b checkbox + table est select
                         break;
-                    case StateSalesTaxDeductionOption.UseCalculatedAmount:
+                    case StateSalesTaxDeductionOption.Income:
                         stateTaxPayment = calculatedSalesTax;
                         schedA.line5a = true;
                         //line 5a checkbox + calc'd amt
@@ -1602,7 +1602,7 @@ namespace west.tax.us.y2013
                 form2441.line3 = Math.Min(qualifyingExpensesAmount, Data.CccBase[1]);
 
             form2441.line4 = Math.Max(0,payer.PrimaryPayer.EarnedIncome); //This will need to be updated if we every account for partners
-            if (settings.FilingStatus == FilingStatus.Mfj)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 form2441.line5 = Math.Max(0,payer.TaxSpouse.EarnedIncome);
             }
@@ -1874,7 +1874,7 @@ namespace west.tax.us.y2013
                 }
                 // Client is at least 25 and under 65
                 worksheet2.line4_2 = (25 <= payer.GetAgeAsOf(LastDayOfTaxYear) && payer.GetAgeAsOf(LastDayOfTaxYear) < 65);
-                if (settings.FilingStatus == FilingStatus.Mfj)
+                if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
                 {
                     int sa = payer.TaxSpouse.GetAgeAsOf(LastDayOfTaxYear);
                     worksheet2.line4_2 = worksheet2.line4_2 || (25 <= sa && sa < 65);
@@ -1886,7 +1886,7 @@ namespace west.tax.us.y2013
                 // Client is not Dependent
                 worksheet2.line4_3 = true;
                 // Client Not a qualifying child
-                worksheet2.line4_4 = settings.FilingStatus == FilingStatus.Mfj;
+                worksheet2.line4_4 = settings.FilingStatus == FilingStatus.MarriedFilingJoint;
                 worksheet2.line4_5 = worksheet2.line4_6 = false;
             }
             else
@@ -2055,7 +2055,7 @@ namespace west.tax.us.y2013
         {
             switch (option)
             {
-                case CreditQualificationMode.YesNoMatterWhoGetsExemption:
+                case CreditQualificationMode.Qualify:
                     return true;
                 case CreditQualificationMode.Auto:
                     return autoAnswer;
@@ -2079,7 +2079,7 @@ namespace west.tax.us.y2013
                 ustp.CccCountOverride = Math.Min(settings.UserExemptions.Dependent, settings.UserExemptions.CccKids);
                 ustp.EicCountOverride = settings.UserExemptions.EicKids;
             }
-            if (settings.ExemptionCountMethod == ExemptionCountMethod.UserInput &&
+            if (settings.ExemptionCountMethod == ExemptionCountMethod.User &&
                 ustp.QualifiedDependentCount != settings.UserExemptions.Dependent)
                 ustp.DependentCountOverride = settings.UserExemptions.Dependent;
         }

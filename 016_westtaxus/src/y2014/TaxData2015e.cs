@@ -7,7 +7,6 @@
 
 using System;
 using System.Collections.Generic;
-using west.level3;
 
 namespace west.tax.us.y2014
 {
@@ -477,9 +476,9 @@ namespace west.tax.us.y2014
                                                                                         new Bracket(  35008.0M,    0.35M ),
                                                                                         new Bracket(  39454.0M,    0.396M )} );
 
-      // Per-filing-status figures. Only Joint, HeadOfHousehold, Qualifying and MarriedSepFile are
-      // keyed, so a lookup for any other status throws KeyNotFoundException.
-      FilingStatusData[FilingStatus.Joint] = new FilingStatusData  {
+      // Per-filing-status figures. Only Single, MarriedFilingJoint, MarriedFilingSeparate and
+      // HeadOfHousehold are keyed, so a lookup for any other status throws KeyNotFoundException.
+      FilingStatusData[FilingStatus.Single] = new FilingStatusData  {
                                                                        AmtPhaseoutStart    =  119200.0M,
                                                                        FicaWkshtLine10     =    9000.0M,
                                                                        AmtCeiling          =  333600.0M,
@@ -506,7 +505,7 @@ namespace west.tax.us.y2014
                                                                         AdditionalMedicareBracket                   =  new Bracket(200000.0M,  0.009M ),
                                                                         UnearnedIncomeMedicareContributionBracket   =  new Bracket(200000.0M,  0.038M )
                                                                    };
-      FilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData  {
+      FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData  {
                                                                         AmtPhaseoutStart    =  158900.0M,
                                                                         FicaWkshtLine10     =   12000.0M,
                                                                         AmtCeiling          =  492500.0M,
@@ -535,7 +534,7 @@ namespace west.tax.us.y2014
                                                                      };
       // Its caps and thresholds are about half of the Joint ones. For example, AmtLine30Cap is
       // 92,700 against 185,400.
-      FilingStatusData[FilingStatus.Qualifying] = new FilingStatusData  {
+      FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData  {
                                                                        AmtPhaseoutStart    =  79450.0M,
                                                                        FicaWkshtLine10     =    9000.0M,
                                                                        AmtCeiling          =  246250.0M,
@@ -562,7 +561,7 @@ namespace west.tax.us.y2014
                                                                         AdditionalMedicareBracket                   =  new Bracket(125000.0M,  0.009M ),
                                                                         UnearnedIncomeMedicareContributionBracket   =  new Bracket(125000.0M,  0.038M )
                                                                  };
-      FilingStatusData[FilingStatus.MarriedSepFile] = new FilingStatusData  {
+      FilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData  {
                                                                         AmtPhaseoutStart    =  119200.0M,
                                                                         FicaWkshtLine10     =    9000.0M,
                                                                         AmtCeiling          =  333600.0M,

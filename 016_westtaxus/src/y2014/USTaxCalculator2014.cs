@@ -10,7 +10,7 @@ using math = System.Math;
 
 namespace west.tax.us.y2014
 {
-    [TaxCalculatorAttribute(Jurisdiction.United_States, 2014)]
+    [TaxCalculatorAttribute(Jurisdiction.US, 2014)]
     public class USTaxCalculator2014 : USTaxCalculatorBase
     {
         protected static readonly int MaxEicAge = 18;
@@ -18,14 +18,14 @@ namespace west.tax.us.y2014
 
         public USTaxCalculator2014(MasterTaxPackage masterTp, ITaxPayer payer, ITaxSettings settings,
             Dictionary<Child, IChildSettings> childSettings, TaxCalculator stateTaxCalculator)
-            : base(Jurisdiction.United_States, masterTp, payer, settings, childSettings, stateTaxCalculator, 2014)
+            : base(Jurisdiction.US, masterTp, payer, settings, childSettings, stateTaxCalculator, 2014)
         {
             initData();
         }
 
         public USTaxCalculator2014(MasterTaxPackage masterTp, ITaxPayer payer, ITaxSettings settings,
             Dictionary<Child, IChildSettings> childSettings, TaxCalculator stateTaxCalculator, int year)
-            : base(Jurisdiction.United_States, masterTp, payer, settings, childSettings, stateTaxCalculator, year)
+            : base(Jurisdiction.US, masterTp, payer, settings, childSettings, stateTaxCalculator, year)
         {
             initData();
         }
@@ -103,7 +103,7 @@ namespace west.tax.us.y2014
             // Under MFJ each spouse gets a separate payroll package so that each one's Social
             // Security wage base is applied on its own; other statuses use the combined payer and
             // leave the spouse package untouched.
-            if (settings.FilingStatus == FilingStatus.MFJ)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 calculatePayrollAndSeTaxes(payer.PrimaryPayer, ustp.PayrollSeTaxes);
                 calculatePayrollAndSeTaxes(payer.TaxSpouse, ustp.SpousePayrollSeTaxes);
@@ -185,7 +185,7 @@ namespace west.tax.us.y2014
 
         bool IncludeSpouse
         {
-            get { return settings.FilingStatus == FilingStatus.MFJ; }
+            get { return settings.FilingStatus == FilingStatus.MarriedFilingJoint; }
         }
         /// <summary>
         /// Splits the household's additional Medicare tax between the spouses in proportion to
@@ -419,7 +419,7 @@ namespace west.tax.us.y2014
                 f1040.line39a++;
             }
 
-            if (settings.FilingStatus == FilingStatus.MFJ)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 var spouse = payer.TaxSpouse;
                 if (spouse.GetAgeAsOf(taxYearEnd) >= 65)
@@ -581,7 +581,7 @@ namespace west.tax.us.y2014
         bool shouldItemize()
         {
             var shouldItemize = false;
-            if ( (settings.EffectiveDeductionMethod == DeductionMethod.Auto && 
+            if ( (settings.EffectiveDeductionMethod == DeductionMethod.Automatic && 
                 ustp.ItemizedDeduction > ustp.StandardDeduction) ||
                 settings.EffectiveDeductionMethod == DeductionMethod.Itemized)
                 shouldItemize = true; 
@@ -601,11 +601,11 @@ namespace west.tax.us.y2014
             var schedD = ustp.SchedD;
             
             ustp.FilingStatus = settings.FilingStatus;
-            f1040.line1 = settings.FilingStatus == FilingStatus.SNG;
-            f1040.line2 = settings.FilingStatus == FilingStatus.MFJ;
-            f1040.line3 = settings.FilingStatus == FilingStatus.MFS;
-            f1040.line4 = settings.FilingStatus == FilingStatus.HOH;
-            f1040.line5 = settings.FilingStatus == FilingStatus.QWD;
+            f1040.line1 = settings.FilingStatus == FilingStatus.Single;
+            f1040.line2 = settings.FilingStatus == FilingStatus.MarriedFilingJoint;
+            f1040.line3 = settings.FilingStatus == FilingStatus.MarriedFilingSeparate;
+            f1040.line4 = settings.FilingStatus == FilingStatus.HeadOfHousehold;
+            f1040.line5 = settings.FilingStatus == FilingStatus.SurvivingSpouse;
             f1040.line6c4 = ustp.EffectiveCtcCount;
             f1040.line6d = calculateNumberOfExemptions();
 
@@ -685,7 +685,7 @@ namespace west.tax.us.y2014
             decimal jointCap = 0;
             baseCap = 250;
             jointCap = 500;
-            if (settings.FilingStatus == FilingStatus.MFJ)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 if (educatorExpenses >= jointCap)
                     return jointCap;
@@ -705,10 +705,10 @@ namespace west.tax.us.y2014
         {
             var fedStudentLoanDeductionWs = ustp.FedStudentLoanDeductionWs;
             fedStudentLoanDeductionWs.Clear();
-            if ((payer.StudentLoanInterest <= 0) || (settings.FilingStatus == FilingStatus.MFS))
+            if ((payer.StudentLoanInterest <= 0) || (settings.FilingStatus == FilingStatus.MarriedFilingSeparate))
                 return 0;
 
-            var jointHigherLimit = settings.FilingStatus == FilingStatus.MFJ;
+            var jointHigherLimit = settings.FilingStatus == FilingStatus.MarriedFilingJoint;
             fedStudentLoanDeductionWs.Used = true;
             fedStudentLoanDeductionWs.line1 = math.Min(2500, NotLessThanZero(payer.StudentLoanInterest));
             fedStudentLoanDeductionWs.line2 = ustp.F1040.line22;
@@ -753,7 +753,7 @@ namespace west.tax.us.y2014
 
                 number = settings.UserExemptions.Total;
             }
-            else if (settings.ExemptionCountMethod == ExemptionCountMethod.Auto)
+            else if (settings.ExemptionCountMethod == ExemptionCountMethod.AutomaticForDependents)
             {
               // auto means to add up the three or four numbers
                 number += ustp.SpecialExemptions = settings.UserExemptions.Special;
@@ -765,7 +765,7 @@ namespace west.tax.us.y2014
             {
                 number++;
                 ustp.PersonalExemptions = 1;
-                if (settings.FilingStatus == FilingStatus.MFJ)
+                if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
                 {
                     ustp.SpouseExemptions = 1;
                     number++;
@@ -807,7 +807,7 @@ namespace west.tax.us.y2014
             var age = payer.PrimaryPayer.GetAgeAsOf(LastDayOfTaxYear); 
             // The medical floor uses the older spouse's age, so one spouse at 65 or over gets the
             // 7.5% rate.
-            if (settings.FilingStatus == FilingStatus.MFJ || settings.FilingStatus == FilingStatus.MFS)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint || settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
                 if (payer.TaxSpouse != null)
                     age = math.Max(age, payer.TaxSpouse.GetAgeAsOf(LastDayOfTaxYear));
 
@@ -824,7 +824,7 @@ namespace west.tax.us.y2014
             if (StateTaxPackage != null && settings.ItemizeStateTaxes)
             {
                 var payerId = ((ObjId)mPayer).Id;
-                if (settings.FilingStatus != FilingStatus.MFJ && StateTaxPackage.PayerLiability.ContainsKey(payerId))
+                if (settings.FilingStatus != FilingStatus.MarriedFilingJoint && StateTaxPackage.PayerLiability.ContainsKey(payerId))
                     stateSalesTaxes = StateTaxPackage.PayerLiability[payerId];
                 else
                     stateSalesTaxes = StateTaxPackage.TaxLiability;
@@ -832,7 +832,7 @@ namespace west.tax.us.y2014
                 var stateIncomeTax = StateTaxPackage.TaxLiability;
                 switch (settings.StateSalesTaxDeductionOption)
                 {
-                    case StateSalesTaxDeductionOption.UseHigher:
+                    case StateSalesTaxDeductionOption.Automatic:
                         if (stateIncomeTax >= payer.CaStateSalesTaxPaid)
                         {
                             stateSalesTaxes = stateIncomeTax;
@@ -844,10 +844,10 @@ namespace west.tax.us.y2014
                             schedA.line5b = true;
                         }
                         break;
-                    case StateSalesTaxDeductionOption.UseSales:
+                    case StateSalesTaxDeductionOption.Sales:
                         stateSalesTaxes = payer.CaStateSalesTaxPaid; schedA.line5b = true;
                         break;
-                    case StateSalesTaxDeductionOption.UseIncome:
+                    case StateSalesTaxDeductionOption.Income:
                         stateSalesTaxes = stateIncomeTax; schedA.line5a = true;
                         break;
                     default: // UseAuto - prefer state income tax paid
@@ -928,7 +928,7 @@ namespace west.tax.us.y2014
                 ssBeneWs.line7 = ssBeneWs.line5 - ssBeneWs.line6;
 
                 var fsData = Data.FilingStatusData[settings.FilingStatus];
-                if (settings.FilingStatus == FilingStatus.MFS && payer.LivedWithSpouse)
+                if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && payer.LivedWithSpouse)
                     ssBeneWs.line16 = ssBeneWs.line7 * .85M;
                 else
                 {
@@ -1224,12 +1224,12 @@ namespace west.tax.us.y2014
             exPhWs.line4 = fsData.ExemptionPhaseout;
             exPhWs.line5 = exPhWs.line3 - exPhWs.line4;
 
-            if (ustp.FilingStatus == FilingStatus.MFS && exPhWs.line5 > 61250M)
+            if (ustp.FilingStatus == FilingStatus.MarriedFilingSeparate && exPhWs.line5 > 61250M)
                 return 0;
             if (exPhWs.line5 > 122500M)
                 return 0;
 
-            var divisor = ustp.FilingStatus == FilingStatus.MFS ? 1250M : 2500M;
+            var divisor = ustp.FilingStatus == FilingStatus.MarriedFilingSeparate ? 1250M : 2500M;
             exPhWs.line6 = math.Ceiling(exPhWs.line5 / divisor);
             exPhWs.line7 = exPhWs.line6 * 2 * .01M;
             exPhWs.line8 = exPhWs.line2 * exPhWs.line7;
@@ -1347,7 +1347,7 @@ namespace west.tax.us.y2014
             f6251.line28 = f6251.SumRangeDec(Form6251.L1, Form6251.L27);
             // For MFS above the ceiling, extra income of up to the exemption amount is added back,
             // at 25% of the excess.
-            if (settings.FilingStatus == FilingStatus.MFS && f6251.line28 > fsData.AmtCeiling)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && f6251.line28 > fsData.AmtCeiling)
                 f6251.line28 += math.Min(fsData.AmtExemption, 
                                          (f6251.line28 - fsData.AmtCeiling) * 0.25M);
 
@@ -1521,7 +1521,7 @@ namespace west.tax.us.y2014
             var f2441 = ustp.F2441;
             var f1040 = ustp.F1040;
 
-            if (settings.FilingStatus == FilingStatus.MFS && payer.LivedWithSpouse)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && payer.LivedWithSpouse)
             {
                 f2441.Clear();
                 return 0;
@@ -1567,7 +1567,7 @@ namespace west.tax.us.y2014
             else
                 f2441.line3 = math.Min(expense, Data.CccBase[1]);
             f2441.line4 = NotLessThanZero(payer.PrimaryPayer.EarnedIncome);
-            f2441.line5 = settings.FilingStatus == FilingStatus.MFJ
+            f2441.line5 = settings.FilingStatus == FilingStatus.MarriedFilingJoint
                               ? NotLessThanZero(payer.TaxSpouse.EarnedIncome)
                               : f2441.line4;
             f2441.line6 = math.Min(math.Min(f2441.line3, f2441.line4), f2441.line5);
@@ -1779,7 +1779,7 @@ namespace west.tax.us.y2014
 
             eicQualWs.line1_2 = true;
 
-            if (settings.FilingStatus == FilingStatus.MFS) { eicQualWs.line1_3 = true; return result = 0; }
+            if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate) { eicQualWs.line1_3 = true; return result = 0; }
             eicQualWs.line1_3 = false;
 
             eicQualWs.line1_4 = false;
@@ -1810,7 +1810,7 @@ namespace west.tax.us.y2014
                 // Without qualifying children, one of the filers must be from 25 to 64.
                 eicQualWs.line4_2 = 25 <= age && age < 65;
 
-                if(settings.FilingStatus == FilingStatus.MFJ)
+                if(settings.FilingStatus == FilingStatus.MarriedFilingJoint)
                 {
                     var sAge = payer.TaxSpouse.GetAgeAsOf(LastDayOfTaxYear);
                     eicQualWs.line4_2 = eicQualWs.line4_2 || 
@@ -1820,7 +1820,7 @@ namespace west.tax.us.y2014
                 if (!eicQualWs.line4_2) { return result = 0; }
 
                 eicQualWs.line4_3 = true;
-                eicQualWs.line4_4 = (settings.FilingStatus == FilingStatus.MFJ);
+                eicQualWs.line4_4 = (settings.FilingStatus == FilingStatus.MarriedFilingJoint);
 
                 eicQualWs.line4_5 = eicQualWs.line4_6 = false;
             }
@@ -1981,9 +1981,9 @@ namespace west.tax.us.y2014
 
         static bool resolveCreditOption(CreditQualificationMode option, bool autoAnswer)
         {
-            if (option == CreditQualificationMode.ForceYes)
+            if (option == CreditQualificationMode.Qualify)
                 return true;
-            if (option == CreditQualificationMode.ForceNo)
+            if (option == CreditQualificationMode.Exclude)
                 return false;
             return autoAnswer;
         }
@@ -1997,7 +1997,7 @@ namespace west.tax.us.y2014
             ustp.HardshipDependents = payer.HardshipDependentChildrenCount;
             ustp.CtcCountOverride = -1;
             ustp.DependentCountOverride = -1;
-            if (settings.ExemptionCountMethod != ExemptionCountMethod.OnePerCredit)
+            if (settings.ExemptionCountMethod != ExemptionCountMethod.Automatic)
             {
                 ustp.CtcCountOverride = math.Min(settings.UserExemptions.Dependent, settings.UserExemptions.CtcKids);
                 ustp.CccCountOverride = math.Min(settings.UserExemptions.Dependent, settings.UserExemptions.CccKids);
@@ -2029,7 +2029,7 @@ namespace west.tax.us.y2014
             var payWages = p.TaxableWages / 12;
             var requiredWithholding = math.Max((targetAnnualIncomeTax + ((TaxPackage2014)fedTaxPkg).EIC) / 12, 0);
 
-            var taxTable = Data.WithholdingTables[isMarried ? MaritalStatus.Married : MaritalStatus.Single];
+            var taxTable = Data.WithholdingTables[isMarried ? MaritalStatus.Married : MaritalStatus.Unmarried];
             var whBracket = (Bracket)null;
 
             result.Aeic = 0;
@@ -2063,9 +2063,9 @@ namespace west.tax.us.y2014
             // as 2014.
             if (((IUsTaxSettings)pSettings).IncludeAeic && ((TaxPackage2014)fedTaxPkg).EIC > 0 && Year < 2011)
             {
-                var status = ((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.HOH ||
-                             ((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.SNG ?
-                             MaritalStatus.Single : MaritalStatus.Married;
+                var status = ((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.HeadOfHousehold ||
+                             ((IUsTaxSettings)pSettings).FilingStatus == FilingStatus.Single ?
+                             MaritalStatus.Unmarried : MaritalStatus.Married;
                 result.Aeic = Data.AeicFormulas[status].GetCredit(payWages);
             }
             else

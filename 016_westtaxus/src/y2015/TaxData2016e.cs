@@ -109,8 +109,8 @@ namespace west.tax.us.y2015
 				MaxCredit = 6269.00M,
 				EarnedIncomeCap = ecap = new Dictionary<MaritalStatus, decimal>
 				{
-					{ MaritalStatus.SINGLE, 47955.00M },
-					{ MaritalStatus.MARRIED, 53505.00M },
+					{ MaritalStatus.Unmarried, 47955.00M },
+					{ MaritalStatus.Married, 53505.00M },
 				},
 			};
 
@@ -121,8 +121,8 @@ namespace west.tax.us.y2015
 				MaxCredit = 5572.00M,
 				EarnedIncomeCap = ecap = new Dictionary<MaritalStatus, decimal>
 				{
-					{ MaritalStatus.SINGLE, 44648.00M },
-					{ MaritalStatus.MARRIED, 50198.00M },
+					{ MaritalStatus.Unmarried, 44648.00M },
+					{ MaritalStatus.Married, 50198.00M },
 				},
 			};
 
@@ -133,8 +133,8 @@ namespace west.tax.us.y2015
 				MaxCredit = 3373.00M,
 				EarnedIncomeCap = ecap = new Dictionary<MaritalStatus, decimal>
 				{
-					{ MaritalStatus.SINGLE, 39296.00M },
-					{ MaritalStatus.MARRIED, 44846.00M },
+					{ MaritalStatus.Unmarried, 39296.00M },
+					{ MaritalStatus.Married, 44846.00M },
 				},
 			};
 
@@ -147,8 +147,8 @@ namespace west.tax.us.y2015
 				MaxCredit = 506.00M,
 				EarnedIncomeCap = ecap = new Dictionary<MaritalStatus, decimal>
 				{
-					{ MaritalStatus.SINGLE, 14880.00M },
-					{ MaritalStatus.MARRIED, 20430.00M },
+					{ MaritalStatus.Unmarried, 14880.00M },
+					{ MaritalStatus.Married, 20430.00M },
 				},
 			};
 
@@ -197,7 +197,7 @@ namespace west.tax.us.y2015
 
 			// Only SINGLE and MARRIED have tables. Looking up any other MaritalStatus throws
 			// KeyNotFoundException.
-			mWithholdingTables.Add (MaritalStatus.SINGLE, new TaxRateSchedule (
+			mWithholdingTables.Add (MaritalStatus.Unmarried, new TaxRateSchedule (
 				new Bracket (0.00M, 0.00M),
 				new Bracket (188.00M, 0.10M),
 				new Bracket (960.00M, 0.15M),
@@ -208,7 +208,7 @@ namespace west.tax.us.y2015
 				new Bracket (34775.00M, 0.396M)
 			));
 
-			mWithholdingTables.Add (MaritalStatus.MARRIED, new TaxRateSchedule (
+			mWithholdingTables.Add (MaritalStatus.Married, new TaxRateSchedule (
 				new Bracket (0.00M, 0.00M),
 				new Bracket (713.00M, 0.10M),
 				new Bracket (2258.00M, 0.15M),
@@ -224,7 +224,7 @@ namespace west.tax.us.y2015
 			// This goes through the FilingStatusData property, so it writes to mFilingStatusData.
 			// Only the four statuses set here exist, and a lookup for any other status throws
 			// KeyNotFoundException.
-			FilingStatusData[FilingStatus.SINGLE] = new FilingStatusData
+			FilingStatusData[FilingStatus.Single] = new FilingStatusData
 			{
 				AmtPhaseoutStart = 119700.00M,
 				FicaWkshtLine10 = 9000.00M,
@@ -252,7 +252,7 @@ namespace west.tax.us.y2015
 				UnearnedIncomeMedicareContributionBracket = new Bracket(200000.00M, 0.038M),
 			};
 
-			FilingStatusData[FilingStatus.MARRIED_FILING_JOINTLY] = new FilingStatusData
+			FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData
 			{
 				AmtPhaseoutStart = 159700.00M,
 				FicaWkshtLine10 = 12000.00M,
@@ -280,7 +280,7 @@ namespace west.tax.us.y2015
 				UnearnedIncomeMedicareContributionBracket = new Bracket(250000.00M, 0.038M),
 			};
 
-			FilingStatusData[FilingStatus.MARRIED_FILING_SEPARATELY] = new FilingStatusData
+			FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData
 			{
 				AmtPhaseoutStart = 79850.00M,
 				FicaWkshtLine10 = 9000.00M,
@@ -308,7 +308,7 @@ namespace west.tax.us.y2015
 				UnearnedIncomeMedicareContributionBracket = new Bracket(125000.00M, 0.038M),
 			};
 
-			FilingStatusData[FilingStatus.HEAD_OF_HOUSEHOLD] = new FilingStatusData
+			FilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData
 			{
 				AmtPhaseoutStart = 119700.00M,
 				FicaWkshtLine10 = 9000.00M,
@@ -328,7 +328,7 @@ namespace west.tax.us.y2015
 					new Bracket(13250.00M, 0.15M),
 					new Bracket(50400.00M, 0.25M),
 					new Bracket(130150.00M, 0.28M),
-					new Bracket(215800.00M, 0.33M),
+					new Bracket(210800.00M, 0.33M),
 					new Bracket(413350.00M, 0.35M),
 					new Bracket(441000.00M, 0.396M)
 				),

@@ -226,21 +226,21 @@ namespace west.tax.us.y2015
                 PhaseInRate = 0.45m,
                 PhaseOutRate = 21.06m / 100m,
                 MaxCredit = 6318.0m,
-                EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>() { { MaritalStatus.Single, 48340.0m }, { MaritalStatus.Married, 53930.00m } }
+                EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>() { { MaritalStatus.Unmarried, 48340.0m }, { MaritalStatus.Married, 53930.00m } }
             };
             mEicFormulas[2] = new EarnedIncomeCreditFormula()
             {
                 PhaseInRate = 0.40m,
                 PhaseOutRate = 21.06m / 100m,
                 MaxCredit = 5616m,
-                EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>() { { MaritalStatus.Single, 45007.00m }, { MaritalStatus.Married, 50597.00m } }
+                EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>() { { MaritalStatus.Unmarried, 45007.00m }, { MaritalStatus.Married, 50597.00m } }
             };
             mEicFormulas[1] = new EarnedIncomeCreditFormula()
             {
                 PhaseInRate = 0.34m,
                 PhaseOutRate = 15.98m / 100m,
                 MaxCredit = 3400.0m,
-                EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>() { { MaritalStatus.Single, 39617.00m }, { MaritalStatus.Married, 45207.00m } }
+                EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>() { { MaritalStatus.Unmarried, 39617.00m }, { MaritalStatus.Married, 45207.00m } }
             };
             // The no-child formula uses the same rate for phase-in and phase-out, so the credit
             // rises and falls at equal slopes around MaxCredit.
@@ -249,7 +249,7 @@ namespace west.tax.us.y2015
                 PhaseInRate = .0765m,
                 PhaseOutRate = .0765m,
                 MaxCredit = 510.00m,
-                EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>() { { MaritalStatus.Single, 15010.00m }, { MaritalStatus.Married, 20600.00m } }
+                EarnedIncomeCap = new Dictionary<MaritalStatus, decimal>() { { MaritalStatus.Unmarried, 15010.00m }, { MaritalStatus.Married, 20600.00m } }
             };
 
             // Each bracket gives the start of an income band and the rate that applies from that
@@ -277,7 +277,7 @@ namespace west.tax.us.y2015
 
             // Withholding brackets are keyed by MaritalStatus, not FilingStatus, so only these two
             // entries exist. A lookup for any other status has no entry.
-            mWithholdingTables[MaritalStatus.Single] = new TaxRateSchedule(new Bracket[]
+            mWithholdingTables[MaritalStatus.Unmarried] = new TaxRateSchedule(new Bracket[]
             {
                     new Bracket(0m, 0.0m),
                     new Bracket(192m,0.1m),
@@ -333,7 +333,7 @@ namespace west.tax.us.y2015
 
             // Married-joint amounts are roughly double the single amounts in most fields, e.g.
             // standard deduction 12,700 = 2 * 6,350.
-            FilingStatusData[FilingStatus.Married] = new FilingStatusData()
+            FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData()
             {
                 AmtPhaseoutStart = 160900m,
                 FicaWkshtLine10 = 12000.0m,
@@ -361,7 +361,7 @@ namespace west.tax.us.y2015
             };
 
             // Capital loss cap is half the joint value: 1,500 versus 3,000.
-            FilingStatusData[FilingStatus.MarriedFilingSeparately] = new FilingStatusData()
+            FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData()
             {
                 AmtPhaseoutStart = 80450m,
                 FicaWkshtLine10 = 9000.0m,
@@ -419,10 +419,10 @@ namespace west.tax.us.y2015
             // Each FilingStatus needs both brackets, or it will be left with the default value.
             FilingStatusData[FilingStatus.Single].AdditionalMedicareBracket = new Bracket(200000.0m, 0.009m);
             FilingStatusData[FilingStatus.Single].UnearnedIncomeMedicareContributionBracket = new Bracket(200000.0m, 0.038m);
-            FilingStatusData[FilingStatus.Married].AdditionalMedicareBracket = new Bracket(250000.0m, 0.009m);
-            FilingStatusData[FilingStatus.Married].UnearnedIncomeMedicareContributionBracket = new Bracket(250000.0m, 0.038m);
-            FilingStatusData[FilingStatus.MarriedFilingSeparately].AdditionalMedicareBracket = new Bracket(125000.0m, 0.009m);
-            FilingStatusData[FilingStatus.MarriedFilingSeparately].UnearnedIncomeMedicareContributionBracket = new Bracket(125000.0m, 0.038m);
+            FilingStatusData[FilingStatus.MarriedFilingJoint].AdditionalMedicareBracket = new Bracket(250000.0m, 0.009m);
+            FilingStatusData[FilingStatus.MarriedFilingJoint].UnearnedIncomeMedicareContributionBracket = new Bracket(250000.0m, 0.038m);
+            FilingStatusData[FilingStatus.MarriedFilingSeparate].AdditionalMedicareBracket = new Bracket(125000.0m, 0.009m);
+            FilingStatusData[FilingStatus.MarriedFilingSeparate].UnearnedIncomeMedicareContributionBracket = new Bracket(125000.0m, 0.038m);
             FilingStatusData[FilingStatus.HeadOfHousehold].UnearnedIncomeMedicareContributionBracket = new Bracket(200000.0m, 0.038m);
             FilingStatusData[FilingStatus.HeadOfHousehold].AdditionalMedicareBracket = new Bracket(200000.0m, 0.009m);
 

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using west;
-using west.query;
 using LitJson;
 using west.tax;
-using west.Data;
 using west.util;
 using west.support;
 using m = west.util.Math;
@@ -152,7 +150,7 @@ namespace west.tax.us.y2015
 			// Under a joint return each spouse gets their own Social Security base and SE tax; for
 			// any other status the whole payer goes into the primary slot and the spouse slot
 			// keeps its default.
-			if (settings.FilingStatus == FilingStatus.MarriedFilingJointly)
+			if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
 			{
 				calculatePayrollAndSeTaxes(payer.PrimaryPayer, ustp.PayrollSeTaxes);
 				calculatePayrollAndSeTaxes(payer.TaxSpouse, ustp.SpousePayrollSeTaxes);
@@ -240,7 +238,7 @@ namespace west.tax.us.y2015
 
 		private bool IncludeSpouse
 		{
-			get {return settings.FilingStatus == FilingStatus.MarriedFilingJointly;}
+			get {return settings.FilingStatus == FilingStatus.MarriedFilingJoint;}
 		}
 
 		/// <summary>
@@ -481,7 +479,7 @@ namespace west.tax.us.y2015
 				f1040.line39aBox2 = true;
 				f1040.line39a++;
 			}
-			if (settings.FilingStatus == FilingStatus.MarriedFilingJointly)
+			if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
 			{
 				ITaxPayer p = payer.TaxSpouse;
 				if (p.GetAgeAsOf(lastDayOfTaxYear) >= 65)
@@ -646,7 +644,7 @@ namespace west.tax.us.y2015
 			bool itemize = false;
 			// Forced itemizing wins even when the itemized amount is smaller. "If beneficial"
 			// needs it to be strictly greater, so a tie takes the standard deduction.
-			if((settings.EffectiveDeductionMethod == DeductionMethod.ItemizedIfBeneficial
+			if((settings.EffectiveDeductionMethod == DeductionMethod.Automatic
 					&& ustp.ItemizedDeduction > ustp.StandardDeduction)
 					|| settings.EffectiveDeductionMethod == DeductionMethod.Itemized)
 			{
@@ -670,10 +668,10 @@ namespace west.tax.us.y2015
 
 			ustp.FilingStatus = settings.FilingStatus;
 			f1040.line1 = settings.FilingStatus == FilingStatus.Single;
-			f1040.line2 = settings.FilingStatus == FilingStatus.MarriedFilingJointly;
-			f1040.line3 = settings.FilingStatus == FilingStatus.MarriedFilingSeparately;
+			f1040.line2 = settings.FilingStatus == FilingStatus.MarriedFilingJoint;
+			f1040.line3 = settings.FilingStatus == FilingStatus.MarriedFilingSeparate;
 			f1040.line4 = settings.FilingStatus == FilingStatus.HeadOfHousehold;
-			f1040.line5 = settings.FilingStatus == FilingStatus.QualifyingWidower;
+			f1040.line5 = settings.FilingStatus == FilingStatus.SurvivingSpouse;
 			f1040.line6c4 = ustp.EffectiveCtcCount;
 			f1040.line6d = calculateNumberOfExemptions();
 			if (AnnotationMode)
@@ -761,7 +759,7 @@ namespace west.tax.us.y2015
 			decimal otherCap = 0;
 			jointETeachCap = 250;
 			otherCap = 500;
-			if (settings.FilingStatus == FilingStatus.MarriedFilingJointly)
+			if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
 			{
 				if (educatorExpenses < otherCap)
 				{
@@ -827,12 +825,12 @@ namespace west.tax.us.y2015
 			FedStudentLoanDeductionWs student = ustp.FedStudentLoanDeductionWs;
 			student.Clear();
 
-			if (payer.StudentLoanInterest <= 0 || settings.FilingStatus == FilingStatus.MarriedFilingSeparately)
+			if (payer.StudentLoanInterest <= 0 || settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
 			{
 				return 0;
 			}
 
-			bool isMfj = settings.FilingStatus == FilingStatus.MarriedFilingJointly;
+			bool isMfj = settings.FilingStatus == FilingStatus.MarriedFilingJoint;
 			student.Used = true;
 			student.line1 = Math.Min(2500, NotLessThanZero(payer.StudentLoanInterest));
 			student.line2 = ustp.F1040.line22;
@@ -866,7 +864,7 @@ namespace west.tax.us.y2015
 			// personal, spouse and special counts but uses the computed dependents. Any other
 			// method counts self, plus the spouse if joint, plus the computed dependents and the
 			// user's special count.
-			if (settings.ExemptionCountMethod == ExemptionCountMethod.UserSetting)
+			if (settings.ExemptionCountMethod == ExemptionCountMethod.User)
 			{
 				ustp.DependentExemptions = settings.UserExemptions.Dependent;
 				ustp.SpecialExemptions = settings.UserExemptions.Special;
@@ -874,7 +872,7 @@ namespace west.tax.us.y2015
 				ustp.SpouseExemptions = settings.UserExemptions.Spouse;
 				numberOfExemptions = settings.UserExemptions.Total;
 			}
-			else if (settings.ExemptionCountMethod == ExemptionCountMethod.WestCalculates)
+			else if (settings.ExemptionCountMethod == ExemptionCountMethod.AutomaticForDependents)
 			{
 				numberOfExemptions += ustp.SpecialExemptions = settings.UserExemptions.Special;
 				numberOfExemptions += ustp.PersonalExemptions = settings.UserExemptions.Personal;
@@ -885,7 +883,7 @@ namespace west.tax.us.y2015
 			{
 				++numberOfExemptions;
 				ustp.PersonalExemptions = 1;
-				if (settings.FilingStatus == FilingStatus.MarriedFilingJointly)
+				if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
 				{
 					ustp.SpouseExemptions = 1;
 					++numberOfExemptions;
@@ -920,7 +918,7 @@ namespace west.tax.us.y2015
 			schedA.line1 = payer.HealthInsuranceWageDed + ustp.HealthInsFromSeToSchedA + payer.MedicalExpenses + payer.ExtraordinaryHealthExpenses + payer.UninsuredChildrenHealthExpenses;
 			schedA.line2 = ustp.Agi;
 			short pAge = payer.PrimaryPayer.GetAgeAsOf(LastDayOfTaxYear);
-			if (settings.FilingStatus == FilingStatus.MarriedFilingJointly || settings.FilingStatus == FilingStatus.MarriedFilingSeparately)
+			if (settings.FilingStatus == FilingStatus.MarriedFilingJoint || settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
 			{
 				if (payer.TaxSpouse != null)
 					pAge = Math.Max(pAge, payer.TaxSpouse.GetAgeAsOf(LastDayOfTaxYear));
@@ -937,7 +935,7 @@ namespace west.tax.us.y2015
 				// Any status other than joint uses this payer's own state liability when one
 				// exists. The switch below then overwrites line 5 in every case, so the value
 				// picked here is never kept.
-				if (settings.FilingStatus != FilingStatus.MarriedFilingJointly && StateTaxPackage.PayerLiability.ContainsKey(pId))
+				if (settings.FilingStatus != FilingStatus.MarriedFilingJoint && StateTaxPackage.PayerLiability.ContainsKey(pId))
 				{
 					line5 =  StateTaxPackage.PayerLiability[pId];
 				}
@@ -948,7 +946,7 @@ namespace west.tax.us.y2015
 				decimal stLiability = StateTaxPackage.TaxLiability;
 				switch (settings.StateSalesTaxDeductionOption)
 				{
-					case StateSalesTaxDeductionOption.Auto:
+					case StateSalesTaxDeductionOption.Automatic:
 						if (stLiability >= payer.CaStateSalesTaxPaid)
 						{
 							line5 = stLiability;
@@ -960,11 +958,11 @@ namespace west.tax.us.y2015
 							schedA.line5b = true;
 						}
 						break;
-					case StateSalesTaxDeductionOption.UserSelection:
+					case StateSalesTaxDeductionOption.Sales:
 						line5 = payer.CaStateSalesTaxPaid;
 						schedA.line5b = true;
 						break;
-					case StateSalesTaxDeductionOption.StateTaxes:
+					case StateSalesTaxDeductionOption.Income:
 						line5 = stLiability;
 						schedA.line5a = true;
 						break;
@@ -1038,7 +1036,7 @@ namespace west.tax.us.y2015
 			if (ws.line6 < ws.line5)
 			{
 				ws.line7 = ws.line5 - ws.line6;
-				bool separate = settings.FilingStatus == FilingStatus.MarriedFilingSeparately;
+				bool separate = settings.FilingStatus == FilingStatus.MarriedFilingSeparate;
 				FilingStatusData fsData = Data.FilingStatusData[settings.FilingStatus];
 				if (separate && payer.LivedWithSpouse)
 				{
@@ -1335,7 +1333,7 @@ namespace west.tax.us.y2015
 				expo.line5 = expo.line3 - expo.line4;
 
 				// At these excess amounts the cut reaches 100%, so the exemption is 0.
-				if (ustp.FilingStatus == FilingStatus.MarriedFilingSeparately && expo.line5 > 61250.0M)
+				if (ustp.FilingStatus == FilingStatus.MarriedFilingSeparate && expo.line5 > 61250.0M)
 				{
 					return 0;
 				}
@@ -1345,7 +1343,7 @@ namespace west.tax.us.y2015
 					return 0;
 				}
 
-				decimal denominatorAmt = ustp.FilingStatus == FilingStatus.MarriedFilingSeparately ? (decimal)1250.0 : (decimal)2500.0;
+				decimal denominatorAmt = ustp.FilingStatus == FilingStatus.MarriedFilingSeparate ? (decimal)1250.0 : (decimal)2500.0;
 				expo.line6 = Math.Ceiling(expo.line5 / denominatorAmt);
 				expo.line7 = expo.line6 * 0.02M;
 				expo.line8 = expo.line2 * expo.line7;
@@ -1469,7 +1467,7 @@ namespace west.tax.us.y2015
 			f6251.line28 = f6251.SumRangeDec(Form6251.L1, Form6251.L27);
 			// For a separate return, AMTI over the ceiling gets 25% of the excess added back, up
 			// to the exemption amount.
-			if (settings.FilingStatus == FilingStatus.MarriedFilingSeparately)
+			if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
 			{
 				if (f6251.line28 > fsData.AmtCeiling)
 				{
@@ -1636,7 +1634,7 @@ namespace west.tax.us.y2015
 			Form2441 f2441 = ustp.F2441;
 			Form1040 f1040 = ustp.F1040;
 
-			if (settings.FilingStatus == FilingStatus.MarriedFilingSeparately && payer.LivedWithSpouse)
+			if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && payer.LivedWithSpouse)
 			{
 				f2441.Clear();
 				return 0;
@@ -1693,7 +1691,7 @@ namespace west.tax.us.y2015
 				f2441.line3 = Math.Min(qualifiedExpenses, Data.CccBase[1]);
 			}
 			f2441.line4 = NotLessThanZero(payer.PrimaryPayer.EarnedIncome);
-			if (settings.FilingStatus == FilingStatus.MarriedFilingJointly)
+			if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
 			{
 				f2441.line5 = NotLessThanZero(payer.TaxSpouse.EarnedIncome);
 			}
@@ -1946,7 +1944,7 @@ namespace west.tax.us.y2015
 			eicWS.line1_1 = true;
 			
 			eicWS.line1_2 = true;
-			if (settings.FilingStatus == FilingStatus.MarriedFilingSeparately)
+			if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
 			{
 				eicWS.line1_3 = true;
 				return 0;
@@ -1977,7 +1975,7 @@ namespace west.tax.us.y2015
 				}
 				short age = payer.GetAgeAsOf(LastDayOfTaxYear);
 				eicWS.line4_2 = (age >= 25 && age < 65);
-				if (settings.FilingStatus == FilingStatus.MarriedFilingJointly)
+				if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
 				{
 					short tsAge = payer.TaxSpouse.GetAgeAsOf(LastDayOfTaxYear);
 					eicWS.line4_2 |= (tsAge >= 25 && tsAge < 65);
@@ -1985,7 +1983,7 @@ namespace west.tax.us.y2015
 				if (!eicWS.line4_2)
 					return 0;
 				eicWS.line4_3 = true;
-				eicWS.line4_4 = settings.FilingStatus == FilingStatus.MarriedFilingJointly;
+				eicWS.line4_4 = settings.FilingStatus == FilingStatus.MarriedFilingJoint;
 				eicWS.line4_5 = eicWS.line4_6 = false;
 			}
 			else
@@ -2144,9 +2142,9 @@ namespace west.tax.us.y2015
 		{
 			switch (option)
 			{
-				case CreditQualificationMode.QualifyWithAnnotation:
+				case CreditQualificationMode.Qualify:
 					return true;
-				case CreditQualificationMode.NotQualify:
+				case CreditQualificationMode.Exclude:
 					return false;
 				default:
 					return autoAnswer;
@@ -2159,7 +2157,7 @@ namespace west.tax.us.y2015
 			ustp.CtcCountOverride = -1;
 			ustp.DependentCountOverride = -1;
 
-			if (settings.ExemptionCountMethod != ExemptionCountMethod.CreditsOnly)
+			if (settings.ExemptionCountMethod != ExemptionCountMethod.Automatic)
 			{
 				// Child tax credit and care credit counts are capped at the user's dependent
 				// count. -1 means no override. In CreditsOnly mode the overrides are not set.
@@ -2168,7 +2166,7 @@ namespace west.tax.us.y2015
 				ustp.EicCountOverride = settings.UserExemptions.EicKids;
 			}
 
-			if (settings.ExemptionCountMethod == ExemptionCountMethod.UserSetting &&
+			if (settings.ExemptionCountMethod == ExemptionCountMethod.User &&
 				ustp.QualifiedDependentCount != settings.UserExemptions.Dependent)
 			{
 				ustp.DependentCountOverride = settings.UserExemptions.Dependent;
@@ -2191,7 +2189,7 @@ namespace west.tax.us.y2015
 			// EIC is added to the target, so withholding also covers the credit. Negative targets
 			// become 0.
 			decimal taxToTry = Math.Max((targetAnnualIncomeTax + ((TaxPackage2015)fedTaxPkg).EIC) / 12, 0);
-			TaxRateSchedule table = Data.WithholdingTables[marriedFilingSeparately ? MaritalStatus.Married : MaritalStatus.Single];
+			TaxRateSchedule table = Data.WithholdingTables[marriedFilingSeparately ? MaritalStatus.Married : MaritalStatus.Unmarried];
 			Bracket bracket = null;
 			ret.Aeic = 0;
 			if (wage > 0)
@@ -2219,7 +2217,7 @@ namespace west.tax.us.y2015
 			IUsTaxSettings ourSettings = (IUsTaxSettings)pSettings;
 			if (ourSettings.IncludeAeic && ((TaxPackage2015)fedTaxPkg).EIC > 0.0M && Year < 2011)
 			{
-				MaritalStatus ms = (ourSettings.FilingStatus == FilingStatus.HeadOfHousehold || ourSettings.FilingStatus == FilingStatus.Single) ? MaritalStatus.Single : MaritalStatus.Married;
+				MaritalStatus ms = (ourSettings.FilingStatus == FilingStatus.HeadOfHousehold || ourSettings.FilingStatus == FilingStatus.Single) ? MaritalStatus.Unmarried : MaritalStatus.Married;
 				ret.Aeic = Data.AeicFormulas[ms].GetCredit(wage);
 			}
 			else

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 
-using i18n_cs;
-using west.gif;
 using west.support;
 
 namespace west.tax.us.y2015

@@ -357,7 +357,7 @@ namespace west.tax.us.y2016
          };
 
          // Married Filing Jointly
-         mFilingStatusData[FilingStatus.Married] = new FilingStatusData
+         mFilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData
          {
             AmtPhaseoutStart = 159700.0m,
             FicaWkshtLine10 = 12000.0m,
@@ -386,7 +386,7 @@ namespace west.tax.us.y2016
          };
 
          // Married Filing Separately
-         mFilingStatusData[FilingStatus.MarriedFilingSep] = new FilingStatusData
+         mFilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData
          {
             AmtPhaseoutStart = 79850.0m,
             FicaWkshtLine10 = 9000.0m,
@@ -415,7 +415,7 @@ namespace west.tax.us.y2016
          };
 
          // Head of Household
-         mFilingStatusData[FilingStatus.HeadOfHouse] = new FilingStatusData
+         mFilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData
          {
             AmtPhaseoutStart = 119700.0m,
             FicaWkshtLine10 = 9000.0m,

@@ -204,8 +204,8 @@ namespace west.tax.us.y2016
             eicf3.PhaseInRate  = 0.45m;
             eicf3.PhaseOutRate = 0.2106m;
             tws = new Dictionary<MaritalStatus, decimal>();
-            tws.Add(MaritalStatus.SINGLE, 48340.0m);
-            tws.Add(MaritalStatus.MARRIED, 53930.0m);
+            tws.Add(MaritalStatus.Unmarried, 48340.0m);
+            tws.Add(MaritalStatus.Married, 53930.0m);
             eicf3.EarnedIncomeCap = tws;
             eicf3.MaxCredit = 6318.0m;
             // The indexer overwrites any existing entry, so assigning a key twice keeps the last
@@ -215,8 +215,8 @@ namespace west.tax.us.y2016
             eicf2.PhaseInRate = 0.4m;
             eicf2.PhaseOutRate = 0.2106m;
             tws = new Dictionary<MaritalStatus, decimal>();
-            tws.Add(MaritalStatus.SINGLE, 45007.0m);
-            tws.Add(MaritalStatus.MARRIED, 50597.0m);
+            tws.Add(MaritalStatus.Unmarried, 45007.0m);
+            tws.Add(MaritalStatus.Married, 50597.0m);
             eicf2.EarnedIncomeCap = tws;
             eicf2.MaxCredit = 5616.0m;
             EicFormulas[2] = eicf2;
@@ -224,8 +224,8 @@ namespace west.tax.us.y2016
             eicf1.PhaseInRate = 0.34m;
             eicf1.PhaseOutRate = 0.1598m;
             tws = new Dictionary<MaritalStatus, decimal>();
-            tws.Add(MaritalStatus.SINGLE, 39617.0m);
-            tws.Add(MaritalStatus.MARRIED, 45207.0m);
+            tws.Add(MaritalStatus.Unmarried, 39617.0m);
+            tws.Add(MaritalStatus.Married, 45207.0m);
             eicf1.EarnedIncomeCap = tws;
             eicf1.MaxCredit = 3400.0m;
             EicFormulas[1] = eicf1;
@@ -235,8 +235,8 @@ namespace west.tax.us.y2016
             eicf0.PhaseInRate = 0.0765m;
             eicf0.PhaseOutRate = 0.0765m;
             tws = new Dictionary<MaritalStatus, decimal>();
-            tws.Add(MaritalStatus.SINGLE, 15010.0m);
-            tws.Add(MaritalStatus.MARRIED, 20600.0m);
+            tws.Add(MaritalStatus.Unmarried, 15010.0m);
+            tws.Add(MaritalStatus.Married, 20600.0m);
             eicf0.EarnedIncomeCap = tws;
             eicf0.MaxCredit = 510.0m;
             EicFormulas[0] = eicf0;
@@ -271,7 +271,7 @@ namespace west.tax.us.y2016
 
             // Add throws on a duplicate key. The constructor fills these tables exactly once per
             // instance, and a second Add for SINGLE or MARRIED would fail.
-            gz.mWithholdingTables.Add(MaritalStatus.SINGLE, new TaxRateSchedule(new Bracket[] {
+            gz.mWithholdingTables.Add(MaritalStatus.Unmarried, new TaxRateSchedule(new Bracket[] {
                     new Bracket(     0.0m,             0.0m ),
                     new Bracket(   192.0m,             0.1m ),
                     new Bracket(   969.0m,             0.15m ),
@@ -282,7 +282,7 @@ namespace west.tax.us.y2016
                     new Bracket( 35058.0m,             0.396m ) }));
             // The MARRIED withholding table has the same eight rates as SINGLE, at higher
             // thresholds.
-            gz.mWithholdingTables.Add(MaritalStatus.MARRIED, new TaxRateSchedule(new Bracket[] {
+            gz.mWithholdingTables.Add(MaritalStatus.Married, new TaxRateSchedule(new Bracket[] {
                     new Bracket(     0.0m,                0.0m ),
                     new Bracket(   721.0m,                0.1m ),
                     new Bracket(  2275.0m,                0.15m ),
@@ -295,7 +295,7 @@ namespace west.tax.us.y2016
             // The FilingStatusData entry must exist before IncomeTaxSchedule and the Medicare
             // brackets are set through the indexer below. Moving those assignments above this one
             // would throw KeyNotFoundException.
-            mFilingStatusData[FilingStatus.SINGLE] = new FilingStatusData
+            mFilingStatusData[FilingStatus.Single] = new FilingStatusData
             {
                 AmtPhaseoutStart             = 120700.0m, // 2003
                 FicaWkshtLine10              = 9000.0m,
@@ -313,7 +313,7 @@ namespace west.tax.us.y2016
             };
             // Read as marginal brackets, SINGLE income of 20,000 gives 9,325 × 0.10 = 932.50, plus
             // (20,000 − 9,325) × 0.15 = 1,601.25, for 2,533.75 in total.
-            mFilingStatusData[FilingStatus.SINGLE].IncomeTaxSchedule = new TaxRateSchedule(new Bracket[] {
+            mFilingStatusData[FilingStatus.Single].IncomeTaxSchedule = new TaxRateSchedule(new Bracket[] {
                                                                                            new Bracket(     0.0m,      0.1m ),
                                                                                            new Bracket(  9325.0m,      w15 ),
                                                                                            new Bracket( 37950.0m,      w25 ),
@@ -323,11 +323,11 @@ namespace west.tax.us.y2016
                                                                                            new Bracket(418400.0m,      0.396m ) });
             // The threshold is the bracket bound. With a marginal reading, only the amount above
             // 200,000 is taxed at the 0.009 rate.
-            mFilingStatusData[FilingStatus.SINGLE].AdditionalMedicareBracket               = new Bracket(200000.0m, 0.009m);
-            mFilingStatusData[FilingStatus.SINGLE].UnearnedIncomeMedicareContributionBracket = new Bracket(200000.0m, 0.038m);
+            mFilingStatusData[FilingStatus.Single].AdditionalMedicareBracket               = new Bracket(200000.0m, 0.009m);
+            mFilingStatusData[FilingStatus.Single].UnearnedIncomeMedicareContributionBracket = new Bracket(200000.0m, 0.038m);
             // MFJ thresholds are mostly larger than SINGLE's, but AmtLine30Cap and
             // AmtLine30Reduction are the same as SINGLE.
-            mFilingStatusData[FilingStatus.MFJ] = new FilingStatusData
+            mFilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData
             {
                 AmtPhaseoutStart = 160900.0m,
                 FicaWkshtLine10 = 12000.0m,
@@ -346,7 +346,7 @@ namespace west.tax.us.y2016
             // Through the 15% bracket, the MFJ thresholds are exactly double SINGLE's (18,650 = 2
             // × 9,325). Higher brackets are not doubled, and the 35% start of 416,700 equals
             // SINGLE's.
-            mFilingStatusData[FilingStatus.MFJ].IncomeTaxSchedule = new TaxRateSchedule(new Bracket[] {
+            mFilingStatusData[FilingStatus.MarriedFilingJoint].IncomeTaxSchedule = new TaxRateSchedule(new Bracket[] {
                                                                                                new Bracket(     0.0m,     0.1m),
                                                                                                new Bracket( 18650.0m,     w15),
                                                                                                new Bracket( 75900.0m,     w25),
@@ -354,12 +354,12 @@ namespace west.tax.us.y2016
                                                                                                new Bracket(233350.0m,     0.33m),
                                                                                                new Bracket(416700.0m,     0.35m),
                                                                                                new Bracket(470700.0m,     0.396m) });
-            mFilingStatusData[FilingStatus.MFJ].AdditionalMedicareBracket               = new Bracket(250000.0m, 0.009m);
-            mFilingStatusData[FilingStatus.MFJ].UnearnedIncomeMedicareContributionBracket = new Bracket(250000.0m, 0.038m);
+            mFilingStatusData[FilingStatus.MarriedFilingJoint].AdditionalMedicareBracket               = new Bracket(250000.0m, 0.009m);
+            mFilingStatusData[FilingStatus.MarriedFilingJoint].UnearnedIncomeMedicareContributionBracket = new Bracket(250000.0m, 0.038m);
             // MFS values are mostly half of MFJ, for example AmtExemption 42,250 = 84,500 / 2 and
             // CapitalLossCap 1,500 = 3,000 / 2. FicaWkshtLine8 and FicaWkshtLine10 instead match
             // SINGLE.
-            mFilingStatusData[FilingStatus.MFS] = new FilingStatusData
+            mFilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData
             {
                 AmtPhaseoutStart = 80450.0m,
                 FicaWkshtLine10 = 9000.0m,
@@ -377,7 +377,7 @@ namespace west.tax.us.y2016
             };
             // The MFS brackets equal half the MFJ bounds from 28% upward (76,550 = 153,100 / 2).
             // The lower brackets equal SINGLE.
-            mFilingStatusData[FilingStatus.MFS].IncomeTaxSchedule = new TaxRateSchedule(new Bracket[] {
+            mFilingStatusData[FilingStatus.MarriedFilingSeparate].IncomeTaxSchedule = new TaxRateSchedule(new Bracket[] {
                                                                                             new Bracket(     0.0m,      0.1m),
                                                                                             new Bracket(  9325.0m,      w15),
                                                                                             new Bracket( 37950.0m,      w25),
@@ -385,11 +385,11 @@ namespace west.tax.us.y2016
                                                                                             new Bracket(116675.0m,      0.33m),
                                                                                             new Bracket(208350.0m,      0.35m),
                                                                                             new Bracket(235350.0m,      0.396m)});
-            mFilingStatusData[FilingStatus.MFS].AdditionalMedicareBracket               = new Bracket(125000.0m, 0.009m);
-            mFilingStatusData[FilingStatus.MFS].UnearnedIncomeMedicareContributionBracket = new Bracket(125000.0m, 0.038m);
+            mFilingStatusData[FilingStatus.MarriedFilingSeparate].AdditionalMedicareBracket               = new Bracket(125000.0m, 0.009m);
+            mFilingStatusData[FilingStatus.MarriedFilingSeparate].UnearnedIncomeMedicareContributionBracket = new Bracket(125000.0m, 0.038m);
             // HOH shares the SINGLE AMT and CTC values but has its own StandardDeduction,
             // ItemDedThresh and ExemptionCap.
-            mFilingStatusData[FilingStatus.HOH] = new FilingStatusData
+            mFilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData
             {
                 AmtPhaseoutStart = 120700.0m, // 2003
                 FicaWkshtLine10 = 9000.0m,
@@ -405,7 +405,7 @@ namespace west.tax.us.y2016
                 AmtLine30Cap = 187800.0m,
                 AmtLine30Reduction = 3756.0m
             };
-            mFilingStatusData[FilingStatus.HOH].IncomeTaxSchedule = new TaxRateSchedule(new Bracket[] {
+            mFilingStatusData[FilingStatus.HeadOfHousehold].IncomeTaxSchedule = new TaxRateSchedule(new Bracket[] {
                                                                                              new Bracket(     0.0m,      0.1m),
                                                                                              new Bracket( 13350.0m,      w15),
                                                                                              new Bracket( 50800.0m,      w25),
@@ -413,8 +413,8 @@ namespace west.tax.us.y2016
                                                                                              new Bracket(212500.0m,      0.33m),
                                                                                              new Bracket(416700.0m,      0.35m),
                                                                                              new Bracket(444550.0m,      0.396m) });
-            mFilingStatusData[FilingStatus.HOH].AdditionalMedicareBracket               = new Bracket(200000.0m, 0.009m);
-            mFilingStatusData[FilingStatus.HOH].UnearnedIncomeMedicareContributionBracket = new Bracket(200000.0m, 0.038m);
+            mFilingStatusData[FilingStatus.HeadOfHousehold].AdditionalMedicareBracket               = new Bracket(200000.0m, 0.009m);
+            mFilingStatusData[FilingStatus.HeadOfHousehold].UnearnedIncomeMedicareContributionBracket = new Bracket(200000.0m, 0.038m);
         }
 
         /// <summary>

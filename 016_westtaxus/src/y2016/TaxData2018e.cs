@@ -343,7 +343,7 @@ namespace west.tax.us.y2016
 
             // Holds one entry per filing status. A status with no entry here makes dictionary
             // indexing throw KeyNotFoundException, so a new FilingStatus value needs its own Add.
-            FilingStatusData.Add(FilingStatus.Unmarried, new FilingStatusData
+            FilingStatusData.Add(FilingStatus.Single, new FilingStatusData
             {
                 AmtPhaseoutStart = (decimal)123355.00,
                 FicaWkshtLine10 = (decimal)9000.00,
@@ -372,7 +372,7 @@ namespace west.tax.us.y2016
             });
 
 
-            FilingStatusData.Add(FilingStatus.Married, new FilingStatusData
+            FilingStatusData.Add(FilingStatus.MarriedFilingJoint, new FilingStatusData
             {
                 AmtPhaseoutStart = (decimal)164435.00,
                 FicaWkshtLine10 = (decimal)12000.00,
@@ -403,7 +403,7 @@ namespace west.tax.us.y2016
             // Married filing separately uses half the Married amounts in several fields; for
             // example AmtLine30Cap 95950.00 against 191900.00, and CapitalLossCap 1500.00 against
             // 3000.00.
-            FilingStatusData.Add(FilingStatus.MarriedFilingSeparately, new FilingStatusData
+            FilingStatusData.Add(FilingStatus.MarriedFilingSeparate, new FilingStatusData
             {
                 AmtPhaseoutStart = (decimal)82215.00,
                 FicaWkshtLine10 = (decimal)9000.00,
@@ -433,7 +433,7 @@ namespace west.tax.us.y2016
 
             // Uses the Unmarried AMT figures, but its own deduction, exemption and bracket
             // thresholds.
-            FilingStatusData.Add(FilingStatus.HOH, new FilingStatusData
+            FilingStatusData.Add(FilingStatus.HeadOfHousehold, new FilingStatusData
             {
                 AmtPhaseoutStart = (decimal)123355.00,
                 FicaWkshtLine10 = (decimal)9000.00,

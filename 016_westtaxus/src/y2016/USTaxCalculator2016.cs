@@ -19,6 +19,10 @@ namespace west.tax.us.y2016
 			: base( Jurisdiction.US, masterTp, payer, settings, childSettings, stateTaxCalculator, year )
 		{
 		}
+
+		protected virtual void initData()
+		{
+		}
 		#endregion
        
 		#region Accessors
@@ -106,7 +110,7 @@ namespace west.tax.us.y2016
        {
            get
            {
-               return settings.FilingStatus == FilingStatus.MarriedFilingJointly;
+               return settings.FilingStatus == FilingStatus.MarriedFilingJoint;
            }
        }
      
@@ -124,7 +128,7 @@ namespace west.tax.us.y2016
             // deduction on line 27 and line 57 read PayrollSeTaxes and SpousePayrollSeTaxes. Joint
             // filers get one computation per spouse, so each has a separate Social Security wage
             // base.
-            if (settings.FilingStatus == FilingStatus.MarriedFilingJointly)
+            if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {              
                 calculatePayrollAndSeTaxes( payer.PrimaryPayer, ustp.PayrollSeTaxes );
                 calculatePayrollAndSeTaxes(payer.TaxSpouse, ustp.SpousePayrollSeTaxes );
@@ -442,7 +446,7 @@ namespace west.tax.us.y2016
 			}
 
 			//  Tax spouse Checkbox
-			if( settings.FilingStatus == FilingStatus.MarriedFilingJointly )
+			if( settings.FilingStatus == FilingStatus.MarriedFilingJoint )
 			{
 				ITaxPayer ts = payer.TaxSpouse;
 				if( ts.GetAgeAsOf(newYear) > 65 )
@@ -681,11 +685,11 @@ namespace west.tax.us.y2016
         private bool shouldItemize()
         {
             bool result = false;
-            // Itemized is honoured only when it beats the standard amount, while Best always
+            // Automatic itemizes only when that beats the standard amount, while Itemized always
             // itemizes.
-            if ( ( settings.EffectiveDeductionMethod == DeductionMethod.Itemized &&
+            if ( ( settings.EffectiveDeductionMethod == DeductionMethod.Automatic &&
                   ustp.ItemizedDeduction > ustp.StandardDeduction ) ||
-                  settings.EffectiveDeductionMethod == DeductionMethod.Best )
+                  settings.EffectiveDeductionMethod == DeductionMethod.Itemized )
             {
                 result =  true;
             }
@@ -706,10 +710,10 @@ namespace west.tax.us.y2016
 			
 			#region Filing Status Checkboxes
 			f1040.line1 = settings.FilingStatus == FilingStatus.Single;
-			f1040.line2 = settings.FilingStatus == FilingStatus.MarriedFilingJointly;
-			f1040.line3 = settings.FilingStatus == FilingStatus.MarriedFilingSep;
+			f1040.line2 = settings.FilingStatus == FilingStatus.MarriedFilingJoint;
+			f1040.line3 = settings.FilingStatus == FilingStatus.MarriedFilingSeparate;
 			f1040.line4 = settings.FilingStatus == FilingStatus.HeadOfHousehold;
-			f1040.line5 = settings.FilingStatus == FilingStatus.QualifyingWidow;
+			f1040.line5 = settings.FilingStatus == FilingStatus.SurvivingSpouse;
 			#endregion
 
 			#region Exemptions
@@ -809,7 +813,7 @@ namespace west.tax.us.y2016
             const decimal educatorExpenseCap = 250.0m;
             const decimal marriedEducatorExpenseCap = 500.0m;
            
-			if ( settings.FilingStatus == FilingStatus.MarriedFilingJointly )
+			if ( settings.FilingStatus == FilingStatus.MarriedFilingJoint )
 			{
 				// At the cap, the cap itself is returned: 600 of expenses for joint filers gives
 				// 500.
@@ -860,12 +864,12 @@ namespace west.tax.us.y2016
 
             // Married filing separately, or no interest paid, gives no deduction and leaves the
             // worksheet unused.
-            if( payer.StudentLoanInterest <= 0 || settings.FilingStatus == FilingStatus.MarriedFilingSep )
+            if( payer.StudentLoanInterest <= 0 || settings.FilingStatus == FilingStatus.MarriedFilingSeparate )
             {
                 return 0;
             }
             
-            bool filingJoint = settings.FilingStatus == FilingStatus.MarriedFilingJointly;
+            bool filingJoint = settings.FilingStatus == FilingStatus.MarriedFilingJoint;
             ws.Used = true;
 
             ws.line1 = Math.Min( 2500.0m,
@@ -903,7 +907,7 @@ namespace west.tax.us.y2016
 			// UserInput takes every count from settings. IncludeTracked takes the personal counts
 			// from settings but the dependents from the qualified list. Automatic gives one for
 			// the filer, one for a joint spouse, plus dependents and special exemptions.
-			if ( settings.ExemptionCountMethod ==  ExemptionCountMethod.UserInput)
+			if ( settings.ExemptionCountMethod ==  ExemptionCountMethod.User)
 			{
 				ustp.DependentExemptions = settings.UserExemptions.Dependent;
 				ustp.SpecialExemptions = settings.UserExemptions.Special;
@@ -911,7 +915,7 @@ namespace west.tax.us.y2016
 				ustp.SpouseExemptions = settings.UserExemptions.Spouse;
 				lineD = settings.UserExemptions.Total;
 			}
-			else if( settings.ExemptionCountMethod == ExemptionCountMethod.IncludeTracked )
+			else if( settings.ExemptionCountMethod == ExemptionCountMethod.AutomaticForDependents )
 			{
 				// special exemption
 				lineD += ustp.SpecialExemptions = settings.UserExemptions.Special;
@@ -927,7 +931,7 @@ namespace west.tax.us.y2016
 				//personal exemption
 				lineD += 1;
 			    ustp.PersonalExemptions = 1;
-			    if ( settings.FilingStatus == FilingStatus.MarriedFilingJointly )
+			    if ( settings.FilingStatus == FilingStatus.MarriedFilingJoint )
 			    {
 			        ustp.SpouseExemptions = 1;
 			        lineD += 1;
@@ -969,8 +973,8 @@ namespace west.tax.us.y2016
 			short age = payer.PrimaryPayer.GetAgeAsOf( LastDayOfTaxYear );
 			// For married filers, the older spouse's age decides whether the 7.5% medical floor
 			// applies through 2016.
-			if( settings.FilingStatus == FilingStatus.MarriedFilingJointly 
-				|| settings.FilingStatus == FilingStatus.MarriedFilingSep )
+			if( settings.FilingStatus == FilingStatus.MarriedFilingJoint 
+				|| settings.FilingStatus == FilingStatus.MarriedFilingSeparate )
 			{
 				if( payer.TaxSpouse != null )
                 {
@@ -992,7 +996,7 @@ namespace west.tax.us.y2016
 			    string pid = ((ObjId)Payer).Id;
 			    // A payer-specific state liability is used only for non-joint filers. The switch
 			    // below then replaces this value in every case.
-			    if( settings.FilingStatus != FilingStatus.MarriedFilingJointly
+			    if( settings.FilingStatus != FilingStatus.MarriedFilingJoint
 			       && StateTaxPackage.PayerLiability.ContainsKey( pid ) )
 			    {
 			        line_stateTaxForCalculations = StateTaxPackage.PayerLiability[pid];
@@ -1007,7 +1011,7 @@ namespace west.tax.us.y2016
 			    decimal stateTax = StateTaxPackage.TaxLiability; 
 			    switch( settings.StateSalesTaxDeductionOption )
 				{
-					case StateSalesTaxDeductionOption.Auto:
+					case StateSalesTaxDeductionOption.Automatic:
 						// Auto picks the larger of state income tax and sales tax, and ties go to
 						// income tax.
 						if( stateTax >= payer.CaStateSalesTaxPaid )
@@ -1022,11 +1026,11 @@ namespace west.tax.us.y2016
 							schedA.line5b = true;
 						}
 					break;
-					case StateSalesTaxDeductionOption.UseActualSalesTax:
+					case StateSalesTaxDeductionOption.Sales:
 						line_stateTaxForCalculations = payer.CaStateSalesTaxPaid;
 						schedA.line5b = true;
 					break;
-					case StateSalesTaxDeductionOption.UseIncomeTax:
+					case StateSalesTaxDeductionOption.Income:
 						line_stateTaxForCalculations = stateTax;
 						schedA.line5a = true;
 					break;
@@ -1049,7 +1053,7 @@ namespace west.tax.us.y2016
 			if( Year > 2017 )
 			{
 			    decimal stateAndLocalTaxCeiling = 10000;
-			    if( settings.FilingStatus == FilingStatus.MarriedFilingSep )
+			    if( settings.FilingStatus == FilingStatus.MarriedFilingSeparate )
 			        stateAndLocalTaxCeiling = 5000;
 			    
                 if ( schedA.line9 > stateAndLocalTaxCeiling && AnnotationMode )
@@ -1150,7 +1154,7 @@ namespace west.tax.us.y2016
                 
                 // A separate filer who lived with the spouse skips the base amounts, and 85% of
                 // the income is taxable.
-                if( settings.FilingStatus == FilingStatus.MarriedFilingSep && payer.LivedWithSpouse )
+                if( settings.FilingStatus == FilingStatus.MarriedFilingSeparate && payer.LivedWithSpouse )
                 {
                     ws.line16 = ws.line7 * .85m;
                 }
@@ -1467,7 +1471,7 @@ namespace west.tax.us.y2016
 				ws.line5 = ws.line3 - ws.line4;
 				// Separate filers lose all exemptions 61250 over the start. Others lose them
 				// 122500 over the start.
-				if( ustp.FilingStatus == FilingStatus.MarriedFilingSep && ws.line5 > 122500.0m/2m )
+				if( ustp.FilingStatus == FilingStatus.MarriedFilingSeparate && ws.line5 > 122500.0m/2m )
 				{
 					return 0.0m;
 				}
@@ -1477,7 +1481,7 @@ namespace west.tax.us.y2016
 				}
 				else
 				{
-					decimal divisor = ustp.FilingStatus == FilingStatus.MarriedFilingSep ? 1250.0m : 2500.0m;
+					decimal divisor = ustp.FilingStatus == FilingStatus.MarriedFilingSeparate ? 1250.0m : 2500.0m;
 					// The exemption drops by 2% for each started 2500, or 1250 for separate
 					// filers. An excess of 5001 gives 3 steps and a 6% cut.
 					ws.line6 = Math.Ceiling( ws.line5 / divisor );
@@ -1605,7 +1609,7 @@ namespace west.tax.us.y2016
 			f6251.line28 = f6251.SumRangeDec( Form6251.L1, Form6251.L27 );
 			// Separate filers above the ceiling add back part of the exemption, at most the full
 			// exemption.
-			if( settings.FilingStatus == FilingStatus.MarriedFilingSep && f6251.line28 > fsData.AmtCeiling )
+			if( settings.FilingStatus == FilingStatus.MarriedFilingSeparate && f6251.line28 > fsData.AmtCeiling )
 			{
 				f6251.line28 += Math.Min(fsData.AmtExemption, (f6251.line28 - fsData.AmtCeiling ) * .25m);
 			}
@@ -1779,7 +1783,7 @@ namespace west.tax.us.y2016
 				},
 				{
 
-					FilingStatus.MarriedFilingJointly, new Dictionary<decimal, decimal>()
+					FilingStatus.MarriedFilingJoint, new Dictionary<decimal, decimal>()
 					{
 						{0.15m, 38600.0m},
 						{0.35m, 425800.0m}
@@ -1787,7 +1791,7 @@ namespace west.tax.us.y2016
 				},
 				{
 
-					FilingStatus.MarriedFilingSep, new Dictionary<decimal, decimal>()
+					FilingStatus.MarriedFilingSeparate, new Dictionary<decimal, decimal>()
 					{
 						{0.15m, 38600.0m},
 						{0.35m, 239500.0m}
@@ -1802,7 +1806,7 @@ namespace west.tax.us.y2016
 					}
 				},
 				{
-					FilingStatus.QualifyingWidow, new Dictionary<decimal, decimal>()
+					FilingStatus.SurvivingSpouse, new Dictionary<decimal, decimal>()
 					{
 						{0.15m, 38600.0m},
 						{0.35m, 425800.0m}
@@ -1826,7 +1830,7 @@ namespace west.tax.us.y2016
            
             // A separate filer living with the spouse gets no care credit, and the form is
             // cleared.
-            if( settings.FilingStatus == FilingStatus.MarriedFilingSep
+            if( settings.FilingStatus == FilingStatus.MarriedFilingSeparate
                 && payer.LivedWithSpouse )
             {
                 f2441.Clear();
@@ -1895,7 +1899,7 @@ namespace west.tax.us.y2016
 			
 			f2441.line4 = NotLessThanZero( Payer.PrimaryPayer.EarnedIncome );
 			
-			if( settings.FilingStatus == FilingStatus.MarriedFilingJointly )
+			if( settings.FilingStatus == FilingStatus.MarriedFilingJoint )
 			{
 				f2441.line5 = NotLessThanZero( Payer.TaxSpouse.EarnedIncome );
 			}
@@ -2163,7 +2167,7 @@ namespace west.tax.us.y2016
 				ws.line1_1 = true;
 			}
 			ws.line1_2 = true;
-			if( settings.FilingStatus == FilingStatus.MarriedFilingSep )
+			if( settings.FilingStatus == FilingStatus.MarriedFilingSeparate )
 			{
 				ws.line1_3 = true;
 				return line66a;
@@ -2211,7 +2215,7 @@ namespace west.tax.us.y2016
 				int age = payer.GetAgeAsOf( LastDayOfTaxYear );
 				ws.line4_2 = ( ( 25 <= age && age < 65) ? true : false );
 				
-				if( settings.FilingStatus == FilingStatus.MarriedFilingJointly )
+				if( settings.FilingStatus == FilingStatus.MarriedFilingJoint )
 				{
 					ITaxPayer spouse = payer.TaxSpouse;
 					int spouseAge = spouse.GetAgeAsOf( LastDayOfTaxYear );
@@ -2223,7 +2227,7 @@ namespace west.tax.us.y2016
 					return line66a;
 				}
 				ws.line4_3 = true;
-				ws.line4_4 = settings.FilingStatus == FilingStatus.MarriedFilingJointly;
+				ws.line4_4 = settings.FilingStatus == FilingStatus.MarriedFilingJoint;
 				ws.line4_5 = false;
 				ws.line4_6 = false;
 			}
@@ -2387,11 +2391,11 @@ namespace west.tax.us.y2016
 
         private static bool resolveCreditOption(CreditQualificationMode option, bool autoAnswer)
 		{
-            if(option == CreditQualificationMode.ForceQualifies)
+            if(option == CreditQualificationMode.Qualify)
 			{
 				return true;
 			}
-            else if (option == CreditQualificationMode.ForceDisqualifies)
+            else if (option == CreditQualificationMode.Exclude)
 			{
 				return false;
 			}
@@ -2421,7 +2425,7 @@ namespace west.tax.us.y2016
 			}
 			// The dependent override applies only when the user's count differs from the qualified
 			// count.
-			if ( settings.ExemptionCountMethod == ExemptionCountMethod.UserInput
+			if ( settings.ExemptionCountMethod == ExemptionCountMethod.User
 				&& ustp.QualifiedDependentCount != settings.UserExemptions.Dependent )
 			{
 				ustp.DependentCountOverride = settings.UserExemptions.Dependent;
@@ -2465,7 +2469,7 @@ namespace west.tax.us.y2016
 			// so withholding aims at tax before the credit. The floor of zero keeps a credit
 			// larger than the tax from producing a negative monthly target.
 			decimal monthlyTarget = Math.Max((targetAnnualIncomeTax + ((TaxPackage2016)fedTaxPkg).EIC) / 12.0m, 0.0m);
-			TaxRateSchedule tables = Data.WithholdingTables[ mfj ? MaritalStatus.MarriedJoint : MaritalStatus.Single ];
+			TaxRateSchedule tables = Data.WithholdingTables[ mfj ? MaritalStatus.Married : MaritalStatus.Unmarried ];
 
 			Bracket bracket = null;
 			result.Aeic = 0;
@@ -2515,7 +2519,7 @@ namespace west.tax.us.y2016
 			// always ends as zero.
 			if( usSettings.IncludeAeic && ( (TaxPackage2016)fedTaxPkg ).EIC > 0 && Year < 2011 )
 			{
-				MaritalStatus ms = ( usSettings.FilingStatus == FilingStatus.Single || usSettings.FilingStatus == FilingStatus.HeadOfHousehold  ) ? MaritalStatus.Single : MaritalStatus.MarriedJoint ;
+				MaritalStatus ms = ( usSettings.FilingStatus == FilingStatus.Single || usSettings.FilingStatus == FilingStatus.HeadOfHousehold  ) ? MaritalStatus.Unmarried : MaritalStatus.Married ;
 				result.Aeic = Data.AeicFormulas[ ms ].GetCredit( monthlyTaxableWages );
 			}
 			else

@@ -8,7 +8,7 @@ namespace west.tax.us.y2016
     /// Registered as the estimated 2017 calculator; it reuses the 2016 calculation logic and only
     /// swaps in 2017 figures through Data.
     /// </summary>
-    [TaxCalculator(Jurisdiction.Country, 2017, Estimated=true, BaseYear = 2016)]
+    [TaxCalculator(Jurisdiction.US, 2017, Estimated=true, BaseYear = 2016)]
     public class USTaxCalculator2017Estimated : USTaxCalculator2016
     {
         static USTaxCalculator2017Estimated()

@@ -9,7 +9,7 @@ namespace west.tax.us.y2016
     /// Registered as the estimated 2018 calculator; it reuses the 2016 calculation logic and only
     /// swaps in 2018 figures through Data.
     /// </summary>
-    [TaxCalculator(Jurisdiction.Country, 2018, Estimated =true, BaseYear = 2016)]
+    [TaxCalculator(Jurisdiction.US, 2018, Estimated =true, BaseYear = 2016)]
     public class USTaxCalculator2018Estimated : USTaxCalculator2016
     {
         static USTaxCalculator2018Estimated()

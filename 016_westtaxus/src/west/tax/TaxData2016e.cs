@@ -7,9 +7,8 @@
 
 using System;
 using System.Collections.Generic;
-using west.level3;
 
-namespace west.tax
+namespace west.tax.us.y2014
 {
   /// <summary>
   /// Holds the projected 2016 federal figures as one shared object. The public setters let any
@@ -365,12 +364,12 @@ namespace west.tax
       mMedicalDeductionCap = 0.1M;
       mMedicareWageRate = 0.0145M;
       mMedicareSelfEmpRate = 0.029M;
-      mPersonalExemption = 4000.0M;
+      mPersonalExemption = 4050.0M;
       mCtcCredit = 1000.0M;
       mCtcRefundThreshhold = 3000.0M;
       mCtcRefundRate = 0.15M;
-      mElderlyBlindStdExemptionUnmarried = 1550M;
-      mElderlyBlindStdExemptionMarried = 1250M;
+      mElderlyBlindStdExemptionUnmarried = 1550.0M;
+      mElderlyBlindStdExemptionMarried = 1250.0M;
       mUrecap1250GainsRate = 0.25M;
       mEicInvestCap = 3400.0M;
 
@@ -380,31 +379,31 @@ namespace west.tax
       f = new EarnedIncomeCreditFormula();
       f.PhaseInRate = 0.450M;
       f.PhaseOutRate = 0.2106M;
-      f.MaxCredit = 6242.0M;
-      f.EarnedIncomeCap = new Dictionary<MaritalStatus, decimal> { { MaritalStatus.Unmarried, 47747.0M },
-                                                                   { MaritalStatus.Married,   53267.0M } };
+      f.MaxCredit = 6269.0M;
+      f.EarnedIncomeCap = new Dictionary<MaritalStatus, decimal> { { MaritalStatus.Unmarried, 47955.0M },
+                                                                   { MaritalStatus.Married,   53505.0M } };
       // Key 3 covers three or more children. Only keys 0 through 3 exist.
       EicFormulas[3] = f;
       f = new EarnedIncomeCreditFormula();
       f.PhaseInRate = 0.400M;
       f.PhaseOutRate = 0.2106M;
-      f.MaxCredit = 5548.0M;
-      f.EarnedIncomeCap = new Dictionary<MaritalStatus, decimal> { { MaritalStatus.Unmarried, 44454.0M },
-                                                                   { MaritalStatus.Married,   49974.0M } };
+      f.MaxCredit = 5572.0M;
+      f.EarnedIncomeCap = new Dictionary<MaritalStatus, decimal> { { MaritalStatus.Unmarried, 44648.0M },
+                                                                   { MaritalStatus.Married,   50198.0M } };
       EicFormulas[2] = f;
       f = new EarnedIncomeCreditFormula();
       f.PhaseInRate = 0.340M;
       f.PhaseOutRate = 0.1598M;
-      f.MaxCredit = 3359.0M;
-      f.EarnedIncomeCap = new Dictionary<MaritalStatus,decimal> { { MaritalStatus.Unmarried, 39131.0M },
-                                                                  { MaritalStatus.Married,   44651.0M } };
+      f.MaxCredit = 3373.0M;
+      f.EarnedIncomeCap = new Dictionary<MaritalStatus,decimal> { { MaritalStatus.Unmarried, 39296.0M },
+                                                                  { MaritalStatus.Married,   44846.0M } };
       EicFormulas[1] = f;
       f = new EarnedIncomeCreditFormula();
       f.PhaseInRate = 0.0765M;
       f.PhaseOutRate = 0.0765M;
-      f.MaxCredit = 503.0M;
-      f.EarnedIncomeCap = new Dictionary<MaritalStatus, decimal> { { MaritalStatus.Unmarried,  14820.0M },
-                                                                   { MaritalStatus.Married,    20330.0M } };
+      f.MaxCredit = 506.0M;
+      f.EarnedIncomeCap = new Dictionary<MaritalStatus, decimal> { { MaritalStatus.Unmarried,  14880.0M },
+                                                                   { MaritalStatus.Married,    20430.0M } };
       EicFormulas[0] = f;
 
       // Overrides the field initializers with the same values.
@@ -431,133 +430,133 @@ namespace west.tax
       // Withholding brackets by marital status, in ascending order of threshold. The first bracket
       // carries a zero rate.
       mWithholdingTables[MaritalStatus.Unmarried] = new TaxRateSchedule(new Bracket[] { new Bracket(        0.0M,    0.00M ),
-                                                                                        new Bracket(    192.0M,    0.01M ),
+                                                                                        new Bracket(    188.0M,    0.10M ),
                                                                                         new Bracket(    960.0M,    0.15M ),
-                                                                                        new Bracket(   3313.0M,    0.25M ),
-                                                                                        new Bracket(   7754.0M,    0.28M ),
-                                                                                        new Bracket(  15967.0M,    0.33M ),
-                                                                                        new Bracket(  34483.0M,    0.35M ),
-                                                                                        new Bracket(  34625.0M,    0.3956M )} );
+                                                                                        new Bracket(   3325.0M,    0.25M ),
+                                                                                        new Bracket(   7783.0M,    0.28M ),
+                                                                                        new Bracket(  16033.0M,    0.33M ),
+                                                                                        new Bracket(  34633.0M,    0.35M ),
+                                                                                        new Bracket(  34775.0M,    0.396M )} );
       mWithholdingTables[MaritalStatus.Married] = new TaxRateSchedule(  new Bracket[] { new Bracket(        0.0M,    0.00M ),
-                                                                                        new Bracket(    717.0M,    0.01M ),
-                                                                                        new Bracket(   2254.0M,    0.15M ),
-                                                                                        new Bracket(   6958.0M,    0.25M ),
-                                                                                        new Bracket(  13317.0M,    0.28M ),
-                                                                                        new Bracket(  19921.0M,    0.33M ),
-                                                                                        new Bracket(  35008.0M,    0.35M ),
-                                                                                        new Bracket(  39454.0M,    0.3956M )} );
+                                                                                        new Bracket(    713.0M,    0.10M ),
+                                                                                        new Bracket(   2258.0M,    0.15M ),
+                                                                                        new Bracket(   6988.0M,    0.25M ),
+                                                                                        new Bracket(  13371.0M,    0.28M ),
+                                                                                        new Bracket(  20000.0M,    0.33M ),
+                                                                                        new Bracket(  35158.0M,    0.35M ),
+                                                                                        new Bracket(  39625.0M,    0.396M )} );
 
       // Only four filing statuses are keyed, so a lookup for any other status throws
       // KeyNotFoundException.
-      FilingStatusData[FilingStatus.Joint] = new FilingStatusData  {
-                                                                       AmtPhaseoutStart    =  119200.0M,
-                                                                       FicaWkshtLine10     =   90000.0M,
-                                                                       AmtCeiling          =  333600.0M,
-                                                                       AmtExemption        =   53600.0M,
-                                                                       ItemDedThresh       =  258250.0M,
+      FilingStatusData[FilingStatus.Single] = new FilingStatusData  {
+                                                                       AmtPhaseoutStart    =  119700.0M,
+                                                                       FicaWkshtLine10     =   9000.0M,
+                                                                       AmtCeiling          =  335300.0M,
+                                                                       AmtExemption        =   53900.0M,
+                                                                       ItemDedThresh       =  259400.0M,
                                                                        CtcPhaseout         =   75000.0M,
-                                                                       FicaWkshtLine8      =  250000.0M,
+                                                                       FicaWkshtLine8      =  25000.0M,
                                                                        StandardDeduction   =   6300.0M,
-                                                                       CapitalLossCap      =    3000,
-                                                                       ExemptionCap        =  380750.0M,
-                                                                       ExemptionPhaseout   =  258250.0M,
-                                                                       AmtLine30Cap        =  185400.0M,
-                                                                       AmtLine30Reduction  =   3590.0M,
+                                                                       CapitalLossCap      =    3000.0M,
+                                                                       ExemptionCap        =  381900.0M,
+                                                                       ExemptionPhaseout   =  259400.0M,
+                                                                       AmtLine30Cap        =  186300.0M,
+                                                                       AmtLine30Reduction  =   3726.0M,
                                                                         IncomeTaxSchedule  =   new TaxRateSchedule(new Bracket[]
                                                                                                                    {
                                                                                                                        new Bracket(     0.0M,      0.10M ),
-                                                                                                                       new Bracket( 92250.0M,      0.15M ),
-                                                                                                                       new Bracket(374500.0M,      0.25M ),
-                                                                                                                       new Bracket(907500.0M,      0.28M ),
-                                                                                                                       new Bracket(1893000.0M,     0.33M ),
-                                                                                                                       new Bracket(4115000.0M,     0.35M ),
-                                                                                                                       new Bracket(4132000.0M,     0.396M)
+                                                                                                                       new Bracket( 9275.0M,      0.15M ),
+                                                                                                                       new Bracket(37650.0M,      0.25M ),
+                                                                                                                       new Bracket(91150.0M,      0.28M ),
+                                                                                                                       new Bracket(190150.0M,     0.33M ),
+                                                                                                                       new Bracket(413350.0M,     0.35M ),
+                                                                                                                       new Bracket(415050.0M,     0.396M)
                                                                                                                    } ) ,
-                                                                        AdditionalMedicareBracket                   =  new Bracket(2000000.00M,  0.009M ),
-                                                                        UnearnedIncomeMedicareContributionBracket   =  new Bracket(2000000.00M,  0.038M )
+                                                                        AdditionalMedicareBracket                   =  new Bracket(200000.0M,  0.009M ),
+                                                                        UnearnedIncomeMedicareContributionBracket   =  new Bracket(200000.0M,  0.038M )
                                                                    };
-      FilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData  {
-                                                                        AmtPhaseoutStart    =  158900.0M,
-                                                                        FicaWkshtLine10     =  120000.0M,
-                                                                        AmtCeiling          =  492500.0M,
-                                                                        AmtExemption        =   83400.0M,
-                                                                        ItemDedThresh       =  309900.0M,
+      FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData  {
+                                                                        AmtPhaseoutStart    =  159700.0M,
+                                                                        FicaWkshtLine10     =  12000.0M,
+                                                                        AmtCeiling          =  494900.0M,
+                                                                        AmtExemption        =   83800.0M,
+                                                                        ItemDedThresh       =  311300.0M,
                                                                         CtcPhaseout         =  110000.0M,
-                                                                        FicaWkshtLine8      =  320000.0M,
+                                                                        FicaWkshtLine8      =  32000.0M,
                                                                         StandardDeduction   =  12600.0M,
                                                                         CapitalLossCap      =   3000.0M,
-                                                                        ExemptionCap        =  432400.0M,
-                                                                        ExemptionPhaseout   =  309900.0M,
-                                                                        AmtLine30Cap        =  185400.0M,
-                                                                        AmtLine30Reduction  =   3590.0M,
+                                                                        ExemptionCap        =  433800.0M,
+                                                                        ExemptionPhaseout   =  311300.0M,
+                                                                        AmtLine30Cap        =  186300.0M,
+                                                                        AmtLine30Reduction  =   3726.0M,
                                                                         IncomeTaxSchedule   =   new TaxRateSchedule(  new Bracket[]
                                                                                                                       {
                                                                                                                            new Bracket(     0.0M,  0.10M  ),
-                                                                                                                           new Bracket( 184500.0M,  0.15M  ),
-                                                                                                                           new Bracket( 749000.0M,  0.25M  ),
-                                                                                                                           new Bracket(1512000.0M,  0.28M  ),
-                                                                                                                           new Bracket(2304500.0M,  0.33M  ),
-                                                                                                                           new Bracket(4115000.0M,  0.35M  ),
-                                                                                                                           new Bracket(4648500.0M,  0.396M )
+                                                                                                                           new Bracket( 18550.0M,  0.15M  ),
+                                                                                                                           new Bracket( 75300.0M,  0.25M  ),
+                                                                                                                           new Bracket(151900.0M,  0.28M  ),
+                                                                                                                           new Bracket(231450.0M,  0.33M  ),
+                                                                                                                           new Bracket(413350.0M,  0.35M  ),
+                                                                                                                           new Bracket(466950.0M,  0.396M )
                                                                                                                       } ) ,
-                                                                        AdditionalMedicareBracket                   =  new Bracket(2500000.00M,   0.009M ),
-                                                                        UnearnedIncomeMedicareContributionBracket   =  new Bracket(2500000.00M,   0.038M )
+                                                                        AdditionalMedicareBracket                   =  new Bracket(250000.0M,   0.009M ),
+                                                                        UnearnedIncomeMedicareContributionBracket   =  new Bracket(250000.0M,   0.038M )
                                                                      };
-      FilingStatusData[FilingStatus.Qualifying] = new FilingStatusData  {
-                                                                       AmtPhaseoutStart    =  79450.0M,
-                                                                       FicaWkshtLine10     =   90000.0M,
-                                                                       AmtCeiling          =  246250.0M,
-                                                                       AmtExemption        =   41700.0M,
-                                                                       ItemDedThresh       =  154950.0M,
+      FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData  {
+                                                                       AmtPhaseoutStart    =  79850.0M,
+                                                                       FicaWkshtLine10     =   9000.0M,
+                                                                       AmtCeiling          =  247450.0M,
+                                                                       AmtExemption        =   41900.0M,
+                                                                       ItemDedThresh       =  155650.0M,
                                                                        CtcPhaseout         =   55000.0M,
-                                                                       FicaWkshtLine8      =  250000.0M,
+                                                                       FicaWkshtLine8      =  25000.0M,
                                                                        StandardDeduction   =   6300.0M,
                                                                        CapitalLossCap      =   1500.0M,
-                                                                       ExemptionCap        =  216200.0M,
-                                                                       ExemptionPhaseout   =  154950.0M,
-                                                                       AmtLine30Cap        =   92700.0M,
-                                                                       AmtLine30Reduction  =   1795.0M,
+                                                                       ExemptionCap        =  216900.0M,
+                                                                       ExemptionPhaseout   =  155650.0M,
+                                                                       AmtLine30Cap        =   93150.0M,
+                                                                       AmtLine30Reduction  =   1863.0M,
                                                                        IncomeTaxSchedule   =   new TaxRateSchedule(  new Bracket[]
                                                                                                                      {
                                                                                                                           new Bracket(     0.0M,  0.10M  ),
-                                                                                                                          new Bracket( 92250.0M,  0.15M  ),
-                                                                                                                          new Bracket(374500.0M,  0.25M  ),
-                                                                                                                          new Bracket(756000.0M,  0.28M  ),
-                                                                                                                          new Bracket(1152250.0M, 0.33M  ),
-                                                                                                                          new Bracket(2057500.0M, 0.35M  ),
-                                                                                                                          new Bracket(2324250.0M, 0.396M )
+                                                                                                                          new Bracket( 9275.0M,  0.15M  ),
+                                                                                                                          new Bracket(37650.0M,  0.25M  ),
+                                                                                                                          new Bracket(75950.0M,  0.28M  ),
+                                                                                                                          new Bracket(115725.0M, 0.33M  ),
+                                                                                                                          new Bracket(206675.0M, 0.35M  ),
+                                                                                                                          new Bracket(233475.0M, 0.396M )
                                                                                                                      } ) ,
-                                                                        AdditionalMedicareBracket                   =  new Bracket(1250000.00M,  0.009M ),
-                                                                        UnearnedIncomeMedicareContributionBracket   =  new Bracket(1250000.00M,  0.038M )
+                                                                        AdditionalMedicareBracket                   =  new Bracket(125000.0M,  0.009M ),
+                                                                        UnearnedIncomeMedicareContributionBracket   =  new Bracket(125000.0M,  0.038M )
                                                                  };
-      // Separate-filing figures. The income tax brackets here start at 46,125 for the 15% rate.
-      FilingStatusData[FilingStatus.MarriedSepFile] = new FilingStatusData  {
-                                                                        AmtPhaseoutStart    =  119200.0M,
-                                                                        FicaWkshtLine10     =   90000.0M,
-                                                                        AmtCeiling          =  333600.0M,
-                                                                        AmtExemption        =   53600.0M,
-                                                                        ItemDedThresh       =  284050.0M,
+      // Head of household figures.
+      FilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData  {
+                                                                        AmtPhaseoutStart    =  119700.0M,
+                                                                        FicaWkshtLine10     =   9000.0M,
+                                                                        AmtCeiling          =  335300.0M,
+                                                                        AmtExemption        =   53900.0M,
+                                                                        ItemDedThresh       =  285350.0M,
                                                                         CtcPhaseout         =   75000.0M,
-                                                                        FicaWkshtLine8      =  250000.0M,
-                                                                        StandardDeduction   =   9250.0M,
+                                                                        FicaWkshtLine8      =  25000.0M,
+                                                                        StandardDeduction   =   9300.0M,
                                                                         CapitalLossCap      =   3000.0M,
-                                                                        ExemptionCap        =  406550.0M,
-                                                                        ExemptionPhaseout   =  284050.0M,
-                                                                        AmtLine30Cap        =  185400.0M,
-                                                                        AmtLine30Reduction  =    3590,
+                                                                        ExemptionCap        =  407850.0M,
+                                                                        ExemptionPhaseout   =  285350.0M,
+                                                                        AmtLine30Cap        =  186300.0M,
+                                                                        AmtLine30Reduction  =    3726.0M,
                                                                         IncomeTaxSchedule   =  new TaxRateSchedule (
                                                                                                                    new Bracket[]
                                                                                                                    {
                                                                                                                        new Bracket(     0.0M, 0.10M  ),
-                                                                                                                       new Bracket( 46125.0M, 0.15M  ),
-                                                                                                                       new Bracket(187250.0M, 0.25M  ),
-                                                                                                                       new Bracket(378000.0M, 0.28M  ),
-                                                                                                                       new Bracket(576125.0M, 0.33M  ),
-                                                                                                                       new Bracket(1028750.0M,0.35M  ),
-                                                                                                                       new Bracket(1162125.0M,0.396M )
+                                                                                                                       new Bracket( 13250.0M, 0.15M  ),
+                                                                                                                       new Bracket(50400.0M, 0.25M  ),
+                                                                                                                       new Bracket(130150.0M, 0.28M  ),
+                                                                                                                       new Bracket(210800.0M, 0.33M  ),
+                                                                                                                       new Bracket(413350.0M,0.35M  ),
+                                                                                                                       new Bracket(441000.0M,0.396M )
                                                                                                                    } ) ,
-                                                                        AdditionalMedicareBracket                   =  new Bracket(1250000.00M,  0.009M ),
-                                                                        UnearnedIncomeMedicareContributionBracket   =  new Bracket(1250000.00M,  0.038M )
+                                                                        AdditionalMedicareBracket                   =  new Bracket(200000.0M,  0.009M ),
+                                                                        UnearnedIncomeMedicareContributionBracket   =  new Bracket(200000.0M,  0.038M )
                                                                     };
 
     }

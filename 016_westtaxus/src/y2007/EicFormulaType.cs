@@ -1,0 +1,7 @@
+namespace west.tax.us.y2007
+{
+    /// <summary>
+    /// Values follow declaration order, so TwoOrMoreKids is 2 and TwoKids 3.
+    /// </summary>
+    public enum EicFormulaType { NoKids, OneKid, TwoOrMoreKids, TwoKids, ThreeOrMoreKids };
+}
