@@ -18,13 +18,9 @@ namespace west.tax.us.y2008
             mTaxData = TaxData2010e.GetInstance();
         }
 
-        /// <summary>
-        /// This overload passes 2009 to the base as the year, although the attribute says 2010;
-        /// pass a year explicitly through the other overload if that matters.
-        /// </summary>
         public USTaxCalculator2010Estimated(MasterTaxPackage masterTp, ITaxPayer payer, ITaxSettings settings, 
             Dictionary<Child,support.IChildSettings> childSettings, TaxCalculator stateTaxCalculator):
-                base(masterTp,payer,settings,childSettings,stateTaxCalculator,2009)
+                base(masterTp,payer,settings,childSettings,stateTaxCalculator,2010)
         {
             // initData only defers to the base class, so the year data comes entirely from
             // TaxData2010e.

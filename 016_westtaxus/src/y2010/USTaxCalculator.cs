@@ -2552,7 +2552,7 @@ namespace west.tax.us.y2010
 						// At or below the threshold, the credit is 6.2% of earned income, capped
 						// at the full amount. Example: earnings of 5,000 give 310 for a single
 						// filer.
-						credit = Math.Min(amount, totalEarnedIncome * 0.0062M);
+						credit = Math.Min(amount, totalEarnedIncome * 0.062M);
 					}
 				}
 			}

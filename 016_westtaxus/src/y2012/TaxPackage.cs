@@ -34,7 +34,7 @@ namespace west.tax.us.y2012
         private bool mItemized;
         private CTaxForm mTaxWorksheet;
         private decimal mNonTaxableEarnedIncome;
-        private MedicareNiiTaxCalculator mMedicareFromNii;
+        private MedicareNiiTaxCalculator mMedicareFromNii = new MedicareNiiTaxCalculator();
         #endregion
 
         #region *** Constructors ***
