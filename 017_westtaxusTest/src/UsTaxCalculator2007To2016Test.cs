@@ -1,0 +1,52 @@
+using System;
+using NUnit.Framework;
+using west.support;
+
+namespace west.tax.us.Test
+{
+    /// <summary>
+    /// Federal income tax for 2007 to 2016 against the year's rate schedules: a single filer with
+    /// 50,000 of wages, and a married couple filing jointly with 60,000 and 20,000 of wages and two
+    /// children aged 8 (standard deduction, exemptions, child tax credit, and in 2009-2010 the
+    /// making work pay credit).
+    /// </summary>
+    [TestFixture]
+    public class UsTaxCalculator2007To2016Test
+    {
+        [TestCase(2007, 6736.25, 5572.50)]
+        [TestCase(2008, 6606.25, 5462.50)]
+        [TestCase(2009, 5950.00, 4465.00)]
+        [TestCase(2010, 5943.75, 4462.50)]
+        [TestCase(2011, 6250.00, 5190.00)]
+        [TestCase(2012, 6092.50, 5065.00)]
+        [TestCase(2013, 5928.75, 4937.50)]
+        [TestCase(2014, 5818.75, 4862.50)]
+        [TestCase(2015, 5718.75, 4787.50)]
+        [TestCase(2016, 5683.75, 4752.50)]
+        public void IncomeTaxDue(int year, decimal single, decimal joint)
+        {
+            var cm = CaseModel.GetTaxesOnlyModel();
+            cm.SupportCase.Year = year;
+            cm.SupportCase.P1.Wages = 50000m;
+            cm.Calculate();
+            Assert.AreEqual(single, cm.Results.Finances.P1Finances.TaxPackage.UsTaxPackage.IncomeTaxDue, "single");
+
+            cm = CaseModel.GetTaxesOnlyModel();
+            SupportCase sc = cm.SupportCase;
+            sc.Year = year;
+            sc.P1.Wages = 60000m;
+            sc.P2.Wages = 20000m;
+            ((IUsTaxSettings)sc.P1Settings).FilingStatus = FilingStatus.MarriedFilingJoint;
+            ((IUsTaxSettings)sc.P2Settings).FilingStatus = FilingStatus.MarriedFilingJoint;
+            sc.PrimaryRelationship.AddChild();
+            sc.PrimaryRelationship.AddChild();
+            foreach (Child k in sc.PrimaryRelationship.ChildArray)
+            {
+                k.DateOfBirth = new DateTime(year - 8, 3, 1);
+                sc.ChildSettings[k].Custodian = sc.PrimaryRelationship.Partner1;
+            }
+            cm.Calculate();
+            Assert.AreEqual(joint, cm.Results.Finances.P1Finances.TaxPackage.UsTaxPackage.IncomeTaxDue, "married filing jointly");
+        }
+    }
+}
