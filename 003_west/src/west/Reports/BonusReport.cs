@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using ceTe.DynamicPDF;
 using ceTe.DynamicPDF.PageElements;
 using west.util;
+using Math = System.Math;
 
 namespace west.reports
 {

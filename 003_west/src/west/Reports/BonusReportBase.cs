@@ -1,6 +1,7 @@
 using System;
 using ceTe.DynamicPDF;
 using west.util;
+using Math = System.Math;
 
 namespace west.reports
 {
@@ -27,6 +28,14 @@ namespace west.reports
 		public override string ReportName
 		{
 			get { return string.Format("{0} {1} Report", TargetNameOrRole, BonusOrOvertimeString); }
+		}
+
+		/// <summary>
+		/// The case data seen as its support case composite.
+		/// </summary>
+		protected SupportCaseComposite SupportCaseComposite
+		{
+			get { return mCaseData; }
 		}
 
 		public string TargetNameOrRole

@@ -68,7 +68,7 @@ namespace west.reports
 			// the tactic, and appends the subtactic for every tactic except long cause. The whole
 			// suffix is upper-cased together with the period.
 			Page page = addFirstPage(doc, String.Format("CHILD AND SPOUSAL SUPPORT ORDER ({0}, {1}{2})", ((SupportCaseComposite)mCaseData).Year.ToString(), PeriodStr.ToUpper(),
-				(mProposed ? String.Format(", Proposed - Tactic {0}{1}", EnumHelper.GetStringValue(((SupportCaseComposite)this.mCaseData).FamilySupportSettings.Tactic), (((SupportCaseComposite)mCaseData).FamilySupportSettings.Tactic != FamilySupportCalculator.Tactic.N8_LongCause ? ((west.util.SupportCaseComposite)this.mCaseData).FamilySupportSettings.Subtactic.ToString() : "")) : "").ToUpper()),
+				(mProposed ? String.Format(", Proposed - Tactic {0}{1}", EnumHelper.GetStringValue(((SupportCaseComposite)this.mCaseData).FamilySupportSettings.Tactic), (((SupportCaseComposite)mCaseData).FamilySupportSettings.Tactic != FamilySupportCalculator.Tactic.T9 ? ((west.util.SupportCaseComposite)this.mCaseData).FamilySupportSettings.Subtactic.ToString() : "")) : "").ToUpper()),
 				null, true, out table);
 
 			float y = (float)(table.Y + table.Height);
@@ -213,11 +213,11 @@ namespace west.reports
 			// The support sections and the signature block are added to whichever page the
 			// deductions section ended on.
 			page = deductionsSection.Page;
-			// Guideline layout is used for ordinary reports and for proposed reports under the
-			// long-cause tactic; every other proposed tactic falls to the else branch, which shows
+			// Guideline layout is used for ordinary reports and for proposed reports under
+			// tactic 9 (guideline form); every other proposed tactic falls to the else branch, which shows
 			// a deductible/nondeductible split instead of child support rows.
 			if (!mProposed ||
-			   ((SupportCaseComposite)mCaseData).FamilySupportSettings.Tactic == FamilySupportCalculator.Tactic.N8_LongCause)	//	for a proposed report, lc supp. is caluculated so display the GDL form
+			   ((SupportCaseComposite)mCaseData).FamilySupportSettings.Tactic == FamilySupportCalculator.Tactic.T9)	//	for a proposed report, lc supp. is caluculated so display the GDL form
 			{
 				Section supportOrderSection = addSection(doc, deductionsSection.Page, deductionsSection.Bottom + mDefaultVSpacing, new ColInfo(mDefaultColWidths,
 					 new string[] { String.Format("{0} Support Order", PeriodStr) }, mDefaultColColors),

@@ -41,10 +41,10 @@ namespace west.reports
 			// defaults used below.
 			base.Generate (doc);
 
-			List<ChildReportComposite> children      = mCaseData.ChildrenCompositeList;
+			ChildReportComposite[] children      = mCaseData.ChildrenCompositeList;
 			BasePartnerReportComposite p1            = mCaseData.P1Composite;
 			BasePartnerReportComposite p2            = mCaseData.P2Composite;
-			List<BasePartnerReportComposite> parties = mCaseData.PartnerCompositeList;
+			BasePartnerReportComposite[] parties   = mCaseData.PartnerCompositeList;
 			
 			//---
 			// Setting up page1

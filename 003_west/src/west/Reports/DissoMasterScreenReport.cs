@@ -9,9 +9,7 @@ using west.tax.us;
 using NLog;
 using west.tax;
 using System;
-using west.tax.us.deductions;
 using west.support.state.ca;
-using west.state.ca;
 using west.familysupport;
 
 namespace west.reports
@@ -179,8 +177,8 @@ namespace west.reports
 			// nets, whether adjusted or not
 			Row netHeader = resultsTable.Rows.Add();
 			// The nets count as adjusted whenever the spousal support adjustment method is
-			// anything other than Disallowed.
-			string nethdr = "Nets " + (this.mCaseData.SSAdjustmentMethod != west.support.state.SSAdjustmentMethod.Disallowed ?" (adjusted)" : "(unadjusted)");
+			// anything other than None.
+			string nethdr = "Nets " + (this.mCaseData.SSAdjustmentMethod != west.support.state.SSAdjustmentMethod.None ?" (adjusted)" : "(unadjusted)");
 			Cell netHeaderCell =netHeader.Cells.Add( nethdr, 2);
 			netHeaderCell.ColumnSpan = 2;
 			netHeaderCell.TextColor = RgbColor.Blue;
@@ -231,9 +229,9 @@ namespace west.reports
 			//proposed
 			Row propHeader = resultsTable.Rows.Add();
 			// Substring(1) drops the first character of the tactic's enum name, so
-			// "_00_Trial_tactic_settings" prints as "00_Trial_tactic_settings". The subtactic is
-			// appended in parentheses except for the trial and custom tactics.
-			Cell fsSysCell = propHeader.Cells.Add("Proposed, tactic " +this.mCaseData.FamilySupportSettings.Tactic.ToString().Substring(1) + (this.mCaseData.FamilySupportSettings.Tactic != FamilySupportCalculator.Tactic._00_Trial_tactic_settings && this.mCaseData.FamilySupportSettings.Tactic != FamilySupportCalculator.Tactic.Custom_net_numbers?string.Format("({0})", this.mCaseData.FamilySupportSettings.Subtactic):"") , 2);
+			// "T9" prints as "9". The subtactic is
+			// appended in parentheses except for tactics 1 and 9.
+			Cell fsSysCell = propHeader.Cells.Add("Proposed, tactic " +this.mCaseData.FamilySupportSettings.Tactic.ToString().Substring(1) + (this.mCaseData.FamilySupportSettings.Tactic != FamilySupportCalculator.Tactic.T1 && this.mCaseData.FamilySupportSettings.Tactic != FamilySupportCalculator.Tactic.T9?string.Format("({0})", this.mCaseData.FamilySupportSettings.Subtactic):"") , 2);
 			fsSysCell.ColumnSpan = 2;
 			fsSysCell.TextColor = RgbColor.Blue;
 			fsSysCell.Font = Font.HelveticaBold;
@@ -307,9 +305,9 @@ namespace west.reports
 
 		private string getDeductibilityText(west.tax.DeductibilityMode mode)
 		{
-			// Only the SupportPartner mode gets an "SS " prefix. Every other mode prints its enum
+			// Only the Deductible mode gets an "SS " prefix. Every other mode prints its enum
 			// name as is.
-			if (mode != DeductibilityMode.SupportPartner)
+			if (mode != DeductibilityMode.Deductible)
 				return mode.ToString();
 			else
 				return "SS "+mode.ToString();
@@ -343,7 +341,7 @@ namespace west.reports
 
 				// The allocated child care method is printed with its statute label. Bool values
 				// print as Yes or No, and all other values use ToString.
-				val = val.Equals(ChildCareMethod.Allocated) ? "Allocated Per FC 4061(b)" : val;
+				val = val.Equals(ChildCareMethod.AllocatePerFc4061b) ? "Allocated Per FC 4061(b)" : val;
 
 				if (val is bool)
 					val = ((bool)val) ? "Yes" : "No";
@@ -392,7 +390,7 @@ namespace west.reports
 				Row addonRow = table.Rows.Add();
 
 				csRow.Cells.Add("Presumed");
-				basicRow.Cells.Add(this.mCaseData.ChildSupportMethod == ChildSupportMethod.UserSpecified ? "  User CS" : "  Basic CS");
+				basicRow.Cells.Add(this.mCaseData.ChildSupportMethod == ChildSupportMethod.User ? "  User CS" : "  Basic CS");
 
 				addonRow.Cells.Add("  Add-ons");
 
@@ -545,10 +543,10 @@ namespace west.reports
 		}
 		private void addProposedRows(Table table)
 		{
-			// The custom net numbers tactic produces guideline-style results, so it reuses the
+			// Tactic 9 produces guideline-style results, so it reuses the
 			// guideline layout. Every other tactic must yield an FsResultsReportComposite, or the
 			// cast below throws.
-			if (mCaseData.FamilySupportSettings.Tactic == FamilySupportCalculator.Tactic.Custom_net_numbers)
+			if (mCaseData.FamilySupportSettings.Tactic == FamilySupportCalculator.Tactic.T9)
 			{
 				addSupportRows(table, mCaseData.OptResultComposite);
 				return;
@@ -600,8 +598,8 @@ namespace west.reports
 
 			// An asterisk after the exemption count marks a count taken from other documents. An
 			// asterisk after the hardship amount marks a hardship deduction that was calculated.
-			superscript.P1Suffix = mCaseData.P1Settings.ExemptionCountMethod == ExemptionCountMethod.OtherDocs ? "*" : "";
-			superscript.P2Suffix = mCaseData.P2Settings.ExemptionCountMethod == ExemptionCountMethod.OtherDocs ? "*" : "";
+			superscript.P1Suffix = mCaseData.P1Settings.ExemptionCountMethod == ExemptionCountMethod.User ? "*" : "";
+			superscript.P2Suffix = mCaseData.P2Settings.ExemptionCountMethod == ExemptionCountMethod.User ? "*" : "";
 
 			string sup1 = mCaseData.P1Settings.CalculateHardshipDeduction ? "*" : "";
 			string sup2 = mCaseData.P2Settings.CalculateHardshipDeduction ? "*" : "";

@@ -95,7 +95,7 @@ namespace west.reports {
                                                                                                                     string.Format(mTimeShareFormatSpecefier, p2c.CustodialTime),
                                                                                                                                 formatPaymentAmt(mCaseData.PresumedPayorData,
                                                                                                                                     mCaseData.PresumedDue,
-                                                                                                                                    mCaseData.GdlResults.ChildSupportStatus == west.support.state.CsStatus.HasStatusData,
+                                                                                                                                    mCaseData.GdlResults.ChildSupportStatus == west.support.state.CsStatus.Valid,
                                                                                                                                     mCaseData.IncludeChildSupport,
                                                                                                                                     PaymentStringFlag.PaymentWithPayorName)},
                                                                                                 }
@@ -123,17 +123,17 @@ namespace west.reports {
                 // follow the same rule for showing an amount.
                 p3d.Add(new string[] { child.Name, ctp1, ctp2, formatPaymentAmt(child.PresumedPayorData,
                                                                                     child.PresumedDue,
-                                                                                    mCaseData.GdlResults.ChildSupportStatus == west.support.state.CsStatus.HasStatusData,
+                                                                                    mCaseData.GdlResults.ChildSupportStatus == west.support.state.CsStatus.Valid,
                                                                                     mCaseData.IncludeChildSupport,
                                                                                     PaymentStringFlag.PaymentWithPayorName)});
                 p4d.Add(new string[] { child.Name, ctp1, ctp2, formatPaymentAmt( child.CsPayorData,
                                                                                     child.CsDue,
-                                                                                    mCaseData.GdlResults.ChildSupportStatus == west.support.state.CsStatus.HasStatusData,
+                                                                                    mCaseData.GdlResults.ChildSupportStatus == west.support.state.CsStatus.Valid,
                                                                                     mCaseData.IncludeChildSupport,
                                                                                     PaymentStringFlag.PaymentWithPayorName)});
                 p5d.Add(new string[] { child.Name, ctp1, ctp2, formatPaymentAmt(child.AddonsPayorData,
                                                                                     child.AddonsDue,
-                                                                                    mCaseData.GdlResults.ChildSupportStatus == west.support.state.CsStatus.HasStatusData,
+                                                                                    mCaseData.GdlResults.ChildSupportStatus == west.support.state.CsStatus.Valid,
                                                                                     mCaseData.IncludeChildSupport,
                                                                                     PaymentStringFlag.PaymentWithPayorName)});
 

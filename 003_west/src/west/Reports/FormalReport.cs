@@ -35,54 +35,54 @@ namespace west.reports {
         protected string getTacticProse() {
             StringBuilder sb = new StringBuilder();
             switch (mCaseData.FamilySupportSettings.Tactic) {
-            case familysupport.FamilySupportCalculator.Tactic.Unstipulated:
+            case familysupport.FamilySupportCalculator.Tactic.T1:
                 sb.Append("stipulates user-entered deductible and nondeductible support");
                 break;
 
-            case familysupport.FamilySupportCalculator.Tactic.OptimizeP1Nsi:
+            case familysupport.FamilySupportCalculator.Tactic.T2:
                 sb.Append("minimizes taxes, then sets " + mCaseData.P1Composite.NameOrRole + "'s net spendable income at " +
                         dollarFormat(mCaseData.FamilySupportSettings.T2Nsi));
                 break;
 
-            case familysupport.FamilySupportCalculator.Tactic.OptimizeP2Nsi:
+            case familysupport.FamilySupportCalculator.Tactic.T3:
                 sb.Append("minimizes taxes, then sets " + mCaseData.P2Composite.NameOrRole + "'s net spendable income at " +
                         dollarFormat(mCaseData.FamilySupportSettings.T3Nsi));
                 break;
 
-            case familysupport.FamilySupportCalculator.Tactic.OptimizeP1NsiAsPct:
+            case familysupport.FamilySupportCalculator.Tactic.T4:
                 sb.Append("minimizes taxes, then sets " + mCaseData.P1Composite.NameOrRole +
                         "'s share of the combined net spendable income at " +
                         pctFormat(mCaseData.FamilySupportSettings.T4PercentCombinedNsiToParty1));
                 break;
 
-            case familysupport.FamilySupportCalculator.Tactic.OptimizeP2NsiAsPct:
+            case familysupport.FamilySupportCalculator.Tactic.T5:
                 sb.Append("minimizes taxes, then sets " + mCaseData.P2Composite.NameOrRole +
                         "'s share of the combined net spendable income at " +
                         pctFormat(mCaseData.FamilySupportSettings.T5PercentCombinedNsiToParty2));
                 break;
 
-            case familysupport.FamilySupportCalculator.Tactic.OptimizeP1PctShareOfTaxSavings:
+            case familysupport.FamilySupportCalculator.Tactic.T6:
                 sb.Append("minimizes taxes, then sets " + mCaseData.P1Composite.NameOrRole +
                         "'s share of the combined total tax savings at " +
                         pctFormat(mCaseData.FamilySupportSettings.T6PercentIncreaseOverGdlToParty1));
                 break;
 
-            case familysupport.FamilySupportCalculator.Tactic.OptimizeP2PctShareOfTaxSavings:
+            case familysupport.FamilySupportCalculator.Tactic.T7:
                 sb.Append("minimizes taxes, then sets " + mCaseData.P2Composite.NameOrRole +
                         "'s share of the combined total tax savings at " +
                         pctFormat(mCaseData.FamilySupportSettings.T7PercentIncreaseOverGdlToParty2));
                 break;
 
-            case familysupport.FamilySupportCalculator.Tactic.OptimizeProporationalGuideline:
+            case familysupport.FamilySupportCalculator.Tactic.T8:
                 sb.Append("minimizes taxes, then splits the increased net spendable income in the same "
                         + "proportion as the guideline allocation");
                 break;
 
-            case familysupport.FamilySupportCalculator.Tactic.SplitTaxBenefit:
-                // Under SplitTaxBenefit the wording depends on whether a spousal-support
-                // adjustment method is in effect. With NoAdj the proposed support is the
+            case familysupport.FamilySupportCalculator.Tactic.T9:
+                // Under tactic 9 the wording depends on whether a spousal-support
+                // adjustment method is in effect. With no adjustment the proposed support is the
                 // unadjusted guideline.
-                if (mCaseData.SSAdjustmentMethod == support.state.SSAdjustmentMethod.NoAdj) {
+                if (mCaseData.SSAdjustmentMethod == support.state.SSAdjustmentMethod.None) {
                     sb.Append("uses the unadjusted guideline support as the proposed support");
                 } else {
                     sb.Append("uses the adjusted guideline support as the proposed support");
@@ -159,10 +159,10 @@ namespace west.reports {
             // New-spouse wages are reported only when the party files married-joint. Under any
             // other filing status the line shows zero.
             decimal wages1 = (mCaseData.P1Settings.FilingStatus ==
-                    tax.us.FilingStatus.MarriedJoint) ?
+                    tax.us.FilingStatus.MarriedFilingJoint) ?
                     p1.NewSpouse.Wages : 0;
             decimal wages2 = (mCaseData.P2Settings.FilingStatus ==
-                    tax.us.FilingStatus.MarriedJoint) ?
+                    tax.us.FilingStatus.MarriedFilingJoint) ?
                     p2.NewSpouse.Wages : 0;
             lastSection = addSection(doc, page, lastSection.Bottom + mDefaultVSpacing,
                 new ColInfo(mDefaultColWidths, new string[] { PeriodStr + " Income",
@@ -374,8 +374,8 @@ namespace west.reports {
             bool valueInRed = false;
             bool highLight = true;
 
-            if (mCaseData.FamilySupportSettings.Tactic == familysupport.FamilySupportCalculator.Tactic.SplitTaxBenefit) {
-                // Under SplitTaxBenefit the proposed results must be an OptGdlResultsComposite.
+            if (mCaseData.FamilySupportSettings.Tactic == familysupport.FamilySupportCalculator.Tactic.T9) {
+                // Under tactic 9 the proposed results must be an OptGdlResultsComposite.
                 // Any other runtime type makes this cast throw.
                 var resComp = (util.OptGdlResultsComposite)resultsComposite;
                 summaryRows.Add(FormatDataRow(gdlResultsComposite, valueInRed,
@@ -432,7 +432,7 @@ namespace west.reports {
                 // A user-specified spousal payment is not computed from nets, so no adjusted-nets
                 // notice is shown for it. The stipulation branch below tests only the adjustment
                 // method.
-                if (mCaseData.SSAdjustmentMethod != support.state.SSAdjustmentMethod.NoAdj &&
+                if (mCaseData.SSAdjustmentMethod != support.state.SSAdjustmentMethod.None &&
                         mCaseData.SpousalSupportMethod != "User-specified Payment") {
                     aAdjNotice = "<p><font pointSize='8'><i>(Guideline support is based on adjusted nets)</i></font></p>";
                 }
@@ -515,7 +515,7 @@ namespace west.reports {
 
 
                 string aaAdjNotice = "";
-                if (mCaseData.SSAdjustmentMethod != support.state.SSAdjustmentMethod.NoAdj) {
+                if (mCaseData.SSAdjustmentMethod != support.state.SSAdjustmentMethod.None) {
                     aaAdjNotice = "<p><font pointSize='8'><i>(Guideline support is based on adjusted nets)</i></font></p>";
                 }
 
@@ -575,8 +575,8 @@ namespace west.reports {
             if(mCaseData.IsRdp && gdlResultsComposite.NetSpousalSupport != 0) {
                 commentBuf.AppendFormat(
                     "<p spacingBefore=\"10\">For this Registered Domestic Partner case, the spousal support is{0} tax deductible to the payor, and is{1} taxable to the payee for Federal tax calculations.</p>",
-                    gdlResultsComposite.SsPayorData.DpSupportPaidIsDeductible == tax.DeductibilityMode.NotDeductible ? " not" : "",
-                    gdlResultsComposite.SsPayeeData.DpSupportReceivedIsTaxable == tax.TaxabilityMode.NotTaxable ? " not" : "");
+                    gdlResultsComposite.SsPayorData.DpSupportPaidIsDeductible == tax.DeductibilityMode.Nondeductible ? " not" : "",
+                    gdlResultsComposite.SsPayeeData.DpSupportReceivedIsTaxable == tax.TaxabilityMode.Nontaxable ? " not" : "");
             }
             // Settings are compared against a default case for the same year. The count decides
             // the wording: "1 Program setting has", but "3 Program settings have".
@@ -601,8 +601,8 @@ namespace west.reports {
         /// is built.
         /// </summary>
         private void ApplyCombinedMarginalBracketGdlAndProp(util.BasePartnerReportComposite p, util.BasePartnerReportComposite pOpt) {
-            if (p.DeductionMethod == tax.DeductionMethod.SaveAndSubstitute) {
-                // Under SaveAndSubstitute the unadjusted combined bracket is used for both
+            if (p.DeductionMethod == tax.DeductionMethod.Standard) {
+                // With the standard deduction the unadjusted combined bracket is used for both
                 // columns, whatever the state tax amount.
                 CombinedMarginalBracketGdl =  p.CombinedMarginalTaxBracketUnAdjusted;
                 CombinedMarginalBracketProp = pOpt.CombinedMarginalTaxBracketUnAdjusted;

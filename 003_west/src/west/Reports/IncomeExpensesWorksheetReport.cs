@@ -267,7 +267,7 @@ namespace west.reports
         /// </summary>
         private string GetSpouseNameForMFJ(west.util.PartnerComposite partner)
         {
-            if (partner.FilingStatus == "MFJ" && partner.MfjType == MfjType.NewSpouse)
+            if (partner.FilingStatus == "MFJ" && partner.MfjType == MfjType.Out)
             {
                 if (!partner.NewSpouse.IsNewSpouseNameModified)
                 {
@@ -278,7 +278,7 @@ namespace west.reports
                 
             }
 
-            if (partner.FilingStatus == "MFJ" && partner.MfjType == MfjType.SupportPartner)
+            if (partner.FilingStatus == "MFJ" && partner.MfjType == MfjType.In)
             {
                 return partner.SupportPartner.Name;
             }

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using ceTe.DynamicPDF;
-using ceTe.DynamicPDF.Drawing;
 using ceTe.DynamicPDF.PageElements;
 using ceTe.DynamicPDF.Forms;
 using ceTe.DynamicPDF.Imaging;
@@ -10,6 +9,7 @@ using west.util;
 using System.Web;
 using System.IO;
 using System.Linq;
+using Math = System.Math;
 
 namespace west.reports
 {
@@ -224,11 +224,11 @@ namespace west.reports
                     return "ATTORNEY";
                 case west.support.LegalRepresentationType.Mediator:
                     return "MEDIATOR";
-                case west.support.LegalRepresentationType.PrepareBy:
+                case west.support.LegalRepresentationType.PreparedBy:
                     return "PREPARED BY";
-                case west.support.LegalRepresentationType.PartyWithoutAttorney:
+                case west.support.LegalRepresentationType.Self:
                     return "PARTY WITHOUT ATTORNEY";
-                case west.support.LegalRepresentationType.Judicial:
+                case west.support.LegalRepresentationType.JudicialOfficer:
                     return "JUDICIAL OFFICER";
                 default:
                     return "ATTORNEY, AGENCY, OR PARTY WITHOUT ATTORNEY";

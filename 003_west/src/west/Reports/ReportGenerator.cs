@@ -20,6 +20,11 @@ using LitJson;
 
 namespace west.reports
 {
+	/// <summary>
+	/// Handles ReportGenerator.FilePathChanged, raised when the case file path changes.
+	/// </summary>
+	public delegate void FilePathChangedHandler(object sender, EventArgs e);
+
 	public class ReportGenerator
     {
 		#region Members

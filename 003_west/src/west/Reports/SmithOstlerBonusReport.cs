@@ -5,7 +5,6 @@ using ceTe.DynamicPDF;
 using ceTe.DynamicPDF.PageElements;
 using west.support;
 using west.reports;
-using west.Properties;
 
 namespace west.Reports
 {

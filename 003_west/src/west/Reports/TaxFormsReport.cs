@@ -6,7 +6,6 @@ using west.util;
 using west.familysupport;
 using west.support;
 using west.tax;
-using dissomaster.DmApp;
 
 namespace west.reports
 {
@@ -117,7 +116,7 @@ namespace west.reports
             {
                 // Prefixes outline titles with the scenario name only in debug builds.
                 string pre = "";
-                if (Global.Debug) pre = mProposed ? "Proposed " : "Guideline ";
+                if (Global.DebugMode) pre = mProposed ? "Proposed " : "Guideline ";
 
                 // When a single form is requested, the federal forms are searched first and then
                 // the state forms. A key found in neither throws KeyNotFoundException. That is

@@ -7,12 +7,10 @@ using ceTe.DynamicPDF.Merger;
 using ceTe.DynamicPDF.PageElements;
 
 using west.util;
-using west.package;
-using west.familysupport.ca;
 
-using static dissomaster.Constants;
 using Color = ceTe.DynamicPDF.Color;
 using dissomaster;
+using Math = System.Math;
 
 namespace west.reports
 {

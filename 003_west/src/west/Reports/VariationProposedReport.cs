@@ -30,9 +30,9 @@ namespace west.reports
 
         protected override string getCsText()
         {
-            // Any tactic other than EightA labels the support as nondeductible or deductible
+            // Any tactic other than 9 labels the support as nondeductible or deductible
             // rather than child or spousal; the four label methods must agree with each other.
-            if(mCaseData.SupportCase.FamilySupportSettings.Tactic != FamilySupportCalculator.Tactic.EightA)
+            if(mCaseData.SupportCase.FamilySupportSettings.Tactic != FamilySupportCalculator.Tactic.T9)
             {
                 return "NonDed";
             }
@@ -42,7 +42,7 @@ namespace west.reports
 
         protected override string getSsText()
         {
-            if (mCaseData.SupportCase.FamilySupportSettings.Tactic != FamilySupportCalculator.Tactic.EightA)
+            if (mCaseData.SupportCase.FamilySupportSettings.Tactic != FamilySupportCalculator.Tactic.T9)
             {
                 return "Ded";
             }
@@ -51,7 +51,7 @@ namespace west.reports
         }
         protected override string ChildSupport()
         {
-            if(mCaseData.SupportCase.FamilySupportSettings.Tactic != FamilySupportCalculator.Tactic.EightA)
+            if(mCaseData.SupportCase.FamilySupportSettings.Tactic != FamilySupportCalculator.Tactic.T9)
             {
                 return "Nondeductible Support";
             }
@@ -61,7 +61,7 @@ namespace west.reports
 
         protected override string SpousalSupport()
         {
-            if (mCaseData.SupportCase.FamilySupportSettings.Tactic != FamilySupportCalculator.Tactic.EightA)
+            if (mCaseData.SupportCase.FamilySupportSettings.Tactic != FamilySupportCalculator.Tactic.T9)
             {
                 return "Deductible Support";
             }
@@ -79,10 +79,10 @@ namespace west.reports
         {
             string tactic = util.StringEnumerator<FamilySupportCalculator.Tactic>.ToString(mCaseData.FamilySupportSettings.Tactic);
             
-            // The subtactic is appended only for tactics other than EightA. For example, tactic
+            // The subtactic is appended only for tactics other than 9. For example, tactic
             // "3" with subtactic "A" gives "Tactic 3A".
             string subTactic = 
-                mCaseData.FamilySupportSettings.Tactic != FamilySupportCalculator.Tactic.EightA 
+                mCaseData.FamilySupportSettings.Tactic != FamilySupportCalculator.Tactic.T9 
                 ? mCaseData.FamilySupportSettings.Subtactic.ToString()
                 : "";
 

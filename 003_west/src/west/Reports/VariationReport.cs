@@ -5,10 +5,7 @@ using ceTe.DynamicPDF.Merger;
 using ceTe.DynamicPDF.PageElements;
 
 using west.util;
-using west.package;
-using west.familysupport.ca;
 
-using static dissomaster.Constants;
 using Color = ceTe.DynamicPDF.Color;
 using dissomaster;
 
