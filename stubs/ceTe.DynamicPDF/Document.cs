@@ -51,6 +51,9 @@ namespace ceTe.DynamicPDF
 					page.Section.Template.Elements.Draw(canvas, d.LeftMargin, d.TopMargin);
 				page.Elements.Draw(canvas, d.LeftMargin, d.TopMargin);
 			}
+			// A PDF needs at least one page: a document given none is written with one blank page.
+			if (Pages.Count == 0)
+				output.Builder.AddPage(612, 792);
 			if (Outlines.Count > 0)
 				output.Builder.Bookmarks = new Bookmarks(Outlines.ToNodes(0, output));
 			return output.Builder.Build();
@@ -238,7 +241,9 @@ namespace ceTe.DynamicPDF
 				if (doc != null)
 					return new DocumentBookmarkNode(Text, level, doc.Destination, children);
 			}
-			return new ContainerBookmarkNode(Text, level, children);
+			// PdfPig writes only entries with a place: an entry with no place at all jumps to the
+			// top of the first page.
+			return new DocumentBookmarkNode(Text, level, Destination(new ExplicitTarget { PageNumber = 1, X = 0, Y = 792 }), children);
 		}
 
 		private static ExplicitDestination Destination(ExplicitTarget t)

@@ -93,7 +93,7 @@ namespace west.reports
 			mDocumentOutline.ChildOutlines.Add(Title);
 
 			List<BonusSupportDetails> incValues = Calculator.Calculate();
-			if (WorkerThread.CancellationPending)
+			if (WorkerThread?.CancellationPending == true)
 				return;
 
 			page = addFirstPage(doc, Title

@@ -213,6 +213,49 @@ namespace west.reports
 			// The support sections and the signature block are added to whichever page the
 			// deductions section ended on.
 			page = deductionsSection.Page;
+			Table sig = new Table(0f, 0f, 540f, 0f);
+			sig.BorderWidth = 0;
+			sig.Padding = 0;
+			sig.Columns.Add(234);
+			sig.Columns.Add(234);
+
+			Row sigRow = sig.Rows.Add();
+			FormattedTextArea txt = new FormattedTextArea("<P>Judicial Officer:_________________________________</P><P></P>", 0, 0, 234, 0,
+				 mDefaultFontFamily, mDataFontSize, true);
+			// A width with zero height is created first and then sized to its content, so the date
+			// cell next to it can be given the same height.
+			txt.Height = txt.GetRequiredHeight();
+			sigRow.Cells.Add(txt);
+			sigRow.Cells.Add(new FormattedTextArea("Date:_________________", 0, 0, 234, txt.Height, mDefaultFontFamily, mDataFontSize, true));
+
+			Row legalRow = sig.Rows.Add();
+			txt = new FormattedTextArea("<I>Approved as Conforming to Court Order</I>", 0, 0, 234, 0,
+				 mDefaultFontFamily, 7, true);
+			txt.Height = txt.GetRequiredHeight();
+			// The legal caption spans both columns of the signature table.
+			legalRow.Cells.Add(txt).ColumnSpan = 2;
+
+			string[] txts = new string[] {"Attorney for Child Support Obligor:_______________________________",
+                "Attorney for Spousal Support Obligor:____________________________"};
+			// Each attorney line gets a date line sized to the same height.
+			foreach (string s in txts)
+			{
+				Row r = sig.Rows.Add();
+				txt = new FormattedTextArea(s, 0, 0, 234, 0, mDefaultFontFamily, 7, true);
+				txt.Height = txt.GetRequiredHeight();
+				r.Cells.Add(txt);
+				r.Cells.Add(new FormattedTextArea("Date:________________________", 0, 0, 234, txt.Height, mDefaultFontFamily, 7, true));
+			}
+
+
+			// The height must be measured after every row is added, because the Y position below
+			// is computed from it.
+			sig.Height = sig.GetRequiredHeight();
+			// The signature table is pinned just above the footer rather than flowing after the
+			// results; its height plus a small margin is recorded before the support sections are
+			// laid out, so the base report keeps that band clear of them.
+			sig.Y = mFooterTop - sig.Height - 2;
+			mReserveredBottomSpace = sig.Height + 4;
 			// Guideline layout is used for ordinary reports and for proposed reports under
 			// tactic 9 (guideline form); every other proposed tactic falls to the else branch, which shows
 			// a deductible/nondeductible split instead of child support rows.
@@ -289,10 +332,10 @@ namespace west.reports
 					page = addPage(doc, out dummy);
 					curY = dummy.Height + mDefaultVSpacing;
 				}
-				addSection(doc, page, curY, new ColInfo(new float[] { 168f, 46, 78, 46, 78, 46, 78 },
+				page = addSection(doc, page, curY, new ColInfo(new float[] { 168f, 46, 78, 46, 78, 46, 78 },
 					 new string[] { String.Format("{0} Child Support Order Per Child", PeriodStr), "<P Align='center'>Basic CS</P>", "<P Align='center'>Add-Ons</P>",
                     "<P Align='center'>Presumed CS</P>" }, null, new int[] { 1, 2, 2, 2 }),
-					 childFormData.ToArray());
+					 childFormData.ToArray()).Page;
 			}
 			else
 			{
@@ -322,49 +365,6 @@ namespace west.reports
                                                                          createPaidByStr(data.TotalSupportPayorData, data.NetTotalSupport)} }, mDataFontSize + mCaseData.RelativeReportFontSize);
 				page.Elements.Add(resultsTable);
 			}
-			Table sig = new Table(0f, 0f, 540f, 0f);
-			sig.BorderWidth = 0;
-			sig.Padding = 0;
-			sig.Columns.Add(234);
-			sig.Columns.Add(234);
-
-			Row sigRow = sig.Rows.Add();
-			FormattedTextArea txt = new FormattedTextArea("<P>Judicial Officer:_________________________________</P><P></P>", 0, 0, 234, 0,
-				 mDefaultFontFamily, mDataFontSize, true);
-			// A width with zero height is created first and then sized to its content, so the date
-			// cell next to it can be given the same height.
-			txt.Height = txt.GetRequiredHeight();
-			sigRow.Cells.Add(txt);
-			sigRow.Cells.Add(new FormattedTextArea("Date:_________________", 0, 0, 234, txt.Height, mDefaultFontFamily, mDataFontSize, true));
-
-			Row legalRow = sig.Rows.Add();
-			txt = new FormattedTextArea("<I>Approved as Conforming to Court Order</I>", 0, 0, 234, 0,
-				 mDefaultFontFamily, 7, true);
-			txt.Height = txt.GetRequiredHeight();
-			// The legal caption spans both columns of the signature table.
-			legalRow.Cells.Add(txt).ColumnSpan = 2;
-
-			string[] txts = new string[] {"Attorney for Child Support Obligor:_______________________________",
-                "Attorney for Spousal Support Obligor:____________________________"};
-			// Each attorney line gets a date line sized to the same height.
-			foreach (string s in txts)
-			{
-				Row r = sig.Rows.Add();
-				txt = new FormattedTextArea(s, 0, 0, 234, 0, mDefaultFontFamily, 7, true);
-				txt.Height = txt.GetRequiredHeight();
-				r.Cells.Add(txt);
-				r.Cells.Add(new FormattedTextArea("Date:________________________", 0, 0, 234, txt.Height, mDefaultFontFamily, 7, true));
-			}
-
-
-			// The height must be measured after every row is added, because the Y position below
-			// is computed from it.
-			sig.Height = sig.GetRequiredHeight();
-			// The signature table is pinned just above the footer rather than flowing after the
-			// results; its height plus a small margin is recorded so the base report keeps that
-			// band clear of other content.
-			sig.Y = mFooterTop - sig.Height - 2;
-			mReserveredBottomSpace = sig.Height + 4;
 			page.Elements.Add(sig);
 		}
 
