@@ -52,7 +52,7 @@ namespace west.Reports
             ceTe.DynamicPDF.Page mainPage1 = addFirstPage(doc, "Smith/Ostler Bonus Attachment", mCaseData.Year.ToString(), true, out header); //Passing true to create border around tables, box = true
 
             // Sections are stacked downward: each starts at the previous section's Bottom plus
-            // mDefaultVSpacing, so reordering them changes the layout.
+            // mDefaultVSpacing, on the page that section ended on, so reordering them changes the layout.
             float row1Top = header.Y + header.Height;
 
         
@@ -77,25 +77,25 @@ namespace west.Reports
 
             // Both boxes compare the same One_TwoWaySelection string, so at most one of "Two Way"
             // and "One Way" is checked.
-            Report.Section section6 = this.addSection(doc, mainPage1, section5.Bottom + mDefaultVSpacing, new Report.ColInfo(new float[] { 50, 20, 50, 240, 180 }, new string[] { "1. This is a" }), new string[][] {
+            Report.Section section6 = this.addSection(doc, section5.Page, section5.Bottom + mDefaultVSpacing, new Report.ColInfo(new float[] { 50, 20, 50, 240, 180 }, new string[] { "1. This is a" }), new string[][] {
                                                          new string[]{GetUnicodeCharacter("Two Way",reportSettings.One_TwoWaySelection),"<p indent=-30> Two Way</p>" ,GetUnicodeCharacter("One Way",reportSettings.One_TwoWaySelection),"<p indent=-30> One Way Smith/Ostler Bonus Order. </p>" ,""},
                                                          }, false, 1.2f, mDataFontSize);
 
 
 
-            Report.Section section7 = this.addSection(doc, mainPage1, section6.Bottom + mDefaultVSpacing, new Report.ColInfo(new float[] { 80, 20, 50, 130,20,60,20,100,60 }, new string[] { "2. As additional" }), new string[][] {
+            Report.Section section7 = this.addSection(doc, section6.Page, section6.Bottom + mDefaultVSpacing, new Report.ColInfo(new float[] { 80, 20, 50, 130,20,60,20,100,60 }, new string[] { "2. As additional" }), new string[][] {
                                                          new string[]{GetUnicodeCharacter(reportSettings.Section2ChildSupportSelected),"<p indent=-60> Child Support</p>" ,GetUnicodeCharacter(reportSettings.Section2SpousalSupportSelected),"<p indent=-30>Spousal Support above base Support, the</p>" ,GetUnicodeCharacter(reportSettings.Section2PetitionerSelected),"Petitioner " ,GetUnicodeCharacter(reportSettings.Section2RespondentSelected)," Respondent shall pay:",""},
 
                                                           new string[]{GetUnicodeCharacter(reportSettings.Section2ASelected),"<p indent=-60> <b>A.</b> <u>"+CheckIfSelected(GetUnicodeCharacter(reportSettings.Section2ASelected),reportSettings.Section2APercentage)+"</u> % or ,</p>" ,"","","","","","",""},
                                                          }, false, 1.2f, mDataFontSize);
 
 
-            Report.Section section8 = this.addSection(doc, mainPage1, section7.Bottom + mDefaultVSpacing, new Report.ColInfo(new float[] { 40,220,100,60,100,20 }), new string[][] {
+            Report.Section section8 = this.addSection(doc, section7.Page, section7.Bottom + mDefaultVSpacing, new Report.ColInfo(new float[] { 40,220,100,60,100,20 }), new string[][] {
                                                         
                                                           new string[]{GetUnicodeCharacter(reportSettings.Section2BSelected) ,"<p indent=-20> <b>B.</b>The percentage as set forth in the bonus schedule attached, or</p>" },
                                                         }, false, 1.2f, mDataFontSize);
 
-            Report.Section section9 = this.addSection(doc, mainPage1, section8.Bottom + mDefaultVSpacing, new Report.ColInfo(new float[] { 40,25,20,140,20,295}), new string[][] {
+            Report.Section section9 = this.addSection(doc, section8.Page, section8.Bottom + mDefaultVSpacing, new Report.ColInfo(new float[] { 40,25,20,140,20,295}), new string[][] {
                                                         
                                                           new string[]{GetUnicodeCharacter(reportSettings.Section2CSelected)  ,"" ,"","<p indent=-65> <b>C.</b> This is a two-way bonus schedule: </p>"  },
                                                           new string[]{""  ,"<p indent=10><b>i.</b></p>",GetUnicodeCharacter(reportSettings.Section2C1Selected),"<p indent=-5> attached </p>"},
@@ -110,7 +110,7 @@ namespace west.Reports
                  section2D1 = "<p indent=-5> Any income above the base salary of Petitioner $<u>" + CheckIfSelected(GetUnicodeCharacter(reportSettings.Section2D1Selected), reportSettings.Section2D1Income_1) + "</u> and Respondent $<u>"+ CheckIfSelected(GetUnicodeCharacter(reportSettings.Section2D1Selected), reportSettings.Section2D1Income_2) +"</u> per month, or </p>";
             }
 
-            Report.Section section10 = this.addSection(doc, mainPage1, section9.Bottom + mDefaultVSpacing, new Report.ColInfo(new float[] { 40, 25, 20,325, 20,40,20,90 }), new string[][] {
+            Report.Section section10 = this.addSection(doc, section9.Page, section9.Bottom + mDefaultVSpacing, new Report.ColInfo(new float[] { 40, 25, 20,325, 20,40,20,90 }), new string[][] {
 
                                                           new string[]{""  ,"","<p indent=-45> <b>D.</b> Of : </p>","",""},
                                                           new string[]{""  ,"<p indent=10><b>i.</b></p>",GetUnicodeCharacter(reportSettings.Section2D1Selected),section2D1  },
@@ -125,7 +125,7 @@ namespace west.Reports
                                                           new string[]{""  ," ",GetUnicodeCharacter(reportSettings.Section2D10Selected),"<p indent=-5> For all sources of income that vest, payment is deemed received upon: </p>",GetUnicodeCharacter(reportSettings.Section2D10_Vesting),"vesting",GetUnicodeCharacter(reportSettings.Section2D10_Exercise),"exercise"},
                                                         }, false, 1.2f, mDataFontSize);
 
-            Report.Section section11 = this.addSection(doc, mainPage1, section10.Bottom + mDefaultVSpacing, new Report.ColInfo(new float[] { 40, 25, 20, 465}), new string[][] {                
+            Report.Section section11 = this.addSection(doc, section10.Page, section10.Bottom + mDefaultVSpacing, new Report.ColInfo(new float[] { 40, 25, 20, 465}), new string[][] {                
                                                           new string[]{""  ,"","","<p indent=-65> <b>E.</b> This true-up shall occur: </br></p>"},
                                                           new string[]{""  ,"<p indent=10><b>i.</b></p>",GetUnicodeCharacter(reportSettings.Section2E1Selected),"<p indent=-5> Monthly (last day of each month)  </p>"},
                                                           new string[]{""  ,"<p indent=10><b>ii.</b></p>",GetUnicodeCharacter(reportSettings.Section2E2Selected),"<p indent=-5> Quarterly (last day of March, June, September, December)  </p>"},
@@ -135,7 +135,7 @@ namespace west.Reports
 
              }, false, 1.2f, mDataFontSize);
 
-            Report.Section section12 = this.addSection(doc, mainPage1, section11.Bottom + mDefaultVSpacing, new Report.ColInfo(new float[] { 20,25,80,20,85,270,40}), new string[][] {
+            Report.Section section12 = this.addSection(doc, section11.Page, section11.Bottom + mDefaultVSpacing, new Report.ColInfo(new float[] { 20,25,80,20,85,270,40}), new string[][] {
                                                           new string[]{""  ,"<p> <b>F.</b> </p>",GetUnicodeCharacter(reportSettings.Section2F15DaysSelected),"<p indent=-60> 15 days or </p>",GetUnicodeCharacter(reportSettings.Section2FCustomDaysSelected),"<p indent=-40><u>"+ CheckIfSelected(GetUnicodeCharacter(reportSettings.Section2FCustomDaysSelected),reportSettings.Section2FCustomDaysValue) +"</u> following the last day of the period set forth in section E, above, ",""},
                                                           new string[]{""  ,"","<p indent=60>the </p>",GetUnicodeCharacter(reportSettings.Section2FPetitionerSelected),"Petitioner",GetUnicodeCharacter(reportSettings.Section2FRewspondentSelected),"<p indent=-250> Respondent shall exchange :</p>"},
                                                           new string[]{""  ,"","<p indent=65><b> i. </b></p>",GetUnicodeCharacter(reportSettings.Section2F1Selected),"<p> Paystubs </p>"},
@@ -146,11 +146,11 @@ namespace west.Reports
 
              }, false, 1.2f, mDataFontSize);
 
-            Report.Section section13 = this.addSection(doc, mainPage1, section12.Bottom + mDefaultVSpacing, new Report.ColInfo(new float[] { 40,25,20,60,20,170,20,225}), new string[][] {
+            Report.Section section13 = this.addSection(doc, section12.Page, section12.Bottom + mDefaultVSpacing, new Report.ColInfo(new float[] { 40,25,20,60,20,170,20,225}), new string[][] {
                                                           new string[]{GetUnicodeCharacter(reportSettings.Section2GSelected)  ,"","","<p indent=-65> <b>G.</b> The payment is due </p>",GetUnicodeCharacter(reportSettings.Section2G15DaysSelected)," 15 days after exchange, as set forth above, or",GetUnicodeCharacter(reportSettings.Section2GCustomDaysSelected),"Other (Specify) <u>"+CheckIfSelected(GetUnicodeCharacter(reportSettings.Section2GCustomDaysSelected),reportSettings.Section2GCustomDaysVaule)+"</u> </p>" },
             }, false, 1.2f, mDataFontSize);
 
-            Report.Section section14 = this.addSection(doc, mainPage1, section13.Bottom + mDefaultVSpacing, new Report.ColInfo(new float[] { 40,25,20,465 }), new string[][] {
+            Report.Section section14 = this.addSection(doc, section13.Page, section13.Bottom + mDefaultVSpacing, new Report.ColInfo(new float[] { 40,25,20,465 }), new string[][] {
                                                           new string[]{GetUnicodeCharacter(reportSettings.Section2HSelected)  ,"","","<p indent=-65> <b>H.</b> Other : <u>"+ CheckIfSelected(GetUnicodeCharacter(reportSettings.Section2HSelected),reportSettings.Section2HOtherValue) +"</u> </p>" },
             }, false, 1.2f, mDataFontSize);
 
