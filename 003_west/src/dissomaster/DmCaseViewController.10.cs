@@ -8,28 +8,15 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using west.core;
-using west.core.calculationinputs;
-using west.core.fed_tax;
 using west.familysupport;
-using west.fed_tax;
 using west.forms;
-using MyControlLibrary;
 using west.reports;
-using west.state_ca_support;
 using west.support;
-using west.support.constants;
-using west.support.phases;
-using west.support.pythonStructure;
 using west.support.timeshare;
 using west.tax;
-using west.calkids;
 using west.util;
-using Case.Result.Section;
 using System.Web;
-using dissomaster.resources.helpers;
 using Xceed.Grid;
-using ceTe.DynamicPDF.Pdf2Image;
 
 namespace dissomaster
 {

@@ -6,19 +6,17 @@ using System.Windows.Forms;
 
 using dissomaster.Properties;
 
-using west.calculator;
 using west.forms;
 using west.support;
 using west.support.state;
-using west.media;
 using west.tax;
 using west.util;
-using west.tax.re;
 using west.support.util;
 using Xceed.Grid;
 using Xceed.Grid.Editors;
 using Xceed.Grid.Viewers;
 using Xceed.UI;
+using west.grid;
 
 namespace dissomaster
 {

@@ -9,8 +9,6 @@ using west.support;
 using west.util;
 using west.support.state.ca;
 using west;
-using web;
-using west.Learn;
 using west.tax;
 using west.tax.state;
 using west.tax.us;
@@ -18,9 +16,6 @@ using west.support.timeshare;
 using Newtonsoft.Json;
 using Xceed.Grid;
 using Xceed.Utils.Collections;
-using dissomaster.MonthlyCalculations;
-using west.util.domain;
-using west.tax.fed;
 
 namespace dissomaster
 {

@@ -1,5 +1,4 @@
 using CredentialHandler;
-using zaldador;
 using LitJson;
 using Newtonsoft.Json;
 using System;
@@ -18,6 +17,7 @@ using west.support.state;
 using west.support.state.ca;
 using west.util;
 using west.tax.us;
+using west.grid;
 
 namespace dissomaster
 {

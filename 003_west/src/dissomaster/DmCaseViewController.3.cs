@@ -4,6 +4,7 @@ using System;
 using Xceed.Grid;
 using west;
 using west.forms;
+using west.grid;
 
 namespace dissomaster
 {

@@ -7,9 +7,9 @@ using Xceed.Grid;
 
 using west;
 using west.forms;
+using west.grid;
 
 
-using dmcalcs;
 
 namespace dissomaster
 {

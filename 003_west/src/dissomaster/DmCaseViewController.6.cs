@@ -8,7 +8,7 @@ using west.forms;
 using west.support;
 using west.support.timeshare;
 using west.util;
-using zaldador;
+using west.grid;
 
 #pragma warning disable IDE1006
 

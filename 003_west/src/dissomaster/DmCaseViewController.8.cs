@@ -5,17 +5,13 @@ using System.Windows.Forms;
 
 using Xceed.Editors;
 using Xceed.Grid;
-using Xceed.Grid.Data;
 using Xceed.Grid.Editors;
 
 using west;
 using west.util;
-using west.UI;
 using west.support;
-using west.support.data.samples;
 using west.forms;
-using Dissomaster.GlobalSettings;
-using west.data;
+using west.grid;
 
 namespace dissomaster
 {

@@ -1,18 +1,13 @@
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
-using dissomaster.Forms.Cases;
-using dissomaster.Forms.Main;
 using dissomaster.Properties;
-using gzDmtk;
 using west.forms;
 using west.support;
 using Xceed.Grid;
 using NLog;
 using west;
-using west.forms.RadioControlGroups;
-using Xceed.Grid.Printing;
-using Utils = west.Utils;
+using west.grid;
 
 
 

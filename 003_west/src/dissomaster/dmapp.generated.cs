@@ -2,16 +2,10 @@ using System;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using TabCtrl = TabControlVS2003.TabControl;
-using gzdmtk;
 using Xceed.Grid;
-using west.validation;
-using west.support.ca;
-using west.worksheets;
-using DissoMaster.Properties;
-using dissomaster.Tables;
 using west.licensing;
 using System.Diagnostics.CodeAnalysis;
+using west.grid;
 
 namespace dissomaster
 {

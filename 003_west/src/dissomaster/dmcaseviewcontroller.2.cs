@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
-using ceTe.DynamicPDF.AcroForm;
 using Xceed.Grid;
 
 using Column = Xceed.Grid.Column;
+using west.grid;
 
 namespace dissomaster
 {

@@ -6,9 +6,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Xml.Serialization;
 using ceTe.DynamicPDF;
-using Disso.ASPOSE;
-using zaldador;
-using zaldador.Utils;
 using Newtonsoft.Json;
 using NLog;
 using Xceed.Editors;
@@ -23,19 +20,10 @@ using System.Linq;
 using System.Windows.Forms;
 using west.forms;
 using west.grid;
-using Disso.ASPOSE.SharpCM;
-using Disso.js;
-using Disso.TCDTAUFC;
-using Disso.TCDTAUFC.Model;
-using Disso.TCDTAUFC.Service;
-using west.joborder;
 using west.licensing;
 using west.reports;
 using west.support.state;
 using west.tax.us;
-using Xceed.Grid.DataCard;
-using static west.zaldador.Utils.JurisdictionChecker;
-using west.tax.sup;
 
 namespace dissomaster
 {
@@ -113,8 +101,8 @@ namespace dissomaster
         protected int mSkippedUndos;
         private TsCalendarManager mTsCalendarManger;
         private SantaClaraSelectionDialog mScSelectionDialog;
-        private static List<string> P1ExemptionFields;
-        private static List<string> P2ExemptionFields;
+        private static List<string> P1ExemptionFields = new List<string>();
+        private static List<string> P2ExemptionFields = new List<string>();
         protected ReportGenerator mReportGenerator;
 
         #region Event Handlers

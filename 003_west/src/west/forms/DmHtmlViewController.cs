@@ -13,7 +13,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Collections.Generic;
 using west.support;
-using west.support.qdro;
 using west.support.timeshare;
 using west.familysupport;
 using west.util;

@@ -1,6 +1,3 @@
-using dissomaster.forms;
-using zaldador;
-using zaldador.forms.html;
 using LitJson;
 using NLog;
 using RegistrationUI;
@@ -15,7 +12,6 @@ using System.Windows.Forms;
 using west.support;
 using west.support.state;
 using west.support.state.ca;
-using west.support.state.ca.gdl;
 using west.tax;
 using west.tax.us;
 using west.util;
