@@ -24,6 +24,8 @@ namespace dissomaster
         public static readonly string PREF_CLEANUI = "cleanUi";
         public static readonly string PREF_THEME = "theme";
         public static readonly string PREF_PARTNER_TABS = "partnerTabsMode";
+        public static readonly string PREF_MRU = "mru";
+        public static readonly int MAX_RECENT_FILES = 8;
         public static readonly string THEME_DEFAULT = "Default";
         public static readonly string THEME_CLASSIC = "Classic";
 
@@ -146,6 +148,22 @@ namespace dissomaster
 
         /// <summary>Cases are only viewed through their reports: no edits from the keyboard.</summary>
         public bool InReportViewOnlyMode { get; set; }
+
+        /// <summary>The case files used last, newest first.</summary>
+        public System.Collections.Generic.List<string> RecentFiles
+        {
+            get => new System.Collections.Generic.List<string>(mUserPrefs.Get(PREF_MRU, new string[0]));
+        }
+
+        /// <summary>Puts the file first in the recent files, keeping at most MAX_RECENT_FILES.</summary>
+        public void UpdateRecentFiles(string filepath)
+        {
+            var files = RecentFiles;
+            files.RemoveAll(f => string.Equals(f, filepath, StringComparison.OrdinalIgnoreCase));
+            files.Insert(0, filepath);
+            if (files.Count > MAX_RECENT_FILES) files.RemoveRange(MAX_RECENT_FILES, files.Count - MAX_RECENT_FILES);
+            mUserPrefs[PREF_MRU] = files.ToArray();
+        }
 
         private static UserPreferences LoadPreferences(string file)
         {

@@ -17,6 +17,7 @@ using Xceed.Grid.Editors;
 using Xceed.Grid.Viewers;
 using Xceed.UI;
 using west.grid;
+using Xceed.Editors;
 
 namespace dissomaster
 {
@@ -717,7 +718,7 @@ namespace dissomaster
         private DataRow addCsSettingRow(string key,
                                         string description,
                                         RowCreationInfo rowInfo,
-                                        string helpAnchor)
+                                        string helpAnchor = null)
         {
             return addCaseSettingsRow(CsSettingsGrid, key, description, rowInfo, helpAnchor);
         }
@@ -725,7 +726,7 @@ namespace dissomaster
         private DataRow addSsSettingRow(string key, 
                                         string description,
                                         RowCreationInfo rowInfo, 
-                                        string helpAnchor)
+                                        string helpAnchor = null)
         {
             return addCaseSettingsRow(SsSettingsGrid, key, description, rowInfo, helpAnchor);
         }

@@ -286,7 +286,7 @@ namespace dissomaster
 				mCaseView.NumKidTsPct.Value = kid.TimeWithNcp;
 				mCaseView.NumKidTsPct.Tag = kid;
 
-				mCaseView.NumTsUnits.Value = Math.Round(kid.DaysPerCurrentTimeUnit,2);
+				mCaseView.NumTsUnits.Value = System.Math.Round(kid.DaysPerCurrentTimeUnit,2);
 				mCaseView.NumTsUnits.Tag = kid;
 
 				// FindStringExact returns -1 when no unit text matches, and setting -1 leaves the
@@ -359,7 +359,7 @@ namespace dissomaster
 				// refresh does not overwrite a half-entered value.
 				if (!mCaseView.NumHsKidFactor.TextBoxArea.Focused)
 				{
-					mCaseView.NumHsKidFactor.Value = kid.HsValue;
+					mCaseView.NumHsKidFactor.Value = (decimal)kid.HsValue;
 				}
 				mCaseView.NumHsKidFactor.Tag = kid;
 				mCaseView.NumHsKidChildCare.Value = kid.HsChildCareExpenses;
@@ -391,14 +391,14 @@ namespace dissomaster
 
 		[ExcludeFromCodeCoverage]
 		private void NcpModeKidsConfiguration(ChildComposite kid) {
-			if (kid.TimeWithNcpMode == TimeWithNcpMode.Fixed)
+			if (kid.TimeWithNcpMode == TimeWithNcpMode.User)
 			{
 				mCaseView.RadTsFixedPct.Checked = true;
 				mCaseView.FlpTsFixed.Visible = true;
 				mCaseView.FlpTsSched.Visible = false;
 				mCaseView.LnkSelectScOption.Visible = false;
 			}
-			else if (kid.TimeWithNcpMode == TimeWithNcpMode.SantaClara)
+			else if (kid.TimeWithNcpMode == TimeWithNcpMode.SantaClaraOption)
 			{
 				mCaseView.RadTsSantaClaraOption.Checked = true;
 				mCaseView.FlpTsFixed.Visible = false;
@@ -449,11 +449,11 @@ namespace dissomaster
 		[ExcludeFromCodeCoverage]
 		private int convertCreditQualModeToIndex(CreditQualificationMode cqm)
 		{
-			if (cqm == CreditQualificationMode.Enabled)
+			if (cqm == CreditQualificationMode.Qualify)
 			{
 				return 0;
 			}
-			else if (cqm == CreditQualificationMode.Disabled)
+			else if (cqm == CreditQualificationMode.Exclude)
 			{
 				return 2;
 			}
@@ -466,14 +466,14 @@ namespace dissomaster
 		{
 			if (index == 0)
 			{
-				return CreditQualificationMode.Enabled;
+				return CreditQualificationMode.Qualify;
 			}
 			else if (index == 2)
 			{
-				return CreditQualificationMode.Disabled;
+				return CreditQualificationMode.Exclude;
 			}
 			// Any index other than 0 or 2, including -1, falls back to Noncustodial.
-			return CreditQualificationMode.Noncustodial; // Decide via tiebreaker
+			return CreditQualificationMode.Auto; // Decide via tiebreaker
 		}
 		#endregion
 
@@ -498,7 +498,7 @@ namespace dissomaster
 						var w = tsg.Columns[sharedFieldName].GetFittedWidth();
 						if (sharedColWidths.ContainsKey(sharedFieldName))
 						{
-							sharedColWidths[sharedFieldName] = Math.Max(sharedColWidths[sharedFieldName], w);
+							sharedColWidths[sharedFieldName] = System.Math.Max(sharedColWidths[sharedFieldName], w);
 						}
 						else
 						{
@@ -561,7 +561,7 @@ namespace dissomaster
 					// its fitted width.
 					if (pMinPartnerColWidths != null && pMinPartnerColWidths.ContainsKey(c.FieldName))
 					{
-						w = Math.Max(pMinPartnerColWidths[c.FieldName], w);
+						w = System.Math.Max(pMinPartnerColWidths[c.FieldName], w);
 					}
 					// The width actually applied is recorded per field name and handed back
 					// through the out parameter.
@@ -711,7 +711,7 @@ namespace dissomaster
 
 				// For Mediator and NoReps there is no represented party, so the "attorney for"
 				// link and its label are hidden.
-				if (new int[] { (int)LegalRepresentationType.Mediator, (int)LegalRepresentationType.NoReps }.Contains((int)c.LegalRepresentationType))
+				if (new int[] { (int)LegalRepresentationType.Mediator, (int)LegalRepresentationType.Self }.Contains((int)c.LegalRepresentationType))
 				{
 					mCaseView.LnkAttorneyFor.Visible = false;
 					mCaseView.lblAttorneyForMediator.Visible = false;
@@ -795,8 +795,8 @@ namespace dissomaster
 												.Cast<IStateTaxSettings>()
 											)
 				{
-					taxable = taxable && stateSettings.StateSupportIsDeductible == DeductibilityMode.Disabled
-								&& stateSettings.StateSupportIsTaxable == TaxabilityMode.Disabled;
+					taxable = taxable && stateSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible
+								&& stateSettings.StateSupportIsTaxable == TaxabilityMode.Nontaxable;
 				}
 
 				return taxable;
@@ -814,8 +814,8 @@ namespace dissomaster
 												.Cast<IUsTaxSettings>()
 											)
 				{
-					taxable = taxable && usSettings.MaritalSupportPaidIsDeductible == DeductibilityMode.Disabled
-								&& usSettings.MaritalSupportReceivedIsTaxable == TaxabilityMode.Disabled;
+					taxable = taxable && usSettings.MaritalSupportPaidIsDeductible == DeductibilityMode.Nondeductible
+								&& usSettings.MaritalSupportReceivedIsTaxable == TaxabilityMode.Nontaxable;
 				}
 
 				return taxable;

@@ -119,27 +119,27 @@ namespace dissomaster
 
                 switch (fs.Subtactic)
                 {
-                    case west.familysupport.FamilySupportCalculator.Subtactic.A:
+                    case west.familysupport.FamilySupportCalculator.Subtactic.a:
                         mCaseView.RadSubtacticA.Checked = true;
                         updateSubtacticsDetailsView(null);
                         break;
-                    case west.familysupport.FamilySupportCalculator.Subtactic.B:
+                    case west.familysupport.FamilySupportCalculator.Subtactic.b:
                         mCaseView.RadSubtacticB.Checked = true;
                         updateSubtacticsDetailsView(null);
                         break;
-                    case west.familysupport.FamilySupportCalculator.Subtactic.C:
+                    case west.familysupport.FamilySupportCalculator.Subtactic.c:
                         mCaseView.RadSubtacticC.Checked = true;
                         updateSubtacticsDetailsView(mCaseView.FlpStCDetails);
                         break;
-                    case west.familysupport.FamilySupportCalculator.Subtactic.D:
+                    case west.familysupport.FamilySupportCalculator.Subtactic.d:
                         mCaseView.RadSubtacticD.Checked = true;
                         updateSubtacticsDetailsView(mCaseView.FlpStDDetails);
                         break;
-                    case west.familysupport.FamilySupportCalculator.Subtactic.E:
+                    case west.familysupport.FamilySupportCalculator.Subtactic.e:
                         mCaseView.RadSubtacticE.Checked = true;
                         updateSubtacticsDetailsView(mCaseView.FlpStEDetails);
                         break;
-                    case west.familysupport.FamilySupportCalculator.Subtactic.F:
+                    case west.familysupport.FamilySupportCalculator.Subtactic.f:
                         mCaseView.RadSubtacticF.Checked = true;
                         updateSubtacticsDetailsView(null);
                         break;
@@ -204,7 +204,7 @@ namespace dissomaster
 
             ResizeTaxSettingsGridColumns();
 
-            if (this.CaseComposite.ChildSupportMethod == west.support.state.ChildSupportMethod.UserSelected)
+            if (this.CaseComposite.ChildSupportMethod == west.support.state.ChildSupportMethod.User)
             {
                 mUserCsPayor.Visible = true;
                 mUserCsAmount.Visible = true;
@@ -228,7 +228,7 @@ namespace dissomaster
                 ssMethod = GdlSupportCalculator.CountySsMap[this.CaseComposite.SupportCase.County];
             }
 
-            if (ssMethod == SpousalSupportMethod.UserSelected)
+            if (ssMethod == west.support.state.ca.SpousalSupportMethod.UserSpecified)
             {
                 mUserSsPayor.Visible = true;
                 mUserSsAmount.Visible = true;
@@ -245,8 +245,8 @@ namespace dissomaster
                 // The MFS variant of the deduction row is shown when either party files
                 // married-filing-separately with MfjType.No. Otherwise the ordinary row is shown.
                 // Exactly one of the two is visible at a time.
-                if ((CaseComposite.p1.RawFilingStatus == FilingStatus.MarriedFilingSeparately && CaseComposite.p1.MfjType == MfjType.No) ||
-                   (CaseComposite.p2.RawFilingStatus == FilingStatus.MarriedFilingSeparately && CaseComposite.p2.MfjType == MfjType.No))
+                if ((CaseComposite.p1.RawFilingStatus == FilingStatus.MarriedFilingSeparate && CaseComposite.p1.MfjType == MfjType.In) ||
+                   (CaseComposite.p2.RawFilingStatus == FilingStatus.MarriedFilingSeparate && CaseComposite.p2.MfjType == MfjType.In))
                 {
                     mTaxDeductionTypeRow.Visible = false;
                     mMfsinTaxDeductionTypeRow.Visible = true;
@@ -259,8 +259,8 @@ namespace dissomaster
             }
 
             // The formula detail rows are shown only when the spousal method is Formula; they are
-            // hidden for every other method, including UserSelected.
-            bool ssUserArrearsVisible = ssMethod == SpousalSupportMethod.Formula;
+            // hidden for every other method, including UserSpecified.
+            bool ssUserArrearsVisible = ssMethod == west.support.state.ca.SpousalSupportMethod.Formula;
             foreach (DataRow ssDataRow in mUserSsFormulaDetails)
             {
                 ssDataRow.Visible = ssUserArrearsVisible;
@@ -387,7 +387,7 @@ namespace dissomaster
             // exist. They are added only when none exist and the method is
             // UseChildrenUnderSeventeen. Only P1Settings decides this for both parties.
             if (exepmtionsDataRow.Children.Count == 0 &&
-                CaseComposite.P1Settings.ExemptionCountMethod == ExemptionCountMethod.UseChildrenUnderSeventeen)
+                CaseComposite.P1Settings.ExemptionCountMethod == ExemptionCountMethod.AutomaticForDependents)
             {
                 RowCreationInfo autoFlagViewDataSource = new RowCreationInfo(typeof(int), RowCreationInfo.AllowableValues.PositiveNumeric);
                 mDependentCreditRows.Add(addPartnersRow(dataGrid, "QualifiedCccKids", "    Qualified for CCC", autoFlagViewDataSource, "TOC__federal_exemptions", exepmtionsDataRow));
@@ -397,7 +397,7 @@ namespace dissomaster
                 stripeGrid(dataGrid);
             }
             else if (exepmtionsDataRow.Children.Count != 0 &&
-                     CaseComposite.P1Settings.ExemptionCountMethod != ExemptionCountMethod.UseChildrenUnderSeventeen)
+                     CaseComposite.P1Settings.ExemptionCountMethod != ExemptionCountMethod.AutomaticForDependents)
             {
                 exepmtionsDataRow.RemoveAllChildren();
                 foreach (TreeDataRow creditRow in mDependentCreditRows)

@@ -594,55 +594,55 @@ namespace dissomaster
 
                     case Keys.D1:
                         commit();
-                        changeTactic(FamilySupportCalculator.Tactic.Mediation);
+                        changeTactic(FamilySupportCalculator.Tactic.T1);
                         success = true;
                         break;
 
                     case Keys.D2:
                         commit();
-                        changeTactic(FamilySupportCalculator.Tactic.Conservative);
+                        changeTactic(FamilySupportCalculator.Tactic.T2);
                         success = true;
                         break;
 
                     case Keys.D3:
                         commit();
-                        changeTactic(FamilySupportCalculator.Tactic.Moderate);
+                        changeTactic(FamilySupportCalculator.Tactic.T3);
                         success = true;
                         break;
 
                     case Keys.D4:
                         commit();
-                        changeTactic(FamilySupportCalculator.Tactic.Aggressive);
+                        changeTactic(FamilySupportCalculator.Tactic.T4);
                         success = true;
                         break;
 
                     case Keys.D5:
                         commit();
-                        changeTactic(FamilySupportCalculator.Tactic.Indigent_Father);
+                        changeTactic(FamilySupportCalculator.Tactic.T5);
                         success = true;
                         break;
 
                     case Keys.D6:
                         commit();
-                        changeTactic(FamilySupportCalculator.Tactic.Indigent_Mother);
+                        changeTactic(FamilySupportCalculator.Tactic.T6);
                         success = true;
                         break;
 
                     case Keys.D7:
                         commit();
-                        changeTactic(FamilySupportCalculator.Tactic.Shared_Physical_Indigent);
+                        changeTactic(FamilySupportCalculator.Tactic.T7);
                         success = true;
                         break;
 
                     case Keys.D8:
                         commit();
-                        changeTactic(FamilySupportCalculator.Tactic.Sole_Physical_Payor_Father);
+                        changeTactic(FamilySupportCalculator.Tactic.T8);
                         success = true;
                         break;
 
                     case Keys.D9:
                         commit();
-                        changeTactic(FamilySupportCalculator.Tactic.Sole_Physical_Payor_Mother);
+                        changeTactic(FamilySupportCalculator.Tactic.T9);
                         success = true;
                         break;
 
@@ -887,7 +887,7 @@ namespace dissomaster
             if (IsActiveCase)
             {
                 commit();
-                SetSsAdjustmentMethod(SSAdjustmentMethod.NONE);
+                SetSsAdjustmentMethod(SSAdjustmentMethod.None);
             }
         }
 

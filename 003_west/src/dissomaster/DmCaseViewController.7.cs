@@ -398,9 +398,9 @@ namespace dissomaster
             var cc = rad.Tag as ChildComposite;
             if (cc != null)
             {
-                // The Santa Clara option is stored under the RawPercent mode. The Scheduled and
-                // CalculatedPercent modes below are set by their own radios.
-                cc.TimeWithNcpMode = TimeWithNcpMode.RawPercent;
+                // The Santa Clara option is stored under the SantaClaraOption mode. The Schedule and
+                // User (fixed percentage) modes below are set by their own radios.
+                cc.TimeWithNcpMode = TimeWithNcpMode.SantaClaraOption;
                 NotifyCaseModifiedAndCalculate();
             }
         }
@@ -413,7 +413,7 @@ namespace dissomaster
             var cc = rad.Tag as ChildComposite;
             if (cc != null)
             {
-                cc.TimeWithNcpMode = TimeWithNcpMode.Scheduled;
+                cc.TimeWithNcpMode = TimeWithNcpMode.Schedule;
                 NotifyCaseModifiedAndCalculate();
             }
         }
@@ -426,7 +426,7 @@ namespace dissomaster
             var cc = rad.Tag as ChildComposite;
             if (cc != null)
             {
-                cc.TimeWithNcpMode = TimeWithNcpMode.CalculatedPercent;
+                cc.TimeWithNcpMode = TimeWithNcpMode.User;
                 NotifyCaseModifiedAndCalculate();
             }
         }
@@ -496,37 +496,37 @@ namespace dissomaster
         // Mess with Guideline.
         private void RadSubtacticF_Click(object sender, EventArgs e)
         {
-            changeSubactic(FamilySupportCalculator.Subtactic.NcpF);
+            changeSubactic(FamilySupportCalculator.Subtactic.f);
         }
 
         [ExcludeFromCodeCoverage]
         private void RadSubtacticE_Click(object sender, EventArgs e)
         {
-            changeSubactic(FamilySupportCalculator.Subtactic.NcpE);
+            changeSubactic(FamilySupportCalculator.Subtactic.e);
         }
 
         [ExcludeFromCodeCoverage]
         private void RadSubtacticD_Click(object sender, EventArgs e)
         {
-            changeSubactic(FamilySupportCalculator.Subtactic.NcpD);
+            changeSubactic(FamilySupportCalculator.Subtactic.d);
         }
 
         [ExcludeFromCodeCoverage]
         private void RadSubtacticC_Click(object sender, EventArgs e)
         {
-            changeSubactic(FamilySupportCalculator.Subtactic.NcpC);
+            changeSubactic(FamilySupportCalculator.Subtactic.c);
         }
 
         [ExcludeFromCodeCoverage]
         private void RadSubtacticB_Click(object sender, EventArgs e)
         {
-            changeSubactic(FamilySupportCalculator.Subtactic.NcpB);
+            changeSubactic(FamilySupportCalculator.Subtactic.b);
         }
 
         [ExcludeFromCodeCoverage]
         private void RadSubtacticA_Click(object sender, EventArgs e)
         {
-            changeSubactic(FamilySupportCalculator.Subtactic.NcpA);
+            changeSubactic(FamilySupportCalculator.Subtactic.a);
         }
 
         [ExcludeFromCodeCoverage]
@@ -539,49 +539,49 @@ namespace dissomaster
         [ExcludeFromCodeCoverage]
         private void RadTactic9_Click(object sender, EventArgs e)
         {
-            changeTactic(FamilySupportCalculator.Tactic.TacticCNcp);
+            changeTactic(FamilySupportCalculator.Tactic.T9);
         }
 
         [ExcludeFromCodeCoverage]
         private void RadTactic8_Click(object sender, EventArgs e)
         {
-            changeTactic(FamilySupportCalculator.Tactic.TacticCMerge);
+            changeTactic(FamilySupportCalculator.Tactic.T8);
         }
 
         [ExcludeFromCodeCoverage]
         private void RadTactic7_Click(object sender, EventArgs e)
         {
-            changeTactic(FamilySupportCalculator.Tactic.TacticC);
+            changeTactic(FamilySupportCalculator.Tactic.T7);
         }
 
         [ExcludeFromCodeCoverage]
         private void RadTactic6_Click(object sender, EventArgs e)
         {
-            changeTactic(FamilySupportCalculator.Tactic.TacticBNcp);
+            changeTactic(FamilySupportCalculator.Tactic.T6);
         }
 
         [ExcludeFromCodeCoverage]
         private void RadTactic5_Click(object sender, EventArgs e)
         {
-            changeTactic(FamilySupportCalculator.Tactic.TacticBMerge);
+            changeTactic(FamilySupportCalculator.Tactic.T5);
         }
 
         [ExcludeFromCodeCoverage]
         private void RadTactic4_Click(object sender, EventArgs e)
         {
-            changeTactic(FamilySupportCalculator.Tactic.TacticB);
+            changeTactic(FamilySupportCalculator.Tactic.T4);
         }
 
         [ExcludeFromCodeCoverage]
         private void RadTactic3_Click(object sender, EventArgs e)
         {
-            changeTactic(FamilySupportCalculator.Tactic.TacticANcp);
+            changeTactic(FamilySupportCalculator.Tactic.T3);
         }
 
         [ExcludeFromCodeCoverage]
         private void RadTactic2_Click(object sender, EventArgs e)
         {
-            changeTactic(FamilySupportCalculator.Tactic.TacticAMerge);
+            changeTactic(FamilySupportCalculator.Tactic.T2);
         }
 
         [ExcludeFromCodeCoverage]
@@ -589,7 +589,7 @@ namespace dissomaster
         {
             // Only this tactic resets label75's font. The other tactic handlers leave it as it is.
             mCaseView.label75.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F);
-            changeTactic(FamilySupportCalculator.Tactic.TacticA);
+            changeTactic(FamilySupportCalculator.Tactic.T1);
         }
 
         [ExcludeFromCodeCoverage]

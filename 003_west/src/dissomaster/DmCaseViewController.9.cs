@@ -26,7 +26,7 @@ namespace dissomaster
             // case for the global county, so edits never touch the shared default.
             if (suppCase == null)
             {
-                suppCase = CaseModel.EffectiveDefaultCase(DmApp.Global.County).Clone(true);
+                suppCase = (SupportCase)CaseModel.EffectiveDefaultCase(DmApp.Global.County).Clone(true);
             }
             // The model takes the global user preferences, not the userPrefs parameter, which this
             // constructor never reads.

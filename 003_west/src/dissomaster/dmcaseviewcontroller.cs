@@ -589,7 +589,7 @@ namespace dissomaster
                 }
             }
 
-            cell.BackColor = Color.Beige;
+            cell.BackColor = System.Drawing.Color.Beige;
         }
 
         #endregion

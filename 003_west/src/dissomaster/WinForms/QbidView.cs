@@ -63,7 +63,7 @@ namespace dissomaster.WinForms
                 {
                     PartnerComposite p = composite.Partners[i];
                     mNames[i].Text = p.NameOrRole;
-                    mAmounts[i].Value = Math.Round(p.QualifiedBusinessIncomeDeduction);
+                    mAmounts[i].Value = System.Math.Round(p.QualifiedBusinessIncomeDeduction);
                 }
             }
             finally

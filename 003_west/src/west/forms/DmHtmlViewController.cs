@@ -755,7 +755,7 @@ namespace west.forms
                 CustomPropertyManager<decimal> mgr = (CustomPropertyManager<decimal>)pInfo.GetValue(rel, null);
                 // The new property gets one value slot for each partner of the primary
                 // relationship.
-                ret = mgr.Add(propName, rel.Partner1.Id, rel.Partner2.Id);
+                ret = mgr.Add(propName, new string[] { rel.Partner1.Id, rel.Partner2.Id });
                 this.mModel.NotifyCaseModified(true);
             }
             return ret;
@@ -940,7 +940,7 @@ namespace west.forms
 
         public void UpdateChildren(HtmlDocument doc2)
         {
-            this.mLogger.Debug("UpdateChildren invoked for {0}", doc2.Url.AbsolutePath);
+            mLogger.Debug("UpdateChildren invoked for {0}", doc2.Url.AbsolutePath);
 
             //call the onUpdateChildren callback script function and pass in childData object...
             InvokeScript(
@@ -987,7 +987,7 @@ namespace west.forms
                     Round = true,
                     TimePeriod = mModel.SupportCase.DisplayPeriod
                 }
-                    ).childToJson(CaseComposite, CaseComposite.get_Kids(kidId), mModel.Results);
+                    ).childToJson(CaseComposite, CaseComposite[kidId], mModel.Results);
             }
             catch (Exception e)
             {
@@ -1090,14 +1090,14 @@ namespace west.forms
                                 // Fractional hours are clamped to 24 before conversion to minutes,
                                 // so 7.5 becomes 450 and 30.0 becomes 1440; the cast truncates, so
                                 // 0.01 hours becomes 0 minutes.
-                                minVal = (int)(Math.Min(24d, (double)dyPair.Value) * 60d);
+                                minVal = (int)(System.Math.Min(24d, (double)dyPair.Value) * 60d);
                             }
                             else
                             {
                                 // Whole-hour values are clamped to 24 and scaled to minutes, so 8
                                 // becomes 480 and 25 becomes 1440. Negative values are not clamped
                                 // from below.
-                                minVal = Math.Min(24, (int)dyPair.Value) * 60;
+                                minVal = System.Math.Min(24, (int)dyPair.Value) * 60;
                             }
                             sched.DailyTime[date] = minVal;
                         }
@@ -1424,7 +1424,7 @@ namespace west.forms
             }
             catch (Exception e)
             {
-                this.mLogger.Error(e, "Exception during call to eachWindowExecScript: {0} {1}", e.Message, e.StackTrace);
+                mLogger.Error(e, "Exception during call to eachWindowExecScript: {0} {1}", e.Message, e.StackTrace);
             }
         }
 
@@ -1437,7 +1437,7 @@ namespace west.forms
             }
             catch (Exception e)
             {
-                this.mLogger.Error(e, "Exception during call to eachWindowExecScript: {0} {1}", e.Message, e.StackTrace);
+                mLogger.Error(e, "Exception during call to eachWindowExecScript: {0} {1}", e.Message, e.StackTrace);
             }
         }
 

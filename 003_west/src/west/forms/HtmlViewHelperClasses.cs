@@ -112,7 +112,7 @@ namespace west.forms
                 options = System.Enum.GetNames(pi.PropertyType);
             else // If not an enum, we have to look for an attribute instead. Currently the only alternative is OptionsListAttribute
             {
-                object[] attrs = pi.GetCustomAttributes(typeof(west.forms.OptionsListAttribute), true);
+                object[] attrs = pi.GetCustomAttributes(typeof(west.OptionsListAttribute), true);
                 if (attrs.Length > 0)
                 {
                     // The named property must exist on SupportCase and hold a List<string>,

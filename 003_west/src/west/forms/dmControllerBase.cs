@@ -555,7 +555,7 @@ namespace west.forms {
         public bool setProperty(string dmid, object val, out bool recalcNeeded) {
             try {
                 SupportCase sc = mModel.SupportCase;
-                Relationship rel = sc.PrimaryRelationship;
+                PersonalRelationship rel = sc.PrimaryRelationship;
 
                 DmidDesciptor id = DmidDesciptor.Parse(dmid);
                 if (id != null) {
@@ -582,7 +582,7 @@ namespace west.forms {
             try {
                 mLogger.Debug("Setting property {0} = {1}", dmid, val);
                 SupportCase sc = mModel.SupportCase;
-                Relationship rel = sc.PrimaryRelationship;
+                PersonalRelationship rel = sc.PrimaryRelationship;
 
                 DmidDesciptor id = DmidDesciptor.Parse(dmid);
                 if (id != null) {
@@ -700,7 +700,7 @@ namespace west.forms {
             try {
                 mLogger.Debug("Toggling property {0}", srcId);
                 SupportCase sc = mModel.SupportCase;
-                Relationship rel = sc.PrimaryRelationship;
+                PersonalRelationship rel = sc.PrimaryRelationship;
 
                 DmidDesciptor id = DmidDesciptor.Parse(srcId);
                 if (id != null) {
@@ -878,13 +878,13 @@ namespace west.forms {
                     // was active.
                     if (currEnumValue == SSAdjustmentMethod.None) {
                         newVal = (mPrevSsAdjMethod == SSAdjustmentMethod.None) ?
-                                        SSAdjustmentMethod.NoCapOnUncapped : mPrevSsAdjMethod;
-                    } else if (currEnumValue == SSAdjustmentMethod.NetSupportCap) {
+                                        SSAdjustmentMethod.FloatingShares : mPrevSsAdjMethod;
+                    } else if (currEnumValue == SSAdjustmentMethod.FixedShares) {
                         newVal = SSAdjustmentMethod.None;
-                        mPrevSsAdjMethod = SSAdjustmentMethod.NetSupportCap;
-                    } else if (currEnumValue == SSAdjustmentMethod.NoCapOnUncapped) {
+                        mPrevSsAdjMethod = SSAdjustmentMethod.FixedShares;
+                    } else if (currEnumValue == SSAdjustmentMethod.FloatingShares) {
                         newVal = SSAdjustmentMethod.None;
-                        mPrevSsAdjMethod = SSAdjustmentMethod.NoCapOnUncapped;
+                        mPrevSsAdjMethod = SSAdjustmentMethod.FloatingShares;
                     }
                 }
             } else if (t == typeof(Partner)) {
@@ -934,7 +934,7 @@ namespace west.forms {
                     // For custom properties the index string selects the property by id, and the
                     // owning partner or object id selects the value from it.
                     CustomProperty<decimal> cp =
-                        ((CustomPropertyManager<decimal>) pi.GetValue(tgtObj, null)).get_PropsById(indexStr);
+                        ((CustomPropertyManager<decimal>) pi.GetValue(tgtObj, null))[indexStr];
                     if (useCpDescr) {
                         val = cp.Description;
                     } else {
@@ -1510,9 +1510,9 @@ namespace west.forms {
             set {
                 mModel.SupportCase.UseguidelineCA = value;
                 if (mModel.SupportCase.UseguidelineCA) {
-                    mModel.SupportCase.ChildCareMethod = ChildCareMethod.guidelinesCA;
+                    mModel.SupportCase.ChildCareMethod = ChildCareMethod.AllocatePerFc4061b;
                 } else if (!mModel.SupportCase.UseguidelineCA) {
-                    mModel.SupportCase.ChildCareMethod = ChildCareMethod.None;
+                    mModel.SupportCase.ChildCareMethod = ChildCareMethod.Allocate50_50;
                 }
                 NotifyCaseModified();
             }
@@ -1584,7 +1584,7 @@ namespace west.forms {
 
         [ExcludeFromCodeCoverage]
         public virtual void SetFilingStatus(PartnerComposite p, FilingStatus fs, MfjType mfjType) {
-            if (fs == FilingStatus.MarriedJointly && mfjType == MfjType.BothPartnersWorking) {
+            if (fs == FilingStatus.MarriedFilingJoint && mfjType == MfjType.In) {
                 isMFJInSelectedEitherPartner = true;
             } else {
                 isMFJInSelectedEitherPartner = false;
