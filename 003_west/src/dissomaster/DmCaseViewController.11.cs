@@ -6,19 +6,18 @@ using System.Windows.Forms;
 
 using dissomaster.Properties;
 
-using west.calculator;
 using west.forms;
 using west.support;
 using west.support.state;
-using west.media;
 using west.tax;
 using west.util;
-using west.tax.re;
 using west.support.util;
 using Xceed.Grid;
 using Xceed.Grid.Editors;
 using Xceed.Grid.Viewers;
 using Xceed.UI;
+using west.grid;
+using Xceed.Editors;
 
 namespace dissomaster
 {
@@ -719,7 +718,7 @@ namespace dissomaster
         private DataRow addCsSettingRow(string key,
                                         string description,
                                         RowCreationInfo rowInfo,
-                                        string helpAnchor)
+                                        string helpAnchor = null)
         {
             return addCaseSettingsRow(CsSettingsGrid, key, description, rowInfo, helpAnchor);
         }
@@ -727,7 +726,7 @@ namespace dissomaster
         private DataRow addSsSettingRow(string key, 
                                         string description,
                                         RowCreationInfo rowInfo, 
-                                        string helpAnchor)
+                                        string helpAnchor = null)
         {
             return addCaseSettingsRow(SsSettingsGrid, key, description, rowInfo, helpAnchor);
         }

@@ -1,18 +1,13 @@
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
-using dissomaster.Forms.Cases;
-using dissomaster.Forms.Main;
 using dissomaster.Properties;
-using gzDmtk;
 using west.forms;
 using west.support;
 using Xceed.Grid;
 using NLog;
 using west;
-using west.forms.RadioControlGroups;
-using Xceed.Grid.Printing;
-using Utils = west.Utils;
+using west.grid;
 
 
 
@@ -31,7 +26,7 @@ namespace dissomaster
             // case for the global county, so edits never touch the shared default.
             if (suppCase == null)
             {
-                suppCase = CaseModel.EffectiveDefaultCase(DmApp.Global.County).Clone(true);
+                suppCase = (SupportCase)CaseModel.EffectiveDefaultCase(DmApp.Global.County).Clone(true);
             }
             // The model takes the global user preferences, not the userPrefs parameter, which this
             // constructor never reads.
