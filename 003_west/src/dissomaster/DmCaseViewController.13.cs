@@ -677,6 +677,8 @@ namespace dissomaster
             // The grids are updated before the JSON is built. It is built once and cached for the
             // three browsers and for their DocumentCompleted handlers.
             mCachedResultsJson = this.getResultsAsJson();
+            // Where the web panes cannot show HTML, the case view shows the results in a grid.
+            mCaseView.ShowResults(mCachedResultsJson);
             updateResultsBrowser();
             updateGdlCashFlowBrowser();
             updatePropCashFlowBrowser();

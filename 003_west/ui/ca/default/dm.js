@@ -1,0 +1,109 @@
+// Shared script of the case screen's web panes. The program calls renderResults(json),
+// renderFinances(json) and setPageFontSize(size) with the JSON of getResultsAsJson().
+var dm = (function () {
+    function esc(s) {
+        return String(s === null || s === undefined ? "" : s)
+            .replace(/&/g, "&amp;").replace(/</g, "&lt;").replace(/>/g, "&gt;");
+    }
+    function money(v) {
+        if (v === null || v === undefined || v === "") return "";
+        var n = Number(v);
+        if (isNaN(n)) return esc(v);
+        var s = Math.abs(n).toFixed(0).replace(/\B(?=(\d{3})+(?!\d))/g, ",");
+        return n < 0 ? "(" + s + ")" : s;
+    }
+    function parse(json) {
+        return typeof json === "string" ? JSON.parse(json) : json;
+    }
+    function names(block) {
+        var p = block && block.guideline && block.guideline.couple ? block.guideline.couple.partners : [];
+        return [p[0] ? p[0].name : "Party 1", p[1] ? p[1].name : "Party 2"];
+    }
+    function payor(index, n) {
+        if (index === null || index === undefined) return "";
+        return n[index] || "";
+    }
+    function get(obj, path) {
+        var parts = path.split(".");
+        for (var i = 0; i < parts.length && obj !== null && obj !== undefined; i++) obj = obj[parts[i]];
+        return obj;
+    }
+    function row(label, a, b, cls) {
+        return "<tr" + (cls ? " class='" + cls + "'" : "") + "><th>" + esc(label) + "</th><td>" + a + "</td>" +
+            (b === undefined ? "" : "<td>" + b + "</td>") + "</tr>";
+    }
+    function resultsTable(block, title) {
+        var r = block.guideline.results, n = names(block);
+        var h = "<h2>" + esc(title) + " (" + esc(r.period) + ", " + esc(block.taxyear) + ")</h2><table class='results'>";
+        h += row("Child support", money(r.childsupport), esc(payor(r.csPayor, n)) + " pays");
+        h += row("Presumed child support", money(r.presumedsupport), esc(payor(r.presumedPayor, n)) + " pays");
+        h += row("Add-ons", money(r.addons), esc(payor(r.addonPayor, n)));
+        h += row("Spousal support (" + esc(r.ssmethod) + ")", money(r.spousalsupport), esc(payor(r.ssPayor, n)) + " pays");
+        h += row("Total support", money(r.total), esc(payor(r.totalPayor, n)) + " pays", "total");
+        h += "</table>";
+        if (r.allocation && r.allocation.length) {
+            h += "<table class='results'><tr><th>Child</th><td>Child support</td><td>Add-ons</td></tr>";
+            for (var i = 0; i < r.allocation.length; i++) {
+                var a = r.allocation[i];
+                h += row(a.name, money(a.childsupport), money(a.addons));
+            }
+            h += "</table>";
+        }
+        if (block.tactic !== undefined) {
+            h += "<table class='results'>" + row("Tactic", esc(block.tactic)) +
+                row("Combined net spendable income saved", money(r.combinedNsiSavings)) + "</table>";
+        }
+        return h;
+    }
+    function financesTable(block, title, only) {
+        var n = names(block), parts = block.guideline.finances.partners;
+        var cols = only === undefined ? [0, 1] : [only];
+        var lines = [
+            ["Gross income", "intResults.gni"],
+            ["Guideline net income (CS)", "intResults.csGni"],
+            ["Guideline net income (SS)", "intResults.ssGni"],
+            ["Taxes", "taxDetails.totalTaxes"],
+            ["Hardship deduction", "intResults.totalHardshipDeduction"],
+            ["Support paid (+) / received (-)", "intResults.paymentCost"],
+            ["Net spendable income", "intResults.nsi"],
+            ["% of combined net spendable income", "intResults.percentOfCombinedNsi"],
+            ["Net pay", "intResults.paycheck.netPay"],
+            ["Federal withholding", "intResults.paycheck.fedWithholding.withholding"],
+            ["State withholding", "intResults.paycheck.stateWithholding.withholding"],
+            ["Social Security", "intResults.paycheck.fica"],
+            ["Medicare", "intResults.paycheck.medicare"],
+            ["CA SDI", "intResults.paycheck.casdi"]
+        ];
+        var h = "<h2>" + esc(title) + " (" + esc(block.guideline.results.period) + ")</h2><table class='results'><tr><th></th>";
+        for (var c = 0; c < cols.length; c++) h += "<td class='head'>" + esc(n[cols[c]]) + "</td>";
+        h += "</tr>";
+        for (var i = 0; i < lines.length; i++) {
+            h += "<tr><th>" + esc(lines[i][0]) + "</th>";
+            for (var c2 = 0; c2 < cols.length; c2++) {
+                var v = get(parts[cols[c2]], lines[i][1]);
+                h += "<td>" + (lines[i][1].indexOf("percent") >= 0 ? esc(v) + (v === undefined ? "" : "%") : money(v)) + "</td>";
+            }
+            h += "</tr>";
+        }
+        return h + "</table>";
+    }
+    function show(html) {
+        document.getElementById("_results").innerHTML = html;
+    }
+    return {
+        renderResults: function (json) {
+            var d = parse(json), h = resultsTable(d.guideline, "Guideline");
+            if (d.optimized) h += resultsTable(d.optimized, "Proposed");
+            show(h);
+        },
+        renderFinances: function (json, which, only) {
+            var d = parse(json), block = which === "optimized" && d.optimized ? d.optimized : d.guideline;
+            show(financesTable(block, which === "optimized" ? "Proposed cash flow" : "Guideline cash flow", only));
+        },
+        setPageFontSize: function (size) {
+            document.body.style.fontSize = size;
+        }
+    };
+})();
+
+function setPageFontSize(size) { dm.setPageFontSize(size); }
