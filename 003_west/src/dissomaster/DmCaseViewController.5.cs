@@ -8,32 +8,16 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using NLog;
-using ceTe.DynamicPDF.Printing;
-using DataTypes;
-using MyControlLibrary;
 using Xceed.Grid;
 using Xceed.Grid.Editors;
-using Xceed.Grid.Isam;
-using Xceed.Grid.Isam.Transaction;
 using Xceed.UI;
-using dm.core;
-using zaldador.data;
-using dm.reports;
-using DmUtil;
-using DmUtil.util;
-using west.accounting;
-using west.accounting.exportvalue;
 using west.familysupport;
 using west.module;
-using west.persist;
-using west.reporting;
 using west.reports;
 using west.support;
 using west.support.state;
 using west.tax;
 using west.util;
-using west.web;
-using daycare = west.childsupportstate.daycare;
 using tax = west.tax;
 
 namespace dissomaster
@@ -610,55 +594,55 @@ namespace dissomaster
 
                     case Keys.D1:
                         commit();
-                        changeTactic(FamilySupportCalculator.Tactic.Mediation);
+                        changeTactic(FamilySupportCalculator.Tactic.T1);
                         success = true;
                         break;
 
                     case Keys.D2:
                         commit();
-                        changeTactic(FamilySupportCalculator.Tactic.Conservative);
+                        changeTactic(FamilySupportCalculator.Tactic.T2);
                         success = true;
                         break;
 
                     case Keys.D3:
                         commit();
-                        changeTactic(FamilySupportCalculator.Tactic.Moderate);
+                        changeTactic(FamilySupportCalculator.Tactic.T3);
                         success = true;
                         break;
 
                     case Keys.D4:
                         commit();
-                        changeTactic(FamilySupportCalculator.Tactic.Aggressive);
+                        changeTactic(FamilySupportCalculator.Tactic.T4);
                         success = true;
                         break;
 
                     case Keys.D5:
                         commit();
-                        changeTactic(FamilySupportCalculator.Tactic.Indigent_Father);
+                        changeTactic(FamilySupportCalculator.Tactic.T5);
                         success = true;
                         break;
 
                     case Keys.D6:
                         commit();
-                        changeTactic(FamilySupportCalculator.Tactic.Indigent_Mother);
+                        changeTactic(FamilySupportCalculator.Tactic.T6);
                         success = true;
                         break;
 
                     case Keys.D7:
                         commit();
-                        changeTactic(FamilySupportCalculator.Tactic.Shared_Physical_Indigent);
+                        changeTactic(FamilySupportCalculator.Tactic.T7);
                         success = true;
                         break;
 
                     case Keys.D8:
                         commit();
-                        changeTactic(FamilySupportCalculator.Tactic.Sole_Physical_Payor_Father);
+                        changeTactic(FamilySupportCalculator.Tactic.T8);
                         success = true;
                         break;
 
                     case Keys.D9:
                         commit();
-                        changeTactic(FamilySupportCalculator.Tactic.Sole_Physical_Payor_Mother);
+                        changeTactic(FamilySupportCalculator.Tactic.T9);
                         success = true;
                         break;
 
@@ -903,7 +887,7 @@ namespace dissomaster
             if (IsActiveCase)
             {
                 commit();
-                SetSsAdjustmentMethod(SSAdjustmentMethod.NONE);
+                SetSsAdjustmentMethod(SSAdjustmentMethod.None);
             }
         }
 

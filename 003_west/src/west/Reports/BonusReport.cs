@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using ceTe.DynamicPDF;
 using ceTe.DynamicPDF.PageElements;
 using west.util;
+using Math = System.Math;
 
 namespace west.reports
 {
@@ -92,7 +93,7 @@ namespace west.reports
 			mDocumentOutline.ChildOutlines.Add(Title);
 
 			List<BonusSupportDetails> incValues = Calculator.Calculate();
-			if (WorkerThread.CancellationPending)
+			if (WorkerThread?.CancellationPending == true)
 				return;
 
 			page = addFirstPage(doc, Title
