@@ -63,8 +63,8 @@ namespace west.tax.CA.UnitTests
 
             // Both partners are set to joint filing so that partner 2's disability insurance
             // appears as the spouse figure, SpouseCasdiOwed, on that package.
-            m.SupportCase.P1Settings.FilingStatus = FilingStatus.MarriedFilingJointly;
-            m.SupportCase.P2Settings.FilingStatus = FilingStatus.MarriedFilingJointly;
+            m.SupportCase.P1Settings.FilingStatus = FilingStatus.MarriedFilingJoint;
+            m.SupportCase.P2Settings.FilingStatus = FilingStatus.MarriedFilingJoint;
 
             // 4000 in wages is enough to produce a non-zero disability insurance amount, so that
             // switching the setting off shows a visible change.

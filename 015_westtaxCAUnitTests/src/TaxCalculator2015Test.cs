@@ -64,7 +64,7 @@ namespace west.tax.CA.UnitTests
             = p1.SelfEmployedIncome = 0;
 
             //MFS shouldn't receive credit
-            p1Settings.FilingStatus = FilingStatus.MarriedFilingSeparately;
+            p1Settings.FilingStatus = FilingStatus.MarriedFilingSeparate;
             // Calculate is not called again after the filing status changes, so this assert reads
             // the results of the run where the capital gain was 3400.
             Assert.AreEqual(0.0M, CAEITC(), "MFS should not receive credit");
@@ -195,7 +195,7 @@ namespace west.tax.CA.UnitTests
             = p1.SelfEmployedIncome = 0;
 
             //MFS shouldn't receive credit
-            p1Settings.FilingStatus = FilingStatus.MarriedFilingSeparately;
+            p1Settings.FilingStatus = FilingStatus.MarriedFilingSeparate;
             Assert.AreEqual(0.0M, CAEITC(), "MFS should not receive credit");
         }
 
@@ -315,7 +315,7 @@ namespace west.tax.CA.UnitTests
             = p1.SelfEmployedIncome = 0;
 
             //MFS shouldn't receive credit
-            p1Settings.FilingStatus = FilingStatus.MarriedFilingSeparately;
+            p1Settings.FilingStatus = FilingStatus.MarriedFilingSeparate;
             Assert.AreEqual(0.0M, CAEITC(), "MFS should not receive credit");
         }
 
@@ -398,7 +398,7 @@ namespace west.tax.CA.UnitTests
             = p1.SelfEmployedIncome = 0;
 
             //MFS shouldn't receive credit
-            p1Settings.FilingStatus = FilingStatus.MarriedFilingSeparately;
+            p1Settings.FilingStatus = FilingStatus.MarriedFilingSeparate;
             Assert.AreEqual(0.0M, CAEITC(), "MFS should not receive credit");
         }
         [Test]

@@ -82,7 +82,7 @@ namespace west.tax.CA.UnitTests
             // Federal deductibility stays on in both runs so that only the state setting differs
             // between them.
             c.SupportCase.P1Settings.FederalTaxSettings.MaritalSupportPaidIsDeductible = DeductibilityMode.Deductible;
-            c.SupportCase.P1Settings.StateSupportIsDeductible = DeductibilityMode.NotDeductible;
+            c.SupportCase.P1Settings.StateSupportIsDeductible = DeductibilityMode.Nondeductible;
             // The package is kept from the first run before the setting changes; the same
             // calculator object is used again for the second run.
             var d = c.Calculate().Values.First().StateTaxPackage as west.tax.state.ca.y2020.CaTaxPackage2020;
@@ -158,7 +158,7 @@ namespace west.tax.CA.UnitTests
             c.SupportCase.P1.Wages = 500000;
             c.SupportCase.P1.MaritalSupportOutPaid = 5000;
             c.SupportCase.P1Settings.FederalTaxSettings.MaritalSupportPaidIsDeductible = DeductibilityMode.Deductible;
-            c.SupportCase.P1Settings.StateSupportIsDeductible = DeductibilityMode.NotDeductible;
+            c.SupportCase.P1Settings.StateSupportIsDeductible = DeductibilityMode.Nondeductible;
             var d = c.Calculate().Values.First().StateTaxPackage as west.tax.state.ca.y2018.CaTaxPackage2018;
             c.SupportCase.P1Settings.StateSupportIsDeductible = DeductibilityMode.Deductible;
             var e = c.Calculate().Values.First().StateTaxPackage as west.tax.state.ca.y2018.CaTaxPackage2018;
@@ -226,7 +226,7 @@ namespace west.tax.CA.UnitTests
             c.SupportCase.P1.Wages = 500000;
             c.SupportCase.P1.MaritalSupportOutPaid = 5000;
             c.SupportCase.P1Settings.FederalTaxSettings.MaritalSupportPaidIsDeductible = DeductibilityMode.Deductible;
-            c.SupportCase.P1Settings.StateSupportIsDeductible = DeductibilityMode.NotDeductible;
+            c.SupportCase.P1Settings.StateSupportIsDeductible = DeductibilityMode.Nondeductible;
             var d = c.Calculate().Values.First().StateTaxPackage as west.tax.state.ca.y2017.CaTaxPackage2017;
             c.SupportCase.P1Settings.StateSupportIsDeductible = DeductibilityMode.Deductible;
             var e = c.Calculate().Values.First().StateTaxPackage as west.tax.state.ca.y2017.CaTaxPackage2017;

@@ -225,7 +225,7 @@ namespace west.tax.state.ca.y2007
     [Serializable()]
     public abstract class TaxPackageBase : StateTaxPackage
     {
-        public TaxPackageBase(int year) : base(Jurisdiction.California, year, 2007) 
+        public TaxPackageBase(int year) : base(Jurisdiction.CA, year, 2007) 
         {
             // Registration order does not matter for the keyed lookups, but every form read by an
             // accessor must be added here.

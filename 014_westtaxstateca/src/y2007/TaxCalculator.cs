@@ -14,12 +14,12 @@ namespace west.tax.state.ca.y2007
 		where TaxDataType : class, ITaxData
 	{
 		public TaxCalculator(MasterTaxPackage tp, ITaxPayer payer, ITaxSettings settings, Dictionary<Child, IChildSettings> childSettings)
-			: base(Jurisdiction.California, tp, payer, settings, childSettings, 2007)
+			: base(Jurisdiction.CA, tp, payer, settings, childSettings, 2007)
 		{
 			initData();
 		}
 		public TaxCalculator(MasterTaxPackage tp, ITaxPayer payer, ITaxSettings settings, Dictionary<Child, IChildSettings> childSettings, int year)
-			: base(Jurisdiction.California, tp, payer, settings, childSettings, year)
+			: base(Jurisdiction.CA, tp, payer, settings, childSettings, year)
 			{
 			initData();
 		}
@@ -157,7 +157,7 @@ namespace west.tax.state.ca.y2007
 			}
 			f540.Used = true;
 
-			bool ismarried = caSettings.EffectiveStateFilingStatus == west.tax.us.FilingStatus.MarriedFilingJointly;
+			bool ismarried = caSettings.EffectiveStateFilingStatus == west.tax.us.FilingStatus.MarriedFilingJoint;
 
 			// Exemptions are effectively personal deductions
 			catp.PersonalExemptions = ismarried ? 2 : 1; // Figure out the personal first for readability.
@@ -172,16 +172,16 @@ namespace west.tax.state.ca.y2007
 				case west.tax.us.FilingStatus.Single:
 					f540.line1 = true;
 					break;
-				case west.tax.us.FilingStatus.MarriedFilingJointly:
+				case west.tax.us.FilingStatus.MarriedFilingJoint:
 					f540.line2 = true;
 					break;
-				case west.tax.us.FilingStatus.MarriedFilingSeparately:
+				case west.tax.us.FilingStatus.MarriedFilingSeparate:
 					f540.line3 = true;
 					break;
-				case west.tax.us.FilingStatus.HeadOfHouhsehold:
+				case west.tax.us.FilingStatus.HeadOfHousehold:
 					f540.line4 = true;
 					break;
-				case west.tax.us.FilingStatus.QualifyingWidow:
+				case west.tax.us.FilingStatus.SurvivingSpouse:
 					f540.line5 = true;
 					break;
 			}
@@ -229,10 +229,10 @@ namespace west.tax.state.ca.y2007
 			FilingStatusData fsd = getFsData();
 			catp.StandardDeduction = fsd.StandardDeduction;
 			catp.ItemizedDeduction = catp.S540Ca.line44;
-			// BestMethod always takes the itemized figure without comparing; S540Ca.line44 is
-			// already at least the standard deduction, so it never comes out lower.
-			if ((fedSettings.EffectiveDeductionMethod == DeductionMethod.ItemizedDeduction && catp.ItemizedDeduction > catp.StandardDeduction)
-				|| fedSettings.EffectiveDeductionMethod == DeductionMethod.BestMethod)
+			// Automatic itemizes only when itemized strictly exceeds standard, so a tie takes the
+			// standard deduction; Itemized always takes the itemized figure.
+			if ((fedSettings.EffectiveDeductionMethod == DeductionMethod.Automatic && catp.ItemizedDeduction > catp.StandardDeduction)
+				|| fedSettings.EffectiveDeductionMethod == DeductionMethod.Itemized)
 			{
 				f540.line18 = catp.ItemizedDeduction;
 				catp.Itemized = true;
@@ -257,8 +257,8 @@ namespace west.tax.state.ca.y2007
 			f540.line24 = f540.line22 + f540.line23;
 
 			//Joint Custody Head of Household Credit
-			if (caSettings.EffectiveStateFilingStatus != west.tax.us.FilingStatus.HeadOfHouhsehold 
-				&& caSettings.EffectiveStateFilingStatus != west.tax.us.FilingStatus.QualifyingWidow
+			if (caSettings.EffectiveStateFilingStatus != west.tax.us.FilingStatus.HeadOfHousehold 
+				&& caSettings.EffectiveStateFilingStatus != west.tax.us.FilingStatus.SurvivingSpouse
 				&& testIfQualifiesForJchhCredit() && caSettings.IncludeJchhCredit)
 			{
 				catp.QualifiesForJchhCredit = true;
@@ -305,7 +305,7 @@ namespace west.tax.state.ca.y2007
 			f540.line38 = 0; // Voluntary contributions
 			f540.line39 = 0; // Middle Class Scholarship Credit
 			// CC Credit not always applicable
-			if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJointly)
+			if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint)
 			{
 				f540.line42 = ustp.F2441.line9;
 				// The child care credit is the federal Form 2441 expense times a rate looked up
@@ -324,7 +324,7 @@ namespace west.tax.state.ca.y2007
 		protected bool testIfQualifiesForJchhCredit()
 		{
 			bool qualifies = false;
-			if (caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHouhsehold)
+			if (caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold)
 			{
 				// One child with 40%–60% custodial time is enough, and omitted dependents are
 				// skipped; both ends of the range count.
@@ -422,7 +422,7 @@ namespace west.tax.state.ca.y2007
 			ca540.line34A = f1040.line34;
 
 			// Deal with the unrelated adults here.
-			if (caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJointly &&
+			if (caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint &&
 				Settings.UseDomesticPartnerRules)
 			{
 				// Column C holds only the difference between support worked out under domestic
@@ -465,7 +465,7 @@ namespace west.tax.state.ca.y2007
 			// 3 Multiply by 6
 			// effectively works out to a percentage reduction on PEs and dependency deductions
 			decimal reductionFactor = west.util.Math.RoundUp((f540.line13 - phaseoutThreshhold) //1
-				/ (caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MarriedFilingSeparately ? 1250m : 2500m),
+				/ (caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MarriedFilingSeparate ? 1250m : 2500m),
 				1m); //2
 			reductionFactor *= 6; //3
 
@@ -566,7 +566,7 @@ namespace west.tax.state.ca.y2007
 			p540.line20 = payer.CaAmtNetOperatingLoss;
 			p540.line21 = p540.line19 - p540.line20;
 
-			if (caSettings.EffectiveStateFilingStatus == west.tax.us.FilingStatus.MarriedFilingSeparately)
+			if (caSettings.EffectiveStateFilingStatus == west.tax.us.FilingStatus.MarriedFilingSeparate)
 			{
 				// Married filing separately adds back part of the lost exemption once AMTI passes
 				// the point where the exemption is fully phased out.
@@ -674,15 +674,15 @@ namespace west.tax.state.ca.y2007
 			{
 			case FilingStatus.Single:
 				return WitholdingCategory.Single;
-			case FilingStatus.MarriedFilingSeparately:
+			case FilingStatus.MarriedFilingSeparate:
 				return WitholdingCategory.Single;
-			case FilingStatus.HeadOfHouhsehold:
-				return WitholdingCategory.HeadOfHouhsehold;
-			case FilingStatus.MarriedFilingJointly:
+			case FilingStatus.HeadOfHousehold:
+				return WitholdingCategory.HeadOfHousehold;
+			case FilingStatus.MarriedFilingJoint:
 				// Joint filers with fewer than 2 allowances use the two-count table, and everyone
 				// else the larger one.
-				if (allowances < 2) return WitholdingCategory.MarriedTwoCounts;
-				else return WitholdingCategory.MarriedMoreThanTwoCounts;
+				if (allowances < 2) return WitholdingCategory.Married1;
+				else return WitholdingCategory.Married2;
 			default:
 				// Chances are this shouldn't be happening
 				return WitholdingCategory.Single;
@@ -716,7 +716,7 @@ namespace west.tax.state.ca.y2007
 					west.tax.us.FilingStatus actFs = fs;
 
 					// Not really a distinction here, the schedules are the same.
-					if (actFs == west.tax.us.FilingStatus.MarriedFilingSeparately || actFs == west.tax.us.FilingStatus.QualifyingWidow)
+					if (actFs == west.tax.us.FilingStatus.MarriedFilingSeparate || actFs == west.tax.us.FilingStatus.SurvivingSpouse)
 					{
 						actFs = west.tax.us.FilingStatus.Single;
 					}

@@ -5,7 +5,7 @@ using west.support;
 
 namespace west.tax.state.ca.y2007
 {
-	[TaxCalculator(Jurisdiction.California, 2007)]
+	[TaxCalculator(Jurisdiction.CA, 2007)]
 	public class TaxCalculator2007 : TaxCalculator<TaxData>
 	{
 		/// <summary>

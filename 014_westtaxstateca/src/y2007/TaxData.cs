@@ -186,7 +186,7 @@ namespace west.tax.state.ca.y2007
 			mfsJ.StandardDeduction = 7032.00m;
 			mfsJ.PersonalExemption = 94.00m;
 			mfsJ.ExemptionPhaseout = 233129.00m;
-			FilingStatusData[FilingStatus.HOH] = mfsJ;
+			FilingStatusData[FilingStatus.HeadOfHousehold] = mfsJ;
 
 			FilingStatusData mfsQW = new FilingStatusData();
 			mfsQW.IncomeTaxSchedule =
@@ -210,7 +210,7 @@ namespace west.tax.state.ca.y2007
 			// The MFS and Single entries share the same schedule, standard deduction, exemptions
 			// and phase-outs. They differ only in AmtExemption and AmtExemptionPhaseout, where
 			// Single uses the HOH amounts.
-			FilingStatusData[FilingStatus.MFS] = mfsQW;
+			FilingStatusData[FilingStatus.MarriedFilingSeparate] = mfsQW;
 
 			FilingStatusData mfsHH = new FilingStatusData();
 			mfsHH.IncomeTaxSchedule =
@@ -232,7 +232,7 @@ namespace west.tax.state.ca.y2007
 			// MFJ is the only status whose personal exemption is doubled: 2 * 94.00 = 188.00.
 			mfsHH.PersonalExemption = 188.00m;
 			mfsHH.ExemptionPhaseout = 310837.00m;
-			FilingStatusData[FilingStatus.MFJ] = mfsHH;
+			FilingStatusData[FilingStatus.MarriedFilingJoint] = mfsHH;
 
 			FilingStatusData mfsMFS = new FilingStatusData();
 			mfsMFS.IncomeTaxSchedule =
@@ -259,7 +259,7 @@ namespace west.tax.state.ca.y2007
 
 			// The withholding schedules all share their first three brackets and the 83334.00
 			// threshold to the top rate. Between those, they differ by status.
-			WithholdingTables[FilingStatus.HOH] =
+			WithholdingTables[FilingStatus.HeadOfHousehold] =
 			  new TaxRateSchedule(new Bracket[]
 				{
 					  new Bracket(0.00m, 0.01m)
@@ -270,16 +270,16 @@ namespace west.tax.state.ca.y2007
 					, new Bracket(4930.00m, 0.093m) 
 					, new Bracket(83334.00m, 0.103m)
 				});
-			WhStandardDeduction[WitholdingCategory.F] = 284.00m;
-			WhStandardDeduction[WitholdingCategory.G] = 284.00m;
-			WhStandardDeduction[WitholdingCategory.H] = 568.00m;
-			WhStandardDeduction[WitholdingCategory.I] = 568.00m;
-			LowIncExempt[WitholdingCategory.F] = 939.00m;
-			LowIncExempt[WitholdingCategory.G] = 939.00m;
-			LowIncExempt[WitholdingCategory.H] = 1879.00m;
-			LowIncExempt[WitholdingCategory.I] = 1879.00m;
+			WhStandardDeduction[WitholdingCategory.Single] = 284.00m;
+			WhStandardDeduction[WitholdingCategory.Married1] = 284.00m;
+			WhStandardDeduction[WitholdingCategory.Married2] = 568.00m;
+			WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 568.00m;
+			LowIncExempt[WitholdingCategory.Single] = 939.00m;
+			LowIncExempt[WitholdingCategory.Married1] = 939.00m;
+			LowIncExempt[WitholdingCategory.Married2] = 1879.00m;
+			LowIncExempt[WitholdingCategory.HeadOfHousehold] = 1879.00m;
 
-			WithholdingTables[FilingStatus.MFJ] =
+			WithholdingTables[FilingStatus.MarriedFilingJoint] =
 			  new TaxRateSchedule(new Bracket[]
 				{
 					  new Bracket(0.00m, 0.01m)

@@ -4,7 +4,7 @@ using west.tax.us;
 
 namespace west.tax.state.ca.y2007
 { // west.tax.state.ca.y2007 namespace
-	[TaxCalculator(Jurisdiction.california, 2008, BaseYear = 2007, Estimated = true)]
+	[TaxCalculator(Jurisdiction.CA, 2008, BaseYear = 2007, Estimated = true)]
 	public class TaxCalculator2008Estimated : TaxCalculator<TaxData08e>
 	{ // class TaxCalculator2008Estimated
 		#region Static Constructor
@@ -96,7 +96,7 @@ namespace west.tax.state.ca.y2007
 		/// them.
 		/// </summary>
 		protected decimal mMaxSdi = 693.58m;
-		protected Jurisdiction mState = Jurisdiction.california;
+		protected Jurisdiction mState = Jurisdiction.CA;
 		#endregion
 		
 		#region Properties
@@ -206,7 +206,7 @@ namespace west.tax.state.ca.y2007
 			f.ExemptionPhaseout = 240123;
 			// Each filing status gets its own FilingStatusData, and keys that are set again
 			// replace the earlier entry instead of throwing.
-			FilingStatusData[FilingStatus.jointly] = f;
+			FilingStatusData[FilingStatus.HeadOfHousehold] = f;
 			
 			f = new FilingStatusData();
 			f.IncomeTaxSchedule = new TaxRateSchedule(
@@ -224,9 +224,9 @@ namespace west.tax.state.ca.y2007
 			f.StandardDeduction = 3621;
 			f.PersonalExemption = 97;
 			f.ExemptionPhaseout = 160078;
-			// The married schedule has the same bounds as single, which are about half the joint
+			// The MarriedFilingSeparate schedule has the same bounds as Single, which are about half the joint
 			// ones, for example 7032 against 14072.
-			FilingStatusData[FilingStatus.married] = f;
+			FilingStatusData[FilingStatus.MarriedFilingSeparate] = f;
 			
 			f = new FilingStatusData();
 			f.IncomeTaxSchedule = new TaxRateSchedule(
@@ -242,11 +242,11 @@ namespace west.tax.state.ca.y2007
 			f.ItemizedDeductionPhaseout = 320162;
 			f.RentersCredit = 120;
 			f.StandardDeduction = 7243;
-			// The surviving status gets twice the single exemption, 194 against 97, and its own
+			// The MarriedFilingJoint status gets twice the Single exemption, 194 against 97, and its own
 			// wider brackets.
 			f.PersonalExemption = 194;
 			f.ExemptionPhaseout = 320162;
-			FilingStatusData[FilingStatus.surviving] = f;
+			FilingStatusData[FilingStatus.MarriedFilingJoint] = f;
 			
 			f = new FilingStatusData();
 			f.IncomeTaxSchedule = new TaxRateSchedule(
@@ -259,19 +259,19 @@ namespace west.tax.state.ca.y2007
 			f.RentersCreditCap = 34270;
 			f.AmtExemption = 57156;
 			f.AmtExemptionPhaseout = 214333;
-			// Single uses the married phaseouts for deductions and exemptions but the joint AMT
+			// Single uses the MarriedFilingSeparate phaseouts for deductions and exemptions but the joint AMT
 			// exemption, 57156.
 			f.ItemizedDeductionPhaseout = 160078;
 			f.RentersCredit = 60;
 			f.StandardDeduction = 3621;
 			f.PersonalExemption = 97;
 			f.ExemptionPhaseout = 160078;
-			FilingStatusData[FilingStatus.single] = f;
+			FilingStatusData[FilingStatus.Single] = f;
 			
 			// Withholding bounds are per pay period, so they are far below the annual brackets;
-			// married has no table of its own here, so a lookup on that key throws
+			// MarriedFilingSeparate has no table of its own here, so a lookup on that key throws
 			// KeyNotFoundException.
-			WithholdingTables[FilingStatus.jointly] =
+			WithholdingTables[FilingStatus.HeadOfHousehold] =
 				new TaxRateSchedule(
 					new Bracket(0, 0.01m ),
 					new Bracket(1138, 0.02m ),
@@ -284,18 +284,18 @@ namespace west.tax.state.ca.y2007
 			
 			// The 2plus categories are exactly double the base ones, both here and in
 			// LowIncExempt.
-			WhStandardDeduction[WitholdingCategory.joint0or1] = 293;
-			WhStandardDeduction[WitholdingCategory.joint2plus] = 586;
-			WhStandardDeduction[WitholdingCategory.single] = 293;
-			WhStandardDeduction[WitholdingCategory.single2plus] = 586;
+			WhStandardDeduction[WitholdingCategory.Married1] = 293;
+			WhStandardDeduction[WitholdingCategory.Married2] = 586;
+			WhStandardDeduction[WitholdingCategory.Single] = 293;
+			WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 586;
 			
-			LowIncExempt[WitholdingCategory.joint0or1] = 969;
-			LowIncExempt[WitholdingCategory.joint2plus] = 1938;
-			LowIncExempt[WitholdingCategory.single] = 969;
-			LowIncExempt[WitholdingCategory.single2plus] = 1938;
+			LowIncExempt[WitholdingCategory.Married1] = 969;
+			LowIncExempt[WitholdingCategory.Married2] = 1938;
+			LowIncExempt[WitholdingCategory.Single] = 969;
+			LowIncExempt[WitholdingCategory.HeadOfHousehold] = 1938;
 			
 			
-			WithholdingTables[FilingStatus.surviving] =
+			WithholdingTables[FilingStatus.MarriedFilingJoint] =
 				new TaxRateSchedule(
 					new Bracket(0, 0.01m ),
 					new Bracket(1136, 0.02m ),
@@ -306,7 +306,7 @@ namespace west.tax.state.ca.y2007
 					new Bracket(83334, 0.103m )
 					);
 			
-			WithholdingTables[FilingStatus.single] =
+			WithholdingTables[FilingStatus.Single] =
 				new TaxRateSchedule(
 					new Bracket(0, 0.01m ),
 					new Bracket(568, 0.02m ),

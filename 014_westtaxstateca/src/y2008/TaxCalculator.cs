@@ -129,21 +129,21 @@ namespace west.tax.state.ca.y2008
 				case FilingStatus.Single:
 					f540.line1 = true;
 					break;
-				case FilingStatus.Mfj:
+				case FilingStatus.MarriedFilingJoint:
 					f540.line2 = true;
 					break;
-				case FilingStatus.Mfs:
+				case FilingStatus.MarriedFilingSeparate:
 					f540.line3 = true;
 					break;
-				case FilingStatus.Hoh:
+				case FilingStatus.HeadOfHousehold:
 					f540.line4 = true;
 					break;
-				case FilingStatus.Qw:
+				case FilingStatus.SurvivingSpouse:
 					f540.line5 = true;
 					break;
 			}
 
-			bool mfj = caSettings.EffectiveStateFilingStatus == FilingStatus.Mfj;
+			bool mfj = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint;
 			// Only MFJ counts two personal exemptions; the Single per-exemption amount is used for
 			// every status.
 			catp.PersonalExemptions = mfj ? 2 : 1;
@@ -183,11 +183,11 @@ namespace west.tax.state.ca.y2008
 			FilingStatusData fsData = getFsData();
 			catp.StandardDeduction = fsData.StandardDeduction;
 			catp.ItemizedDeduction = catp.ScheduleCA540.line44;
-			// Deduction choice: itemized is taken when itemizing beats the standard amount, and
-			// also whenever the federal method is Standard.
-			if ( fedSettings.EffectiveDeductionMethod == DeductionMethod.Itemized &&
+			// Automatic itemizes only when itemized strictly exceeds standard, so a tie takes the
+			// standard deduction; Itemized always takes the itemized figure.
+			if ( fedSettings.EffectiveDeductionMethod == DeductionMethod.Automatic &&
 				catp.ItemizedDeduction > catp.StandardDeduction ||
-				fedSettings.EffectiveDeductionMethod == DeductionMethod.Standard )
+				fedSettings.EffectiveDeductionMethod == DeductionMethod.Itemized )
 			{
 				f540.line18 = catp.ItemizedDeduction ;
 				catp.Itemized = true;
@@ -216,8 +216,8 @@ namespace west.tax.state.ca.y2008
 			f540.line24 = f540.line22 + f540.line23;
 
 			// Line 25 Joint Custody Head of Household Credit 
-			if ( caSettings.EffectiveStateFilingStatus != FilingStatus.Hoh &&
-				caSettings.EffectiveStateFilingStatus != FilingStatus.Qw &&
+			if ( caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold &&
+				caSettings.EffectiveStateFilingStatus != FilingStatus.SurvivingSpouse &&
 				testIfQualifiesForJchhCredit() &&
 				caSettings.IncludeJchhCredit
 				)
@@ -272,7 +272,7 @@ namespace west.tax.state.ca.y2008
 			// line 42 allowable expenses after employer contributed benefits.
 			// line 43 non refundable child care credit.
 			if ( caSettings.IncludeCcCredit &&
-				caSettings.EffectiveStateFilingStatus != FilingStatus.Mfj )
+				caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint )
 			{
 				f540.line42 = ustp.F2441.line9;
 				f540.line43 = f540.line42 * mData.CdccWorksheet.getRate( f540.line17 );
@@ -296,7 +296,7 @@ namespace west.tax.state.ca.y2008
 		{
 			bool ret = false;
 
-			if ( caSettings.EffectiveStateFilingStatus != FilingStatus.Hoh )
+			if ( caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold )
 			{
 				foreach ( ITaxDependent dep in payer.Children.Values )
 				{
@@ -380,7 +380,7 @@ namespace west.tax.state.ca.y2008
 			caSchedA.line36A = caSchedA.line23A + caSchedA.line24A + caSchedA.line25A + caSchedA.line26A +
 				caSchedA.line27A + caSchedA.line28A + caSchedA.line29A + caSchedA.line30A +
 				caSchedA.line31aA + caSchedA.line32A + caSchedA.line33A + caSchedA.line34A;
-			if ( caSettings.EffectiveStateFilingStatus != FilingStatus.Mfj &&
+			if ( caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint &&
 				Settings.UseDomesticPartnerRules )
 			{
 				caSchedA.line31aC = payer.CalculateSupportPaid( fedSettings ) - f1040.line31a;
@@ -424,7 +424,7 @@ namespace west.tax.state.ca.y2008
 			decimal amt =
 			   west.util.Math.RoundUp( ( f540.line13 - phaseOut ) /
 				( caSettings.FederalTaxSettings.FilingStatus
-					== FilingStatus.Mfs ? 1250m :
+					== FilingStatus.MarriedFilingSeparate ? 1250m :
 						2500m ), 1m ) * 6;
 
 			decimal exemptPhase = (decimal) catp.PersonalExemptions * amt;
@@ -502,7 +502,7 @@ namespace west.tax.state.ca.y2008
 			p540.line21 = p540.line19 - p540.line20;
 			// For MFS past the full phaseout, AMTI is raised by the AMTI worksheet before the
 			// exemption is figured.
-			if ( caSettings.EffectiveStateFilingStatus == FilingStatus.Mfs &&
+			if ( caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparate &&
 				p540.line21 > MaxAmtExemptionPhaseout )
 				p540.line21 = calcForm540AmtiWs();
 			if ( p540.line21 > data.AmtExemptionPhaseout )
@@ -613,14 +613,14 @@ namespace west.tax.state.ca.y2008
 			{
 				case FilingStatus.Single:
 					return WitholdingCategory.Single;
-				case FilingStatus.Mfs:
+				case FilingStatus.MarriedFilingSeparate:
 					return WitholdingCategory.Single;
-				case FilingStatus.Hoh:
-					return WitholdingCategory.Hoh;
-				case FilingStatus.Mfj:
+				case FilingStatus.HeadOfHousehold:
+					return WitholdingCategory.HeadOfHousehold;
+				case FilingStatus.MarriedFilingJoint:
 					if ( allowances < 2 )
-						return WitholdingCategory.MfjUnder2Allowances;
-					return WitholdingCategory.Mfj2OrMoreAllowances;
+						return WitholdingCategory.Married1;
+					return WitholdingCategory.Married2;
 			}
 			return WitholdingCategory.Single;
 		}
@@ -642,7 +642,7 @@ namespace west.tax.state.ca.y2008
 			if ( income > lowIncExempt )
 			{
 				decimal stdDeduct = mData.WhStandardDeduction[status];
-				if ( fs == FilingStatus.Mfs || fs == FilingStatus.Qw )
+				if ( fs == FilingStatus.MarriedFilingSeparate || fs == FilingStatus.SurvivingSpouse )
 					fs = FilingStatus.Single;
 
 				income -= stdDeduct;

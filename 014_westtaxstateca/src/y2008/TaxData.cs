@@ -78,20 +78,20 @@ namespace west.tax.state.ca.y2008
 				new Bracket(83334, 0.103m));
 			// Each figure is stored at one tenth of its base amount, so 0.1 × 2930 = 293 and 0.1 ×
 			// 5860 = 586.
-			WhStandardDeduction[WitholdingCategory.SingleRegularOneEx] = 0.1m * 2930m;
-			WhStandardDeduction[WitholdingCategory.SingleRegularTwoPlusEx] = 0.1m * 2930m;
-			WhStandardDeduction[WitholdingCategory.MarriedHoHoRegularOneEx] = 0.1m * 5860m;
-			WhStandardDeduction[WitholdingCategory.MarriedHoHoRegularTwoPlusEx] = 0.1m * 5860m;
+			WhStandardDeduction[WitholdingCategory.Single] = 0.1m * 2930m;
+			WhStandardDeduction[WitholdingCategory.Married1] = 0.1m * 2930m;
+			WhStandardDeduction[WitholdingCategory.Married2] = 0.1m * 5860m;
+			WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 0.1m * 5860m;
 			// This follows the same one-tenth scaling: 0.1 × 9690 = 969 and 0.1 × 19380 = 1938.
-			LowIncExempt[WitholdingCategory.SingleRegularOneEx] = 0.1m * 9690m;
-			LowIncExempt[WitholdingCategory.SingleRegularTwoPlusEx] = 0.1m * 9690m;
-			LowIncExempt[WitholdingCategory.MarriedHoHoRegularOneEx] = 0.1m * 19380m;
-			LowIncExempt[WitholdingCategory.MarriedHoHoRegularTwoPlusEx] = 0.1m * 19380m;
+			LowIncExempt[WitholdingCategory.Single] = 0.1m * 9690m;
+			LowIncExempt[WitholdingCategory.Married1] = 0.1m * 9690m;
+			LowIncExempt[WitholdingCategory.Married2] = 0.1m * 19380m;
+			LowIncExempt[WitholdingCategory.HeadOfHousehold] = 0.1m * 19380m;
 
 			// All three withholding tables use the same seven rates and the same top threshold of
 			// 83334. Only the lower thresholds differ, and each of the first six Single thresholds
 			// is close to half of the MarriedJoint value.
-			WithholdingTables[FilingStatus.MarriedJoint] = new TaxRateSchedule(new Bracket(0, 0.01m), new Bracket(1136, 0.02m), new Bracket(2696, 0.04m), new Bracket(4256, 0.06m), new Bracket(5912, 0.08m), new Bracket(7468, 0.093m), new Bracket(83334, 0.103m));
+			WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket(0, 0.01m), new Bracket(1136, 0.02m), new Bracket(2696, 0.04m), new Bracket(4256, 0.06m), new Bracket(5912, 0.08m), new Bracket(7468, 0.093m), new Bracket(83334, 0.103m));
 			WithholdingTables[FilingStatus.Single] = new TaxRateSchedule(new Bracket(0, 0.01m), new Bracket(568, 0.02m), new Bracket(1348, 0.04m), new Bracket(2128, 0.06m), new Bracket(2956, 0.08m), new Bracket(3734, 0.093m), new Bracket(83334, 0.103m));
 
 			// QualifiedWidow is given the same figures as MarriedJoint, but in its own object, so
@@ -110,7 +110,7 @@ namespace west.tax.state.ca.y2008
 			fs4SE.RentersCredit = 120;
 			fs4SE.PersonalExemption = 198;
 			fs4SE.ExemptionPhaseout = 326379;
-			FilingStatusData[FilingStatus.QualifiedWidow] = fs4SE;
+			FilingStatusData[FilingStatus.SurvivingSpouse] = fs4SE;
 
 			// HeadOfHousehold shares its first three thresholds with the joint schedule but uses
 			// narrower brackets above that. Its personal exemption of 99 is half of the joint
@@ -164,7 +164,7 @@ namespace west.tax.state.ca.y2008
 			fs1SE.RentersCredit = 120;
 			fs1SE.PersonalExemption = 198;
 			fs1SE.ExemptionPhaseout = 326379;
-			FilingStatusData[FilingStatus.MarriedJoint] = fs1SE;
+			FilingStatusData[FilingStatus.MarriedFilingJoint] = fs1SE;
 
 			// Single has its own object here, so the values set on it stay separate from the
 			// MarriedFilingSeparate figures.

@@ -4,7 +4,7 @@ using west.tax.us;
 
 namespace west.tax.state.ca.y2008
 { // west.tax.state.ca.y2008 namespace
-	[TaxCalculator(Jurisdiction.california, 2009, BaseYear = 2008, Estimated = true)]
+	[TaxCalculator(Jurisdiction.CA, 2009, BaseYear = 2008, Estimated = true)]
 	public class TaxCalculator2009Estimated : TaxCalculator<TaxData2009e>
 	{ // class TaxCalculator2009Estimated
 		#region Static Constructor
@@ -34,7 +34,7 @@ namespace west.tax.state.ca.y2008
 	/// Although it sits in the y2008 namespace, this calculator is registered for 2010 with 2008 as
 	/// its base, and it uses TaxData2010e instead of the 2009 data.
 	/// </summary>
-	[TaxCalculator(Jurisdiction.california, 2010, BaseYear = 2008, Estimated = true)]
+	[TaxCalculator(Jurisdiction.CA, 2010, BaseYear = 2008, Estimated = true)]
 	public class TaxCalculator2010Estimated : TaxCalculator<TaxData2010e>
 	{ // class TaxCalculator2010Estimated
 		#region Static Constructor

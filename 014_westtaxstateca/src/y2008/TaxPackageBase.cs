@@ -19,7 +19,7 @@ namespace west.tax.state.ca.y2008
     /// Registers every form name with a null entry. getForm reads mForms by name, so these keys let
     /// it see "not created yet" rather than a missing entry.
     /// </summary>
-    public TaxPackageBase( int year ) : base(Jurisdiction.California, year, 2008)
+    public TaxPackageBase( int year ) : base(Jurisdiction.CA, year, 2008)
     {
       mForms[ScheduleCA540.FormName] = null;
       mForms[ItemizedDeductionWorksheet.FormName] = null;

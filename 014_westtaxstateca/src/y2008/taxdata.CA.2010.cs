@@ -95,7 +95,7 @@ namespace west.tax.state.ca.y2008
         /// </summary>
         protected TaxData2010e()
         {
-            WithholdingTables[FilingStatus.HEAD_OF_HOUSEHOLD] = new TaxRateSchedule(new Bracket[]
+            WithholdingTables[FilingStatus.HeadOfHousehold] = new TaxRateSchedule(new Bracket[]
             {
                 new Bracket(0, 0.01m),
                 new Bracket(1231, 0.02m),
@@ -108,21 +108,21 @@ namespace west.tax.state.ca.y2008
 
             // These are fractional amounts rather than whole dollars; the M and N values stay at
             // about twice A and B (2 × 317.24 = 634.48 against 633.45).
-            WhStandardDeduction[WitholdingCategory.A] = 317.24m;
-            WhStandardDeduction[WitholdingCategory.B] = 317.24m;
+            WhStandardDeduction[WitholdingCategory.Single] = 317.24m;
+            WhStandardDeduction[WitholdingCategory.Married1] = 317.24m;
 
-            WhStandardDeduction[WitholdingCategory.M] = 633.45m;
-            WhStandardDeduction[WitholdingCategory.N] = 633.45m;
+            WhStandardDeduction[WitholdingCategory.Married2] = 633.45m;
+            WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 633.45m;
 
             // The low-income exemption for M and N is exactly twice A and B here: 1049.57 × 2 =
             // 2099.14.
-            LowIncExempt[WitholdingCategory.A] = 1049.57m;
-            LowIncExempt[WitholdingCategory.B] = 1049.57m;
+            LowIncExempt[WitholdingCategory.Single] = 1049.57m;
+            LowIncExempt[WitholdingCategory.Married1] = 1049.57m;
 
-            LowIncExempt[WitholdingCategory.M] = 2099.14m;
-            LowIncExempt[WitholdingCategory.N] = 2099.14m;
+            LowIncExempt[WitholdingCategory.Married2] = 2099.14m;
+            LowIncExempt[WitholdingCategory.HeadOfHousehold] = 2099.14m;
 
-            WithholdingTables[FilingStatus.MARRIED_JOINT] = new TaxRateSchedule(new Bracket[]
+            WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket[]
             {
                 new Bracket(0, 0.01m),
                 new Bracket(1231, 0.02m),
@@ -135,7 +135,7 @@ namespace west.tax.state.ca.y2008
 
             // Single withholding bounds are about half of the married joint bounds, for example
             // 1231 / 2 ≈ 615, and all statuses share the top bound of 85834.
-            WithholdingTables[FilingStatus.SINGLE] = new TaxRateSchedule(new Bracket[]
+            WithholdingTables[FilingStatus.Single] = new TaxRateSchedule(new Bracket[]
             {
                 new Bracket(0, 0.01m),
                 new Bracket(615, 0.02m),
@@ -169,7 +169,7 @@ namespace west.tax.state.ca.y2008
             qualifyingWidow.RentersCredit = 120;
             qualifyingWidow.PersonalExemption = 210;
             qualifyingWidow.ExemptionPhaseout = 346255;
-            FilingStatusData[FilingStatus.QUALIFYING_WIDOW] = qualifyingWidow;
+            FilingStatusData[FilingStatus.SurvivingSpouse] = qualifyingWidow;
 
             FilingStatusData headHousehold = new FilingStatusData();
             headHousehold.IncomeTaxSchedule = new TaxRateSchedule(new Bracket[]
@@ -190,7 +190,7 @@ namespace west.tax.state.ca.y2008
             headHousehold.RentersCredit = 120;
             headHousehold.PersonalExemption = 105;
             headHousehold.ExemptionPhaseout = 259692;
-            FilingStatusData[FilingStatus.HEAD_OF_HOUSEHOLD] = headHousehold;
+            FilingStatusData[FilingStatus.HeadOfHousehold] = headHousehold;
 
             // Married filing separately matches single in its brackets and deductions; its
             // renters-credit cap is half of the joint figure, 37063 × 2 = 74126 against 74127.
@@ -214,7 +214,7 @@ namespace west.tax.state.ca.y2008
             married_separate.PersonalExemption = 105;
             married_separate.ExemptionPhaseout = 173125;
 
-            FilingStatusData[FilingStatus.MARRIED_FILE_SEPARATE] = married_separate;
+            FilingStatusData[FilingStatus.MarriedFilingSeparate] = married_separate;
 
             FilingStatusData married_joint = new FilingStatusData();
             married_joint.IncomeTaxSchedule = new TaxRateSchedule(new Bracket[]
@@ -235,7 +235,7 @@ namespace west.tax.state.ca.y2008
             married_joint.RentersCredit = 120;
             married_joint.PersonalExemption = 210;
             married_joint.ExemptionPhaseout = 346255;
-            FilingStatusData[FilingStatus.MARRIED_JOINT] = married_joint;
+            FilingStatusData[FilingStatus.MarriedFilingJoint] = married_joint;
 
 
             FilingStatusData single = new FilingStatusData();
@@ -259,7 +259,7 @@ namespace west.tax.state.ca.y2008
             single.RentersCredit = 60;
             single.PersonalExemption = 105;
             single.ExemptionPhaseout = 173125;
-            FilingStatusData[FilingStatus.SINGLE] = single;
+            FilingStatusData[FilingStatus.Single] = single;
         }
 
         public Dictionary<FilingStatus, FilingStatusData> FilingStatusData

@@ -87,7 +87,7 @@ namespace west.tax.state.ca.y2008
             // Withholding brackets are listed by ascending lower bound with the rate applied above
             // each bound. Head of household shares the first two bounds with married joint and
             // single-width steps after that.
-            WithholdingTables[FilingStatus.HEAD_OF_HOUSEHOLD] = new TaxRateSchedule(new Bracket[]
+            WithholdingTables[FilingStatus.HeadOfHousehold] = new TaxRateSchedule(new Bracket[]
             {
                 new Bracket(0, 0.01m),
                 new Bracket(1196, 0.02m),
@@ -100,21 +100,21 @@ namespace west.tax.state.ca.y2008
 
             // Categories A and B share one amount and M and N share another that is about twice as
             // large, 615 against 308.
-            WhStandardDeduction[WitholdingCategory.A] = 308.0m;
-            WhStandardDeduction[WitholdingCategory.B] = 308.0m;
+            WhStandardDeduction[WitholdingCategory.Single] = 308.0m;
+            WhStandardDeduction[WitholdingCategory.Married1] = 308.0m;
 
-            WhStandardDeduction[WitholdingCategory.M] = 615.0m;
-            WhStandardDeduction[WitholdingCategory.N] = 615.0m;
+            WhStandardDeduction[WitholdingCategory.Married2] = 615.0m;
+            WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 615.0m;
 
             // Low-income exemption amounts use the same pairing, with M and N at exactly twice A
             // and B: 2038 = 2 × 1019.
-            LowIncExempt[WitholdingCategory.A] = 1019.0m;
-            LowIncExempt[WitholdingCategory.B] = 1019.0m;
+            LowIncExempt[WitholdingCategory.Single] = 1019.0m;
+            LowIncExempt[WitholdingCategory.Married1] = 1019.0m;
 
-            LowIncExempt[WitholdingCategory.M] = 2038.0m;
-            LowIncExempt[WitholdingCategory.N] = 2038.0m;
+            LowIncExempt[WitholdingCategory.Married2] = 2038.0m;
+            LowIncExempt[WitholdingCategory.HeadOfHousehold] = 2038.0m;
 
-            WithholdingTables[FilingStatus.MARRIED_JOINT] = new TaxRateSchedule(new Bracket[]
+            WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket[]
             {
                 new Bracket(0, 0.01m),
                 new Bracket(1196, 0.02m),
@@ -127,7 +127,7 @@ namespace west.tax.state.ca.y2008
 
             // Single bounds up to the sixth are half the married joint ones, for example 598 × 2 =
             // 1196 and 3922 × 2 = 7844; the top bound of 83334 is the same for every status.
-            WithholdingTables[FilingStatus.SINGLE] = new TaxRateSchedule(new Bracket[]
+            WithholdingTables[FilingStatus.Single] = new TaxRateSchedule(new Bracket[]
             {
                 new Bracket(0, 0.01m),
                 new Bracket(598, 0.02m),
@@ -161,7 +161,7 @@ namespace west.tax.state.ca.y2008
             qualifyingWidow.RentersCredit = 120;
             qualifyingWidow.PersonalExemption = 203;
             qualifyingWidow.ExemptionPhaseout = 336170;
-            FilingStatusData[FilingStatus.QUALIFYING_WIDOW] = qualifyingWidow;
+            FilingStatusData[FilingStatus.SurvivingSpouse] = qualifyingWidow;
 
             // Head of household uses the joint first bracket edge and standard deduction but the
             // single personal exemption.
@@ -184,7 +184,7 @@ namespace west.tax.state.ca.y2008
             headHousehold.RentersCredit = 120;
             headHousehold.PersonalExemption = 101;
             headHousehold.ExemptionPhaseout = 252128;
-            FilingStatusData[FilingStatus.HEAD_OF_HOUSEHOLD] = headHousehold;
+            FilingStatusData[FilingStatus.HeadOfHousehold] = headHousehold;
 
             // Married filing separately shares its brackets and deduction amounts with single, and
             // its phase-out and renters-credit figures are half of the joint ones, for example
@@ -209,7 +209,7 @@ namespace west.tax.state.ca.y2008
             married_separate.PersonalExemption = 101;
             married_separate.ExemptionPhaseout = 168082;
 
-            FilingStatusData[FilingStatus.MARRIED_FILE_SEPARATE] = married_separate;
+            FilingStatusData[FilingStatus.MarriedFilingSeparate] = married_separate;
 
             FilingStatusData married_joint = new FilingStatusData();
             married_joint.IncomeTaxSchedule = new TaxRateSchedule(new Bracket[]
@@ -230,7 +230,7 @@ namespace west.tax.state.ca.y2008
             married_joint.RentersCredit = 120;
             married_joint.PersonalExemption = 203;
             married_joint.ExemptionPhaseout = 336170;
-            FilingStatusData[FilingStatus.MARRIED_JOINT] = married_joint;
+            FilingStatusData[FilingStatus.MarriedFilingJoint] = married_joint;
 
 
             FilingStatusData single = new FilingStatusData();
@@ -254,7 +254,7 @@ namespace west.tax.state.ca.y2008
             single.RentersCredit = 60;
             single.PersonalExemption = 101;
             single.ExemptionPhaseout = 168082;
-            FilingStatusData[FilingStatus.SINGLE] = single;
+            FilingStatusData[FilingStatus.Single] = single;
         }
 
         public Dictionary<FilingStatus, FilingStatusData> FilingStatusData

@@ -67,7 +67,7 @@ namespace west.tax.state.ca.y2009
         }
         
         // Jurisdiction 
-        protected Jurisdiction mState = Jurisdiction.STATE_CALIFORNIA;
+        protected Jurisdiction mState = Jurisdiction.CA;
         public Jurisdiction State {
             get { return mState; }
             set { mState = value; }
@@ -152,22 +152,22 @@ namespace west.tax.state.ca.y2009
 
             // Married and single share one value, and HOH and other share double that: 312.09 × 2
             // = 624.18.
-            WhStandardDeduction[WitholdingCategory.MARRIED] = 312.09M;
-            WhStandardDeduction[WitholdingCategory.SINGLE] = 312.09M;
-            WhStandardDeduction[WitholdingCategory.HOH] = 624.18M;
-            WhStandardDeduction[WitholdingCategory.OTHER] = 624.18M;
+            WhStandardDeduction[WitholdingCategory.Married1] = 312.09M;
+            WhStandardDeduction[WitholdingCategory.Single] = 312.09M;
+            WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 624.18M;
+            WhStandardDeduction[WitholdingCategory.Married2] = 624.18M;
              
             // HOH and other are close to double married and single (955.84 × 2 = 1911.68), but
             // they are not exactly double.
-            LowIncExempt[WitholdingCategory.MARRIED] = 955.84M;
-            LowIncExempt[WitholdingCategory.SINGLE] = 955.84M;
-            LowIncExempt[WitholdingCategory.HOH] = 1910.65M;
-            LowIncExempt[WitholdingCategory.OTHER] = 1910.65M;
+            LowIncExempt[WitholdingCategory.Married1] = 955.84M;
+            LowIncExempt[WitholdingCategory.Single] = 955.84M;
+            LowIncExempt[WitholdingCategory.HeadOfHousehold] = 1910.65M;
+            LowIncExempt[WitholdingCategory.Married2] = 1910.65M;
 
             
             // Each withholding table has brackets in rising order of lower bound. The top rate of
             // 0.103 starts at 85834.02 for every status shown.
-            WithholdingTables[FilingStatus.SINGLE] = new TaxRateSchedule(new Bracket[] {
+            WithholdingTables[FilingStatus.Single] = new TaxRateSchedule(new Bracket[] {
                    new Bracket ( 0.0M, 0.01M ),  
                    new Bracket ( 605.64M, 0.02M ),  
                    new Bracket ( 1435.82M, 0.04M ),  
@@ -178,7 +178,7 @@ namespace west.tax.state.ca.y2009
            
             // The thresholds up to 6295.36 are double the single thresholds (605.64 × 2 =
             // 1211.28). The top threshold is the same as for single.
-            WithholdingTables[FilingStatus.JOINT] = new TaxRateSchedule(new Bracket[] {
+            WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket[] {
                    new Bracket ( 0.0M, 0.01M ),  
                    new Bracket ( 1211.28M, 0.02M ),  
                    new Bracket ( 2871.64M, 0.04M ),  
@@ -187,7 +187,7 @@ namespace west.tax.state.ca.y2009
                    new Bracket ( 7955.72M, 0.093M ),  
                    new Bracket ( 85834.02M, 0.103M )});
            
-            WithholdingTables[FilingStatus.HOH] = new TaxRateSchedule(new Bracket[] {
+            WithholdingTables[FilingStatus.HeadOfHousehold] = new TaxRateSchedule(new Bracket[] {
                    new Bracket ( 0.0M, 0.01M ),  
                    new Bracket ( 1213.34M, 0.02M ),  
                    new Bracket ( 2873.7M, 0.04M ),  
@@ -219,7 +219,7 @@ namespace west.tax.state.ca.y2009
                 new Bracket (27728.63M, 0.0625M),
                 new Bracket (38493.16M, 0.0825M),
                 new Bracket (48646.9M, 0.0955M)});
-            this.FilingStatusData[FilingStatus.SINGLE] = data0; 
+            this.FilingStatusData[FilingStatus.Single] = data0; 
             
             // Joint filers get about double the single amounts, for example 3746.11 × 2 = 7492.22
             // for the standard deduction. The AMT figures are not doubled: 81181.51 is about 1.33
@@ -241,7 +241,7 @@ namespace west.tax.state.ca.y2009
                 new Bracket (55457.26M, 0.0625M),
                 new Bracket (76986.32M, 0.0825M),
                 new Bracket (97292.77M, 0.0955M)});
-            this.FilingStatusData[FilingStatus.JOINT] = data1; 
+            this.FilingStatusData[FilingStatus.MarriedFilingJoint] = data1; 
 
             // Separate filers share single's schedule, deductions and phaseouts. The AMT exemption
             // and its phaseout are half of joint's: 81181.51 / 2 ≈ 40589.21.
@@ -262,7 +262,7 @@ namespace west.tax.state.ca.y2009
                 new Bracket (27728.63M, 0.0625M),
                 new Bracket (38493.16M, 0.0825M),
                 new Bracket (48646.9M, 0.0955M)});
-            this.FilingStatusData[FilingStatus.SEPARATE] = data2; 
+            this.FilingStatusData[FilingStatus.MarriedFilingSeparate] = data2; 
 
             // HOH uses the joint standard deduction and renters credit but the single personal
             // exemption and AMT figures. It also has its own schedule and phaseouts.
@@ -283,7 +283,7 @@ namespace west.tax.state.ca.y2009
                 new Bracket (45296.31M, 0.0625M),
                 new Bracket (56059.81M, 0.0825M),
                 new Bracket (66216.64M, 0.0955M)});
-            this.FilingStatusData[FilingStatus.HOH] = data3; 
+            this.FilingStatusData[FilingStatus.HeadOfHousehold] = data3; 
 
             // Qualified filers repeat the joint figures exactly. Keep the two in step when either
             // one changes.
@@ -304,7 +304,7 @@ namespace west.tax.state.ca.y2009
                 new Bracket (55457.26M, 0.0625M),
                 new Bracket (76986.32M, 0.0825M),
                 new Bracket (97292.77M, 0.0955M)});
-            this.FilingStatusData[FilingStatus.QUALIFIED] = data4;
+            this.FilingStatusData[FilingStatus.SurvivingSpouse] = data4;
         }
 
         /// <summary>
@@ -329,7 +329,7 @@ namespace west.tax.state.ca.y2010
 {
     // TaxCalculator2010 for 2011 taxes.  2011 tax data is estimated from existing data.
 
-    [TaxCalculator(Jurisdiction.STATE_CALIFORNIA,2011,BaseYear = 2010 , Estimated = true)]
+    [TaxCalculator(Jurisdiction.CA,2011,BaseYear = 2010 , Estimated = true)]
     public class TaxCalculator2011Estimated : TaxCalculator<TaxData2011e>
     {
         /// <summary>

@@ -20,11 +20,11 @@ namespace west.tax.state.ca.y2009 {
 		protected static readonly decimal sRentersCreditPropertyTaxThreshhold = 1200M;
 
         public TaxCalculator(MasterTaxPackage tp, ITaxPayer payer, ITaxSettings settings, Dictionary<Child, west.support.IChildSettings> childSettings)
-            : base(Jurisdiction.California, tp, payer, settings, childSettings, 2008) {
+            : base(Jurisdiction.CA, tp, payer, settings, childSettings, 2008) {
             this.initData();
         }
         public TaxCalculator(MasterTaxPackage tp, ITaxPayer payer, ITaxSettings settings, Dictionary<Child, west.support.IChildSettings> childSettings, int year)
-            : base(Jurisdiction.California, tp, payer, settings, childSettings, year) {
+            : base(Jurisdiction.CA, tp, payer, settings, childSettings, year) {
             this.initData();
         }
 
@@ -89,21 +89,21 @@ namespace west.tax.state.ca.y2009 {
                 case FilingStatus.Single:
                     mF540.line1 = true;
                     break;
-                case FilingStatus.Mfj:
+                case FilingStatus.MarriedFilingJoint:
                     mF540.line2 = true;
                     break;
-                case FilingStatus.Mfs:
+                case FilingStatus.MarriedFilingSeparate:
                     mF540.line3 = true;
                     break;
-                case FilingStatus.Hoh:
+                case FilingStatus.HeadOfHousehold:
                     mF540.line4 = true;
                     break;
-                case FilingStatus.Qw:
+                case FilingStatus.SurvivingSpouse:
                     mF540.line5 = true;
                     break;
             }
 
-            bool doTaxSpouseAmt = caSettings.EffectiveStateFilingStatus == FilingStatus.Mfj;
+            bool doTaxSpouseAmt = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint;
             catp.PersonalExemptions = (doTaxSpouseAmt ? 2 : 1);
             // The Single personal exemption amount is used for every filing status and is also the
             // per-person blind and age-65 credit.
@@ -136,7 +136,7 @@ namespace west.tax.state.ca.y2009 {
             var fsData = getFsData();
 			catp.StandardDeduction = fsData.StandardDeduction;
 			catp.ItemizedDeduction = catp.ScheduleCA540.line44;
-			if (fedSettings.EffectiveDeductionMethod == DeductionMethod.ItemizedStandardDeductionBetter && catp.ItemizedDeduction > catp.StandardDeduction || fedSettings.EffectiveDeductionMethod == DeductionMethod.ItemizedDeduction) {
+			if (fedSettings.EffectiveDeductionMethod == DeductionMethod.Automatic && catp.ItemizedDeduction > catp.StandardDeduction || fedSettings.EffectiveDeductionMethod == DeductionMethod.Itemized) {
 				mF540.line18 = catp.ItemizedDeduction;
 				catp.Itemized = true;
 			} else {
@@ -161,7 +161,7 @@ namespace west.tax.state.ca.y2009 {
 			// Head of household and qualifying widow(er) are excluded here, and
 			// testIfQualifiesForJchhCredit also excludes joint filers, so only Single and Mfs can
 			// qualify.
-			if (caSettings.EffectiveStateFilingStatus != FilingStatus.Hoh && caSettings.EffectiveStateFilingStatus != FilingStatus.Qw && testIfQualifiesForJchhCredit() && caSettings.IncludeJchhCredit) {
+			if (caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold && caSettings.EffectiveStateFilingStatus != FilingStatus.SurvivingSpouse && testIfQualifiesForJchhCredit() && caSettings.IncludeJchhCredit) {
                 catp.QualifiesForJchhCredit = true;
                 // The credit is the lesser of the table amount and 30% of tax.
                 mF540.line43 = Math.Min(mData.JchhCredit, .3M * mF540.line35);
@@ -204,7 +204,7 @@ namespace west.tax.state.ca.y2009 {
             mF540.line73 = 0;
 			mF540.line74 = 0;
 			
-			if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != FilingStatus.Mfj) {
+			if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint) {
 				// The child care credit is a rate, set by California AGI, applied to the federal
 				// Form 2441 line 9 amount. It is not allowed on joint returns.
 				mF540.line77 = Math.Max(0, ustp.F2441.line9);
@@ -221,7 +221,7 @@ namespace west.tax.state.ca.y2009 {
 
         protected bool testIfQualifiesForJchhCredit() {
             bool qualifies = false;
-            if (caSettings.EffectiveStateFilingStatus != FilingStatus.Hoh && caSettings.EffectiveStateFilingStatus != FilingStatus.Mfj)
+            if (caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint)
                 foreach (ITaxDependent dependent in payer.Dependents.Values)
                 {
                     if (!dependent.Omit)
@@ -336,7 +336,7 @@ namespace west.tax.state.ca.y2009 {
 			// The support adjustment is only made outside a joint return under domestic partner
 			// rules. It is the difference between the state support figure and the federal alimony
 			// line.
-			if (caSettings.EffectiveStateFilingStatus != FilingStatus.Mfj && base.Settings.UseDomesticPartnerRules)
+			if (caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint && base.Settings.UseDomesticPartnerRules)
 				sca.line31aC = payer.CalculateSupportPaid(fedSettings) - f10.line31a;
 				
 			sca.line36C = 
@@ -388,7 +388,7 @@ namespace west.tax.state.ca.y2009 {
 			// The limitation is 6 per exemption for each 2,500 of federal AGI over the phaseout,
 			// or each 1,250 when filing separately. Partial steps round up. For example, AGI 5,001
 			// over the phaseout gives 3 steps, so 18 per exemption.
-			decimal limPerExemption = west.util.Math.RoundUp((mF540.line13 - phaseout) / (caSettings.FederalTaxSettings.FilingStatus == FilingStatus.Mfs ? 1250M : 2500M), 1M) * 6M; //lines 1-7
+			decimal limPerExemption = west.util.Math.RoundUp((mF540.line13 - phaseout) / (caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MarriedFilingSeparate ? 1250M : 2500M), 1M) * 6M; //lines 1-7
 			decimal exemptPhaseout = catp.PersonalExemptions * limPerExemption; //line 8
 			decimal persExemp = mF540.line7 + mF540.line8 + mF540.line9;
 			decimal persExempFinal = NotLessThanZero(persExemp - exemptPhaseout);//line 9				
@@ -459,7 +459,7 @@ namespace west.tax.state.ca.y2009 {
             amt.line21 = amt.line19 - amt.line20;
 			// Only married-filing-separately AMT income above the full exemption phaseout gets
 			// adjusted, by adding back up to one full exemption through the AMTI worksheet.
-			if (caSettings.EffectiveStateFilingStatus == FilingStatus.Mfs && amt.line21 > MaxAmtExemptionPhaseout)
+			if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparate && amt.line21 > MaxAmtExemptionPhaseout)
 				amt.line21 = calcForm540AmtiWs();
 
 			if (amt.line21 > fs.AmtExemptionPhaseout)
@@ -548,11 +548,11 @@ namespace west.tax.state.ca.y2009 {
         protected WitholdingCategory fsToDeductStatus(FilingStatus status, long allowances) {
 			switch (status) {
 				case FilingStatus.Single:
-				case FilingStatus.Mfs: return WitholdingCategory.Single;
-				case FilingStatus.Hoh: return WitholdingCategory.Hoh;
+				case FilingStatus.MarriedFilingSeparate: return WitholdingCategory.Single;
+				case FilingStatus.HeadOfHousehold: return WitholdingCategory.HeadOfHousehold;
 				// For married filing jointly, fewer than two allowances maps to MfjSurviving and
 				// two or more to SingleWithDependents.
-				case FilingStatus.Mfj: if (allowances < 2) return WitholdingCategory.MfjSurviving; else return WitholdingCategory.SingleWithDependents;
+				case FilingStatus.MarriedFilingJoint: if (allowances < 2) return WitholdingCategory.Married1; else return WitholdingCategory.Married2;
 				default: return WitholdingCategory.Single;
 			}
 		}
@@ -575,7 +575,7 @@ namespace west.tax.state.ca.y2009 {
 				income -= stdDeduct;
 				// Married filing separately and qualifying widow(er) use the Single withholding
 				// table.
-				FilingStatus fsProxy = (fs == FilingStatus.Mfs || fs == FilingStatus.Qw) ? FilingStatus.Single : fs;
+				FilingStatus fsProxy = (fs == FilingStatus.MarriedFilingSeparate || fs == FilingStatus.SurvivingSpouse) ? FilingStatus.Single : fs;
                 decimal tax = mData.WithholdingTables[fsProxy].getTax(income, out taxBracket); //The X*a - b part
 				decimal creditsPer = allowances * mData.ExemptAllow;
 				// Allowance credits are taken off the computed tax, and the result is floored at
@@ -646,7 +646,7 @@ namespace west.tax.state.ca.y2009 {
 	/// <summary>
 	/// Houses the tax calculation logic for California state taxes for the appropriate year
 	/// </summary>
-	[TaxCalculator(Jurisdiction.California,2009)]
+	[TaxCalculator(Jurisdiction.CA,2009)]
 	public class TaxCalculator2009: TaxCalculator<TaxData> {
         /// <summary>
         /// Fills the shared static data that every TaxCalculator&lt;TaxData&gt; instance reads

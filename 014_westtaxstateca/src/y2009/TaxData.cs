@@ -59,7 +59,7 @@ namespace west.tax.state.ca.y2009
         /// <summary>
         /// Defaults to California and is not reassigned in the constructor.
         /// </summary>
-        protected Jurisdiction mState = Jurisdiction.California;
+        protected Jurisdiction mState = Jurisdiction.CA;
         public Jurisdiction State
         {
             get { return mState; }
@@ -146,15 +146,15 @@ namespace west.tax.state.ca.y2009
             // All four WitholdingCategory keys are filled here and in LowIncExempt below, so a
             // lookup with any of these four keys finds a value.
             this.WhStandardDeduction[WitholdingCategory.Single] = 308;
-            this.WhStandardDeduction[WitholdingCategory.MarriedHigher] = 308;
-            this.WhStandardDeduction[WitholdingCategory.MarriedBoth] = 615;
+            this.WhStandardDeduction[WitholdingCategory.Married1] = 308;
+            this.WhStandardDeduction[WitholdingCategory.Married2] = 615;
             this.WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 615;
 
             this.LowIncExempt[WitholdingCategory.Single] = 940;
-            this.LowIncExempt[WitholdingCategory.MarriedHigher] = 940;
+            this.LowIncExempt[WitholdingCategory.Married1] = 940;
             // The two-earner and head of household amounts are twice the single amount: 940 x 2 =
             // 1880.
-            this.LowIncExempt[WitholdingCategory.MarriedBoth] = 1880;
+            this.LowIncExempt[WitholdingCategory.Married2] = 1880;
             this.LowIncExempt[WitholdingCategory.HeadOfHousehold] = 1880;
 
             // WH Computation for Allowances table Sched (WH-1)
@@ -170,7 +170,7 @@ namespace west.tax.state.ca.y2009
             // Only Single, MarriedJointly and HeadOfHousehold get a withholding table. Reading
             // WithholdingTables with any other FilingStatus key throws KeyNotFoundException from
             // the Dictionary indexer.
-            this.WithholdingTables[FilingStatus.MarriedJointly] = new TaxRateSchedule(new Bracket[] {
+            this.WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket[] {
                 new Bracket (0, .0125M), 
                 new Bracket (1196, .0225M), 
                 new Bracket (2832, .0425M),
@@ -233,7 +233,7 @@ namespace west.tax.state.ca.y2009
                     new Bracket(73350, .0825M),
                     new Bracket(92698, .0955M)
                 });
-                this.FilingStatusData[FilingStatus.MarriedJointly] = data;
+                this.FilingStatusData[FilingStatus.MarriedFilingJoint] = data;
             }
             {
                 FilingStatusData data = new FilingStatusData();
@@ -255,7 +255,7 @@ namespace west.tax.state.ca.y2009
                 });
                 // These figures match the Single block except for the AMT exemption and phase-out,
                 // which are about half the joint amounts, for example 78817 / 2 is about 39407.
-                this.FilingStatusData[FilingStatus.MarriedSeparately] = data;
+                this.FilingStatusData[FilingStatus.MarriedFilingSeparate] = data;
             }
             {
                 FilingStatusData data = new FilingStatusData();
@@ -299,7 +299,7 @@ namespace west.tax.state.ca.y2009
                 });
                 // Every figure in this block matches the MarriedJointly block, so a change to one
                 // should be made to the other as well.
-                this.FilingStatusData[FilingStatus.WidowedPersonalRepresentative] = data;
+                this.FilingStatusData[FilingStatus.SurvivingSpouse] = data;
             }
         }
 

@@ -124,18 +124,18 @@ namespace west.tax.state.ca.y2009
                 new Bracket(100000.00m,0.00m));
                 
             // Worksheets:   
-            WhStandardDeduction[WitholdingCategory.DependentMax] = 303.00m;
-            // Single and DependentMax share one amount, and the joint categories use double it:
+            WhStandardDeduction[WitholdingCategory.Married1] = 303.00m;
+            // Single and Married1 share one amount, and the joint categories use double it:
             // 606 is 2 × 303.
             WhStandardDeduction[WitholdingCategory.Single] = 303.00m;
-            WhStandardDeduction[WitholdingCategory.Joint] = 606.00m;
-            WhStandardDeduction[WitholdingCategory.JointBoth] = 606.00m;
+            WhStandardDeduction[WitholdingCategory.Married2] = 606.00m;
+            WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 606.00m;
            
             // The same pattern holds here: 1855 is about 2 × 928, rounded.
-            LowIncExempt[WitholdingCategory.DependentMax] = 928.00m;
+            LowIncExempt[WitholdingCategory.Married1] = 928.00m;
             LowIncExempt[WitholdingCategory.Single] = 928.00m;
-            LowIncExempt[WitholdingCategory.Joint] = 1855.00m;
-            LowIncExempt[WitholdingCategory.JointBoth] = 1855.00m;
+            LowIncExempt[WitholdingCategory.Married2] = 1855.00m;
+            LowIncExempt[WitholdingCategory.HeadOfHousehold] = 1855.00m;
 
             // Filing Status' - Tax brackets
             WithholdingTables[FilingStatus.Single] =
@@ -148,10 +148,10 @@ namespace west.tax.state.ca.y2009
                     new Bracket(3862.00m, 0.10505m),
                     new Bracket(83334.00m, 0.11605m));
             // Head-of-household bounds are about twice the single bounds, for example 1176 = 2 ×
-            // 588, while the rates match. There is no table for MarriedFilingSeparately or
-            // QualifyingWidower, so a lookup by those keys in this dictionary throws
+            // 588, while the rates match. There is no table for MarriedFilingSeparate or
+            // SurvivingSpouse, so a lookup by those keys in this dictionary throws
             // KeyNotFoundException.
-            WithholdingTables[FilingStatus.HeadOfHousehold] =
+            WithholdingTables[FilingStatus.MarriedFilingJoint] =
               new TaxRateSchedule(
                     new Bracket(0.00m, 0.01375m),
                     new Bracket(1176.00m, 0.02475m),
@@ -160,7 +160,7 @@ namespace west.tax.state.ca.y2009
                     new Bracket(6112.00m, 0.09075m),
                     new Bracket(7724.00m, 0.10505m),
                     new Bracket(83334.00m, 0.11605m));
-            WithholdingTables[FilingStatus.MarriedFilingJointly] =
+            WithholdingTables[FilingStatus.HeadOfHousehold] =
               new TaxRateSchedule(
                     new Bracket(0.00m, 0.01375m),
                     new Bracket(1178.00m, 0.02475m),
@@ -215,7 +215,7 @@ namespace west.tax.state.ca.y2009
                 new Bracket(53842.00m, 0.0625m),
                 new Bracket(74744.00m, 0.0825m),
                 new Bracket(94459.00m, 0.0955m)); 
-               FilingStatusData[FilingStatus.HeadOfHousehold] =
+               FilingStatusData[FilingStatus.MarriedFilingJoint] =
                 sd;
 
             // Married filing separately repeats the single figures, except for a lower AMT
@@ -236,7 +236,7 @@ namespace west.tax.state.ca.y2009
                 new Bracket(26921.00m, 0.0625m),
                 new Bracket(37372.00m, 0.0825m),
                 new Bracket(47230.00m, 0.0955m)); 
-               FilingStatusData[FilingStatus.MarriedFilingSeparately] =
+               FilingStatusData[FilingStatus.MarriedFilingSeparate] =
                   sd;
 
             // These joint brackets do not simply double the single brackets beyond the second
@@ -257,7 +257,7 @@ namespace west.tax.state.ca.y2009
                 new Bracket(43977.00m, 0.0625m),
                 new Bracket(54427.00m, 0.0825m),
                 new Bracket(64288.00m, 0.0955m)); 
-               FilingStatusData[FilingStatus.MarriedFilingJointly] =
+               FilingStatusData[FilingStatus.HeadOfHousehold] =
                   sd;
 
             // Qualifying widower copies the head-of-household block value for value.
@@ -277,7 +277,7 @@ namespace west.tax.state.ca.y2009
                 new Bracket(53842.00m, 0.0625m),
                 new Bracket(74744.00m, 0.0825m),
                 new Bracket(94459.00m, 0.0955m)); 
-               FilingStatusData[FilingStatus.QualifyingWidower] =
+               FilingStatusData[FilingStatus.SurvivingSpouse] =
                    sd;
         }
 

@@ -10,7 +10,7 @@ namespace west.tax.state.ca.y2010
 {
     // TaxCalculator2010 for 2012 taxes.  2012 tax data is estimated from existing data.
 
-    [TaxCalculator(Jurisdiction.STATE_CALIFORNIA,2012,BaseYear = 2010 , Estimated = true)]
+    [TaxCalculator(Jurisdiction.CA,2012,BaseYear = 2010 , Estimated = true)]
     public class TaxCalculator2012Estimated : TaxCalculator<TaxData2012e>
     {
         /// <summary>

@@ -61,7 +61,7 @@ namespace west.tax.state.ca.y2010 {
       set {       mCasdiCap = value;       }
     }
 
-    protected Jurisdiction  mState = Jurisdiction.California;
+    protected Jurisdiction  mState = Jurisdiction.CA;
     public  Jurisdiction    State {
       get {       return mState;       }
       set {       mState = value;       }
@@ -138,14 +138,14 @@ namespace west.tax.state.ca.y2010 {
       new Bracket( 100000.0m, 0.0m )  });
       // Single and joint share 303 while head of household and separate get double, 606; the same
       // split holds for LowIncExempt below.
-      WhStandardDeduction[WitholdingCategory.StandardMarriedFilingJointly] = 303.0m;
-      WhStandardDeduction[WitholdingCategory.StandardSingle] = 303.0m;
-      WhStandardDeduction[WitholdingCategory.StandardHeadOfHousehold] = 606.0m;
-      WhStandardDeduction[WitholdingCategory.StandardMarriedFilingSeprate] = 606.0m;
-      LowIncExempt[WitholdingCategory.StandardMarriedFilingJointly] = 928.0m;
-      LowIncExempt[WitholdingCategory.StandardSingle] = 928.0m;
-      LowIncExempt[WitholdingCategory.StandardHeadOfHousehold] = 1855.0m;
-      LowIncExempt[WitholdingCategory.StandardMarriedFilingSeprate] = 1855.0m;
+      WhStandardDeduction[WitholdingCategory.Married1] = 303.0m;
+      WhStandardDeduction[WitholdingCategory.Single] = 303.0m;
+      WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 606.0m;
+      WhStandardDeduction[WitholdingCategory.Married2] = 606.0m;
+      LowIncExempt[WitholdingCategory.Married1] = 928.0m;
+      LowIncExempt[WitholdingCategory.Single] = 928.0m;
+      LowIncExempt[WitholdingCategory.HeadOfHousehold] = 1855.0m;
+      LowIncExempt[WitholdingCategory.Married2] = 1855.0m;
       // Bounds must rise in order. A 3000 amount falls in the 2202 bracket and is taxed at
       // 0.06875; every table's top rate starts at 83334.
       WithholdingTables[FilingStatus.Single] = new TaxRateSchedule(new Bracket[] {
@@ -159,7 +159,7 @@ namespace west.tax.state.ca.y2010 {
     });
       // Bounds are about double the Single ones below 83334, yet the top bracket starts at the
       // same 83334 for every status.
-      WithholdingTables[ FilingStatus.MarriedFilingJointly ] = new TaxRateSchedule(new Bracket[] {
+      WithholdingTables[ FilingStatus.MarriedFilingJoint ] = new TaxRateSchedule(new Bracket[] {
             new Bracket( 0m, 0.01375m ),
             new Bracket( 1176m, 0.02475m ),
             new Bracket( 2788m, 0.04675m ),
@@ -217,7 +217,7 @@ namespace west.tax.state.ca.y2010 {
       new Bracket( 53314.0m, 0.0625m ),
       new Bracket( 74010.0m, 0.0825m ),
       new Bracket( 93532.0m, 0.0955m )  });
-      mFilingStatusData[FilingStatus.MarriedFilingJointly] = MarriedFilingJointly;
+      mFilingStatusData[FilingStatus.MarriedFilingJoint] = MarriedFilingJointly;
 
       FilingStatusData MarriedFilingSeparately = new FilingStatusData();
       MarriedFilingSeparately.AmtExemptionPhaseout = 149111.0m;
@@ -235,7 +235,7 @@ namespace west.tax.state.ca.y2010 {
       new Bracket( 26657.0m, 0.0625m ),
       new Bracket( 37005.0m, 0.0825m ),
       new Bracket( 46766.0m, 0.0955m )  });
-      mFilingStatusData[FilingStatus.MarriedFilingSeparately ] = MarriedFilingSeparately;
+      mFilingStatusData[FilingStatus.MarriedFilingSeparate ] = MarriedFilingSeparately;
 
       FilingStatusData HeadOfHousehold = new FilingStatusData();
       HeadOfHousehold.AmtExemptionPhaseout = 223669.0m;
@@ -274,7 +274,7 @@ namespace west.tax.state.ca.y2010 {
       new Bracket( 53314.0m, 0.0625m ),
       new Bracket( 74010.0m, 0.0825m ),
       new Bracket( 93532.0m, 0.0955m )  });
-      mFilingStatusData[FilingStatus.QualifyingWidow] = QualifyingWidow;
+      mFilingStatusData[FilingStatus.SurvivingSpouse] = QualifyingWidow;
     }
 
     /// <summary>

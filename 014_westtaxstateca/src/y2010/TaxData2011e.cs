@@ -31,7 +31,7 @@ namespace west.tax.state.ca.y2010
             set { mJchhCredit = value; }
         }
         /// <summary>
-        /// Keyed by filing status. The constructor fills s, hh, mfs, qss and qw.
+        /// Keyed by filing status. The constructor fills Single, MarriedFilingJoint, MarriedFilingSeparate, HeadOfHousehold and SurvivingSpouse.
         /// </summary>
         protected Dictionary<FilingStatus, FilingStatusData> mFilingStatusData = new Dictionary<FilingStatus, FilingStatusData>();
 
@@ -136,24 +136,24 @@ namespace west.tax.state.ca.y2010
             // Brackets are listed by ascending lower bound, each paired with its rate. The last
             // bracket starts at 100000 with a rate of 0.
             this.mCdccWorksheet = new TaxRateSchedule(new Bracket(0.0M, 0.5M), new Bracket(40000.0M, 0.43M), new Bracket(70000.0M, 0.34M), new Bracket(100000.0M, 0.0M));
-            // The entry under the enum's zero value repeats the s figure. Indexer assignment
-            // overwrites, so if s is itself the zero value this just writes the same key twice.
+            // The entry under the enum's zero value repeats the Single figure. Indexer assignment
+            // overwrites, so if Single is itself the zero value this just writes the same key twice.
             this.WhStandardDeduction[0] = 305.727M;
-            this.WhStandardDeduction[WitholdingCategory.s]    = 305.727M;
-            this.WhStandardDeduction[WitholdingCategory.m]    = 612.00M;
-            this.WhStandardDeduction[WitholdingCategory.mc]   = 612.00M;
-            // Same pattern as the standard deduction above: the zero-valued key carries the s
+            this.WhStandardDeduction[WitholdingCategory.Married1]    = 305.727M;
+            this.WhStandardDeduction[WitholdingCategory.Married2]    = 612.00M;
+            this.WhStandardDeduction[WitholdingCategory.HeadOfHousehold]   = 612.00M;
+            // Same pattern as the standard deduction above: the zero-valued key carries the Single
             // amount.
             this.LowIncExempt[0] = 1015.0M;
-            this.LowIncExempt[WitholdingCategory.s]    = 1015.0M;
-            this.LowIncExempt[WitholdingCategory.m]    = 2030.0M;
-            this.LowIncExempt[WitholdingCategory.mc]    = 2030.0M;
+            this.LowIncExempt[WitholdingCategory.Married1]    = 1015.0M;
+            this.LowIncExempt[WitholdingCategory.Married2]    = 2030.0M;
+            this.LowIncExempt[WitholdingCategory.HeadOfHousehold]    = 2030.0M;
 
-            // Withholding tables are filled for s, hh and qss only. Each list runs from 0 upward,
+            // Withholding tables are filled for Single, MarriedFilingJoint and HeadOfHousehold only. Each list runs from 0 upward,
             // and all three top brackets start at 84084.006 with a rate of 0.103.
-            this.WithholdingTables[FilingStatus.s] = new TaxRateSchedule(new Bracket(0.0M, 0.01M), new Bracket(593.292M, 0.02M), new Bracket(1406.546M, 0.04M), new Bracket(2221.818M, 0.06M), new Bracket(3083.504M, 0.08M), new Bracket(3896.758M, 0.093M), new Bracket(84084.006M, 0.103M));
-            this.WithholdingTables[FilingStatus.hh] = new TaxRateSchedule(new Bracket(0.0M, 0.01M), new Bracket(1186.584M, 0.02M), new Bracket(2813.092M, 0.04M), new Bracket(4443.636M, 0.06M), new Bracket(6167.008M, 0.08M), new Bracket(7793.516M, 0.093M), new Bracket(84084.006M, 0.103M));
-            this.WithholdingTables[FilingStatus.qss] = new TaxRateSchedule(new Bracket(0.0M, 0.010M), new Bracket(1188.602M, 0.02M), new Bracket(2815.11M, 0.04M), new Bracket(3628.364M, 0.06M), new Bracket(4492.068M, 0.08M), new Bracket(5305.322M, 0.093M), new Bracket(84084.006M, 0.103M));
+            this.WithholdingTables[FilingStatus.Single] = new TaxRateSchedule(new Bracket(0.0M, 0.01M), new Bracket(593.292M, 0.02M), new Bracket(1406.546M, 0.04M), new Bracket(2221.818M, 0.06M), new Bracket(3083.504M, 0.08M), new Bracket(3896.758M, 0.093M), new Bracket(84084.006M, 0.103M));
+            this.WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket(0.0M, 0.01M), new Bracket(1186.584M, 0.02M), new Bracket(2813.092M, 0.04M), new Bracket(4443.636M, 0.06M), new Bracket(6167.008M, 0.08M), new Bracket(7793.516M, 0.093M), new Bracket(84084.006M, 0.103M));
+            this.WithholdingTables[FilingStatus.HeadOfHousehold] = new TaxRateSchedule(new Bracket(0.0M, 0.010M), new Bracket(1188.602M, 0.02M), new Bracket(2815.11M, 0.04M), new Bracket(3628.364M, 0.06M), new Bracket(4492.068M, 0.08M), new Bracket(5305.322M, 0.093M), new Bracket(84084.006M, 0.103M));
 
             FilingStatusData filingData;
 
@@ -179,7 +179,7 @@ namespace west.tax.state.ca.y2010
                 , new Bracket(37338.045M, 0.08M)
                 , new Bracket(47186.894M, 0.093M)
                 );
-            this.FilingStatusData[FilingStatus.s] = filingData;
+            this.FilingStatusData[FilingStatus.Single] = filingData;
 
             // Married-style figures are double the single ones. For example, the personal
             // exemption is 199.782 = 2 × 99.891, the renters credit cap is 70068.996 = 2 ×
@@ -201,9 +201,9 @@ namespace west.tax.state.ca.y2010
                 , new Bracket(74676.090M, 0.08M)
                 , new Bracket(94373.788M, 0.093M)
                 );
-            this.FilingStatusData[FilingStatus.hh] = filingData;
+            this.FilingStatusData[FilingStatus.MarriedFilingJoint] = filingData;
 
-            // Uses the same tax schedule, exemption and deduction as s. Only the AMT exemption
+            // Uses the same tax schedule, exemption and deduction as Single. Only the AMT exemption
             // (40119.858) and its phaseout differ.
             filingData = new FilingStatusData();
             filingData.AmtExemptionPhaseout = 150452.999M;
@@ -222,7 +222,7 @@ namespace west.tax.state.ca.y2010
                 , new Bracket(37338.045M, 0.08M)
                 , new Bracket(47186.894M, 0.093M)
                 );
-            this.FilingStatusData[FilingStatus.mfs] = filingData;
+            this.FilingStatusData[FilingStatus.MarriedFilingSeparate] = filingData;
             // Has its own bracket bounds and phaseouts, but keeps the single personal exemption of
             // 99.891 alongside the doubled standard deduction and renters figures.
             filingData = new FilingStatusData();
@@ -242,9 +242,9 @@ namespace west.tax.state.ca.y2010
                 , new Bracket(54378.037M, 0.08M)
                 , new Bracket(64229.913M, 0.093M)
                 );
-            this.FilingStatusData[FilingStatus.qss] = filingData;
+            this.FilingStatusData[FilingStatus.HeadOfHousehold] = filingData;
 
-            // Every figure here matches the hh entry above, so a change to one usually needs the
+            // Every figure here matches the MarriedFilingJoint entry above, so a change to one usually needs the
             // same change to the other.
             filingData = new FilingStatusData();
             filingData.AmtExemptionPhaseout = 300908.016M;
@@ -263,7 +263,7 @@ namespace west.tax.state.ca.y2010
                 , new Bracket(74676.090M, 0.08M)
                 , new Bracket(94373.788M, 0.093M)
                 );
-            this.FilingStatusData[FilingStatus.qw] = filingData;
+            this.FilingStatusData[FilingStatus.SurvivingSpouse] = filingData;
         }
 
         #region ITaxData Members

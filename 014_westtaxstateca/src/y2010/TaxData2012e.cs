@@ -40,22 +40,22 @@ namespace west.tax.state.ca.y2010
         #endregion
 
         #region ITaxData Members
-        protected Dictionary<FilingStatus, ITaxData.FilingStatusData> mFilingStatusData = new Dictionary<FilingStatus, ITaxData.FilingStatusData>();
-        public Dictionary<FilingStatus, ITaxData.FilingStatusData> FilingStatusData { get { return mFilingStatusData; } 
+        protected Dictionary<FilingStatus, FilingStatusData> mFilingStatusData = new Dictionary<FilingStatus, FilingStatusData>();
+        public Dictionary<FilingStatus, FilingStatusData> FilingStatusData { get { return mFilingStatusData; } 
             set { mFilingStatusData = value; } }
         
         public decimal ExemptAllow { get { return mExemptAllow; } set { mExemptAllow = value; } }
 
-        protected Dictionary<ITaxData.WitholdingCategory, decimal> mWhStandardDeduction = new Dictionary<ITaxData.WitholdingCategory, decimal>();
-        public Dictionary<ITaxData.WitholdingCategory, decimal> WhStandardDeduction { get { return mWhStandardDeduction; } set { mWhStandardDeduction = value; } }
+        protected Dictionary<WitholdingCategory, decimal> mWhStandardDeduction = new Dictionary<WitholdingCategory, decimal>();
+        public Dictionary<WitholdingCategory, decimal> WhStandardDeduction { get { return mWhStandardDeduction; } set { mWhStandardDeduction = value; } }
 
         public decimal EstDeductionPerAllow { get { return mEstDeductionPerAllow; } set { mEstDeductionPerAllow = value; } }
 
         public decimal CasdiCap { get { return mCasdiCap; } set { mCasdiCap = value; } }
         protected Jurisdiction mState = Jurisdiction.CA;
         public Jurisdiction State { get { return mState; } set { mState = value; } }
-        protected Dictionary<ITaxData.WitholdingCategory, decimal> mLowIncExempt = new Dictionary<ITaxData.WitholdingCategory, decimal>();
-        public Dictionary<ITaxData.WitholdingCategory, decimal> LowIncExempt { get { return mLowIncExempt; } set { mLowIncExempt = value; } }
+        protected Dictionary<WitholdingCategory, decimal> mLowIncExempt = new Dictionary<WitholdingCategory, decimal>();
+        public Dictionary<WitholdingCategory, decimal> LowIncExempt { get { return mLowIncExempt; } set { mLowIncExempt = value; } }
         
         public decimal DependentDeduction { get { return mDependentDeduction; } set { mDependentDeduction = value; } }
 
@@ -96,17 +96,17 @@ namespace west.tax.state.ca.y2010
 
             // The md and qw categories use half the s and u amount, because 308.78427 * 2 is about
             // 617.57, close to 618.12.
-            WhStandardDeduction[ITaxData.WitholdingCategory.md] = 308.78427m;
-            WhStandardDeduction[ITaxData.WitholdingCategory.qw] = 308.78427m;
-            WhStandardDeduction[ITaxData.WitholdingCategory.s] = 618.12m;
-            WhStandardDeduction[ITaxData.WitholdingCategory.u] = 618.12m;
+            WhStandardDeduction[WitholdingCategory.Single] = 308.78427m;
+            WhStandardDeduction[WitholdingCategory.Married1] = 308.78427m;
+            WhStandardDeduction[WitholdingCategory.Married2] = 618.12m;
+            WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 618.12m;
 
             // As with the deduction above, md and qw are exactly half of s and u: 1025.15 * 2 =
             // 2050.3.
-            LowIncExempt[ITaxData.WitholdingCategory.md] = 1025.15m;
-            LowIncExempt[ITaxData.WitholdingCategory.qw] = 1025.15m;
-            LowIncExempt[ITaxData.WitholdingCategory.s] = 2050.3m;
-            LowIncExempt[ITaxData.WitholdingCategory.u] = 2050.3m;
+            LowIncExempt[WitholdingCategory.Single] = 1025.15m;
+            LowIncExempt[WitholdingCategory.Married1] = 1025.15m;
+            LowIncExempt[WitholdingCategory.Married2] = 2050.3m;
+            LowIncExempt[WitholdingCategory.HeadOfHousehold] = 2050.3m;
             // Bounds are written in thousandths, so 599224.92m / 1000 is 599.22492; the brackets
             // must rise from 0 for the schedule to hold.
             WithholdingTables[FilingStatus.Single] = new TaxRateSchedule(new Bracket(0,1/100.0m),
@@ -117,7 +117,7 @@ new Bracket(3114339.04m/1000.0m,8/100.0m),
 new Bracket(3935725.58m/1000.0m,9.3m/100.0m),
 new Bracket(84924846.06m/1000.0m,10.3m/100.0m)
 ); 
- WithholdingTables[FilingStatus.MarriedJointly] = new TaxRateSchedule(new Bracket(0,1/100.0m),
+ WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket(0,1/100.0m),
 new Bracket(1198449.84m/1000.0m,2/100.0m),
 new Bracket(2841222.92m/1000.0m,4/100.0m),
 new Bracket(4488072.36m/1000.0m,6/100.0m),
@@ -138,7 +138,7 @@ new Bracket(84924846.06m/1000.0m,10.3m/100.0m)
  
             // Each filing status gets its own instance, even where the values match, so that
             // changing one status leaves the others unchanged.
-            FilingStatusData single = new ITaxData.FilingStatusData();
+            FilingStatusData single = new FilingStatusData();
             single.AmtExemptionPhaseout = 227938.84121m;
             single.AmtExemption = 60784.64214m;
             single.ItemizedDeductionPhaseout = 165282.13074m;
@@ -165,7 +165,7 @@ new Bracket(84924846.06m/1000.0m,10.3m/100.0m)
 
             // The married filing jointly values are twice the single values, for example 7413.4 =
             // 2 * 3706.7 and 14519.99432 = 2 * 7259.99716.
-            FilingStatusData marriedjointly = new ITaxData.FilingStatusData();
+            FilingStatusData marriedjointly = new FilingStatusData();
             marriedjointly.AmtExemptionPhaseout = 303917.09616m;
             marriedjointly.AmtExemption = 81044.15134m;
             marriedjointly.ItemizedDeductionPhaseout = 330568.33784m;
@@ -181,14 +181,14 @@ new Bracket(84924846.06m/1000.0m,10.3m/100.0m)
                                                              new Bracket(75422.8509m, 8 / 100.0m),
                                                              new Bracket(95317.52588m, 93 / 1000.0m)
                     ); 
-            if(!FilingStatusData.ContainsKey(FilingStatus.MarriedJointly))
+            if(!FilingStatusData.ContainsKey(FilingStatus.MarriedFilingJoint))
             { 
-                FilingStatusData.Add(FilingStatus.MarriedJointly,marriedjointly);
+                FilingStatusData.Add(FilingStatus.MarriedFilingJoint,marriedjointly);
             } 
 
             // Head of household uses the single AMT exemption values and the joint standard
             // deduction and renters credit, with its own bracket bounds.
-            FilingStatusData headofhousehold = new ITaxData.FilingStatusData();
+            FilingStatusData headofhousehold = new FilingStatusData();
             headofhousehold.AmtExemptionPhaseout = 227938.84121m;
             headofhousehold.AmtExemption =   60784.64214m;
             headofhousehold.ItemizedDeductionPhaseout = 247927.27247m;
@@ -211,7 +211,7 @@ new Bracket(84924846.06m/1000.0m,10.3m/100.0m)
 
             // Married filing separately uses the single figures, except that the AMT exemption and
             // its phaseout are half the joint ones: 40521.05658 * 2 = 81044.11316.
-            FilingStatusData marriedfilingseparately = new ITaxData.FilingStatusData();
+            FilingStatusData marriedfilingseparately = new FilingStatusData();
             marriedfilingseparately.AmtExemptionPhaseout = 151957.52899m;
             marriedfilingseparately.AmtExemption = 40521.05658m;
             marriedfilingseparately.ItemizedDeductionPhaseout = 165282.13074m;
@@ -227,13 +227,13 @@ new Bracket(84924846.06m/1000.0m,10.3m/100.0m)
                                                             new Bracket(37711.42545m, 8 / 100.0m),
                                                             new Bracket(47658.76294m, 93 / 1000.0m)
                     );
-            if(!FilingStatusData.ContainsKey(FilingStatus.MarriedSeparately))
+            if(!FilingStatusData.ContainsKey(FilingStatus.MarriedFilingSeparate))
             { 
-                FilingStatusData.Add(FilingStatus.MarriedSeparately,marriedfilingseparately);
+                FilingStatusData.Add(FilingStatus.MarriedFilingSeparate,marriedfilingseparately);
             } 
 
             // Qualifying widow uses the same values as married filing jointly.
-            FilingStatusData qw = new ITaxData.FilingStatusData();
+            FilingStatusData qw = new FilingStatusData();
             qw.AmtExemptionPhaseout = 303917.09616m;
             qw.AmtExemption = 81044.15134m;
             qw.ItemizedDeductionPhaseout = 330568.33784m;
@@ -249,9 +249,9 @@ new Bracket(84924846.06m/1000.0m,10.3m/100.0m)
                                                         new Bracket(75422.8509m, 8 / 100.0m),
                                                         new Bracket(95317.52588m, 93 / 1000.0m)
                     ); 
-            if(!FilingStatusData.ContainsKey(FilingStatus.QualifyingWidow))
+            if(!FilingStatusData.ContainsKey(FilingStatus.SurvivingSpouse))
             { 
-                FilingStatusData.Add(FilingStatus.QualifyingWidow,qw);
+                FilingStatusData.Add(FilingStatus.SurvivingSpouse,qw);
             } 
         }
         #endregion

@@ -12,7 +12,7 @@ namespace west.tax.state.ca.y2010 {
 			/// Registering each form name with null lets getForm build the form on first access
 			/// instead of up front.
 			/// </summary>
-			public TaxPackageBase(int year) : base(Jurisdiction.California, year, 2010) {
+			public TaxPackageBase(int year) : base(Jurisdiction.CA, year, 2010) {
 				mForms[Form540ItemDeducWs.FormName] = null;
 				mForms[Form540.FormName] = null;
 				mForms[AmtExemptWs.FormName] = null;

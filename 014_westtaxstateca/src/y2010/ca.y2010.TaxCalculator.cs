@@ -126,19 +126,19 @@ namespace west.tax.state.ca.y2010
 		#region Filing Status
          switch (caSettings.EffectiveStateFilingStatus)
           {
-              case FilingStatus.SINGLE:
+              case FilingStatus.Single:
                 F540.line1 = true;
                 break;
-            case FilingStatus.MFJ:
+            case FilingStatus.MarriedFilingJoint:
                 F540.line2 = true;
                 break;
-            case FilingStatus.MFS:
+            case FilingStatus.MarriedFilingSeparate:
                 F540.line3 = true;
                 break;
-            case FilingStatus.HOH:
+            case FilingStatus.HeadOfHousehold:
                 F540.line4 = true;
                 break;
-            case FilingStatus.QUALIFYING_WIDOW:
+            case FilingStatus.SurvivingSpouse:
                 F540.line5 = true;
                 break;
         }
@@ -146,11 +146,11 @@ namespace west.tax.state.ca.y2010
 
 		#region Personal Exemptions (Lines 6-9)
         // Line 6 - Exemptions
-		bool isMarried = caSettings.EffectiveStateFilingStatus==FilingStatus.MFJ;
+		bool isMarried = caSettings.EffectiveStateFilingStatus==FilingStatus.MarriedFilingJoint;
         this.catp.PersonalExemptions = isMarried ? 2 : 1;
 		// The SINGLE row's exemption amount is used for every filing status, so this one amount is
 		// the basis for lines 7, 8 and 9.
-		decimal personalExemption = mData.FilingStatusData[FilingStatus.SINGLE].PersonalExemption;
+		decimal personalExemption = mData.FilingStatusData[FilingStatus.Single].PersonalExemption;
 		F540.line7 = this.catp.PersonalExemptions*personalExemption;
 
         // Line 8 - Blind
@@ -190,8 +190,8 @@ namespace west.tax.state.ca.y2010
         this.catp.StandardDeduction = fsData.StandardDeduction;
         this.catp.ItemizedDeduction = this.catp.SchedCa540.line44;
            
-        if((this.fedSettings.EffectiveDeductionMethod== DeductionMethod.ITEMIZED && catp.ItemizedDeduction-catp.StandardDeduction > 0) 
-            || this.fedSettings.EffectiveDeductionMethod== DeductionMethod.STANDARD)         
+        if((this.fedSettings.EffectiveDeductionMethod== DeductionMethod.Automatic && catp.ItemizedDeduction-catp.StandardDeduction > 0) 
+            || this.fedSettings.EffectiveDeductionMethod== DeductionMethod.Itemized)         
 		{
 			F540.line18 = this.catp.ItemizedDeduction;
 			this.catp.Itemized = true;
@@ -225,7 +225,7 @@ namespace west.tax.state.ca.y2010
         F540.line42 = 0;
         
         // why skip heads of household?
-        if(caSettings.EffectiveStateFilingStatus!=FilingStatus.HOH && caSettings.EffectiveStateFilingStatus!=FilingStatus.QUALIFYING_WIDOW && 
+        if(caSettings.EffectiveStateFilingStatus!=FilingStatus.HeadOfHousehold && caSettings.EffectiveStateFilingStatus!=FilingStatus.SurvivingSpouse && 
             this.testIfQualifiesForJchhCredit() && caSettings.IncludeJchhCredit)
         {
             this.catp.QualifiesForJchhCredit = true;
@@ -287,7 +287,7 @@ namespace west.tax.state.ca.y2010
 		F540.line72 = 0;
 		F540.line73 = 0;
         F540.line74 = 0;
-        if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus!= FilingStatus.MFJ)
+        if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus!= FilingStatus.MarriedFilingJoint)
         {
             // A negative federal Form 2441 figure is treated as 0.
             F540.line77 = Math.Max(0,ustp.F2441.line9);
@@ -327,8 +327,8 @@ namespace west.tax.state.ca.y2010
     protected bool testIfQualifiesForJchhCredit()
     {
         var hasJointChildren = false;
-        if (this.caSettings.EffectiveStateFilingStatus != FilingStatus.HOH && 
-            this.caSettings.EffectiveStateFilingStatus != FilingStatus.MFJ)
+        if (this.caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold && 
+            this.caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint)
         {
             foreach(ITaxDependent dep in this.payer.Dependents.Values)
             {
@@ -422,7 +422,7 @@ namespace west.tax.state.ca.y2010
                             + schedCA540.line32A + schedCA540.line33A + schedCA540.line34A;
         
         // domestic partner rules apply to every filing status except married filing jointly
-        if ( this.caSettings.EffectiveStateFilingStatus!=FilingStatus.MFJ
+        if ( this.caSettings.EffectiveStateFilingStatus!=FilingStatus.MarriedFilingJoint
 		     && this.Settings.UseDomesticPartnerRules
             )
 		{
@@ -475,7 +475,7 @@ namespace west.tax.state.ca.y2010
         // filing status comes from the federal settings, not the state ones.
         decimal excessUnits = west.util.Math.RoundUp(
                                 excess/
-                              ((status == FilingStatus.MFS) ? 1250m
+                              ((status == FilingStatus.MarriedFilingSeparate) ? 1250m
                              : 2500m
                                 ),1);                               
         decimal perUnit = 6;
@@ -565,7 +565,7 @@ namespace west.tax.state.ca.y2010
         schedP540.line21 = schedP540.line19 - schedP540.line20;
 
 		// Only if the taxpayer is married filing separate returns
-		if((caSettings.EffectiveStateFilingStatus == FilingStatus.MFS) && (schedP540.line21 > this.MaxAmtExemptionPhaseout))
+		if((caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparate) && (schedP540.line21 > this.MaxAmtExemptionPhaseout))
 		{
 			schedP540.line21 = calcForm540AmtiWs();
 		}
@@ -676,17 +676,17 @@ namespace west.tax.state.ca.y2010
     {
         switch(status)
         {
-            case FilingStatus.SINGLE:
-                return WitholdingCategory.SINGLE;
-            case FilingStatus.MFS:
-                return WitholdingCategory.SINGLE;
-            case FilingStatus.HOH:
-                return WitholdingCategory.HOH;
-            case FilingStatus.MFJ:
+            case FilingStatus.Single:
+                return WitholdingCategory.Single;
+            case FilingStatus.MarriedFilingSeparate:
+                return WitholdingCategory.Single;
+            case FilingStatus.HeadOfHousehold:
+                return WitholdingCategory.HeadOfHousehold;
+            case FilingStatus.MarriedFilingJoint:
                 // MFJ with fewer than two allowances uses the one-earner married table values.
-                return (allowances<2) ? WitholdingCategory.MARRIED_ONE : WitholdingCategory.MARRIED_TWO;
+                return (allowances<2) ? WitholdingCategory.Married1 : WitholdingCategory.Married2;
             default:
-                return WitholdingCategory.SINGLE;
+                return WitholdingCategory.Single;
         }
     }
 
@@ -711,7 +711,7 @@ namespace west.tax.state.ca.y2010
                 FilingStatus statusForTableLookup = fs;
                 // Only the table lookup is remapped. The exemption and standard deduction still
                 // use the category from fsToDeductStatus, where QUALIFYING_WIDOW falls to SINGLE.
-                if(statusForTableLookup == FilingStatus.MFS || statusForTableLookup == FilingStatus.QUALIFYING_WIDOW) {statusForTableLookup = FilingStatus.SINGLE;}
+                if(statusForTableLookup == FilingStatus.MarriedFilingSeparate || statusForTableLookup == FilingStatus.SurvivingSpouse) {statusForTableLookup = FilingStatus.Single;}
 
                 var tax = mData.WithholdingTables[statusForTableLookup].getTax(income,out whBkt);
                 var exemption = allowances*mData.ExemptAllow;

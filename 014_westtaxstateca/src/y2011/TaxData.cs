@@ -200,19 +200,19 @@ namespace west.tax.state.ca.y2011
 
             this.WhStandardDeduction[WitholdingCategory.Single] = new Decimal(305727, 0, 0, false, 3);
             // 305727 with scale 3 gives 305.727. Single and Married carry the same value.
-            this.WhStandardDeduction[WitholdingCategory.Married] = new Decimal(305727, 0, 0, false, 3);
+            this.WhStandardDeduction[WitholdingCategory.Married1] = new Decimal(305727, 0, 0, false, 3);
             // 6120 with scale 1 gives 612.0. The two married-earner categories share this value.
-            this.WhStandardDeduction[WitholdingCategory.MarriedOneEarn] = new Decimal(06120, 0, 0, false, 1);
-            this.WhStandardDeduction[WitholdingCategory.MarriedMultipleEarn] = new Decimal(06120, 0, 0, false, 1);
+            this.WhStandardDeduction[WitholdingCategory.Married2] = new Decimal(06120, 0, 0, false, 1);
+            this.WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = new Decimal(06120, 0, 0, false, 1);
 
             //-----------------------------------------------------------------------
 
             this.LowIncExempt[WitholdingCategory.Single] = new Decimal(10150, 0, 0, false, 1);
             // 10150 with scale 1 gives 1015.0 for Single and Married. The married-earner
             // categories below get twice that, 2030.0.
-            this.LowIncExempt[WitholdingCategory.Married] = new Decimal(10150, 0, 0, false, 1);
-            this.LowIncExempt[WitholdingCategory.MarriedOneEarn] = new Decimal(20300, 0, 0, false, 1);
-            this.LowIncExempt[WitholdingCategory.MarriedMultipleEarn] = new Decimal(20300, 0, 0, false, 1);
+            this.LowIncExempt[WitholdingCategory.Married1] = new Decimal(10150, 0, 0, false, 1);
+            this.LowIncExempt[WitholdingCategory.Married2] = new Decimal(20300, 0, 0, false, 1);
+            this.LowIncExempt[WitholdingCategory.HeadOfHousehold] = new Decimal(20300, 0, 0, false, 1);
 
             //
             // Withholding tables, EDD PUB E4 2011
@@ -235,7 +235,7 @@ namespace west.tax.state.ca.y2011
             // Bracket thresholds in each table are listed in ascending order starting from 0. Keep
             // that order when editing. The Married thresholds are double the Single ones up to the
             // 83334 bracket, which all three tables share.
-            this.WithholdingTables[FilingStatus.Married] = new TaxRateSchedule
+            this.WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule
             (
                 new[]
                 {
@@ -321,7 +321,7 @@ namespace west.tax.state.ca.y2011
                     new Bracket(96058.0m, (Decimal) 0.093),
                 }
             );
-            this.FilingStatusData[FilingStatus.MarriedJointly] = caliJointWidowTaxData;
+            this.FilingStatusData[FilingStatus.MarriedFilingJoint] = caliJointWidowTaxData;
 
             // Married-separate reuses the single income brackets and deduction figures, but its
             // AMT exemption and phaseout are lower.
@@ -346,7 +346,7 @@ namespace west.tax.state.ca.y2011
                     new Bracket(48029.0m, (Decimal) 0.093),
                 }
             );
-            this.FilingStatusData[FilingStatus.MarriedSeparate] = caliSeparateTaxData;
+            this.FilingStatusData[FilingStatus.MarriedFilingSeparate] = caliSeparateTaxData;
 
             // Head of household takes the single AMT figures and the joint standard deduction and
             // renters credit. It keeps the single personal exemption.
@@ -396,7 +396,7 @@ namespace west.tax.state.ca.y2011
             );
             // Only these five FilingStatus keys are filled. A lookup for any other status throws
             // KeyNotFoundException from the dictionary indexer.
-            this.FilingStatusData[FilingStatus.QualifyingWidow] = caliQualifiedJointWidowTaxData;
+            this.FilingStatusData[FilingStatus.SurvivingSpouse] = caliQualifiedJointWidowTaxData;
         }
 
         /// <summary>

@@ -270,20 +270,20 @@ namespace west.tax.state.ca.y2011
 
             // The married and head-of-household amounts are exactly twice the single and dependent
             // amounts (644.956 = 2 × 322.478).
-            WhStandardDeduction[WitholdingCategory.SINGLE_OR_MDFILINGSEP] = 322.478m;
-            WhStandardDeduction[WitholdingCategory.DEPENDENT] = 322.478m;
-            WhStandardDeduction[WitholdingCategory.MARRIED] = 644.956m;
-            WhStandardDeduction[WitholdingCategory.HEADOFHOUSEHOLD] = 644.956m;
+            WhStandardDeduction[WitholdingCategory.Single] = 322.478m;
+            WhStandardDeduction[WitholdingCategory.Married1] = 322.478m;
+            WhStandardDeduction[WitholdingCategory.Married2] = 644.956m;
+            WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 644.956m;
 
             // Same doubling rule: 2144.376 = 2 × 1072.188.
-            LowIncExempt[WitholdingCategory.SINGLE_OR_MDFILINGSEP] = 1072.188m;
-            LowIncExempt[WitholdingCategory.DEPENDENT] = 1072.188m;
-            LowIncExempt[WitholdingCategory.MARRIED] = 2144.376m;
-            LowIncExempt[WitholdingCategory.HEADOFHOUSEHOLD] = 2144.376m;
+            LowIncExempt[WitholdingCategory.Single] = 1072.188m;
+            LowIncExempt[WitholdingCategory.Married1] = 1072.188m;
+            LowIncExempt[WitholdingCategory.Married2] = 2144.376m;
+            LowIncExempt[WitholdingCategory.HeadOfHousehold] = 2144.376m;
 
             // Each bracket is a lower bound and the marginal rate that applies above it. Bounds
             // ascend; the top rate applies to all income above 85584.018.
-            WithholdingTables[FilingStatus.SINGLE_OR_MDFILINGSEP] = new TaxRateSchedule(new Bracket[]{
+            WithholdingTables[FilingStatus.Single] = new TaxRateSchedule(new Bracket[]{
                 new Bracket(
                         0m, .01m
                         ),
@@ -309,7 +309,7 @@ namespace west.tax.state.ca.y2011
 
             // The lower bounds here are double the single-filer ones up to 8220.108; the top
             // bound, 85584.018, is the same as for single filers.
-            WithholdingTables[FilingStatus.MARRIED_JOINT_QW] = new TaxRateSchedule(new Bracket[]{
+            WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket[]{
                 new Bracket(
                         0m, .01m
                         ),
@@ -335,7 +335,7 @@ namespace west.tax.state.ca.y2011
 
             // The first two bounds match the married table, and the middle ones differ. The top
             // bound is the same as the other two tables.
-            WithholdingTables[FilingStatus.HEAD_OF_HOME_QW] = new TaxRateSchedule(new Bracket[]{
+            WithholdingTables[FilingStatus.HeadOfHousehold] = new TaxRateSchedule(new Bracket[]{
                 new Bracket(
                         0m, .01m
                         ),
@@ -392,7 +392,7 @@ namespace west.tax.state.ca.y2011
                         50657.579141m, .093m
                         ),
             });
-            FilingStatusData[FilingStatus.SINGLE_OR_MDFILINGSEP] = tempVar;
+            FilingStatusData[FilingStatus.Single] = tempVar;
             // Married filing jointly. The same figures are reused for RDP below.
             FilingStatusData tempVar2 = new FilingStatusData();
             tempVar2.AmtExemptionPhaseout = 323038.00m;
@@ -423,7 +423,7 @@ namespace west.tax.state.ca.y2011
                         101315.158282m, .093m
                         ),
             });
-            FilingStatusData[FilingStatus.MARRIED_JOINT_QW] = tempVar2;
+            FilingStatusData[FilingStatus.MarriedFilingJoint] = tempVar2;
             // Married filing separately uses the single-filer figures, except that its AMT
             // exemption and phaseout are lower (43071 and 161518).
             FilingStatusData tempVar3 = new FilingStatusData();
@@ -455,7 +455,7 @@ namespace west.tax.state.ca.y2011
                         50657.579141m, .093m
                         ),
             });
-            FilingStatusData[FilingStatus.MARRIED_SEPARATE] = tempVar3;
+            FilingStatusData[FilingStatus.MarriedFilingSeparate] = tempVar3;
             // Head of household: the AMT figures match single filers, while the standard deduction
             // and renters credit match joint filers.
             FilingStatusData tempVar4 = new FilingStatusData();
@@ -487,7 +487,7 @@ namespace west.tax.state.ca.y2011
                         67141.152m, .093m
                         ),
             });
-            FilingStatusData[FilingStatus.HEAD_OF_HOME_QW] = tempVar4;
+            FilingStatusData[FilingStatus.HeadOfHousehold] = tempVar4;
             FilingStatusData tempVar5 = new FilingStatusData();
             tempVar5.AmtExemptionPhaseout = 323038.00m;
             tempVar5.AmtExemption = 86143.00m;
@@ -519,7 +519,7 @@ namespace west.tax.state.ca.y2011
             });
             // RDP repeats the married-joint figures in a separate object, so editing one does not
             // change the other.
-            FilingStatusData[FilingStatus.RDP] = tempVar5;
+            FilingStatusData[FilingStatus.SurvivingSpouse] = tempVar5;
         }
 
         /// <summary>

@@ -34,19 +34,19 @@ namespace west.tax.state.ca.y2011
 
             // The married categories get exactly twice the unmarried amount, 628 against 314,
             // whether there are one or two incomes.
-            WhStandardDeduction[WitholdingCategory.Unmarried_Single] = 314.0m;
-            WhStandardDeduction[WitholdingCategory.Unmarried_MarriedSole_Separate] = 314.0m;
-            WhStandardDeduction[WitholdingCategory.Married_TwoIncomes] = 628.0m;
-            WhStandardDeduction[WitholdingCategory.Married_OneIncome] = 628.0m;
+            WhStandardDeduction[WitholdingCategory.Single] = 314.0m;
+            WhStandardDeduction[WitholdingCategory.Married1] = 314.0m;
+            WhStandardDeduction[WitholdingCategory.Married2] = 628.0m;
+            WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 628.0m;
             // The low income exemption also doubles for the married categories, 2088 against 1044.
-            LowIncExempt[WitholdingCategory.Unmarried_Single]=1044.0m;
-            LowIncExempt[WitholdingCategory.Unmarried_MarriedSole_Separate] =1044.0m;
-            LowIncExempt[WitholdingCategory.Married_TwoIncomes] = 2088.0m;
-            LowIncExempt[WitholdingCategory.Married_OneIncome] = 2088.0m;
+            LowIncExempt[WitholdingCategory.Single]=1044.0m;
+            LowIncExempt[WitholdingCategory.Married1] =1044.0m;
+            LowIncExempt[WitholdingCategory.Married2] = 2088.0m;
+            LowIncExempt[WitholdingCategory.HeadOfHousehold] = 2088.0m;
             // The withholding tables are keyed by FilingStatus, not by WitholdingCategory. Only
             // three statuses are added, so a lookup for MarriedSeparate or QualifyingWidow in this
             // dictionary will not find a key.
-            WithholdingTables[FilingStatus.SingleOrMarriedSepearate] = new TaxRateSchedule(
+            WithholdingTables[FilingStatus.Single] = new TaxRateSchedule(
                 new Bracket(0.0m, 0.011m),
                 new Bracket(6100.0m, 0.022m),
                 new Bracket(14460.0m, 0.044m),
@@ -56,7 +56,7 @@ namespace west.tax.state.ca.y2011
                 new Bracket(833340.0m, 0.1133m));
             // These bounds are twice the single table's bounds up to 80040, but the top bracket
             // stays at 833340 in all three tables.
-            WithholdingTables[FilingStatus.MarriedJoint] = new TaxRateSchedule(
+            WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(
               new Bracket(0.0m, 0.011m),
               new Bracket(12200.0m, 0.022m),
               new Bracket(28920.0m, 0.044m),
@@ -64,7 +64,7 @@ namespace west.tax.state.ca.y2011
               new Bracket(63360.0m, 0.088m),
               new Bracket(80040.0m, 0.1023m),
               new Bracket(833340.0m, 0.1133m));  
-            WithholdingTables[FilingStatus.UnmarriedHead] = new TaxRateSchedule(
+            WithholdingTables[FilingStatus.HeadOfHousehold] = new TaxRateSchedule(
              new Bracket(0.0m, 0.011m),
              new Bracket(12200.0m, 0.022m),
              new Bracket(28920.0m, 0.044m),
@@ -94,7 +94,7 @@ namespace west.tax.state.ca.y2011
             new Bracket(49325.783m,0.093m));
             // The single schedule is stored under SingleOrMarriedSepearate, which is a different
             // key from MarriedSeparate used further down.
-            FilingStatusData[FilingStatus.SingleOrMarriedSepearate] = single;
+            FilingStatusData[FilingStatus.Single] = single;
 
             
             FilingStatusData joint = new FilingStatusData();
@@ -118,7 +118,7 @@ namespace west.tax.state.ca.y2011
                 new Bracket(56232.358m, 0.06m),
                 new Bracket(78060.216m, 0.08m),
                 new Bracket(98651.566m, 0.093m));
-            FilingStatusData[FilingStatus.MarriedJoint] = joint;
+            FilingStatusData[FilingStatus.MarriedFilingJoint] = joint;
             
             FilingStatusData marrsep = new FilingStatusData();
             // Apart from the AMT exemption and its phaseout, this entry has the same values and
@@ -139,7 +139,7 @@ namespace west.tax.state.ca.y2011
                 new Bracket(28116.179m, 0.06m),
                 new Bracket(39030.108m, 0.08m),
                 new Bracket(49325.783m, 0.093m));
-            FilingStatusData[FilingStatus.MarriedSeparate] = marrsep;
+            FilingStatusData[FilingStatus.MarriedFilingSeparate] = marrsep;
 
             FilingStatusData headYear = new FilingStatusData();
             headYear.AmtExemptionPhaseout =  235910;
@@ -162,7 +162,7 @@ namespace west.tax.state.ca.y2011
                 new Bracket(45928.467m, 0.06m),
                 new Bracket(56842.396m, 0.08m),
                 new Bracket(67141.152m, 0.093m));
-            FilingStatusData[FilingStatus.UnmarriedHead] = headYear;
+            FilingStatusData[FilingStatus.HeadOfHousehold] = headYear;
 
             // This entry has the same values and schedule as the joint entry, so a change to one
             // has to be copied to the other by hand.
@@ -184,7 +184,7 @@ namespace west.tax.state.ca.y2011
                 new Bracket(56232.358m, 0.06m),
                 new Bracket(78060.216m, 0.08m),
                 new Bracket(98651.566m, 0.093m));
-            FilingStatusData[FilingStatus.QualifyingWidow] = widow;
+            FilingStatusData[FilingStatus.SurvivingSpouse] = widow;
 
 
         }
@@ -245,7 +245,7 @@ namespace west.tax.state.ca.y2011
             get { return mCasdiCap; }
             set { mCasdiCap = value; }
         }
-        protected Jurisdiction mState = Jurisdiction.State;
+        protected Jurisdiction mState = Jurisdiction.CA;
         public Jurisdiction State
         {
             get { return mState; }

@@ -179,7 +179,7 @@ namespace west.tax.state.ca.y2011 {
   public abstract class TaxPackageBase : west.tax.state.StateTaxPackage {
 
     public TaxPackageBase(int year)
-      : base(west.tax.Jurisdiction.California,
+      : base(west.tax.Jurisdiction.CA,
             year, 2011) {
 
       // Each form is registered under its FormName with a null value so getForm can create it on

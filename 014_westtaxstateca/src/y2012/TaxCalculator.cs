@@ -38,7 +38,7 @@ public class TaxCalculator<TaxDataType> : west.tax.state.StateTaxCalculator
    */
   public TaxCalculator(MasterTaxPackage tp, ITaxPayer payer,
       ITaxSettings settings, Dictionary<Child, IChildSettings> childSettings)
-      : base(Jurisdiction.California, tp, payer, settings, childSettings, 2012) {
+      : base(Jurisdiction.CA, tp, payer, settings, childSettings, 2012) {
     initData();
   }
 
@@ -53,7 +53,7 @@ public class TaxCalculator<TaxDataType> : west.tax.state.StateTaxCalculator
    */
   public TaxCalculator(MasterTaxPackage tp, ITaxPayer payer,
       ITaxSettings settings, Dictionary<Child, IChildSettings> childSettings, int year)
-      : base(Jurisdiction.California, tp, payer, settings, childSettings, year) {
+      : base(Jurisdiction.CA, tp, payer, settings, childSettings, year) {
     initData();
   }
 
@@ -145,26 +145,26 @@ public class TaxCalculator<TaxDataType> : west.tax.state.StateTaxCalculator
     case FilingStatus.Single:
       f1.line1 = true;
       break;
-    case FilingStatus.MFJ:
+    case FilingStatus.MarriedFilingJoint:
       f1.line2 = true;
       break;
-    case FilingStatus.MFS:
+    case FilingStatus.MarriedFilingSeparate:
       f1.line3 = true;
       break;
-    case FilingStatus.HOH:
+    case FilingStatus.HeadOfHousehold:
       f1.line4 = true;
       break;
-    case FilingStatus.QSS:
+    case FilingStatus.SurvivingSpouse:
       f1.line5 = true;
       break;
     }
 
-    bool lMarriedFilingJointly = caSettings.EffectiveStateFilingStatus == FilingStatus.MFJ;
+    bool lMarriedFilingJointly = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint;
 
     // Only a joint return counts two personal exemptions, and only when the federal exemption
-    // counting method is not Basic.
+    // counting method is not AutomaticForDependents.
     catp.PersonalExemptions = 1;
-    if (fedSettings.ExemptionCountMethod != CountMethod.Basic
+    if (fedSettings.ExemptionCountMethod != ExemptionCountMethod.AutomaticForDependents
         && lMarriedFilingJointly) {
       catp.PersonalExemptions = 2;
     }
@@ -226,9 +226,9 @@ public class TaxCalculator<TaxDataType> : west.tax.state.StateTaxCalculator
     FilingStatusData lFs = getFsData();
     catp.StandardDeduction = lFs.StandardDeduction;
     catp.ItemizedDeduction = catp.SchedCa540.line44;
-    // Auto picks itemizing only when it is strictly greater than the standard deduction, so a tie
-    // uses the standard deduction.
-    if ((fedSettings.EffectiveDeductionMethod == DeductionMethod.Auto
+    // Automatic itemizes only when itemized strictly exceeds standard, so a tie takes the
+    // standard deduction; Itemized always takes the itemized figure.
+    if ((fedSettings.EffectiveDeductionMethod == DeductionMethod.Automatic
         && catp.ItemizedDeduction > catp.StandardDeduction)
         || fedSettings.EffectiveDeductionMethod == DeductionMethod.Itemized) {
       f1.line18 = catp.ItemizedDeduction;
@@ -252,7 +252,7 @@ public class TaxCalculator<TaxDataType> : west.tax.state.StateTaxCalculator
     f1.line34 = 0;
     f1.line36 = f1.line35 = f1.line33 + f1.line34;
 
-    if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != FilingStatus.MFJ) {
+    if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint) {
       f1.line40 =
           Math.Max(0, ustp.F2441.line9) * mData.CdccWorksheet.getRate(f1.line17);
     } else {
@@ -264,8 +264,8 @@ public class TaxCalculator<TaxDataType> : west.tax.state.StateTaxCalculator
 
     // The HOH and MFJ checks inside testIfQualifiesForJchhCredit are repeated here, with QSS also
     // excluded.
-    if (caSettings.EffectiveStateFilingStatus != FilingStatus.QSS
-       && caSettings.EffectiveStateFilingStatus != FilingStatus.HOH
+    if (caSettings.EffectiveStateFilingStatus != FilingStatus.SurvivingSpouse
+       && caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold
        && testIfQualifiesForJchhCredit()
        && caSettings.IncludeJchhCredit) {
       catp.QualifiesForJchhCredit = true;
@@ -329,8 +329,8 @@ public class TaxCalculator<TaxDataType> : west.tax.state.StateTaxCalculator
   /// <returns>true if qualifies for the JCHH credit</returns>
   protected bool testIfQualifiesForJchhCredit() {
     bool qualifies = false;
-    if (caSettings.EffectiveStateFilingStatus != FilingStatus.HOH
-        && caSettings.EffectiveStateFilingStatus != FilingStatus.MFJ) {
+    if (caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold
+        && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint) {
       foreach (ITaxDependent dependent in payer.Dependents.Values) {
         if (!dependent.Omit) {
           decimal custodialPercent = caSettings.GetCustodialTime(dependent);
@@ -436,7 +436,7 @@ public class TaxCalculator<TaxDataType> : west.tax.state.StateTaxCalculator
         + lSchedCa540.line25B + lSchedCa540.line27B + lSchedCa540.line34B
         + lSchedCa540.line35B;
 
-    if (caSettings.EffectiveStateFilingStatus != FilingStatus.MFJ
+    if (caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint
         && Settings.UseDomesticPartnerRules) {
       lSchedCa540.line31aC =
           payer.CalculateSupportPaid(fedSettings) - lF1040.line31a;
@@ -482,7 +482,7 @@ public class TaxCalculator<TaxDataType> : west.tax.state.StateTaxCalculator
     decimal lPhaseOutThreshold = getFsData().ItemizedDeductionPhaseout;
     decimal lPhasedOutAmount = west.util.Math.RoundUp(
         ((lAgi - lPhaseOutThreshold)
-        / (caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MFS
+        / (caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MarriedFilingSeparate
             ? 1250M : 2500M)),
         1M) * 6;
     decimal lPhasedOutPersonalExemptionAmount = 
@@ -574,7 +574,7 @@ public class TaxCalculator<TaxDataType> : west.tax.state.StateTaxCalculator
 
     // An MFS filer above the full phaseout point adds back part of the exemption, up to one full
     // exemption, through the AMTI worksheet.
-    if (caSettings.EffectiveStateFilingStatus == FilingStatus.MFS
+    if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparate
         && lSchedP540.line21 > MaxAmtExemptionPhaseout) {
       lSchedP540.line21 = calcForm540AmtiWs();
     }
@@ -686,15 +686,15 @@ public class TaxCalculator<TaxDataType> : west.tax.state.StateTaxCalculator
     switch (status) {
     case FilingStatus.Single:
       return WitholdingCategory.Single;
-    case FilingStatus.MFS:
+    case FilingStatus.MarriedFilingSeparate:
       return WitholdingCategory.Single;
-    case FilingStatus.HOH:
+    case FilingStatus.HeadOfHousehold:
       return WitholdingCategory.HeadOfHousehold;
-    case FilingStatus.MFJ:
+    case FilingStatus.MarriedFilingJoint:
       if (allowances < 2) {
-        return WitholdingCategory.MarriedLowAllowance;
+        return WitholdingCategory.Married1;
       }
-      return WitholdingCategory.MarriedHighAllowance;
+      return WitholdingCategory.Married2;
     default:
       return WitholdingCategory.Single;
     }
@@ -716,7 +716,7 @@ public class TaxCalculator<TaxDataType> : west.tax.state.StateTaxCalculator
       income = income - lStandardDeduction;
       FilingStatus lFs = fs;
       // The withholding tables have no MFS or QSS entries, so those statuses use the Single table.
-      if (lFs == FilingStatus.MFS || lFs == FilingStatus.QSS) {
+      if (lFs == FilingStatus.MarriedFilingSeparate || lFs == FilingStatus.SurvivingSpouse) {
         lFs = FilingStatus.Single;
       }
       decimal lTax = mData.WithholdingTables[lFs].getTax(income, out lBracket);

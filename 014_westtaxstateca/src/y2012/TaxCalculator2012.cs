@@ -8,9 +8,9 @@ using west.tax;
 namespace west.tax.state.ca.y2012 {
 /// <summary>
 /// This is the state TaxCalculator class for California for the tax year 2012,
-/// registered for Jurisdiction.California and 2012.
+/// registered for Jurisdiction.CA and 2012.
 /// </summary>
-[TaxCalculator(Jurisdiction.California, 2012)]
+[TaxCalculator(Jurisdiction.CA, 2012)]
 public class TaxCalculator2012 : TaxCalculator<TaxData> {
     /// <summary>
     /// Fills the shared static data before any instance is built; the base calculator reads it in

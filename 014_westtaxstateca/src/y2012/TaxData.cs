@@ -69,14 +69,14 @@ namespace west.tax.state.ca.y2012
 			    new Bracket(100000.0m, 0.0m)});
 			// Categories SA and SB share one set of values and MA and MB share values exactly
 			// double them, for example 314 against 628 and 1044 against 2088.
-			WhStandardDeduction[WitholdingCategory.SA] = 314.0m;
-			LowIncExempt[WitholdingCategory.SA] = 1044.0m;
-			WhStandardDeduction[WitholdingCategory.SB] = 314.0m;
-			LowIncExempt[WitholdingCategory.SB] = 1044.0m;
-			WhStandardDeduction[WitholdingCategory.MA] = 628.0m;
-			LowIncExempt[WitholdingCategory.MA] = 2088.0m;
-			WhStandardDeduction[WitholdingCategory.MB] = 628.0m;
-			LowIncExempt[WitholdingCategory.MB] = 2088.0m;
+			WhStandardDeduction[WitholdingCategory.Single] = 314.0m;
+			LowIncExempt[WitholdingCategory.Single] = 1044.0m;
+			WhStandardDeduction[WitholdingCategory.Married1] = 314.0m;
+			LowIncExempt[WitholdingCategory.Married1] = 1044.0m;
+			WhStandardDeduction[WitholdingCategory.Married2] = 628.0m;
+			LowIncExempt[WitholdingCategory.Married2] = 2088.0m;
+			WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 628.0m;
+			LowIncExempt[WitholdingCategory.HeadOfHousehold] = 2088.0m;
 			// Withholding brackets start at zero and must stay in ascending order; the top rate
 			// 0.1463 applies from 83334 upward.
 			WithholdingTables[FilingStatus.Single] = new TaxRateSchedule( new Bracket[]{
@@ -92,7 +92,7 @@ namespace west.tax.state.ca.y2012
 			    new Bracket(83334, 0.1463m)});
 			// Only Single, HOH and MFJ get withholding tables, so a lookup for any other filing
 			// status will not find a key.
-			WithholdingTables[FilingStatus.HOH] = new TaxRateSchedule( new Bracket[]{
+			WithholdingTables[FilingStatus.HeadOfHousehold] = new TaxRateSchedule( new Bracket[]{
 			    new Bracket(0, 0.011m),
 			    new Bracket(1220, 0.022m),
 			    new Bracket(2892, 0.044m),
@@ -105,7 +105,7 @@ namespace west.tax.state.ca.y2012
 			    new Bracket(83334, 0.1463m)});
 			// The MFJ withholding table has nine brackets, not ten, moving from 0.1243 straight to
 			// 0.1463 at 83334, unlike the Single and HOH tables.
-			WithholdingTables[FilingStatus.MFJ] = new TaxRateSchedule( new Bracket[]{
+			WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule( new Bracket[]{
 			    new Bracket(0, 0.011m),
 			    new Bracket(1220, 0.022m),
 			    new Bracket(2892, 0.044m),
@@ -197,11 +197,11 @@ namespace west.tax.state.ca.y2012
 			    new Bracket(680000, 0.123m)});
 			// Each status gets its own FilingStatusData object, apart from QW below.
 			mFilingStatusData[FilingStatus.Single] = StatusDataSingle;
-			mFilingStatusData[FilingStatus.MFS] = StatusDataMfs;
-			mFilingStatusData[FilingStatus.MFJ] = StatusDataMfj;
-			mFilingStatusData[FilingStatus.HOH] = StatusDataHoh;
+			mFilingStatusData[FilingStatus.MarriedFilingSeparate] = StatusDataMfs;
+			mFilingStatusData[FilingStatus.MarriedFilingJoint] = StatusDataMfj;
+			mFilingStatusData[FilingStatus.HeadOfHousehold] = StatusDataHoh;
 			//For the moment QW and MFJ are the same
-			mFilingStatusData[FilingStatus.QW] = mFilingStatusData[FilingStatus.MFJ];
+			mFilingStatusData[FilingStatus.SurvivingSpouse] = mFilingStatusData[FilingStatus.MarriedFilingJoint];
 		}
 
 		/// <summary>

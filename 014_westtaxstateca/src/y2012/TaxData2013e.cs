@@ -35,23 +35,23 @@ namespace west.tax.state.ca.y2012
 			                                     new Bracket(100000.0M, .0M));
 
 			//Set any computed values, including objects
-			WhStandardDeduction[WitholdingCategory.STANDARD] = 320.0M;
-			LowIncExempt[WitholdingCategory.STANDARD] = 1064.0M;
+			WhStandardDeduction[WitholdingCategory.Single] = 320.0M;
+			LowIncExempt[WitholdingCategory.Single] = 1064.0M;
 			
 			// MINIMUM uses the same amounts as STANDARD.
-			WhStandardDeduction[WitholdingCategory.MINIMUM] = 320.0M;
-			LowIncExempt[WitholdingCategory.MINIMUM] = 1064.0M;
+			WhStandardDeduction[WitholdingCategory.Married1] = 320.0M;
+			LowIncExempt[WitholdingCategory.Married1] = 1064.0M;
 			
 			// The two-person categories use exactly double the single amounts: 640 = 2 × 320 and
 			// 2128 = 2 × 1064.
-			WhStandardDeduction[WitholdingCategory.JOINT_SAVES] = 640.0M;
-			LowIncExempt[WitholdingCategory.JOINT_SAVES] = 2128.0M;
+			WhStandardDeduction[WitholdingCategory.Married2] = 640.0M;
+			LowIncExempt[WitholdingCategory.Married2] = 2128.0M;
 			
-			WhStandardDeduction[WitholdingCategory.NOT_MARRIED] = 640.0M;
-			LowIncExempt[WitholdingCategory.NOT_MARRIED] = 2128.0M;
+			WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 640.0M;
+			LowIncExempt[WitholdingCategory.HeadOfHousehold] = 2128.0M;
 
 			//Single
-			WithholdingTables[FilingStatus.SINGLE] = new TaxRateSchedule(
+			WithholdingTables[FilingStatus.Single] = new TaxRateSchedule(
 				new Bracket(   0.0M, .011M),
 				new Bracket(622.0M, .022M),
 				new Bracket(1474.0M, .044M),
@@ -65,7 +65,7 @@ namespace west.tax.state.ca.y2012
 			);
 
 			//Head of Household
-			WithholdingTables[FilingStatus.HEAD_OF_HOUSEHOLD] = new TaxRateSchedule(
+			WithholdingTables[FilingStatus.HeadOfHousehold] = new TaxRateSchedule(
 				new Bracket(   0.0M, .011M),
 				new Bracket(1244.0M, .022M),
 				new Bracket(2946.0M, .044M),
@@ -79,7 +79,7 @@ namespace west.tax.state.ca.y2012
 			);
 
 			//MarriedJoint
-			WithholdingTables[FilingStatus.JOINT] = new TaxRateSchedule(
+			WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(
 				new Bracket(   0.0M, .011M),
 				new Bracket(1244.0M, .022M),
 				new Bracket(2948.0M, .044M),
@@ -94,7 +94,7 @@ namespace west.tax.state.ca.y2012
 			// Each schedule lists brackets by ascending lower bound, starting at 0, and each
 			// bracket pairs that bound with a rate. The first bracket here is 0 at 1%, and the
 			// next starts at 7575 at 2%.
-			FilingStatusData[FilingStatus.SINGLE] = new FilingStatusData
+			FilingStatusData[FilingStatus.Single] = new FilingStatusData
 				{
 					AmtExemptionPhaseout = 238285.0m,
 					AmtExemption = 63544.0m,
@@ -117,7 +117,7 @@ namespace west.tax.state.ca.y2012
 
 			// Most joint amounts are double the single ones: 7682 = 2 × 3841, 120 = 2 × 60 and
 			// 73982 = 2 × 36991. The personal exemption is 424, which is four times 106.
-			FilingStatusData[FilingStatus.JOINT] = new FilingStatusData
+			FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData
 				{
 					AmtExemptionPhaseout = 317713.0m,
 					AmtExemption = 84723.0m,
@@ -140,7 +140,7 @@ namespace west.tax.state.ca.y2012
 
 			// SEPARATE uses the same income tax schedule, deduction and credit figures as SINGLE.
 			// Only the AMT exemption and its phaseout are lower.
-			FilingStatusData[FilingStatus.SEPARATE] = new FilingStatusData
+			FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData
 				{
 					AmtExemptionPhaseout = 158856.0m,
 					AmtExemption = 42361.0m,
@@ -163,7 +163,7 @@ namespace west.tax.state.ca.y2012
 
 			// HEAD_OF_HOUSEHOLD takes the joint standard deduction and renters credit figures. It
 			// keeps the single personal exemption and has its own brackets and phaseout.
-			FilingStatusData[FilingStatus.HEAD_OF_HOUSEHOLD] = new FilingStatusData
+			FilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData
 				{
 					AmtExemptionPhaseout = 238285.0m,
 					AmtExemption = 63544.0m,
@@ -186,7 +186,7 @@ namespace west.tax.state.ca.y2012
 
 			// RDP points at the same FilingStatusData object as JOINT, not a copy, so changing a
 			// field through either key changes both.
-			FilingStatusData[FilingStatus.RDP] = FilingStatusData[FilingStatus.JOINT];
+			FilingStatusData[FilingStatus.SurvivingSpouse] = FilingStatusData[FilingStatus.MarriedFilingJoint];
 		}
 		#endregion
 		#region Instance
@@ -264,7 +264,7 @@ namespace west.tax.state.ca.y2012
             set { mCasdiCap = value; }
         }
 
-        protected Jurisdiction mState = Jurisdiction.CALIFORNIA;
+        protected Jurisdiction mState = Jurisdiction.CA;
 
         public Jurisdiction State
         {

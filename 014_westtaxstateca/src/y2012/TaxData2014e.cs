@@ -24,7 +24,7 @@ namespace west.tax.state.ca.y2012
         protected decimal mCasdiCap;
         protected decimal mDependentDeduction;
         protected decimal mCasdiRate;
-        protected Jurisdiction mState = Jurisdiction.CaliforniaState;
+        protected Jurisdiction mState = Jurisdiction.CA;
         protected decimal mDependentExemption;
 
         protected Dictionary<WitholdingCategory, decimal> mWhStandardDeduction = new Dictionary<WitholdingCategory, decimal>();
@@ -169,19 +169,19 @@ namespace west.tax.state.ca.y2012
 
 
             // Personal credit is gone.
-            WhStandardDeduction[WitholdingCategory.S] = 326.00m;
+            WhStandardDeduction[WitholdingCategory.Single] = 326.00m;
             // S and D share one amount and H and T share double it, both here and in LowIncExempt.
-            WhStandardDeduction[WitholdingCategory.D] = 326.00m;
-            WhStandardDeduction[WitholdingCategory.H] = 652.00m;
-            WhStandardDeduction[WitholdingCategory.T] = 652.00m;
+            WhStandardDeduction[WitholdingCategory.Married1] = 326.00m;
+            WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 652.00m;
+            WhStandardDeduction[WitholdingCategory.Married2] = 652.00m;
 
-            LowIncExempt[WitholdingCategory.S] = 1084.00m;
-            LowIncExempt[WitholdingCategory.D] = 1084.00m;
-            LowIncExempt[WitholdingCategory.H] = 2168.00m;
-            LowIncExempt[WitholdingCategory.T] = 2168.00m;
+            LowIncExempt[WitholdingCategory.Single] = 1084.00m;
+            LowIncExempt[WitholdingCategory.Married1] = 1084.00m;
+            LowIncExempt[WitholdingCategory.HeadOfHousehold] = 2168.00m;
+            LowIncExempt[WitholdingCategory.Married2] = 2168.00m;
             // Withholding brackets are keyed by FilingStatus while the deductions and exemptions
             // above are keyed by WitholdingCategory; only S, HOH and MFJ get a table here.
-            WithholdingTables[FilingStatus.S] = new TaxRateSchedule (
+            WithholdingTables[FilingStatus.Single] = new TaxRateSchedule (
                 new Bracket (0m, 1.1m / 100.0m),
                 new Bracket (634.00m, 2.2m / 100.0m),
                 new Bracket (1502.00m, 4.4m / 100.0m),
@@ -196,7 +196,7 @@ namespace west.tax.state.ca.y2012
 
             // Lower bounds must rise in order; HOH starts at the same 1268 as MFJ but then follows
             // its own steps up to the shared 84917 top bound.
-            WithholdingTables[FilingStatus.HOH] = new TaxRateSchedule (
+            WithholdingTables[FilingStatus.HeadOfHousehold] = new TaxRateSchedule (
                 new Bracket (0m, 1.1m / 100.0m),
                 new Bracket (1268.00m, 2.2m / 100.0m),
                 new Bracket (3002.00m, 4.4m / 100.0m),
@@ -211,7 +211,7 @@ namespace west.tax.state.ca.y2012
 
             // This table has nine brackets and no 13.53% step, going from 12.43% at 50950 straight
             // to 14.63% at 84917.
-            WithholdingTables[FilingStatus.MFJ] = new TaxRateSchedule (
+            WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule (
                 new Bracket (0m, 1.1m / 100.0m),
                 new Bracket (1268.00m, 2.2m / 100.0m),
                 new Bracket (3004.00m, 4.4m / 100.0m),
@@ -223,10 +223,10 @@ namespace west.tax.state.ca.y2012
                 new Bracket (84917.00m, 14.63m / 100.0m)
                 );
 
-            FilingStatusData[FilingStatus.S] = new FilingStatusData();
+            FilingStatusData[FilingStatus.Single] = new FilingStatusData();
             // Marginal schedule: at 10,000 of taxable income this gives 7700 × 1% + 2300 × 2% = 77
             // + 46 = 123.
-            FilingStatusData[FilingStatus.S].IncomeTaxSchedule = new TaxRateSchedule (
+            FilingStatusData[FilingStatus.Single].IncomeTaxSchedule = new TaxRateSchedule (
                 new Bracket (0m, 1.0m / 100.0m),
                 new Bracket (7700.00m, 2.0m / 100.0m),
                 new Bracket (18300.00m, 4.0m / 100.0m),
@@ -237,19 +237,19 @@ namespace west.tax.state.ca.y2012
                 new Bracket (311200.00m, 11.3m / 100.0m),
                 new Bracket (518650.00m, 12.3m / 100.0m)
                 );
-            FilingStatusData[FilingStatus.S].AmtExemptionPhaseout = 242812.00m;
-            FilingStatusData[FilingStatus.S].AmtExemption = 64751.00m;
-            FilingStatusData[FilingStatus.S].ItemizedDeductionPhaseout = 176068.00m;
-            FilingStatusData[FilingStatus.S].RentersCreditCap = 37694.00m;
-            FilingStatusData[FilingStatus.S].RentersCredit = 60.00m;
-            FilingStatusData[FilingStatus.S].StandardDeduction = 3914.00m;
-            FilingStatusData[FilingStatus.S].PersonalExemption = 108.00m;
-            FilingStatusData[FilingStatus.S].ExemptionPhaseout = 176068.00m;
+            FilingStatusData[FilingStatus.Single].AmtExemptionPhaseout = 242812.00m;
+            FilingStatusData[FilingStatus.Single].AmtExemption = 64751.00m;
+            FilingStatusData[FilingStatus.Single].ItemizedDeductionPhaseout = 176068.00m;
+            FilingStatusData[FilingStatus.Single].RentersCreditCap = 37694.00m;
+            FilingStatusData[FilingStatus.Single].RentersCredit = 60.00m;
+            FilingStatusData[FilingStatus.Single].StandardDeduction = 3914.00m;
+            FilingStatusData[FilingStatus.Single].PersonalExemption = 108.00m;
+            FilingStatusData[FilingStatus.Single].ExemptionPhaseout = 176068.00m;
 
-            FilingStatusData[FilingStatus.MFJ] = new FilingStatusData();
+            FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData();
             // Every MFJ bound is about twice the single bound, e.g. 15450 against 7700 and 1037325
             // against 518650.
-            FilingStatusData[FilingStatus.MFJ].IncomeTaxSchedule = new TaxRateSchedule (
+            FilingStatusData[FilingStatus.MarriedFilingJoint].IncomeTaxSchedule = new TaxRateSchedule (
                 new Bracket (0m, 1.0m / 100.0m),
                 new Bracket (15450.00m, 2.0m/ 100.0m),
                 new Bracket (36650.00m, 4.0m/ 100.0m),
@@ -260,18 +260,18 @@ namespace west.tax.state.ca.y2012
                 new Bracket (622400.00m, 11.3m/ 100.0m),
                 new Bracket (1037325.00m, 12.3m/ 100.0m)
                 );
-            FilingStatusData[FilingStatus.MFJ].AmtExemptionPhaseout = 323750.00m;
-            FilingStatusData[FilingStatus.MFJ].AmtExemption = 86333.00m;
-            FilingStatusData[FilingStatus.MFJ].ItemizedDeductionPhaseout = 352140.00m;
-            FilingStatusData[FilingStatus.MFJ].RentersCreditCap = 75388.00m;
-            FilingStatusData[FilingStatus.MFJ].RentersCredit = 120.00m;
-            FilingStatusData[FilingStatus.MFJ].StandardDeduction = 7828.00m;
-            FilingStatusData[FilingStatus.MFJ].PersonalExemption = 432.00m;
-            FilingStatusData[FilingStatus.MFJ].ExemptionPhaseout = 352140.00m;
+            FilingStatusData[FilingStatus.MarriedFilingJoint].AmtExemptionPhaseout = 323750.00m;
+            FilingStatusData[FilingStatus.MarriedFilingJoint].AmtExemption = 86333.00m;
+            FilingStatusData[FilingStatus.MarriedFilingJoint].ItemizedDeductionPhaseout = 352140.00m;
+            FilingStatusData[FilingStatus.MarriedFilingJoint].RentersCreditCap = 75388.00m;
+            FilingStatusData[FilingStatus.MarriedFilingJoint].RentersCredit = 120.00m;
+            FilingStatusData[FilingStatus.MarriedFilingJoint].StandardDeduction = 7828.00m;
+            FilingStatusData[FilingStatus.MarriedFilingJoint].PersonalExemption = 432.00m;
+            FilingStatusData[FilingStatus.MarriedFilingJoint].ExemptionPhaseout = 352140.00m;
 
-            FilingStatusData[FilingStatus.HOH] = new FilingStatusData();
+            FilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData();
             // HOH shares its first two bounds with MFJ and then follows its own steps.
-            FilingStatusData[FilingStatus.HOH].IncomeTaxSchedule = new TaxRateSchedule (
+            FilingStatusData[FilingStatus.HeadOfHousehold].IncomeTaxSchedule = new TaxRateSchedule (
                 new Bracket (0m, 1.0m / 100.0m),
                 new Bracket (15450.00m, 2.0m / 100.0m),
                 new Bracket (36650.00m, 4.0m / 100.0m),
@@ -282,17 +282,17 @@ namespace west.tax.state.ca.y2012
                 new Bracket (423200.00m, 11.3m / 100.0m),
                 new Bracket (705375.00m, 12.3m / 100.0m)
                 );
-            FilingStatusData[FilingStatus.HOH].AmtExemptionPhaseout = 242812.00m;
-            FilingStatusData[FilingStatus.HOH].AmtExemption = 64751.00m;
-            FilingStatusData[FilingStatus.HOH].ItemizedDeductionPhaseout = 264106.00m;
-            FilingStatusData[FilingStatus.HOH].RentersCreditCap = 75388.00m;
-            FilingStatusData[FilingStatus.HOH].RentersCredit = 120.00m;
-            FilingStatusData[FilingStatus.HOH].StandardDeduction = 7828.00m;
-            FilingStatusData[FilingStatus.HOH].PersonalExemption = 108.00m;
-            FilingStatusData[FilingStatus.HOH].ExemptionPhaseout = 264106.00m;
+            FilingStatusData[FilingStatus.HeadOfHousehold].AmtExemptionPhaseout = 242812.00m;
+            FilingStatusData[FilingStatus.HeadOfHousehold].AmtExemption = 64751.00m;
+            FilingStatusData[FilingStatus.HeadOfHousehold].ItemizedDeductionPhaseout = 264106.00m;
+            FilingStatusData[FilingStatus.HeadOfHousehold].RentersCreditCap = 75388.00m;
+            FilingStatusData[FilingStatus.HeadOfHousehold].RentersCredit = 120.00m;
+            FilingStatusData[FilingStatus.HeadOfHousehold].StandardDeduction = 7828.00m;
+            FilingStatusData[FilingStatus.HeadOfHousehold].PersonalExemption = 108.00m;
+            FilingStatusData[FilingStatus.HeadOfHousehold].ExemptionPhaseout = 264106.00m;
 
-            FilingStatusData[FilingStatus.MFS] = new FilingStatusData();
-            FilingStatusData[FilingStatus.MFS].IncomeTaxSchedule = new TaxRateSchedule (
+            FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData();
+            FilingStatusData[FilingStatus.MarriedFilingSeparate].IncomeTaxSchedule = new TaxRateSchedule (
                 new Bracket (0m, 1.0m / 100.0m),
                 new Bracket (7700.00m, 2.0m / 100.0m),
                 new Bracket (18300.00m, 4.0m / 100.0m),
@@ -305,18 +305,18 @@ namespace west.tax.state.ca.y2012
                 );
             // MFS matches single in everything but the AMT figures, which are lower than any other
             // status.
-            FilingStatusData[FilingStatus.MFS].AmtExemptionPhaseout = 161874.00m;
-            FilingStatusData[FilingStatus.MFS].AmtExemption = 43166.00m;
-            FilingStatusData[FilingStatus.MFS].ItemizedDeductionPhaseout = 176068.00m;
-            FilingStatusData[FilingStatus.MFS].RentersCreditCap = 37694.00m;
-            FilingStatusData[FilingStatus.MFS].ExemptionPhaseout = 176068.00m;
-            FilingStatusData[FilingStatus.MFS].RentersCredit = 60.00m;
-            FilingStatusData[FilingStatus.MFS].StandardDeduction = 3914.00m;
-            FilingStatusData[FilingStatus.MFS].PersonalExemption = 108.00m;
+            FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtExemptionPhaseout = 161874.00m;
+            FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtExemption = 43166.00m;
+            FilingStatusData[FilingStatus.MarriedFilingSeparate].ItemizedDeductionPhaseout = 176068.00m;
+            FilingStatusData[FilingStatus.MarriedFilingSeparate].RentersCreditCap = 37694.00m;
+            FilingStatusData[FilingStatus.MarriedFilingSeparate].ExemptionPhaseout = 176068.00m;
+            FilingStatusData[FilingStatus.MarriedFilingSeparate].RentersCredit = 60.00m;
+            FilingStatusData[FilingStatus.MarriedFilingSeparate].StandardDeduction = 3914.00m;
+            FilingStatusData[FilingStatus.MarriedFilingSeparate].PersonalExemption = 108.00m;
 
             // W shares the same object as MFJ rather than a copy, so changing W's data through
             // this dictionary also changes MFJ's.
-            FilingStatusData[FilingStatus.W] = FilingStatusData[FilingStatus.MFJ];
+            FilingStatusData[FilingStatus.SurvivingSpouse] = FilingStatusData[FilingStatus.MarriedFilingJoint];
         }
     }
 }

@@ -18,12 +18,12 @@ namespace west.tax.state.ca.y2013
   public class TaxCalculator<TaxDataType> : StateTaxCalculator
     where TaxDataType : class, ITaxData
   {
-    public TaxCalculator(MasterTaxPackage tp, ITaxPayer payer, ITaxSettings settings, Dictionary<Child, IChildSettings> childSettings) : base(Jurisdiction.StateCa, tp, payer, settings, childSettings, 2013)
+    public TaxCalculator(MasterTaxPackage tp, ITaxPayer payer, ITaxSettings settings, Dictionary<Child, IChildSettings> childSettings) : base(Jurisdiction.CA, tp, payer, settings, childSettings, 2013)
     {
       initData();
     }
 
-    public TaxCalculator(MasterTaxPackage tp, ITaxPayer payer, ITaxSettings settings, Dictionary<Child, IChildSettings> childSettings, int year) : base(Jurisdiction.StateCa, tp, payer, settings, childSettings, year)
+    public TaxCalculator(MasterTaxPackage tp, ITaxPayer payer, ITaxSettings settings, Dictionary<Child, IChildSettings> childSettings, int year) : base(Jurisdiction.CA, tp, payer, settings, childSettings, year)
     {
       initData();
     }
@@ -108,26 +108,25 @@ namespace west.tax.state.ca.y2013
         case FilingStatus.Single:
           f540.line1 = true;
           break;
-        case FilingStatus.MarriedJoint:
+        case FilingStatus.MarriedFilingJoint:
           f540.line2 = true;
           break;
-        case FilingStatus.MarriedSeperate:
+        case FilingStatus.MarriedFilingSeparate:
           f540.line3 = true;
           break;
-        case FilingStatus.HeadHousehold:
+        case FilingStatus.HeadOfHousehold:
           f540.line4 = true;
           break;
-        case FilingStatus.Widow:
+        case FilingStatus.SurvivingSpouse:
           f540.line5 = true;
           break;
       }
 
-      bool heQualifiesForSpousalPersonalExemption = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedJoint;
+      bool heQualifiesForSpousalPersonalExemption = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint;
 
-      // Joint filers get two personal exemptions unless the federal count was cut to one for not
-      // filing jointly.
+      // Joint filers get two personal exemptions unless the federal count method is AutomaticForDependents.
       catp.PersonalExemptions = 1;
-      if (fedSettings.ExemptionCountMethod != ExemptionCounting.SingleExemptionCausedByLackOfFilingJoint && heQualifiesForSpousalPersonalExemption)
+      if (fedSettings.ExemptionCountMethod != ExemptionCountMethod.AutomaticForDependents && heQualifiesForSpousalPersonalExemption)
       {
         catp.PersonalExemptions = 2;
       }
@@ -181,9 +180,9 @@ namespace west.tax.state.ca.y2013
       var fs = getFsData();
       catp.StandardDeduction = fs.StandardDeduction;
       catp.ItemizedDeduction = catp.SchedCa540.line44;
-      // Optimal itemizes only when itemized strictly exceeds standard, so a tie takes the standard
-      // deduction.
-      if (fedSettings.EffectiveDeductionMethod == DeductionMethod.Optimal && catp.ItemizedDeduction > catp.StandardDeduction ||
+      // Automatic itemizes only when itemized strictly exceeds standard, so a tie takes the
+      // standard deduction; Itemized always takes the itemized figure.
+      if (fedSettings.EffectiveDeductionMethod == DeductionMethod.Automatic && catp.ItemizedDeduction > catp.StandardDeduction ||
         fedSettings.EffectiveDeductionMethod == DeductionMethod.Itemized)
       {
         f540.line18 = catp.ItemizedDeduction;
@@ -209,7 +208,7 @@ namespace west.tax.state.ca.y2013
       f540.line34 = 0;
       f540.line35 = f540.line33 + f540.line34;
 
-      if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedJoint)
+      if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint)
         f540.line40 = Math.Max(0, ustp.F2441.line9) * mData.CdccWorksheet!.getRate(f540.line17);
       else
         f540.line40 = 0;
@@ -219,7 +218,7 @@ namespace west.tax.state.ca.y2013
       f540.line42 = 0;
       // The credit is limited to 30% of tax, so a tax of 1000 caps it at 300 even if the fixed
       // credit is larger.
-      if(caSettings.EffectiveStateFilingStatus != FilingStatus.Widow && caSettings.EffectiveStateFilingStatus != FilingStatus.HeadHousehold && testIfQualifiesForJchhCredit() && caSettings.IncludeJchhCredit)
+      if(caSettings.EffectiveStateFilingStatus != FilingStatus.SurvivingSpouse && caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold && testIfQualifiesForJchhCredit() && caSettings.IncludeJchhCredit)
       {
         catp.QualifiesForJchhCredit = true;
         f540.line43 = Math.Min(mData.JchhCredit, .3m * f540.line35);
@@ -285,7 +284,7 @@ namespace west.tax.state.ca.y2013
     {
       var qualifies = false;
 
-      if (caSettings.EffectiveStateFilingStatus != FilingStatus.HeadHousehold && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedJoint)
+      if (caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint)
       {
         foreach (ITaxDependent dep in payer.Dependents.Values)
         {
@@ -378,7 +377,7 @@ namespace west.tax.state.ca.y2013
       schedCa.line36A = schedCa.line23A + schedCa.line24A + schedCa.line25A + schedCa.line26A + schedCa.line27A + schedCa.line28A + schedCa.line29A + schedCa.line30A + schedCa.line31aA + schedCa.line32A + schedCa.line33A + schedCa.line34A;
       schedCa.line36B = schedCa.line23B + schedCa.line24B + schedCa.line25B + schedCa.line27B + schedCa.line34B + schedCa.line35B;
 
-      if (caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedJoint && Settings.UseDomesticPartnerRules)
+      if (caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint && Settings.UseDomesticPartnerRules)
         schedCa.line31aC = payer.CalculateSupportPaid(fedSettings) - fed1040.line31a;
 
       schedCa.line36C = schedCa.line24C + schedCa.line31aC + schedCa.line33C;
@@ -426,14 +425,14 @@ namespace west.tax.state.ca.y2013
       sWs.line3 = ustp.F1040.line33 + ustp.F1040.line37;
       sWs.line4 = 0; // NA
       sWs.line5 = sWs.line3 - sWs.line4;
-      sWs.line6 = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedJoint ? 120000 : 60000;
+      sWs.line6 = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint ? 120000 : 60000;
 
       if (sWs.line5 > sWs.line6)
       {
         sWs.line7 = sWs.line5 - sWs.line6;
         // Ratio rounded to three places and capped at 1: an excess of 7500 over step 15000 gives
         // 0.5.
-        var step = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedJoint ? 30000 : 15000;
+        var step = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint ? 30000 : 15000;
         sWs.line8 = Math.Min(1.000m, Math.Round(sWs.line7! / step, 3));
       }
       else
@@ -456,7 +455,7 @@ namespace west.tax.state.ca.y2013
     {
       var f540 = catp.F540;
       var ded = getFsData().ItemizedDeductionPhaseout;
-      var divisor = caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MarriedSeperate ? 1250.0m : 2500.0m;
+      var divisor = caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MarriedFilingSeparate ? 1250.0m : 2500.0m;
       // Rounded up to one place before scaling by 6.
       var exceedFactor = west.util.Math.RoundUp((f540.line13! - ded) / divisor, 1) * 6;
       var personalExempt = catp.PersonalExemptions * exceedFactor;
@@ -537,7 +536,7 @@ namespace west.tax.state.ca.y2013
 
       // Married filing separately above the full phaseout adds back part of the exemption before
       // the exemption step.
-      if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedSeperate && p540.line21 > MaxAmtExemptionPhaseout)
+      if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparate && p540.line21 > MaxAmtExemptionPhaseout)
         p540.line21 = calcForm540AmtiWs();
 
       if (p540.line21 > fs.AmtExemptionPhaseout)
@@ -622,14 +621,14 @@ namespace west.tax.state.ca.y2013
     {
       switch (status)
       {
-        case FilingStatus.Single: return WitholdingCategory.SingleStd;
-        case FilingStatus.MarriedSeperate: return WitholdingCategory.SingleStd;
-        case FilingStatus.HeadHousehold: return WitholdingCategory.HeadOfHouseHold;
-        case FilingStatus.MarriedJoint:
-          return allowances < 2 ? WitholdingCategory.MarriedJntStd : WitholdingCategory.MarriedJntExtra;
+        case FilingStatus.Single: return WitholdingCategory.Single;
+        case FilingStatus.MarriedFilingSeparate: return WitholdingCategory.Single;
+        case FilingStatus.HeadOfHousehold: return WitholdingCategory.HeadOfHousehold;
+        case FilingStatus.MarriedFilingJoint:
+          return allowances < 2 ? WitholdingCategory.Married1 : WitholdingCategory.Married2;
       }
 
-      return WitholdingCategory.SingleStd;
+      return WitholdingCategory.Single;
     }
 
     /// <summary>
@@ -651,7 +650,7 @@ namespace west.tax.state.ca.y2013
 
         var wsFs = fs;
         // Widow and separate filers use the Single withholding table.
-        if (wsFs == FilingStatus.MarriedSeperate || wsFs == FilingStatus.Widow)
+        if (wsFs == FilingStatus.MarriedFilingSeparate || wsFs == FilingStatus.SurvivingSpouse)
           wsFs = FilingStatus.Single;
 
         var wthold = mData.WithholdingTables[wsFs].getTax(income, out curBracket);

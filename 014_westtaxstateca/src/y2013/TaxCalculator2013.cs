@@ -14,7 +14,7 @@ namespace west.tax.state.ca.y2013
   /// Registered for the state and 2013; the static constructor loads the shared tax data before any
   /// instance exists.
   /// </summary>
-  [TaxCalculator(Jurisdiction.StateCa, 2013)]
+  [TaxCalculator(Jurisdiction.CA, 2013)]
   public class TaxCalculator2013 : TaxCalculator<TaxData>
   {
     static TaxCalculator2013()

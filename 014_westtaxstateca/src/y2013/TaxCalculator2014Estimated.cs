@@ -9,7 +9,7 @@ namespace west.tax.state.ca.y2013
     /// The attribute registers this class for the 2014 estimated California year, with 2013 named
     /// as BaseYear.
     /// </summary>
-    [TaxCalculator (Jurisdiction.CaliforniaState, 2014, BaseYear = 2013, Estimated = true)]
+    [TaxCalculator (Jurisdiction.CA, 2014, BaseYear = 2013, Estimated = true)]
     public class TaxCalculator2014Estimated : TaxCalculator<TaxData2014e>
     {
         /// <summary>

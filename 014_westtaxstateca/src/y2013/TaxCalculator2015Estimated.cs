@@ -5,7 +5,7 @@ using west.tax.state.ca.y2012;
 
 namespace west.tax.state.ca.y2013
 {
-    [TaxCalculator (Jurisdiction.CaliforniaState, 2015, BaseYear = 2013, Estimated = true)]
+    [TaxCalculator (Jurisdiction.CA, 2015, BaseYear = 2013, Estimated = true)]
     public class TaxCalculator2015Estimated : TaxCalculator<TaxData2015e>
     {
         /// <summary>

@@ -69,12 +69,12 @@ namespace west.tax.state.ca.y2013 {
             // category. Pre2007Single takes the Joint amounts, not the Single ones.
             this.WhStandardDeduction[WitholdingCategory.Single] = 320.0M;
             this.LowIncExempt[WitholdingCategory.Single] = 1064.0M;
-            this.WhStandardDeduction[WitholdingCategory.SingleDbl] = 320.0M;
-            this.LowIncExempt[WitholdingCategory.SingleDbl] = 1064.0M;
-            this.WhStandardDeduction[WitholdingCategory.Joint] = 640.0M;
-            this.LowIncExempt[WitholdingCategory.Joint] = 2128.0M;
-            this.WhStandardDeduction[WitholdingCategory.Pre2007Single] = 640.0M;
-            this.LowIncExempt[WitholdingCategory.Pre2007Single] = 2128.0M;
+            this.WhStandardDeduction[WitholdingCategory.Married1] = 320.0M;
+            this.LowIncExempt[WitholdingCategory.Married1] = 1064.0M;
+            this.WhStandardDeduction[WitholdingCategory.Married2] = 640.0M;
+            this.LowIncExempt[WitholdingCategory.Married2] = 2128.0M;
+            this.WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 640.0M;
+            this.LowIncExempt[WitholdingCategory.HeadOfHousehold] = 2128.0M;
             // Tax Data
             this.WithholdingTables[FilingStatus.Single] = new TaxRateSchedule( new Bracket[] {
 new Bracket(0.0M,0.011M),
@@ -100,7 +100,7 @@ new Bracket(83334.0M,0.1463M)
 
 // The HoH withholding table does not simply double the Single thresholds: 1244 is twice 622, but
 // 2946 is not twice 1474.
-this.WithholdingTables[FilingStatus.HoH] = new TaxRateSchedule( new Bracket[] {
+this.WithholdingTables[FilingStatus.HeadOfHousehold] = new TaxRateSchedule( new Bracket[] {
 new Bracket(0.0M,0.011M),
 
 new Bracket(1244.0M,0.022M),
@@ -124,7 +124,7 @@ new Bracket(83334.0M,0.1463M)
 
 // The MFJ table has nine brackets and no 0.1353 step, unlike the ten in the Single and HoH tables,
 // so it goes straight from 0.1243 to 0.1463 at 83334.
-this.WithholdingTables[FilingStatus.MFJ] = new TaxRateSchedule( new Bracket[] {
+this.WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule( new Bracket[] {
 new Bracket(0.0M,0.011M),
 
 new Bracket(1244.0M,0.022M),
@@ -167,7 +167,7 @@ new Bracket(83334.0M,0.1463M)
                     new Bracket(508500.0M, 0.123M)
                 })
             };
-            this.FilingStatusData[FilingStatus.MFS] = new FilingStatusData() {
+            this.FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData() {
                 AmtExemptionPhaseout = 158700.0M,
                 AmtExemption = 42319.0M,
                 ItemizedDeductionPhaseout = 172615.0M,
@@ -191,7 +191,7 @@ new Bracket(83334.0M,0.1463M)
             // Most MFJ dollar figures are twice the Single ones, for example a standard deduction
             // of 7812 = 2 × 3906 and a first rate threshold of 15164 = 2 × 7582. The AMT figures
             // are not doubled.
-            this.FilingStatusData[FilingStatus.MFJ] = new FilingStatusData() {
+            this.FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData() {
                 AmtExemptionPhaseout = 317401.0M,
                 AmtExemption = 84640.0M,
                 ItemizedDeductionPhaseout = 345235.0M,
@@ -214,7 +214,7 @@ new Bracket(83334.0M,0.1463M)
             };
             // HoH pairs the MFJ standard deduction and renters credit figures with the Single
             // personal exemption and AMT figures, and has its own rate thresholds.
-            this.FilingStatusData[FilingStatus.HoH] = new FilingStatusData() {
+            this.FilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData() {
                 AmtExemptionPhaseout = 238051.0M,
                 AmtExemption = 63481.0M,
                 ItemizedDeductionPhaseout = 258927.0M,
@@ -237,7 +237,7 @@ new Bracket(83334.0M,0.1463M)
             };
             // Qualifying widow(er) reuses the MFJ object itself, not a copy, so any change made
             // through either key shows up under both.
-            this.FilingStatusData[FilingStatus.QW] = this.FilingStatusData[FilingStatus.MFJ];
+            this.FilingStatusData[FilingStatus.SurvivingSpouse] = this.FilingStatusData[FilingStatus.MarriedFilingJoint];
         }
 
         /// <summary>

@@ -122,12 +122,12 @@ namespace west.tax.state.ca.y2013
    // exactly twice the plain category's figure: 651 = 2 × 326 minus 1, and 2166 = 2 × 1083.
    WhStandardDeduction[WitholdingCategory.Single] = 326.0M;
    LowIncExempt[WitholdingCategory.Single] = 1083.0M;
-   WhStandardDeduction[WitholdingCategory.Married] = 326.0M;
-   LowIncExempt[WitholdingCategory.Married] = 1083.0M;
-   WhStandardDeduction[WitholdingCategory.SingleHOH] = 651.0M;
-   LowIncExempt[WitholdingCategory.SingleHOH] = 2166.0M;
-   WhStandardDeduction[WitholdingCategory.MarriedHOH] = 651.0M;
-   LowIncExempt[WitholdingCategory.MarriedHOH] = 2166.0M;
+   WhStandardDeduction[WitholdingCategory.Married1] = 326.0M;
+   LowIncExempt[WitholdingCategory.Married1] = 1083.0M;
+   WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 651.0M;
+   LowIncExempt[WitholdingCategory.HeadOfHousehold] = 2166.0M;
+   WhStandardDeduction[WitholdingCategory.Married2] = 651.0M;
+   LowIncExempt[WitholdingCategory.Married2] = 2166.0M;
    // WithholdingTables has keys only for Single, HoH and MFJ. An indexer lookup with MFS or QW
    // throws KeyNotFoundException unless the caller maps those statuses first.
    WithholdingTables[FilingStatus.Single] = new TaxRateSchedule(
@@ -142,7 +142,7 @@ namespace west.tax.state.ca.y2013
    new Bracket( 42376.0M, 0.1353M ),
    new Bracket( 83334.0M, 0.1463M )
    );
-   WithholdingTables[FilingStatus.HoH] = new TaxRateSchedule(
+   WithholdingTables[FilingStatus.HeadOfHousehold] = new TaxRateSchedule(
    new Bracket( 0.0M, 0.011M ),
    new Bracket( 1264.0M, 0.022M ),
    new Bracket( 2996.0M, 0.044M ),
@@ -156,7 +156,7 @@ namespace west.tax.state.ca.y2013
    );
    // Every table's brackets start at 0 and ascend. The lower bound of each bracket is the income
    // where its rate begins.
-   WithholdingTables[FilingStatus.MFJ] = new TaxRateSchedule(
+   WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(
    new Bracket( 0.0M, 0.011M ),
    new Bracket( 1264.0M, 0.022M ),
    new Bracket( 2996.0M, 0.044M ),
@@ -193,7 +193,7 @@ namespace west.tax.state.ca.y2013
     new Bracket( 519687.0M, 0.123M )
     )
     };
-    FilingStatusData[FilingStatus.MFS] = new FilingStatusData
+    FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData
     {
      AmtExemptionPhaseout = 162191.0M,
      AmtExemption = 43250.0M,
@@ -215,7 +215,7 @@ namespace west.tax.state.ca.y2013
     new Bracket( 519687.0M, 0.123M )
     )
     };
-    FilingStatusData[FilingStatus.MFJ] = new FilingStatusData
+    FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData
     {
      AmtExemptionPhaseout = 324384.0M,
      AmtExemption = 86502.0M,
@@ -239,8 +239,8 @@ namespace west.tax.state.ca.y2013
     };
     // QW gets the same FilingStatusData object as MFJ, not a copy, so any change made through one
     // key also shows through the other.
-    FilingStatusData[FilingStatus.QW] = FilingStatusData[FilingStatus.MFJ];
-    FilingStatusData[FilingStatus.HoH] = new FilingStatusData
+    FilingStatusData[FilingStatus.SurvivingSpouse] = FilingStatusData[FilingStatus.MarriedFilingJoint];
+    FilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData
     {
      AmtExemptionPhaseout = 243288.0M,
      AmtExemption = 64878.0M,

@@ -19,7 +19,7 @@ namespace west.tax.state.ca.y2013 {
 
         protected Dictionary<FilingStatus, FilingStatusData> mFilingStatusData = new Dictionary<FilingStatus, FilingStatusData>() ;
         protected Dictionary<WitholdingCategory, decimal> mWhStandardDeduction = new Dictionary<WitholdingCategory, decimal>() ;
-        protected Jurisdiction mState = Jurisdiction.California ;
+        protected Jurisdiction mState = Jurisdiction.CA ;
         protected Dictionary<WitholdingCategory, decimal> mLowIncExempt = new Dictionary<WitholdingCategory, decimal>() ;
         protected Dictionary<FilingStatus, TaxRateSchedule> mWithholdingTables = new Dictionary<FilingStatus, TaxRateSchedule>() ;
 
@@ -117,17 +117,17 @@ namespace west.tax.state.ca.y2013 {
             // Withholding categories are keyed by status and pay period; biweekly and semimonthly
             // share the same figures, and married figures are about twice the single ones (328
             // against 654, 1088 against 2177).
-            WhStandardDeduction[WitholdingCategory.SINGLE_BIWEEKLY]			= 328.0M ;
-            LowIncExempt[WitholdingCategory.SINGLE_BIWEEKLY]				= 1088.0M ;
-            WhStandardDeduction[WitholdingCategory.SINGLE_SEMIMONTHLY]		= 328.0M ;
-            LowIncExempt[WitholdingCategory.SINGLE_SEMIMONTHLY]				= 1088.0M ;
-            WhStandardDeduction[WitholdingCategory.MARRIED_BIWEEKLY]		= 654.0M ;
-            LowIncExempt[WitholdingCategory.MARRIED_BIWEEKLY]				= 2177.0M ;
-            WhStandardDeduction[WitholdingCategory.MARRIED_SEMIMONTHLY]		= 654.0M ;
-            LowIncExempt[WitholdingCategory.MARRIED_SEMIMONTHLY]			= 2177.0M ;
+            WhStandardDeduction[WitholdingCategory.Single]			= 328.0M ;
+            LowIncExempt[WitholdingCategory.Single]				= 1088.0M ;
+            WhStandardDeduction[WitholdingCategory.Married1]		= 328.0M ;
+            LowIncExempt[WitholdingCategory.Married1]				= 1088.0M ;
+            WhStandardDeduction[WitholdingCategory.Married2]		= 654.0M ;
+            LowIncExempt[WitholdingCategory.Married2]				= 2177.0M ;
+            WhStandardDeduction[WitholdingCategory.HeadOfHousehold]		= 654.0M ;
+            LowIncExempt[WitholdingCategory.HeadOfHousehold]			= 2177.0M ;
             // Payroll withholding brackets, separate from the annual income-tax schedules below;
             // starting amounts must rise in order, and the last bracket has no upper end.
-            WithholdingTables[FilingStatus.SINGLE] = 
+            WithholdingTables[FilingStatus.Single] = 
                 new TaxRateSchedule( new Bracket(0.0M, 0.011M),
 					                 new Bracket(635.0M, 0.022M),
 					                 new Bracket(1505.0M, 0.044M),
@@ -141,7 +141,7 @@ namespace west.tax.state.ca.y2013 {
 
             // Head of household reuses the married starting amounts for the first two brackets,
             // then follows its own steps.
-            WithholdingTables[FilingStatus.HOUSEHOLD_HEAD] =
+            WithholdingTables[FilingStatus.HeadOfHousehold] =
                 new TaxRateSchedule( new Bracket(0.0M, 0.011M),
 					                 new Bracket(1270.0M, 0.022M),
 					                 new Bracket(3011.0M, 0.044M),
@@ -155,7 +155,7 @@ namespace west.tax.state.ca.y2013 {
 
             // Married has nine brackets against ten for the other two tables, and its top rate
             // starts at 83751, the same amount where the other tables begin 0.1463.
-            WithholdingTables[FilingStatus.MARRIED] =
+            WithholdingTables[FilingStatus.MarriedFilingJoint] =
                 new TaxRateSchedule( new Bracket(0.0M, 0.011M),
 					                 new Bracket(1270.0M, 0.022M),
 					                 new Bracket(3011.0M, 0.044M),
@@ -168,7 +168,7 @@ namespace west.tax.state.ca.y2013 {
 
             // Single and married filing separately hold identical figures except for the smaller
             // AMT exemption and phase-out for married filing separately.
-            mFilingStatusData[FilingStatus.SINGLE] = new FilingStatusData {
+            mFilingStatusData[FilingStatus.Single] = new FilingStatusData {
                     AmtExemptionPhaseout = 244504.0M,
                     AmtExemption = 65202.0M,
                     ItemizedDeductionPhaseout = 177295.0M,
@@ -190,7 +190,7 @@ namespace west.tax.state.ca.y2013 {
 
             // AMT exemption and phase-out here are two-thirds of the single figures (43466 against
             // 65202, 163002 against 244504).
-            mFilingStatusData[FilingStatus.MARRIED_SEPARATE] = new FilingStatusData {
+            mFilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData {
                     AmtExemptionPhaseout = 163002.0M,
                     AmtExemption = 43466.0M,
                     ItemizedDeductionPhaseout = 177295.0M,
@@ -213,7 +213,7 @@ namespace west.tax.state.ca.y2013 {
             // Married starting amounts are about twice the single ones (155750 against 77750,
             // 10445500 against 5222750), as are the standard deduction, renters credit and its
             // income cap.
-            mFilingStatusData[FilingStatus.MARRIED] = new FilingStatusData {
+            mFilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData {
                     AmtExemptionPhaseout = 326006.0M,
                     AmtExemption = 86935.0M,
                     ItemizedDeductionPhaseout = 354594.0M,
@@ -236,7 +236,7 @@ namespace west.tax.state.ca.y2013 {
             // Head of household takes the married standard deduction and renters credit but the
             // single AMT exemption and personal exemption; its brackets start wider and close more
             // slowly above 369250.
-            mFilingStatusData[FilingStatus.HOUSEHOLD_HEAD] = new FilingStatusData {
+            mFilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData {
                     AmtExemptionPhaseout = 244504.0M,
                     AmtExemption = 65202.0M,
                     ItemizedDeductionPhaseout = 265946.0M,
@@ -258,7 +258,7 @@ namespace west.tax.state.ca.y2013 {
 
             // Dependent shares the married object itself rather than a copy, so a later change to
             // either entry shows up in both.
-            FilingStatusData[FilingStatus.DEPENDENT] = FilingStatusData[FilingStatus.MARRIED] ;
+            FilingStatusData[FilingStatus.SurvivingSpouse] = FilingStatusData[FilingStatus.MarriedFilingJoint] ;
         }
         /// <summary>
         /// Not locked: two threads making the first call at once can each build an instance, and

@@ -24,7 +24,7 @@ namespace west.tax.state.ca.y2013 {
         /// Each form key is registered with a null value so the form can be built on first access;
         /// getForm relies on the key already being present.
         /// </summary>
-        public TaxPackage(int year) : base(Jurisdiction.California, year, 2013) {
+        public TaxPackage(int year) : base(Jurisdiction.CA, year, 2013) {
             mForms[Form540.FormName] = null;
             mForms[Form540ItemDeducWs.FormName] = null;
             mForms[CaFsAdjWs.FormName] = null;

@@ -110,22 +110,22 @@ namespace west.tax.state.ca.y2014
             {
                 case us.FilingStatus.Single:
                     { f540.line1 = true; break; }
-                case us.FilingStatus.Mfj:
+                case us.FilingStatus.MarriedFilingJoint:
                     { f540.line2 = true; break; }
-                case us.FilingStatus.Mfs:
+                case us.FilingStatus.MarriedFilingSeparate:
                     { f540.line3 = true; break; }
-                case us.FilingStatus.Hoh:
+                case us.FilingStatus.HeadOfHousehold:
                     { f540.line4 = true; break; }
-                case us.FilingStatus.Qataw:
+                case us.FilingStatus.SurvivingSpouse:
                     { f540.line5 = true; break; }
             }
 
-            var isMfj = caSettings.EffectiveStateFilingStatus == us.FilingStatus.Mfj;
+            var isMfj = caSettings.EffectiveStateFilingStatus == us.FilingStatus.MarriedFilingJoint;
 
             catp.PersonalExemptions = 1;
             // Two personal exemptions are claimed for joint filers only when the federal exemption
-            // method is not Auto; otherwise one is used.
-            if ((fedSettings.ExemptionCountMethod != ExemptionCountMethod.Auto) && isMfj)
+            // method is not AutomaticForDependents; otherwise one is used.
+            if ((fedSettings.ExemptionCountMethod != ExemptionCountMethod.AutomaticForDependents) && isMfj)
             {
                 catp.PersonalExemptions = 2;
             }
@@ -187,9 +187,9 @@ namespace west.tax.state.ca.y2014
             catp.StandardDeduction = fsData.StandardDeduction;
             catp.ItemizedDeduction = catp.SchedCa540.line44;
 
-            // Auto itemizes only when itemized strictly exceeds standard; an explicit Itemize
-            // setting forces itemizing even if smaller.
-            if ((fedSettings.EffectiveDeductionMethod == DeductionMethod.Auto && catp.ItemizedDeduction > catp.StandardDeduction) || fedSettings.EffectiveDeductionMethod == DeductionMethod.Itemize)
+            // Automatic itemizes only when itemized strictly exceeds standard, so a tie takes the
+            // standard deduction; Itemized always takes the itemized figure.
+            if ((fedSettings.EffectiveDeductionMethod == DeductionMethod.Automatic && catp.ItemizedDeduction > catp.StandardDeduction) || fedSettings.EffectiveDeductionMethod == DeductionMethod.Itemized)
 
             {
                 f540.line18 = catp.ItemizedDeduction;
@@ -226,7 +226,7 @@ namespace west.tax.state.ca.y2014
 
             f540.line35 = f540.line33 + f540.line34;
 
-            if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != us.FilingStatus.Mfj)
+            if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != us.FilingStatus.MarriedFilingJoint)
             {
                 // The child care credit is the federal Form 2441 line 9 amount, floored at zero,
                 // times a rate chosen by state AGI; joint filers get none here.
@@ -238,7 +238,7 @@ namespace west.tax.state.ca.y2014
             }
 
 
-            if (caSettings.EffectiveStateFilingStatus != us.FilingStatus.Hoh && caSettings.EffectiveStateFilingStatus != us.FilingStatus.Qataw && testIfQualifiesForJchhCredit() && caSettings.IncludeJchhCredit)
+            if (caSettings.EffectiveStateFilingStatus != us.FilingStatus.HeadOfHousehold && caSettings.EffectiveStateFilingStatus != us.FilingStatus.SurvivingSpouse && testIfQualifiesForJchhCredit() && caSettings.IncludeJchhCredit)
 
             {
                 catp.QualifiesForJchhCredit = true;
@@ -309,7 +309,7 @@ namespace west.tax.state.ca.y2014
         {
             var result = false;
 
-            if (caSettings.EffectiveStateFilingStatus != us.FilingStatus.Hoh && caSettings.EffectiveStateFilingStatus != us.FilingStatus.Mfj)
+            if (caSettings.EffectiveStateFilingStatus != us.FilingStatus.HeadOfHousehold && caSettings.EffectiveStateFilingStatus != us.FilingStatus.MarriedFilingJoint)
             {
                 foreach (ITaxDependent d in payer.Dependents.Values)
                 {
@@ -421,7 +421,7 @@ namespace west.tax.state.ca.y2014
                                + schedCa540.line27B + schedCa540.line34B + schedCa540.line35B;
 
 
-            if (caSettings.EffectiveStateFilingStatus != us.FilingStatus.Mfj && Settings.UseDomesticPartnerRules)
+            if (caSettings.EffectiveStateFilingStatus != us.FilingStatus.MarriedFilingJoint && Settings.UseDomesticPartnerRules)
             {
                 schedCa540.line31aC = payer.CalculateSupportPaid(fedSettings) - f1040.line31a;
             }
@@ -480,12 +480,12 @@ namespace west.tax.state.ca.y2014
             sLoanWs.line3 = ustp.F1040.line33 + ustp.F1040.line37;
             sLoanWs.line4 = 0m;
             sLoanWs.line5 = sLoanWs.line3 - sLoanWs.line4;
-            sLoanWs.line6 = caSettings.EffectiveStateFilingStatus == us.FilingStatus.Mfj ? 120000 : 60000;
+            sLoanWs.line6 = caSettings.EffectiveStateFilingStatus == us.FilingStatus.MarriedFilingJoint ? 120000 : 60000;
 
             if (sLoanWs.line5 > sLoanWs.line6)
             {
                 sLoanWs.line7 = sLoanWs.line5 - sLoanWs.line6;
-                var divisor = caSettings.EffectiveStateFilingStatus == us.FilingStatus.Mfj ? 30000 : 15000;
+                var divisor = caSettings.EffectiveStateFilingStatus == us.FilingStatus.MarriedFilingJoint ? 30000 : 15000;
                 sLoanWs.line8 = Math.Min(1.000m, Math.Round(sLoanWs.line7 / divisor, 3));
             }
             else
@@ -514,7 +514,7 @@ namespace west.tax.state.ca.y2014
             var exemptionPhaseout = fsData.ItemizedDeductionPhaseout;
             var amountOver = f540.line13 - exemptionPhaseout;
 
-            var divisor = caSettings.FederalTaxSettings.FilingStatus == us.FilingStatus.Mfs ? 1250 : 2500;
+            var divisor = caSettings.FederalTaxSettings.FilingStatus == us.FilingStatus.MarriedFilingSeparate ? 1250 : 2500;
 
             var result = (west.util.Math.RoundUp(amountOver / divisor, 1.0m)) * 6m;
 
@@ -604,7 +604,7 @@ namespace west.tax.state.ca.y2014
 
             // Separate filers above the full phaseout point add back part of the exemption through
             // the AMTI worksheet first.
-            if (caSettings.EffectiveStateFilingStatus == us.FilingStatus.Mfs
+            if (caSettings.EffectiveStateFilingStatus == us.FilingStatus.MarriedFilingSeparate
                 && schedP540.line21 > MaxAmtExemptionPhaseout)
             {
                 schedP540.line21 = calcForm540AmtiWs();
@@ -722,14 +722,14 @@ namespace west.tax.state.ca.y2014
             {
                 case us.FilingStatus.Single:
                     return WitholdingCategory.Single;
-                case us.FilingStatus.Mfs:
+                case us.FilingStatus.MarriedFilingSeparate:
                     return WitholdingCategory.Single;
-                case us.FilingStatus.Hoh:
+                case us.FilingStatus.HeadOfHousehold:
                     return WitholdingCategory.HeadOfHousehold;
-                case us.FilingStatus.Mfj:
+                case us.FilingStatus.MarriedFilingJoint:
                     // Fewer than two allowances maps joint filers to the two-earner category.
-                    if (allowances < 2) { return WitholdingCategory.MarriedWithTwoEarners; }
-                    else { return WitholdingCategory.MarriedWithOneEarner; }
+                    if (allowances < 2) { return WitholdingCategory.Married1; }
+                    else { return WitholdingCategory.Married2; }
             }
             return WitholdingCategory.Single;
         }
@@ -761,8 +761,8 @@ namespace west.tax.state.ca.y2014
                 var taxStatus = fs;
                 switch (fs)
                 {
-                    case us.FilingStatus.Qataw:
-                    case us.FilingStatus.Mfs:
+                    case us.FilingStatus.SurvivingSpouse:
+                    case us.FilingStatus.MarriedFilingSeparate:
                         // Widow(er) and separate filers use the Single withholding table.
                         taxStatus = us.FilingStatus.Single; break;
                 }

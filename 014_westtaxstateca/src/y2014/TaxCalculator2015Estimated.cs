@@ -10,7 +10,7 @@ namespace west.tax.state.ca.y2014 {
     /// Registers a 2015 estimated calculator that takes its rules from 2014 and its figures from
     /// TaxData2015e.
     /// </summary>
-    [TaxCalculator( Jurisdiction.California, 2015, Estimated = true, BaseYear = 2014 )]
+    [TaxCalculator( Jurisdiction.CA, 2015, Estimated = true, BaseYear = 2014 )]
     public class TaxCalculator2015Estimated : TaxCalculator<TaxData2015e> {
         /// <summary>
         /// Fills the shared mData before any constructor runs, so initData works from the 2015

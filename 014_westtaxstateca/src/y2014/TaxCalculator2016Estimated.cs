@@ -9,7 +9,7 @@ namespace west.tax.state.ca.y2014 {
     /// Registers a 2016 estimated calculator built on the 2014 rules, with its figures drawn from
     /// TaxData2016e.
     /// </summary>
-    [TaxCalculator( Jurisdiction.California, 2016, Estimated = true, BaseYear = 2014 )]
+    [TaxCalculator( Jurisdiction.CA, 2016, Estimated = true, BaseYear = 2014 )]
     public class TaxCalculator2016Estimated : TaxCalculator<TaxData2016e> {
         /// <summary>
         /// Sets mData before the first instance is built, so initData reads the 2016 figures.

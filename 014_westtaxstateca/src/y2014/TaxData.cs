@@ -29,7 +29,7 @@ namespace west.tax.state.ca.y2014
         }
         
         /// <summary>
-        /// Keys are filing statuses. The constructor fills S, HOH, MJ, MS and QSS.
+        /// Keys are filing statuses. The constructor fills Single, MarriedFilingSeparate, MarriedFilingJoint, HeadOfHousehold and SurvivingSpouse.
         /// </summary>
         protected Dictionary<FilingStatus, FilingStatusData> mFilingStatusData = new Dictionary<FilingStatus, FilingStatusData>();
         public Dictionary<FilingStatus, FilingStatusData> FilingStatusData
@@ -243,22 +243,22 @@ new Bracket(40000.0M, 0.43M),
 new Bracket(70000.0M, 0.34M),
 new Bracket(100000.0M, 0.0M)});
 
-            // Both single-type categories (DS, DS1) share one pair of figures, and both married
-            // categories (M, M1) share another. The married amounts are about double the single
+            // Both single-type categories (Single, Married1) share one pair of figures, and both married
+            // categories (Married2, HeadOfHousehold) share another. The married amounts are about double the single
             // ones, for example 2166 against 1083. Other categories have no entry, so indexing
             // with them throws KeyNotFoundException.
-            WhStandardDeduction[WitholdingCategory.DS] = 326.0M;
-            LowIncExempt[WitholdingCategory.DS] = 1083.0M;
-            WhStandardDeduction[WitholdingCategory.DS1] = 326.0M;
-            LowIncExempt[WitholdingCategory.DS1] = 1083.0M;
-            WhStandardDeduction[WitholdingCategory.M] = 651.0M;
-            LowIncExempt[WitholdingCategory.M] = 2166.0M;
-            WhStandardDeduction[WitholdingCategory.M1] = 651.0M;
-            LowIncExempt[WitholdingCategory.M1] = 2166.0M;
+            WhStandardDeduction[WitholdingCategory.Single] = 326.0M;
+            LowIncExempt[WitholdingCategory.Single] = 1083.0M;
+            WhStandardDeduction[WitholdingCategory.Married1] = 326.0M;
+            LowIncExempt[WitholdingCategory.Married1] = 1083.0M;
+            WhStandardDeduction[WitholdingCategory.Married2] = 651.0M;
+            LowIncExempt[WitholdingCategory.Married2] = 2166.0M;
+            WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 651.0M;
+            LowIncExempt[WitholdingCategory.HeadOfHousehold] = 2166.0M;
             
-            // Withholding tables exist only for S, MS and MJ. A lookup with HOH or QSS throws
+            // Withholding tables exist only for Single, HeadOfHousehold and MarriedFilingJoint. A lookup with MarriedFilingSeparate or SurvivingSpouse throws
             // KeyNotFoundException.
-            WithholdingTables[FilingStatus.S] = new TaxRateSchedule(new Bracket[]{
+            WithholdingTables[FilingStatus.Single] = new TaxRateSchedule(new Bracket[]{
 new Bracket(0.0M, 0.011M),
 new Bracket(632.0M, 0.022M),
 new Bracket(1498.0M, 0.044M),
@@ -270,9 +270,9 @@ new Bracket(25426.0M, 0.1243M),
 new Bracket(42376.0M, 0.1353M),
 new Bracket(83334.0M, 0.1463M)});
 
-            // The top bracket starts at 83334 here as it does for S, not at a doubled amount. The
-            // lower bounds up to 5646 also differ from the MJ table.
-            WithholdingTables[FilingStatus.MS] = new TaxRateSchedule(new Bracket[]{
+            // The top bracket starts at 83334 here as it does for Single, not at a doubled amount. The
+            // lower bounds up to 5646 also differ from the MarriedFilingJoint table.
+            WithholdingTables[FilingStatus.HeadOfHousehold] = new TaxRateSchedule(new Bracket[]{
 new Bracket(0.0M, 0.011M),
 new Bracket(1264.0M, 0.022M),
 new Bracket(2996.0M, 0.044M),
@@ -286,7 +286,7 @@ new Bracket(83334.0M, 0.1463M)});
 
             // Each schedule takes the rate from the highest bound not above the income. For
             // example, income of 50000 here falls in the 42376 bracket, at 0.1133.
-            WithholdingTables[FilingStatus.MJ] = new TaxRateSchedule(new Bracket[]{
+            WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket[]{
 new Bracket(0.0M, 0.011M),
 new Bracket(1264.0M, 0.022M),
 new Bracket(2996.0M, 0.044M),
@@ -298,9 +298,9 @@ new Bracket(50852.0M, 0.1243M),
 new Bracket(83334.0M, 0.1353M),
 new Bracket(84750.0M, 0.1463M)});
 
-            // Each figure set is keyed by filing status. S and HOH use the same tax brackets but
+            // Each figure set is keyed by filing status. Single and MarriedFilingSeparate use the same tax brackets but
             // differ in the AMT exemption and its phase-out.
-            FilingStatusData[FilingStatus.S] = new FilingStatusData()
+            FilingStatusData[FilingStatus.Single] = new FilingStatusData()
             {
                 AmtExemptionPhaseout = 243288.0M,
                 AmtExemption = 64878.0M,
@@ -321,7 +321,7 @@ new Bracket(84750.0M, 0.1463M)});
                     new Bracket(311812.0M, 0.113M),
                     new Bracket(519687.0M, 0.123M)})
             };
-            FilingStatusData[FilingStatus.HOH] = new FilingStatusData()
+            FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData()
             {
                 AmtExemptionPhaseout = 162191.0M,
                 AmtExemption = 43250.0M,
@@ -342,9 +342,9 @@ new Bracket(84750.0M, 0.1463M)});
                     new Bracket(311812.0M, 0.113M),
                     new Bracket(519687.0M, 0.123M)})
             };
-            // Most MJ bounds are about twice the single ones, for example 15498 against 7749. The
+            // Most MarriedFilingJoint bounds are about twice the single ones, for example 15498 against 7749. The
             // lowest bound is exactly double, while 519688 is one more than twice 259844.
-            FilingStatusData[FilingStatus.MJ] = new FilingStatusData()
+            FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData()
             {
                 AmtExemptionPhaseout = 324384.0M,
                 AmtExemption = 86502.0M,
@@ -365,9 +365,9 @@ new Bracket(84750.0M, 0.1463M)});
                     new Bracket(623624.0M, 0.113M),
                     new Bracket(1039374.0M, 0.123M)})
             };
-            // Unlike the other statuses, MS brackets and phase-outs sit between the single and
-            // joint amounts. The MS PersonalExemption of 108 matches single, not joint.
-            FilingStatusData[FilingStatus.MS] = new FilingStatusData()
+            // Unlike the other statuses, HeadOfHousehold brackets and phase-outs sit between the single and
+            // joint amounts. The HeadOfHousehold PersonalExemption of 108 matches single, not joint.
+            FilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData()
             {
                 AmtExemptionPhaseout = 243288.0M,
                 AmtExemption = 64878.0M,
@@ -389,9 +389,9 @@ new Bracket(84750.0M, 0.1463M)});
                     new Bracket(706774.0M, 0.123M)})
             };
             // Qualifying surviving spouse shares the married-joint object by reference, not a
-            // copy. Any later change to the QSS entry's fields also changes the MJ figures, and
+            // copy. Any later change to the SurvivingSpouse entry's fields also changes the MarriedFilingJoint figures, and
             // the reverse.
-            FilingStatusData[FilingStatus.QSS] = FilingStatusData[FilingStatus.MJ];
+            FilingStatusData[FilingStatus.SurvivingSpouse] = FilingStatusData[FilingStatus.MarriedFilingJoint];
             
         }
 

@@ -20,8 +20,8 @@ namespace west.tax.state.ca.y2014
         }
 
         /// <summary>
-        /// Keys are set for SingleUnmarried, SeparateMarried, SpouseSame, HeadOfHousehold and
-        /// Widow.
+        /// Keys are set for Single, MarriedFilingSeparate, MarriedFilingJoint, HeadOfHousehold and
+        /// SurvivingSpouse.
         /// </summary>
         protected Dictionary<FilingStatus, FilingStatusData> mFilingStatusData = new Dictionary<FilingStatus, FilingStatusData>();
         public Dictionary<FilingStatus, FilingStatusData> FilingStatusData
@@ -60,7 +60,7 @@ namespace west.tax.state.ca.y2014
             set { mCasdiCap = value; }
         }
 
-        protected Jurisdiction mState = Jurisdiction.ca;
+        protected Jurisdiction mState = Jurisdiction.CA;
         public Jurisdiction State
         {
             get { return mState; }
@@ -133,7 +133,7 @@ namespace west.tax.state.ca.y2014
             mAmtRate = .07m;
 
             // fsd is reassigned for each filing status. Each dictionary entry keeps its own
-            // object, except the Widow entry.
+            // object, except the SurvivingSpouse entry.
             FilingStatusData fsd = null;
 
             // CdccWorksheet reuses the bracket type as an income-to-percentage table. Income from
@@ -148,24 +148,24 @@ namespace west.tax.state.ca.y2014
 
             // WhStandardDeduction and LowIncExempt are filled for the same four withholding
             // categories, so a category missing from one must be missing from the other too.
-            WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 3400.0m;
-            LowIncExempt[WitholdingCategory.HeadOfHousehold] = 11300.0m;
+            WhStandardDeduction[WitholdingCategory.Single] = 3400.0m;
+            LowIncExempt[WitholdingCategory.Single] = 11300.0m;
 
-            WhStandardDeduction[WitholdingCategory.MarriedSeparately] = 3400.0m;
-            LowIncExempt[WitholdingCategory.MarriedSeparately] = 11300.0m;
+            WhStandardDeduction[WitholdingCategory.Married1] = 3400.0m;
+            LowIncExempt[WitholdingCategory.Married1] = 11300.0m;
 
             // The married and single categories get twice the HeadOfHousehold amounts: 6800
             // against 3400, and 22600 against 11300.
-            WhStandardDeduction[WitholdingCategory.MarriedTowardSingleRate] = 6800.0m;
-            LowIncExempt[WitholdingCategory.MarriedTowardSingleRate] = 22600.0m;
+            WhStandardDeduction[WitholdingCategory.Married2] = 6800.0m;
+            LowIncExempt[WitholdingCategory.Married2] = 22600.0m;
 
 
-            WhStandardDeduction[WitholdingCategory.SingleOrOver65] = 6800.0m;
-            LowIncExempt[WitholdingCategory.SingleOrOver65] = 22600.0m;
+            WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 6800.0m;
+            LowIncExempt[WitholdingCategory.HeadOfHousehold] = 22600.0m;
 
             // Each Bracket pairs a lower income bound with the rate that applies from that bound
             // upward, so bounds must rise from zero, as every schedule here does.
-            WithholdingTables[FilingStatus.SingleUnmarried] = new TaxRateSchedule(
+            WithholdingTables[FilingStatus.Single] = new TaxRateSchedule(
                 new Bracket(0m, .011m),
                 new Bracket(6600m, .022m),
                 new Bracket(15640m, .044m),
@@ -177,8 +177,8 @@ namespace west.tax.state.ca.y2014
                 new Bracket(442610, .1353m),
                 new Bracket(851670, .1463m)
             );
-            // WithholdingTables has entries only for SingleUnmarried, HeadOfHousehold and
-            // SpouseSame, so looking up any other status throws KeyNotFoundException.
+            // WithholdingTables has entries only for Single, HeadOfHousehold and
+            // MarriedFilingJoint, so looking up any other status throws KeyNotFoundException.
             WithholdingTables[FilingStatus.HeadOfHousehold] = new TaxRateSchedule(
                 new Bracket(0m, .011m),
                 new Bracket(13200m, .022m),
@@ -191,9 +191,9 @@ namespace west.tax.state.ca.y2014
                 new Bracket(601940m, .1353m),
                 new Bracket(851670m, .1463m)
             );
-            // This table stops at nine brackets and tops out at .1353, while the SingleUnmarried
+            // This table stops at nine brackets and tops out at .1353, while the Single
             // and HeadOfHousehold tables go on to a tenth bracket at .1463.
-            WithholdingTables[FilingStatus.SpouseSame] = new TaxRateSchedule(
+            WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(
                 new Bracket(0m, .011m),
                 new Bracket(13200m, .022m),
                 new Bracket(31270m, .044m),
@@ -227,9 +227,9 @@ namespace west.tax.state.ca.y2014
                     new Bracket(538000.0m, .123m)
                 )
             };
-            FilingStatusData[FilingStatus.SingleUnmarried] = fsd;
+            FilingStatusData[FilingStatus.Single] = fsd;
 
-            // This is identical to SingleUnmarried except for the AMT figures: AmtExemption 44776
+            // This is identical to Single except for the AMT figures: AmtExemption 44776
             // and AmtExemptionPhaseout 167914.
             fsd = new FilingStatusData()
             {
@@ -253,7 +253,7 @@ namespace west.tax.state.ca.y2014
                     new Bracket(538000.0m, .123m)
                 )
             };
-            FilingStatusData[FilingStatus.SeparateMarried] = fsd;
+            FilingStatusData[FilingStatus.MarriedFilingSeparate] = fsd;
 
             // Most amounts here are twice the single figures: AmtExemption 89555 against 67167
             // rounded, StandardDeduction 8266 against 4133, and PersonalExemption 223 against 111.
@@ -279,7 +279,7 @@ namespace west.tax.state.ca.y2014
                     new Bracket(1076025.0m, .123m)
                 )
             };
-            FilingStatusData[FilingStatus.SpouseSame] = fsd;
+            FilingStatusData[FilingStatus.MarriedFilingJoint] = fsd;
 
             // HeadOfHousehold takes the single figures for the AMT exemption, its phase-out and
             // the personal exemption, and the joint figures for the standard deduction and the
@@ -308,9 +308,9 @@ namespace west.tax.state.ca.y2014
             };
             FilingStatusData[FilingStatus.HeadOfHousehold] = fsd;
 
-            // Widow shares the same FilingStatusData object as SpouseSame, not a copy, so changing
+            // SurvivingSpouse shares the same FilingStatusData object as MarriedFilingJoint, not a copy, so changing
             // a field on either entry changes both.
-            FilingStatusData[FilingStatus.Widow] = FilingStatusData[FilingStatus.SpouseSame];
+            FilingStatusData[FilingStatus.SurvivingSpouse] = FilingStatusData[FilingStatus.MarriedFilingJoint];
         }
 
         public static TaxData2016e GetInstance()

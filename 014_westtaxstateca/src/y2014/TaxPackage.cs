@@ -31,7 +31,7 @@ namespace west.tax.state.ca.y2014
         /// create the form when first requested.
         /// </summary>
         public TaxPackage(int year)
-            : base(Jurisdiction.California, year, 2014)
+            : base(Jurisdiction.CA, year, 2014)
         {
             mForms[Form540.FormName] = null;
             mForms[Form540ItemDeducWs.FormName] = null;

@@ -59,7 +59,7 @@ namespace west.tax.state.ca.y2014 {
 		/**
 		 * The State we're dealing with.
 		 */
-		protected Jurisdiction mState = Jurisdiction.California;
+		protected Jurisdiction mState = Jurisdiction.CA;
 		public Jurisdiction State {
 			get { return mState; }
 			set { mState = value; }
@@ -206,28 +206,28 @@ namespace west.tax.state.ca.y2014 {
 			///
 			/// BASIC WITHHOLDING DATA
 			///
-			WhStandardDeduction[WitholdingCategory.SingleDefault] = 333.0m;
+			WhStandardDeduction[WitholdingCategory.Single] = 333.0m;
 
 			// HOHDefault uses the same figure as SingleDefault, and MFSDefault the same as
 			// MFJDefault; these are separate keys, so changing one category does not change its
 			// partner.
-			WhStandardDeduction[WitholdingCategory.HOHDefault] = 333.0m;
+			WhStandardDeduction[WitholdingCategory.Married1] = 333.0m;
 
-			WhStandardDeduction[WitholdingCategory.MFJDefault] = 665.0m;
+			WhStandardDeduction[WitholdingCategory.Married2] = 665.0m;
 
-			WhStandardDeduction[WitholdingCategory.MFSDefault] = 665.0m;
+			WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 665.0m;
 
 			//
 			// low income exemption
 			//
 
-			LowIncExempt[WitholdingCategory.SingleDefault] = 1106.0m;
+			LowIncExempt[WitholdingCategory.Single] = 1106.0m;
 			// The same pairing holds here, with HOHDefault matching SingleDefault and MFSDefault
 			// matching MFJDefault, each set on its own.
-			LowIncExempt[WitholdingCategory.HOHDefault] = 1106.0m;
+			LowIncExempt[WitholdingCategory.Married1] = 1106.0m;
 
-			LowIncExempt[WitholdingCategory.MFJDefault] = 2211.0m;
-			LowIncExempt[WitholdingCategory.MFSDefault] = 2211.0m;
+			LowIncExempt[WitholdingCategory.Married2] = 2211.0m;
+			LowIncExempt[WitholdingCategory.HeadOfHousehold] = 2211.0m;
 
 			///
 			/// END BASIC WITHHOLDING DATA
@@ -247,7 +247,7 @@ namespace west.tax.state.ca.y2014 {
 
 			// This table's break points are not simply double the Single table's, so it cannot be
 			// derived from Single by scaling and has to be kept as its own list.
-			WithholdingTables[west.tax.us.FilingStatus.HeadOfHouseHold] = new TaxRateSchedule(
+			WithholdingTables[west.tax.us.FilingStatus.HeadOfHousehold] = new TaxRateSchedule(
 				new west.tax.Bracket(0.0m, 0.011m),
 				new west.tax.Bracket(1292.0m, 0.022m),
 				new west.tax.Bracket(3062.0m, 0.044m),
@@ -262,7 +262,7 @@ namespace west.tax.state.ca.y2014 {
 
 			// This table has nine brackets with a top rate of 0.1353, while Single and
 			// HeadOfHouseHold have ten reaching 0.1463.
-			WithholdingTables[west.tax.us.FilingStatus.MarriedFilingJointly] = new TaxRateSchedule(
+			WithholdingTables[west.tax.us.FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(
 				new west.tax.Bracket(0.0m, 0.011m),
 				new west.tax.Bracket(1292.0m, 0.022m),
 				new west.tax.Bracket(3060.0m, 0.044m),
@@ -301,7 +301,7 @@ namespace west.tax.state.ca.y2014 {
 			};
 
 			// These figures match Single except for the two AMT values, which are lower here.
-			FilingStatusData[FilingStatus.MarriedFilingSeparately] = new FilingStatusData() {
+			FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData() {
 
 				AmtExemptionPhaseout = 164299.0m,
 				AmtExemption = 43812.0m,
@@ -326,7 +326,7 @@ namespace west.tax.state.ca.y2014 {
 				)
 			};
 
-			FilingStatusData[FilingStatus.MarriedFilingJointly] = new FilingStatusData() {
+			FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData() {
 
 				AmtExemptionPhaseout = 328601.0m,
 				AmtExemption = 87627.0m,
@@ -352,7 +352,7 @@ namespace west.tax.state.ca.y2014 {
 
 			// HeadOfHouseHold uses its own break points and phaseouts, but takes Single's
 			// PersonalExemption and AMT figures.
-			FilingStatusData[FilingStatus.HeadOfHouseHold] = new FilingStatusData() {
+			FilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData() {
 
 				AmtExemptionPhaseout = 246451.0m,
 				AmtExemption = 65721.0m,
@@ -379,7 +379,7 @@ namespace west.tax.state.ca.y2014 {
 			// QualifyingWidow shares the same FilingStatusData object as MarriedFilingJointly
 			// rather than a copy, so any later change to either entry's fields shows up under both
 			// statuses.
-			FilingStatusData[FilingStatus.QualifyingWidow] = FilingStatusData[FilingStatus.MarriedFilingJointly];
+			FilingStatusData[FilingStatus.SurvivingSpouse] = FilingStatusData[FilingStatus.MarriedFilingJoint];
 		}
 
 		/**

@@ -404,7 +404,7 @@ namespace west.tax.state.ca.y2015 {
 		/// <summary>
 		/// The fixed 2015 argument is this package's form year, while year comes from the caller.
 		/// </summary>
-		public TaxPackage(int year) : base(Jurisdiction.CALIFORNIA, year, 2015) {
+		public TaxPackage(int year) : base(Jurisdiction.CA, year, 2015) {
 		// Every form name is seeded with null so getForm can create forms lazily; keep this list
 		// in step with FormNames and the cached properties below, or a form will be missing from
 		// one of them.

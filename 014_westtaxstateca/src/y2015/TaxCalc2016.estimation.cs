@@ -9,7 +9,7 @@ namespace west.tax.state.ca.y2015
     /// This calculator runs the 2015 rules with TaxData2016e. The first constructor fixes the year
     /// at 2016, and the second passes any year through to the base class.
     /// </summary>
-    [TaxCalculator(Jurisdiction.ca, 2016, BaseYear = 2015, Estimated = true)]
+    [TaxCalculator(Jurisdiction.CA, 2016, BaseYear = 2015, Estimated = true)]
     public class TaxCalculator2016Estimated : TaxCalculator2015
     {
         public TaxCalculator2016Estimated(MasterTaxPackage tp, ITaxPayer payer, ITaxSettings settings, Dictionary<west.Child, west.support.IChildSettings> childSettings)
@@ -44,7 +44,7 @@ namespace west.tax.state.ca.y2015
     /// This calculator also reuses the 2015 rules, but reads TaxData2017e and fixes the year at
     /// 2017.
     /// </summary>
-    [TaxCalculator(Jurisdiction.ca, 2017, BaseYear = 2015, Estimated = true)]
+    [TaxCalculator(Jurisdiction.CA, 2017, BaseYear = 2015, Estimated = true)]
     public class TaxCalculator2017Estimated : TaxCalculator2015
     {
         public TaxCalculator2017Estimated(MasterTaxPackage tp, ITaxPayer payer, ITaxSettings settings, Dictionary<west.Child, west.support.IChildSettings> childSettings)

@@ -9,7 +9,7 @@ using west.tax.us.y2015;
 
 namespace west.tax.state.ca.y2015
 {
-    [TaxCalculatorAttribute(Jurisdiction.California, 2015)]
+    [TaxCalculatorAttribute(Jurisdiction.CA, 2015)]
     public class TaxCalculator2015 : StateTaxCalculator
     {
         #region instance members
@@ -112,7 +112,7 @@ namespace west.tax.state.ca.y2015
                             ITaxPayer payer,
                             ITaxSettings settings,
                             Dictionary<Child, IChildSettings> childSettings)
-            : base(Jurisdiction.California, tp, payer, settings, childSettings, 2015)
+            : base(Jurisdiction.CA, tp, payer, settings, childSettings, 2015)
         { }
 
         public TaxCalculator2015(MasterTaxPackage tp,
@@ -120,7 +120,7 @@ namespace west.tax.state.ca.y2015
                             ITaxSettings settings,
                             Dictionary<Child, IChildSettings> childSettings,
                             int year)
-            : base(Jurisdiction.California, tp, payer, settings, childSettings, year)
+            : base(Jurisdiction.CA, tp, payer, settings, childSettings, year)
         { }
         #endregion
 
@@ -175,11 +175,11 @@ namespace west.tax.state.ca.y2015
             f540.Used = true;
 
             SetFilingStatus(f540);
-            var MFJ = caSettings.EffectiveStateFilingStatus == FilingStatus.MFJ;
+            var MFJ = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint;
             catp.PersonalExemptions = 1;
             // The second personal exemption is given only on an MFJ state return, and only when
-            // the federal exemption method is not None.
-            if (fedSettings.ExemptionCountMethod != PersonalExemptionType.None && MFJ)
+            // the federal exemption method is not AutomaticForDependents.
+            if (fedSettings.ExemptionCountMethod != ExemptionCountMethod.AutomaticForDependents && MFJ)
             {
                 catp.PersonalExemptions = 2;
             }
@@ -235,9 +235,9 @@ namespace west.tax.state.ca.y2015
             catp.StandardDeduction = fs.StandardDeduction;
             catp.ItemizedDeduction = catp.SchedCa540.line44;
 
-            // Itemized is used when it is forced, or under Optimized only when it is strictly
-            // larger than standard. A tie therefore picks the standard deduction.
-            if ((fedSettings.EffectiveDeductionMethod == DeductionMethod.Optimized && catp.ItemizedDeduction > catp.StandardDeduction)
+            // Automatic itemizes only when itemized strictly exceeds standard, so a tie takes the
+            // standard deduction; Itemized always takes the itemized figure.
+            if ((fedSettings.EffectiveDeductionMethod == DeductionMethod.Automatic && catp.ItemizedDeduction > catp.StandardDeduction)
                 || fedSettings.EffectiveDeductionMethod == DeductionMethod.Itemized)
             {
                 f540.line18 = catp.ItemizedDeduction;
@@ -263,7 +263,7 @@ namespace west.tax.state.ca.y2015
             f540.line34 = 0;
             f540.line35 = f540.line33 + f540.line34;
 
-            if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != FilingStatus.MFJ)
+            if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint)
             {
                 // The child care credit is federal Form 2441 line 9, floored at zero, times a rate
                 // looked up from state line 17. MFJ filers always get zero here.
@@ -277,8 +277,8 @@ namespace west.tax.state.ca.y2015
 
             // HH and QSS are excluded here, and testIfQualifiesForJchhCredit also excludes HH and
             // MFJ, so only Single and MFS can qualify.
-            if (caSettings.EffectiveStateFilingStatus != FilingStatus.QSS
-                && caSettings.EffectiveStateFilingStatus != FilingStatus.HH
+            if (caSettings.EffectiveStateFilingStatus != FilingStatus.SurvivingSpouse
+                && caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold
                 && testIfQualifiesForJchhCredit()
                 && caSettings.IncludeJchhCredit)
             {
@@ -359,16 +359,16 @@ namespace west.tax.state.ca.y2015
                 case FilingStatus.Single:
                     f540.line1 = true;
                     break;
-                case FilingStatus.MFJ:
+                case FilingStatus.MarriedFilingJoint:
                     f540.line2 = true;
                     break;
-                case FilingStatus.MFS:
+                case FilingStatus.MarriedFilingSeparate:
                     f540.line3 = true;
                     break;
-                case FilingStatus.HH:
+                case FilingStatus.HeadOfHousehold:
                     f540.line4 = true;
                     break;
-                case FilingStatus.QSS:
+                case FilingStatus.SurvivingSpouse:
                     f540.line5 = true;
                     break;
             }
@@ -420,7 +420,7 @@ namespace west.tax.state.ca.y2015
                 return false;
             }
 
-            if (caSettings.EffectiveStateFilingStatus == FilingStatus.MFS)
+            if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparate)
                 return false;
 
             return true;
@@ -534,8 +534,8 @@ namespace west.tax.state.ca.y2015
         protected bool testIfQualifiesForJchhCredit()
         {
             bool result = false;//jchh
-            if (caSettings.EffectiveStateFilingStatus != FilingStatus.HH
-                && caSettings.EffectiveStateFilingStatus != FilingStatus.MFJ)
+            if (caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold
+                && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint)
             {
                 foreach (ITaxDependent d in payer.Dependents.Values)
                 {
@@ -642,7 +642,7 @@ namespace west.tax.state.ca.y2015
                 ca540.line29A + ca540.line30A + ca540.line31aA + ca540.line32A + ca540.line33A + ca540.line34A + ca540.line35A;
 
             ca540.line36B = ca540.line23B + ca540.line24B + ca540.line25B + ca540.line27B + ca540.line34B + ca540.line35B;
-            if (caSettings.EffectiveStateFilingStatus != FilingStatus.MFJ
+            if (caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint
                 && Settings.UseDomesticPartnerRules)
             {
                 // The state support figure replaces the federal one, so only the difference goes
@@ -716,12 +716,12 @@ namespace west.tax.state.ca.y2015
             ws.line3 = ustp.F1040.line33 + ustp.Agi;
             ws.line4 = 0;
             ws.line5 = ws.line3 - ws.line4;
-            ws.line6 = (caSettings.EffectiveStateFilingStatus == FilingStatus.MFJ) ? 120000 : 60000;
+            ws.line6 = (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint) ? 120000 : 60000;
 
             if (ws.line5 > ws.line6)
             {
                 ws.line7 = ws.line5 - ws.line6;
-                decimal PhaseOutRange = (caSettings.EffectiveStateFilingStatus == FilingStatus.MFJ) ? 30000 : 15000;
+                decimal PhaseOutRange = (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint) ? 30000 : 15000;
                 // The phaseout fraction is rounded to three places and capped at 1. For example,
                 // Single with line 5 at 67,500 gives 7,500/15,000 = 0.500, so half of line 2 is
                 // removed.
@@ -751,7 +751,7 @@ namespace west.tax.state.ca.y2015
             // removes 6 from every exemption. For example, 3,000 over gives 2 steps, so 12 per
             // exemption. The MFS test uses the federal status, not the state one.
             var div = west.util.Math.RoundUp((f540.line13 - itemized) /
-                (caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MFS ? 1250M : 2500M), 1M);
+                (caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MarriedFilingSeparate ? 1250M : 2500M), 1M);
             var rate = div * 6M;
             var peExemption = catp.PersonalExemptions * rate;
 
@@ -847,7 +847,7 @@ namespace west.tax.state.ca.y2015
 
             // For MFS returns past the full phaseout, AMTI is raised before the exemption is
             // figured.
-            if (caSettings.EffectiveStateFilingStatus == FilingStatus.MFS
+            if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparate
                 && P540.line21 > MaxAmtExemptionPhaseout)
             {
                 P540.line21 = calcForm540AmtiWs();
@@ -972,15 +972,15 @@ namespace west.tax.state.ca.y2015
             {
                 case FilingStatus.Single:
                     return WitholdingCategory.Single;
-                case FilingStatus.MFS:
+                case FilingStatus.MarriedFilingSeparate:
                     return WitholdingCategory.Single;
-                case FilingStatus.HH:
-                    return WitholdingCategory.Head;
-                case FilingStatus.MFJ:
+                case FilingStatus.HeadOfHousehold:
+                    return WitholdingCategory.HeadOfHousehold;
+                case FilingStatus.MarriedFilingJoint:
                     // The allowance count decides the MFJ withholding category, so a change in
                     // allowances can move the low-income threshold and the standard deduction
                     // used.
-                    return (allowances < 2) ? WitholdingCategory.DoubleIncome : WitholdingCategory.DoubleDoubleIncome;
+                    return (allowances < 2) ? WitholdingCategory.Married1 : WitholdingCategory.Married2;
                 default:
                     return WitholdingCategory.Single;
             }
@@ -1008,7 +1008,7 @@ namespace west.tax.state.ca.y2015
                 FilingStatus tableStatus = fs;
                 // MFS and QSS use the Single withholding table, while QSS falls to the Single
                 // category above.
-                if (tableStatus == FilingStatus.MFS || tableStatus == FilingStatus.QSS)
+                if (tableStatus == FilingStatus.MarriedFilingSeparate || tableStatus == FilingStatus.SurvivingSpouse)
                     tableStatus = FilingStatus.Single;
                 var tax = Data.WithholdingTables[tableStatus].getTax(income, out wh);
 

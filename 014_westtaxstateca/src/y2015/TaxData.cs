@@ -264,17 +264,17 @@ namespace west.tax.state.ca.y2015
 	} };
 			// Each withholding category gets a standard deduction and a low-income exemption set
 			// as a pair; the two lower categories and the two higher ones carry identical values.
-			this.WhStandardDeduction[WitholdingCategory.MARRIED_BOTH_EMPLOYED_ONE_LOW_INCOME] = 333.0M;
-			this.LowIncExempt[WitholdingCategory.MARRIED_BOTH_EMPLOYED_ONE_LOW_INCOME] = 1106.0M;
-			this.WhStandardDeduction[WitholdingCategory.MARRIED_NEITHER_WORKING_EXCEPT_FULL_TIME_STUDENT] = 333.0M;
-			this.LowIncExempt[WitholdingCategory.MARRIED_NEITHER_WORKING_EXCEPT_FULL_TIME_STUDENT] = 1106.0M;
-			this.WhStandardDeduction[WitholdingCategory.MARRIED_BOTH_EMPLOYED_BOTH_ABOVE_LOW_INCOME] = 665.0M;
-			this.LowIncExempt[WitholdingCategory.MARRIED_BOTH_EMPLOYED_BOTH_ABOVE_LOW_INCOME] = 2211.0M;
-			this.WhStandardDeduction[WitholdingCategory.MARRIED_BOTH_EMPLOYED_HIGH_EARNER_PLUS_MORE_THAN_1_JOB] = 665.0M;
-			this.LowIncExempt[WitholdingCategory.MARRIED_BOTH_EMPLOYED_HIGH_EARNER_PLUS_MORE_THAN_1_JOB] = 2211.0M;
+			this.WhStandardDeduction[WitholdingCategory.Single] = 333.0M;
+			this.LowIncExempt[WitholdingCategory.Single] = 1106.0M;
+			this.WhStandardDeduction[WitholdingCategory.Married1] = 333.0M;
+			this.LowIncExempt[WitholdingCategory.Married1] = 1106.0M;
+			this.WhStandardDeduction[WitholdingCategory.Married2] = 665.0M;
+			this.LowIncExempt[WitholdingCategory.Married2] = 2211.0M;
+			this.WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 665.0M;
+			this.LowIncExempt[WitholdingCategory.HeadOfHousehold] = 2211.0M;
 			// Lower bounds are ascending and the first bracket starts at zero, so every
 			// non-negative amount falls into some bracket.
-			this.WithholdingTables[FilingStatus.SINGLE] = new TaxRateSchedule(new Bracket[] {
+			this.WithholdingTables[FilingStatus.Single] = new TaxRateSchedule(new Bracket[] {
 					new Bracket(0.0M, 0.011M),
 					new Bracket(646.0M, 0.022M),
 					new Bracket(1530.0M, 0.044M),
@@ -286,7 +286,7 @@ namespace west.tax.state.ca.y2015
 					new Bracket(43308.0M, 0.1353M),
 					new Bracket(83334.0M, 0.1463M)
 				});
-			this.WithholdingTables[FilingStatus.HEAD_OF_HOUSEHOLD] = new TaxRateSchedule(new Bracket[] {
+			this.WithholdingTables[FilingStatus.HeadOfHousehold] = new TaxRateSchedule(new Bracket[] {
 					new Bracket(0.0M, 0.011M),
 					new Bracket(1292.0M, 0.022M),
 					new Bracket(3062.0M, 0.044M),
@@ -300,7 +300,7 @@ namespace west.tax.state.ca.y2015
 				});
 			// This table has nine brackets and tops out at 0.1353, while the single and
 			// head-of-household tables have ten and reach 0.1463.
-			this.WithholdingTables[FilingStatus.MARRIED_FILING_JOINTLY] = new TaxRateSchedule(new Bracket[] {
+			this.WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket[] {
 					new Bracket(0.0M, 0.011M),
 					new Bracket(1292.0M, 0.022M),
 					new Bracket(3060.0M, 0.044M),
@@ -313,7 +313,7 @@ namespace west.tax.state.ca.y2015
 				});
 			// The single and separate entries hold equal values except for the two AMT figures,
 			// yet each builds its own schedule object.
-			this.FilingStatusData[FilingStatus.SINGLE] = new FilingStatusData()
+			this.FilingStatusData[FilingStatus.Single] = new FilingStatusData()
 			{
 				AmtExemptionPhaseout = 246451.0M,
 				AmtExemption = 65721.0M,
@@ -335,7 +335,7 @@ namespace west.tax.state.ca.y2015
 					new Bracket(526443.0M, 0.123M)
 				})
 			};
-			this.FilingStatusData[FilingStatus.MARRIED_FILING_SEPARATELY] = new FilingStatusData()
+			this.FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData()
 			{
 				AmtExemptionPhaseout = 164299.0M,
 				AmtExemption = 43812.0M,
@@ -359,7 +359,7 @@ namespace west.tax.state.ca.y2015
 			};
 			// Joint figures are about twice the single ones, e.g. standard deduction 8088 = 2 ×
 			// 4044, and personal exemption 218 = 2 × 109.
-			this.FilingStatusData[FilingStatus.MARRIED_FILING_JOINTLY] = new FilingStatusData()
+			this.FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData()
 			{
 				AmtExemptionPhaseout = 328601.0M,
 				AmtExemption = 87627.0M,
@@ -383,7 +383,7 @@ namespace west.tax.state.ca.y2015
 			};
 			// Head of household shares the joint standard deduction and renters figures, but keeps
 			// the single personal exemption and the single AMT figures.
-			this.FilingStatusData[FilingStatus.HEAD_OF_HOUSEHOLD] = new FilingStatusData()
+			this.FilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData()
 			{
 				AmtExemptionPhaseout = 246451.0M,
 				AmtExemption = 65721.0M,
@@ -407,7 +407,7 @@ namespace west.tax.state.ca.y2015
 			};
 			// Same object as the joint entry, so changing a property through either status changes
 			// it for both.
-			this.FilingStatusData[FilingStatus.QUALIFYING_WIDOW_WIDOWER] = this.FilingStatusData[FilingStatus.MARRIED_FILING_JOINTLY];
+			this.FilingStatusData[FilingStatus.SurvivingSpouse] = this.FilingStatusData[FilingStatus.MarriedFilingJoint];
 		}
 		/// <summary>
 		/// The null check is unguarded, so two threads calling at the same moment may each build an

@@ -184,16 +184,16 @@ namespace west.tax.state.ca.y2015
 
             // Only the four Standard categories are filled here. Any other WitholdingCategory is
             // missing from both dictionaries.
-            WhStandardDeduction[WitholdingCategory.StandardMarried] = 337.0M;
-            LowIncExempt[WitholdingCategory.StandardMarried] = 1118.0M;
-            WhStandardDeduction[WitholdingCategory.StandardSingle] = 337.0M;
-            LowIncExempt[WitholdingCategory.StandardSingle] = 1118.0M;
-            // HoH and QW use exactly twice the Single and Married figures: 674 = 2 * 337, and 2237
+            WhStandardDeduction[WitholdingCategory.Married1] = 337.0M;
+            LowIncExempt[WitholdingCategory.Married1] = 1118.0M;
+            WhStandardDeduction[WitholdingCategory.Single] = 337.0M;
+            LowIncExempt[WitholdingCategory.Single] = 1118.0M;
+            // HeadOfHousehold and Married2 use exactly twice the Single and Married1 figures: 674 = 2 * 337, and 2237
             // is about 2 * 1118.
-            WhStandardDeduction[WitholdingCategory.StandardHoH] = 674.0M;
-            LowIncExempt[WitholdingCategory.StandardHoH] = 2237.0M;
-            WhStandardDeduction[WitholdingCategory.StandardQW] = 674.0M;
-            LowIncExempt[WitholdingCategory.StandardQW] = 2237.0M;
+            WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 674.0M;
+            LowIncExempt[WitholdingCategory.HeadOfHousehold] = 2237.0M;
+            WhStandardDeduction[WitholdingCategory.Married2] = 674.0M;
+            LowIncExempt[WitholdingCategory.Married2] = 2237.0M;
 
             // Each Bracket gives a lower bound and the rate that applies from it. Bounds rise in
             // order, and the last bracket has no upper limit.
@@ -211,7 +211,7 @@ namespace west.tax.state.ca.y2015
 
             // This table has nine brackets and ends at 13.53%, with no 14.63% step like Single and
             // HeadOfHousehold.
-            WithholdingTables[FilingStatus.Married] = new TaxRateSchedule(
+            WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(
                 new Bracket(  0.0M, 0.011M),
                 new Bracket(1308.0M, 0.022M),
                 new Bracket(3100.0M, 0.044M),
@@ -222,7 +222,7 @@ namespace west.tax.state.ca.y2015
                 new Bracket(52644.0M, 0.1243M),
                 new Bracket(83334.0M, 0.1353M));
 
-            // No table is set for Widowed or QualifyingWidow, so looking up those statuses in
+            // No table is set for MarriedFilingSeparate or SurvivingSpouse, so looking up those statuses in
             // WithholdingTables throws.
             WithholdingTables[FilingStatus.HeadOfHousehold] = new TaxRateSchedule(
                 new Bracket(0.0M,      0.011M),
@@ -260,9 +260,9 @@ namespace west.tax.state.ca.y2015
                 ExemptionPhaseout   = 182459.0M
             };
 
-            // Widowed differs from Single only in the AMT exemption and its phase-out; every
+            // MarriedFilingSeparate differs from Single only in the AMT exemption and its phase-out; every
             // bracket, credit and deduction value matches Single.
-            FilingStatusData[FilingStatus.Widowed] = new FilingStatusData
+            FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData
             {
                 AmtExemptionPhaseout = 167749.0M,
                 AmtExemption         = 44732.0M,
@@ -285,9 +285,9 @@ namespace west.tax.state.ca.y2015
                 ExemptionPhaseout   = 182459.0M
             };
 
-            // Married bracket bounds are about twice the Single ones, for example 8015 * 2 =
+            // MarriedFilingJoint bracket bounds are about twice the Single ones, for example 8015 * 2 =
             // 16030, but the top bound 1074996 is 537498 * 2.
-            FilingStatusData[FilingStatus.Married] = new FilingStatusData
+            FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData
             {
                 AmtExemptionPhaseout = 335502.0M,
                 AmtExemption         = 89467.0M,
@@ -311,7 +311,7 @@ namespace west.tax.state.ca.y2015
             };
 
             // HeadOfHousehold takes the AMT figures and PersonalExemption of Single, and the
-            // renter's credit and StandardDeduction of Married.
+            // renter's credit and StandardDeduction of MarriedFilingJoint.
             FilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData
             {
                 AmtExemptionPhaseout = 251626.0M,
@@ -335,9 +335,9 @@ namespace west.tax.state.ca.y2015
                 ExemptionPhaseout   = 273692.0M
             };
 
-            // QualifyingWidow gets the Married entry itself, not a copy, so a change made through
+            // SurvivingSpouse gets the MarriedFilingJoint entry itself, not a copy, so a change made through
             // either key shows under both.
-            FilingStatusData[FilingStatus.QualifyingWidow] = FilingStatusData[FilingStatus.Married];
+            FilingStatusData[FilingStatus.SurvivingSpouse] = FilingStatusData[FilingStatus.MarriedFilingJoint];
         }
 
         /// <summary>

@@ -79,7 +79,7 @@ namespace west.tax.state.ca.y2015
             set { mCasdiCap = value; }
         }
 
-        protected Jurisdiction mState = Jurisdiction.California;
+        protected Jurisdiction mState = Jurisdiction.CA;
         public Jurisdiction State {
             get { return mState; }
             set { mState = value; }
@@ -174,27 +174,27 @@ namespace west.tax.state.ca.y2015
             };
 
             //2015 form 592/MTWHTS
-            WhStandardDeduction[WitholdingCategory.One] = 345.0M;
+            WhStandardDeduction[WitholdingCategory.Single] = 345.0M;
             // Categories One and Two share the same figures and Three and Four share double those
             // figures, so keep each pair in step when editing.
-            LowIncExempt[WitholdingCategory.One] = 1146.0M;
+            LowIncExempt[WitholdingCategory.Single] = 1146.0M;
 
-            WhStandardDeduction[WitholdingCategory.Two] = 345.0M;
-            LowIncExempt[WitholdingCategory.Two] = 1146.0M;
+            WhStandardDeduction[WitholdingCategory.Married1] = 345.0M;
+            LowIncExempt[WitholdingCategory.Married1] = 1146.0M;
 
-            WhStandardDeduction[WitholdingCategory.Three] = 691.0M;
-            LowIncExempt[WitholdingCategory.Three] = 2293.0M;
+            WhStandardDeduction[WitholdingCategory.Married2] = 691.0M;
+            LowIncExempt[WitholdingCategory.Married2] = 2293.0M;
 
-            WhStandardDeduction[WitholdingCategory.Four] = 691.0M;
-            LowIncExempt[WitholdingCategory.Four] = 2293.0M;
+            WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 691.0M;
+            LowIncExempt[WitholdingCategory.HeadOfHousehold] = 2293.0M;
 
             // Brackets are lower bounds in ascending order with the rate that applies above each
             // one; the Single and Head tables start their top rate at 854260.
             WithholdingTables[us.FilingStatus.Single] = new TaxRateSchedule(new Bracket[] { new Bracket(0.0M, 0.011M), new Bracket(6700.0M, 0.022M), new Bracket(15890.0M, 0.044M), new Bracket(25090.0M, 0.066M), new Bracket(34830.0M, 0.088M), new Bracket(44020.0M, 0.1023M), new Bracket(224870.0M, 0.1133M), new Bracket(269830.0M, 0.1243M), new Bracket(449710.0M, 0.1353M), new Bracket(854260.0M, 0.1463M) });
-            WithholdingTables[us.FilingStatus.Head] = new TaxRateSchedule(new Bracket[] { new Bracket(0.0M, 0.011M), new Bracket(13430.0M, 0.022M), new Bracket(31800.0M, 0.044M), new Bracket(40980.0M, 0.066M), new Bracket(50720.0M, 0.088M), new Bracket(59930.0M, 0.1023M), new Bracket(305810.0M, 0.1133M), new Bracket(366970.0M, 0.1243M), new Bracket(611620.0M, 0.1353M), new Bracket(854260.0M, 0.1463M) });
+            WithholdingTables[us.FilingStatus.HeadOfHousehold] = new TaxRateSchedule(new Bracket[] { new Bracket(0.0M, 0.011M), new Bracket(13430.0M, 0.022M), new Bracket(31800.0M, 0.044M), new Bracket(40980.0M, 0.066M), new Bracket(50720.0M, 0.088M), new Bracket(59930.0M, 0.1023M), new Bracket(305810.0M, 0.1133M), new Bracket(366970.0M, 0.1243M), new Bracket(611620.0M, 0.1353M), new Bracket(854260.0M, 0.1463M) });
             // This table has nine brackets, one fewer than Single and Head, and its top rate of
             // 0.1353 starts at 854260.
-            WithholdingTables[us.FilingStatus.MarriedJointly] = new TaxRateSchedule(new Bracket[] { new Bracket(0.0M, 0.011M), new Bracket(13410.0M, 0.022M), new Bracket(31780.0M, 0.044M), new Bracket(50190.0M, 0.066M), new Bracket(69670.0M, 0.088M), new Bracket(88040.0M, 0.1023M), new Bracket(449730.0M, 0.1133M), new Bracket(539650.0M, 0.1243M), new Bracket(854260.0M, 0.1353M) });
+            WithholdingTables[us.FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket[] { new Bracket(0.0M, 0.011M), new Bracket(13410.0M, 0.022M), new Bracket(31780.0M, 0.044M), new Bracket(50190.0M, 0.066M), new Bracket(69670.0M, 0.088M), new Bracket(88040.0M, 0.1023M), new Bracket(449730.0M, 0.1133M), new Bracket(539650.0M, 0.1243M), new Bracket(854260.0M, 0.1353M) });
 
             //Instructions – California Resident Income Tax Returns & 540 Booklet
             FilingStatusData[us.FilingStatus.Single] = new FilingStatusData {
@@ -210,7 +210,7 @@ namespace west.tax.state.ca.y2015
             };
             // Brackets, deduction, exemption and credit figures match Single, but the AMT
             // exemption and its phaseout are lower.
-            FilingStatusData[us.FilingStatus.MarriedSeperate] = new FilingStatusData
+            FilingStatusData[us.FilingStatus.MarriedFilingSeparate] = new FilingStatusData
             {
                 AmtExemptionPhaseout = 171959.0M,
                 AmtExemption = 45855.0M,
@@ -224,7 +224,7 @@ namespace west.tax.state.ca.y2015
             };
             // Joint figures are about double the single ones, for example a standard deduction of
             // 8465 against 4233 and a personal exemption of 228 against 114.
-            FilingStatusData[us.FilingStatus.MarriedJointly] = new FilingStatusData
+            FilingStatusData[us.FilingStatus.MarriedFilingJoint] = new FilingStatusData
             {
                 AmtExemptionPhaseout = 343923.0M,
                 AmtExemption = 91713.0M,
@@ -239,7 +239,7 @@ namespace west.tax.state.ca.y2015
             // Head of household shares the joint standard deduction, renters credit and low
             // brackets, but uses the single personal exemption and AMT figures and its own upper
             // brackets.
-            FilingStatusData[us.FilingStatus.Head] = new FilingStatusData
+            FilingStatusData[us.FilingStatus.HeadOfHousehold] = new FilingStatusData
             {
                 AmtExemptionPhaseout = 257942.0M,
                 AmtExemption = 68785.0M,
@@ -254,7 +254,7 @@ namespace west.tax.state.ca.y2015
 
             // Assigns the same object, not a copy, so a change made through either filing status
             // is seen under both.
-            FilingStatusData[us.FilingStatus.QualifyingWidow] = FilingStatusData[us.FilingStatus.MarriedJointly];
+            FilingStatusData[us.FilingStatus.SurvivingSpouse] = FilingStatusData[us.FilingStatus.MarriedFilingJoint];
         }
 
         /// <summary>

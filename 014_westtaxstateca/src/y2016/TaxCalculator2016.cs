@@ -6,7 +6,7 @@ using west.support;
 namespace west.tax.state.ca.y2016
 {
 	/// <summary>Base class for California Tax Calculations</summary>
-	[TaxCalculatorAttribute(Jurisdiction.CaliforniaState, 2016)]
+	[TaxCalculatorAttribute(Jurisdiction.CA, 2016)]
 	public class TaxCalculator2016 : StateTaxCalculator
 	{
 		#region Constructors
@@ -14,7 +14,7 @@ namespace west.tax.state.ca.y2016
 			ITaxPayer payer,
 			ITaxSettings settings,
 			Dictionary<Child, IChildSettings> childSettings)
-			: base(Jurisdiction.CaliforniaState, tp, payer, settings, childSettings, 2016)
+			: base(Jurisdiction.CA, tp, payer, settings, childSettings, 2016)
 		{
 		}
 
@@ -23,7 +23,7 @@ namespace west.tax.state.ca.y2016
 			ITaxSettings settings,
 			Dictionary<Child, IChildSettings> childSettings,
 			int year)
-			: base(Jurisdiction.CaliforniaState, tp, payer, settings, childSettings, year)
+			: base(Jurisdiction.CA, tp, payer, settings, childSettings, year)
 		{
 		}
 		#endregion Constructors: year
@@ -127,10 +127,10 @@ namespace west.tax.state.ca.y2016
 
 			SetFilingStatus(h);
 
-			bool isMfj = (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJointly);
+			bool isMfj = (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint);
 
 			catp.PersonalExemptions = 1;
-			if (fedSettings.ExemptionCountMethod != ExemptionMethod.SingleExemption && isMfj)
+			if (fedSettings.ExemptionCountMethod != ExemptionCountMethod.AutomaticForDependents && isMfj)
 				catp.PersonalExemptions = 2;
 
 			// Every status uses the Single per-exemption amount. Joint filers get twice as much
@@ -183,10 +183,10 @@ namespace west.tax.state.ca.y2016
 
 			catp.ItemizedDeduction = catp.SchedCa540.line44;
 
-			// Unknown always itemizes. ItemizedDeduction is already at least the standard
-			// deduction (see Schedule CA line44), so choosing it never lowers the deduction.
-			if ((fedSettings.EffectiveDeductionMethod == DeductionMethod.Itemized && catp.ItemizedDeduction > catp.StandardDeduction)
-			 || fedSettings.EffectiveDeductionMethod == DeductionMethod.Unknown)
+			// Automatic itemizes only when itemized strictly exceeds standard, so a tie takes the
+			// standard deduction; Itemized always takes the itemized figure.
+			if ((fedSettings.EffectiveDeductionMethod == DeductionMethod.Automatic && catp.ItemizedDeduction > catp.StandardDeduction)
+			 || fedSettings.EffectiveDeductionMethod == DeductionMethod.Itemized)
 			{
 				h.line18 = catp.ItemizedDeduction;
 				catp.Itemized = true;
@@ -209,13 +209,13 @@ namespace west.tax.state.ca.y2016
 			h.line34 = 0;
 			h.line35 = h.line33 + h.line34;
 
-			if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJointly)
+			if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint)
 				h.line40 = Math.Max(0, ustp.F2441.line9) * Data.CdccWorksheet.getRate(h.line17);
 			else
 				h.line40 = 0;
 
 			if (caSettings.EffectiveStateFilingStatus != FilingStatus.SurvivingSpouse
-				&& caSettings.EffectiveStateFilingStatus != FilingStatus.HouseholdHead
+				&& caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold
 			 && testIfQualifiesForJchhCredit()
 			 && caSettings.IncludeJchhCredit)
 			{
@@ -287,13 +287,13 @@ namespace west.tax.state.ca.y2016
 				case FilingStatus.Single:
 					f540.line1 = true;
 					break;
-				case FilingStatus.MarriedFilingJointly:
+				case FilingStatus.MarriedFilingJoint:
 					f540.line2 = true;
 					break;
-				case FilingStatus.MarriedFilingSeparately:
+				case FilingStatus.MarriedFilingSeparate:
 					f540.line3 = true;
 					break;
-				case FilingStatus.HouseholdHead:
+				case FilingStatus.HeadOfHousehold:
 					f540.line4 = true;
 					break;
 				case FilingStatus.SurvivingSpouse:
@@ -343,7 +343,7 @@ namespace west.tax.state.ca.y2016
 
 			if (ustp.Agi >= f.PhasedOutAt)
 				return false;
-			if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparately)
+			if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparate)
 				return false;
 
 			return true;
@@ -407,8 +407,8 @@ namespace west.tax.state.ca.y2016
 		protected bool testIfQualifiesForJchhCredit()
 		{
 			bool qualifies = false;
-			if (caSettings.EffectiveStateFilingStatus != FilingStatus.HouseholdHead
-				&& caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJointly)
+			if (caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold
+				&& caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint)
 			{
 				foreach (ITaxDependent child in payer.Dependents.Values)
 					if (!child.Omit)
@@ -488,7 +488,7 @@ namespace west.tax.state.ca.y2016
 				+ c.line30A + c.line31aA + c.line32A + c.line33A + c.line34A + c.line35A;
 			c.line36B = c.line23B + c.line24B + c.line25B + c.line27B + c.line34B + c.line35B;
 
-			if (caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJointly
+			if (caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint
 				&& Settings.UseDomesticPartnerRules)
 			 c.line31aC = payer.CalculateSupportPaid(fedSettings) - f1040.line31a;
 
@@ -533,11 +533,11 @@ namespace west.tax.state.ca.y2016
 			I.line3 = ustp.F1040.line33 + ustp.Agi;
 			I.line4 = 0;
 			I.line5 = I.line3 - I.line4;
-			I.line6 = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJointly ? 120000M : 60000M;
+			I.line6 = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint ? 120000M : 60000M;
 			if (I.line5 > I.line6)
 			{
 				I.line7 = I.line5 - I.line6;
-				decimal C = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJointly ? 30000M : 15000M;
+				decimal C = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint ? 30000M : 15000M;
 				// The phase-out fraction is rounded to three places and capped at 1. For example,
 				// 7,500 over a 15,000 band gives 0.500, which removes half of line2.
 				I.line8 = Math.Min(1.000M, Math.Round(I.line7 / C, 3));
@@ -558,7 +558,7 @@ namespace west.tax.state.ca.y2016
 			decimal threshhold = getFsData().ItemizedDeductionPhaseout;
 			// Any partial band counts as a full band. For example, AGI 5,001 over the threshold
 			// with 2,500 bands gives 3 steps, so 18 less per exemption.
-			decimal dist_steps = west.util.Math.RoundUp((h.line13 - threshhold) / (caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MarriedFilingSeparately ? 1250M : 2500M), 1M);
+			decimal dist_steps = west.util.Math.RoundUp((h.line13 - threshhold) / (caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MarriedFilingSeparate ? 1250M : 2500M), 1M);
 
 			decimal a_amt = dist_steps * 6;
 
@@ -640,7 +640,7 @@ namespace west.tax.state.ca.y2016
 
 			// For married filing separately above the point where the exemption is gone, up to one
 			// more full exemption is added back as 25% of the excess.
-			if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparately
+			if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparate
 				&& P.line21 > MaxAmtExemptionPhaseout)
 			{
 				P.line21 = calcForm540AmtiWs();
@@ -730,16 +730,16 @@ namespace west.tax.state.ca.y2016
 			{
 				case FilingStatus.Single:
 					return WitholdingCategory.Single;
-				case FilingStatus.MarriedFilingSeparately:
+				case FilingStatus.MarriedFilingSeparate:
 					return WitholdingCategory.Single;
-				case FilingStatus.HouseholdHead:
-					return WitholdingCategory.HouseholdHead;
-				case FilingStatus.MarriedFilingJointly:
+				case FilingStatus.HeadOfHousehold:
+					return WitholdingCategory.HeadOfHousehold;
+				case FilingStatus.MarriedFilingJoint:
 					{
 						// For joint filers the withholding category depends on the allowance
 						// count, so the low-income exemption level and standard deduction can
 						// change once the count reaches 2.
-						return allowances < 2 ? WitholdingCategory.MarriedZeroOrOne : WitholdingCategory.MarriedTwoOrMore;
+						return allowances < 2 ? WitholdingCategory.Married1 : WitholdingCategory.Married2;
 					}
 				default:
 					return WitholdingCategory.Single;
@@ -761,7 +761,7 @@ namespace west.tax.state.ca.y2016
 				// There are no withholding tables keyed by separate or surviving-spouse status, so
 				// these use the Single table. fsToDeductStatus does the same for the category,
 				// except that a surviving spouse gets Single from the default branch.
-				if (fs == FilingStatus.MarriedFilingSeparately || fs == FilingStatus.SurvivingSpouse)
+				if (fs == FilingStatus.MarriedFilingSeparate || fs == FilingStatus.SurvivingSpouse)
 					fs2 = FilingStatus.Single;
 				decimal wh_tax = Data.WithholdingTables[fs2].getTax(income, out dummy);
 				decimal total_dep_exempt = allowances * Data.ExemptAllow;

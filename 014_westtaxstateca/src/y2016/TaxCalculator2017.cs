@@ -10,7 +10,7 @@ namespace west.tax.state.ca.y2016
     /// Registered as the estimated 2017 calculator; it reuses the 2016 rules from the base class
     /// and swaps in only the 2017 estimated data.
     /// </summary>
-    [TaxCalculator(Jurisdiction.California, 2017, BaseYear=2016, Estimated=true)]
+    [TaxCalculator(Jurisdiction.CA, 2017, BaseYear=2016, Estimated=true)]
     public class TaxCalculator2017Estimated : TaxCalculator2016
     {
         /// <summary>
@@ -37,7 +37,7 @@ namespace west.tax.state.ca.y2016
     /// <summary>
     /// Estimated 2018 calculator that keeps the 2016 rules and reads TaxData2018e.
     /// </summary>
-    [TaxCalculator(Jurisdiction.California, 2018, BaseYear = 2016, Estimated = true)]
+    [TaxCalculator(Jurisdiction.CA, 2018, BaseYear = 2016, Estimated = true)]
     public class TaxCalculator2018Estimated : TaxCalculator2016
     {
         /// <summary>

@@ -43,7 +43,7 @@ namespace west.tax.state.ca.y2016
 		protected decimal mEitcInvestmentCap;
 		protected Dictionary<int, CreditFormula> mEitcFormulas = new Dictionary<int, CreditFormula>();
 		protected decimal mCasdiCap;
-		protected Jurisdiction mState = Jurisdiction.California;
+		protected Jurisdiction mState = Jurisdiction.CA;
 		protected Dictionary<WitholdingCategory, decimal> mLowIncExempt = new Dictionary<WitholdingCategory, decimal>();
 		protected decimal mDependentDeduction;
 		protected decimal mCasdiRate;
@@ -111,35 +111,35 @@ namespace west.tax.state.ca.y2016
 			// Each of the four withholding categories gets both a standard deduction and a
 			// low-income exemption. The two single-category pairs equal half of the two others,
 			// for example 3370 against 6740.
-			WhStandardDeduction[WitholdingCategory.SingleLtoEq2]= 3370.0M;
-			LowIncExempt[WitholdingCategory.SingleLtoEq2]= 1118.0M;
-			WhStandardDeduction[WitholdingCategory.DependentGtEq3]= 3370.0M;
-			LowIncExempt[WitholdingCategory.DependentGtEq3]= 1118.0M;
-			WhStandardDeduction[WitholdingCategory.AllOtherFilingStatus]= 6740.0M;
-			LowIncExempt[WitholdingCategory.AllOtherFilingStatus]= 2237.0M;
-			WhStandardDeduction[WitholdingCategory.SingleGt2]= 6740.0M;
-			LowIncExempt[WitholdingCategory.SingleGt2]= 2237.0M;
+			WhStandardDeduction[WitholdingCategory.Single]= 3370.0M;
+			LowIncExempt[WitholdingCategory.Single]= 1118.0M;
+			WhStandardDeduction[WitholdingCategory.Married1]= 3370.0M;
+			LowIncExempt[WitholdingCategory.Married1]= 1118.0M;
+			WhStandardDeduction[WitholdingCategory.Married2]= 6740.0M;
+			LowIncExempt[WitholdingCategory.Married2]= 2237.0M;
+			WhStandardDeduction[WitholdingCategory.HeadOfHousehold]= 6740.0M;
+			LowIncExempt[WitholdingCategory.HeadOfHousehold]= 2237.0M;
 			// Only Single, HeadHouse and MarrFilJoin have withholding tables. A lookup for
 			// MarrFilSep or QualWidow throws unless the caller first maps it to one of these
 			// three.
 			WithholdingTables[FilingStatus.Single] = new TaxRateSchedule(new Bracket(0,0.011M),new Bracket(654.0M,0.022M),new Bracket(1550.0M,0.044M),new Bracket(2448.0M,0.066M),new Bracket(3398.0M,0.088M),new Bracket(4294.0M,0.1023M),new Bracket(21936.0M,0.1133M),new Bracket(26322.0M,0.1243M),new Bracket(43870.0M,0.1353M),new Bracket(83334.0M,0.1463M));
-			WithholdingTables[FilingStatus.HeadHouse] = new TaxRateSchedule(new Bracket(0,0.011M),new Bracket(1310.0M,0.022M),new Bracket(3102.0M,0.044M),new Bracket(3998.0M,0.066M),new Bracket(4948.0M,0.088M),new Bracket(5846.0M,0.1023M),new Bracket(29832.0M,0.1133M),new Bracket(35798.0M,0.1243M),new Bracket(59664.0M,0.1353M),new Bracket(83334.0M,0.1463M));
+			WithholdingTables[FilingStatus.HeadOfHousehold] = new TaxRateSchedule(new Bracket(0,0.011M),new Bracket(1310.0M,0.022M),new Bracket(3102.0M,0.044M),new Bracket(3998.0M,0.066M),new Bracket(4948.0M,0.088M),new Bracket(5846.0M,0.1023M),new Bracket(29832.0M,0.1133M),new Bracket(35798.0M,0.1243M),new Bracket(59664.0M,0.1353M),new Bracket(83334.0M,0.1463M));
 			// The joint table stops at a 0.1353 top bracket starting at 83334, which is the bound
 			// where the other two tables begin 0.1463.
-			WithholdingTables[FilingStatus.MarrFilJoin] = new TaxRateSchedule(new Bracket(0,0.011M),new Bracket(1308.0M,0.022M),new Bracket(3100.0M,0.044M),new Bracket(4896.0M,0.066M),new Bracket(6796.0M,0.088M),new Bracket(8588.0M,0.1023M),new Bracket(43872.0M,0.1133M),new Bracket(52644.0M,0.1243M),new Bracket(83334.0M,0.1353M));
+			WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket(0,0.011M),new Bracket(1308.0M,0.022M),new Bracket(3100.0M,0.044M),new Bracket(4896.0M,0.066M),new Bracket(6796.0M,0.088M),new Bracket(8588.0M,0.1023M),new Bracket(43872.0M,0.1133M),new Bracket(52644.0M,0.1243M),new Bracket(83334.0M,0.1353M));
 
 			// Single and MarrFilSep are the same except for the AMT exemption and its phaseout.
 			// The itemized-deduction and exemption phaseouts use the same threshold in every
 			// status.
 			FilingStatusData[FilingStatus.Single] = new FilingStatusData{AmtExemptionPhaseout=251626.0M,AmtExemption=67101.0M,ItemizedDeductionPhaseout=182459.0M,RentersCreditCap=39062.0M,RentersCredit=60.0M,StandardDeduction=4129.0M,PersonalExemption=111.0M,ExemptionPhaseout=182459.0M,IncomeTaxSchedule=new TaxRateSchedule(new Bracket(0.0M,0.01M),new Bracket(8015.0M,0.02M),new Bracket(19001.0M,0.04M),new Bracket(29989.0M,0.06M),new Bracket(41629.0M,0.08M),new Bracket(52612.0M,0.093M),new Bracket(268750.0M,0.103M),new Bracket(322499.0M,0.113M),new Bracket(537498.0M,0.123M))};
-			FilingStatusData[FilingStatus.MarrFilSep] = new FilingStatusData{AmtExemptionPhaseout=167749.0M,AmtExemption=44732.0M,ItemizedDeductionPhaseout=182459.0M,RentersCreditCap=39062.0M,RentersCredit=60.0M,StandardDeduction=4129.0M,PersonalExemption=111.0M,ExemptionPhaseout=182459.0M,IncomeTaxSchedule=new TaxRateSchedule(new Bracket(0.0M,0.01M),new Bracket(8015.0M,0.02M),new Bracket(19001.0M,0.04M),new Bracket(29989.0M,0.06M),new Bracket(41629.0M,0.08M),new Bracket(52612.0M,0.093M),new Bracket(268750.0M,0.103M),new Bracket(322499.0M,0.113M),new Bracket(537498.0M,0.123M))};
+			FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData{AmtExemptionPhaseout=167749.0M,AmtExemption=44732.0M,ItemizedDeductionPhaseout=182459.0M,RentersCreditCap=39062.0M,RentersCredit=60.0M,StandardDeduction=4129.0M,PersonalExemption=111.0M,ExemptionPhaseout=182459.0M,IncomeTaxSchedule=new TaxRateSchedule(new Bracket(0.0M,0.01M),new Bracket(8015.0M,0.02M),new Bracket(19001.0M,0.04M),new Bracket(29989.0M,0.06M),new Bracket(41629.0M,0.08M),new Bracket(52612.0M,0.093M),new Bracket(268750.0M,0.103M),new Bracket(322499.0M,0.113M),new Bracket(537498.0M,0.123M))};
 			// The joint bracket bounds are roughly double the single ones, for example 8015
 			// becomes 16030 and 268750 becomes 537500.
-			FilingStatusData[FilingStatus.MarrFilJoin] = new FilingStatusData{AmtExemptionPhaseout=335502.0M,AmtExemption=89467.0M,ItemizedDeductionPhaseout=364923.0M,RentersCreditCap=78125.0M,RentersCredit=120.0M,StandardDeduction=8258.0M,PersonalExemption=222.0M,ExemptionPhaseout=364923.0M,IncomeTaxSchedule=new TaxRateSchedule(new Bracket(0.0M,0.01M),new Bracket(16030.0M,0.02M),new Bracket(38002.0M,0.04M),new Bracket(59978.0M,0.06M),new Bracket(83258.0M,0.08M),new Bracket(105224.0M,0.093M),new Bracket(537500.0M,0.103M),new Bracket(644998.0M,0.113M),new Bracket(1074996.0M,0.123M))};
-			FilingStatusData[FilingStatus.HeadHouse] = new FilingStatusData{AmtExemptionPhaseout=251626.0M,AmtExemption=67101.0M,ItemizedDeductionPhaseout=273692.0M,RentersCreditCap=78125.0M,RentersCredit=120.0M,StandardDeduction=8258.0M,PersonalExemption=111.0M,ExemptionPhaseout=273692.0M,IncomeTaxSchedule=new TaxRateSchedule(new Bracket(0.0M,0.01M),new Bracket(16040.0M,0.02M),new Bracket(38003.0M,0.04M),new Bracket(48990.0M,0.06M),new Bracket(60630.0M,0.08M),new Bracket(71615.0M,0.093M),new Bracket(365499.0M,0.103M),new Bracket(438599.0M,0.113M),new Bracket(730997.0M,0.123M))};
+			FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData{AmtExemptionPhaseout=335502.0M,AmtExemption=89467.0M,ItemizedDeductionPhaseout=364923.0M,RentersCreditCap=78125.0M,RentersCredit=120.0M,StandardDeduction=8258.0M,PersonalExemption=222.0M,ExemptionPhaseout=364923.0M,IncomeTaxSchedule=new TaxRateSchedule(new Bracket(0.0M,0.01M),new Bracket(16030.0M,0.02M),new Bracket(38002.0M,0.04M),new Bracket(59978.0M,0.06M),new Bracket(83258.0M,0.08M),new Bracket(105224.0M,0.093M),new Bracket(537500.0M,0.103M),new Bracket(644998.0M,0.113M),new Bracket(1074996.0M,0.123M))};
+			FilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData{AmtExemptionPhaseout=251626.0M,AmtExemption=67101.0M,ItemizedDeductionPhaseout=273692.0M,RentersCreditCap=78125.0M,RentersCredit=120.0M,StandardDeduction=8258.0M,PersonalExemption=111.0M,ExemptionPhaseout=273692.0M,IncomeTaxSchedule=new TaxRateSchedule(new Bracket(0.0M,0.01M),new Bracket(16040.0M,0.02M),new Bracket(38003.0M,0.04M),new Bracket(48990.0M,0.06M),new Bracket(60630.0M,0.08M),new Bracket(71615.0M,0.093M),new Bracket(365499.0M,0.103M),new Bracket(438599.0M,0.113M),new Bracket(730997.0M,0.123M))};
 			// Qualifying widow shares the joint-filer object itself, not a copy, so a change made
 			// through either status is seen by both.
-			FilingStatusData[FilingStatus.QualWidow] = this.FilingStatusData[FilingStatus.MarrFilJoin];
+			FilingStatusData[FilingStatus.SurvivingSpouse] = this.FilingStatusData[FilingStatus.MarriedFilingJoint];
 		}
 	}
 }

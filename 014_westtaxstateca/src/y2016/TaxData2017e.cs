@@ -66,7 +66,7 @@ namespace west.tax.state.ca.y2016
             set { mCasdiCap = value; }
         }
 
-        protected Jurisdiction mState = Jurisdiction.US_CA;
+        protected Jurisdiction mState = Jurisdiction.CA;
         public Jurisdiction State
         {
             get { return mState; }
@@ -201,16 +201,16 @@ namespace west.tax.state.ca.y2016
             // filled in here isn't present in the dictionary.
             WhStandardDeduction[WitholdingCategory.Single] = 344;
             LowIncExempt[WitholdingCategory.Single] = 1141;
-            WhStandardDeduction[WitholdingCategory.Married2] = 344;
-            LowIncExempt[WitholdingCategory.Married2] = 1141;
-            // Married and Hoh get twice the Single deduction (688 = 2 × 344). Their low-income
+            WhStandardDeduction[WitholdingCategory.Married1] = 344;
+            LowIncExempt[WitholdingCategory.Married1] = 1141;
+            // MarriedFilingJoint and HeadOfHousehold get twice the Single deduction (688 = 2 × 344). Their low-income
             // exemption is 2281 rather than exactly 2 × 1141 = 2282.
-            WhStandardDeduction[WitholdingCategory.Married] = 688;
-            LowIncExempt[WitholdingCategory.Married] = 2281;
-            WhStandardDeduction[WitholdingCategory.Hoh] = 688;
-            LowIncExempt[WitholdingCategory.Hoh] = 2281;
+            WhStandardDeduction[WitholdingCategory.Married2] = 688;
+            LowIncExempt[WitholdingCategory.Married2] = 2281;
+            WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 688;
+            LowIncExempt[WitholdingCategory.HeadOfHousehold] = 2281;
 
-            // Single starts the top rate at 83334, which is the same bound the Married table uses
+            // Single starts the top rate at 83334, which is the same bound the MarriedFilingJoint table uses
             // for its own top rate.
             WithholdingTables[FilingStatus.Single] = new TaxRateSchedule(new Bracket[] {
                 new Bracket(0M, 0.011M),
@@ -224,8 +224,8 @@ namespace west.tax.state.ca.y2016
                 new Bracket(44792, 0.1353M),
                 new Bracket(83334, 0.1463M)
             });
-            // Only Single, HeadOfHousehold and Married get withholding tables. A lookup for
-            // MarriedSeparate or Widow finds no entry.
+            // Only Single, HeadOfHousehold and MarriedFilingJoint get withholding tables. A lookup for
+            // MarriedFilingSeparate or SurvivingSpouse finds no entry.
             WithholdingTables[FilingStatus.HeadOfHousehold] = new TaxRateSchedule(new Bracket[] {
                 new Bracket(0M, 0.011M),
                 new Bracket(1336, 0.022M),
@@ -240,7 +240,7 @@ namespace west.tax.state.ca.y2016
             });
             // This table has nine brackets, and its top rate of 0.1353 is lower than the 0.1463
             // top rate in the other two tables.
-            WithholdingTables[FilingStatus.Married] = new TaxRateSchedule(new Bracket[] {
+            WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket[] {
                 new Bracket(0M, 0.011M),
                 new Bracket(1336, 0.022M),
                 new Bracket(3168, 0.044M),
@@ -276,9 +276,9 @@ namespace west.tax.state.ca.y2016
                     new Bracket(550975, 0.123M)
                   })
             };
-            // MarriedSeparate has the same brackets and amounts as Single except the AMT figures,
+            // MarriedFilingSeparate has the same brackets and amounts as Single except the AMT figures,
             // 45855 and 171959, which are about two thirds of Single's.
-            FilingStatusData[FilingStatus.MarriedSeparate] = new FilingStatusData
+            FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData
             {
                 AmtExemptionPhaseout = 171959,
                 AmtExemption = 45855,
@@ -300,9 +300,9 @@ namespace west.tax.state.ca.y2016
                     new Bracket(550975, 0.123M)
                   })
             };
-            // Married bounds are roughly double Single's, for example 8200 to 16425 and 19475 to
+            // MarriedFilingJoint bounds are roughly double Single's, for example 8200 to 16425 and 19475 to
             // 38950, but not exactly double, so this schedule can't be derived by scaling Single.
-            FilingStatusData[FilingStatus.Married] = new FilingStatusData
+            FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData
             {
                 AmtExemptionPhaseout = 343923M,
                 AmtExemption = 91713M,
@@ -324,7 +324,7 @@ namespace west.tax.state.ca.y2016
                     new Bracket(1101975, 0.123M)
                   })
             };
-            // HeadOfHousehold uses the Married 2% and 4% bounds, its own bounds above those, and
+            // HeadOfHousehold uses the MarriedFilingJoint 2% and 4% bounds, its own bounds above those, and
             // the Single AMT figures.
             FilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData
             {
@@ -348,9 +348,9 @@ namespace west.tax.state.ca.y2016
                     new Bracket(749325, 0.123M)
                   })
             };
-            // Widow shares the same FilingStatusData object as Married, not a copy, so a change
+            // SurvivingSpouse shares the same FilingStatusData object as MarriedFilingJoint, not a copy, so a change
             // made through either key is seen through both.
-            FilingStatusData[FilingStatus.Widow] = FilingStatusData[FilingStatus.Married];
+            FilingStatusData[FilingStatus.SurvivingSpouse] = FilingStatusData[FilingStatus.MarriedFilingJoint];
         }
 
         /// <summary>

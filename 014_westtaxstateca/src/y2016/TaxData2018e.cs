@@ -97,10 +97,10 @@ namespace west.tax.state.ca.y2016 {
 		protected Dictionary<int, CreditFormula> mEitcFormulas = new Dictionary<int, CreditFormula>();
 		protected decimal mJchhCredit;
 		/// <summary>
-		/// This defaults to Jurisdiction.STATE. The property setter can replace it on the shared
+		/// This defaults to Jurisdiction.CA. The property setter can replace it on the shared
 		/// instance.
 		/// </summary>
-		protected Jurisdiction mState = Jurisdiction.STATE;
+		protected Jurisdiction mState = Jurisdiction.CA;
 		protected decimal mExemptAllow;
 		protected Dictionary<WitholdingCategory, decimal> mLowIncExempt = new Dictionary<WitholdingCategory, decimal>();
 		protected decimal mEstDeductionPerAllow;
@@ -187,30 +187,30 @@ namespace west.tax.state.ca.y2016 {
 			// Categories ONE and TWO share one set of values, and THREE and FOUR share another
 			// that is roughly double (705 versus 353, 2338 versus 1170). Each category needs a key
 			// in both dictionaries, or lookups for it will fail.
-			WhStandardDeduction[WitholdingCategory.ONE] = 353.0M;
-			LowIncExempt[WitholdingCategory.ONE] = 1170.0M;
+			WhStandardDeduction[WitholdingCategory.Single] = 353.0M;
+			LowIncExempt[WitholdingCategory.Single] = 1170.0M;
 
-			WhStandardDeduction[WitholdingCategory.TWO] = 353.0M;
-			LowIncExempt[WitholdingCategory.TWO] = 1170.0M;
+			WhStandardDeduction[WitholdingCategory.Married1] = 353.0M;
+			LowIncExempt[WitholdingCategory.Married1] = 1170.0M;
 
-			WhStandardDeduction[WitholdingCategory.THREE] = 705.0M;
-			LowIncExempt[WitholdingCategory.THREE] = 2338.0M;
+			WhStandardDeduction[WitholdingCategory.Married2] = 705.0M;
+			LowIncExempt[WitholdingCategory.Married2] = 2338.0M;
 
-			WhStandardDeduction[WitholdingCategory.FOUR] = 705.0M;
-			LowIncExempt[WitholdingCategory.FOUR] = 2338.0M;
+			WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 705.0M;
+			LowIncExempt[WitholdingCategory.HeadOfHousehold] = 2338.0M;
 
 			// Every table starts at 0 so that any non-negative wage falls into a bracket. The
 			// starts must rise strictly from one bracket to the next.
-			this.WithholdingTables[FilingStatus.SINGLE] = new TaxRateSchedule(new Bracket(0.0M, 0.011M), new Bracket(685.0M, 0.022M), new Bracket(1624.0M, 0.044M), new Bracket(2563.0M, 0.066M), new Bracket(3557.0M, 0.088M), new Bracket(4494.0M, 0.1023M), new Bracket(22958.0M, 0.1133M), new Bracket(27549.0M, 0.1243M), new Bracket(45916.0M, 0.1353M), new Bracket(85426.0M, 0.1463M));
-			this.WithholdingTables[FilingStatus.HEAD_OF_HOUSEHOLD] = new TaxRateSchedule(new Bracket(0.0M, 0.011M), new Bracket(1370.0M, 0.022M), new Bracket(3245.0M, 0.044M), new Bracket(4184.0M, 0.066M), new Bracket(5179.0M, 0.088M), new Bracket(6118.0M, 0.1023M), new Bracket(31222.0M, 0.1133M), new Bracket(37467.0M, 0.1243M), new Bracket(62445.0M, 0.1353M), new Bracket(85426.0M, 0.1463M));
+			this.WithholdingTables[FilingStatus.Single] = new TaxRateSchedule(new Bracket(0.0M, 0.011M), new Bracket(685.0M, 0.022M), new Bracket(1624.0M, 0.044M), new Bracket(2563.0M, 0.066M), new Bracket(3557.0M, 0.088M), new Bracket(4494.0M, 0.1023M), new Bracket(22958.0M, 0.1133M), new Bracket(27549.0M, 0.1243M), new Bracket(45916.0M, 0.1353M), new Bracket(85426.0M, 0.1463M));
+			this.WithholdingTables[FilingStatus.HeadOfHousehold] = new TaxRateSchedule(new Bracket(0.0M, 0.011M), new Bracket(1370.0M, 0.022M), new Bracket(3245.0M, 0.044M), new Bracket(4184.0M, 0.066M), new Bracket(5179.0M, 0.088M), new Bracket(6118.0M, 0.1023M), new Bracket(31222.0M, 0.1133M), new Bracket(37467.0M, 0.1243M), new Bracket(62445.0M, 0.1353M), new Bracket(85426.0M, 0.1463M));
 			// The MARRIED table has nine brackets and tops out at 0.1353, while SINGLE and
 			// HEAD_OF_HOUSEHOLD have ten and reach 0.1463. No withholding table is added for
 			// MARRIED_SEPARATE or QUALIFYING_WIDOW_W_CHILD.
-			this.WithholdingTables[FilingStatus.MARRIED] = new TaxRateSchedule(new Bracket(0.0M, 0.011M), new Bracket(1370.0M, 0.022M), new Bracket(3248.0M, 0.044M), new Bracket(5126.0M, 0.066M), new Bracket(7114.0M, 0.088M), new Bracket(8988.0M, 0.1023M), new Bracket(45916.0M, 0.1133M), new Bracket(55097.0M, 0.1243M), new Bracket(85426.0M, 0.1353M));
+			this.WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket(0.0M, 0.011M), new Bracket(1370.0M, 0.022M), new Bracket(3248.0M, 0.044M), new Bracket(5126.0M, 0.066M), new Bracket(7114.0M, 0.088M), new Bracket(8988.0M, 0.1023M), new Bracket(45916.0M, 0.1133M), new Bracket(55097.0M, 0.1243M), new Bracket(85426.0M, 0.1353M));
 
 			// The MARRIED_SEPARATE block below repeats the SINGLE figures except for the two AMT
 			// fields, so a change to one of these shared values has to be made in both.
-			this.FilingStatusData[FilingStatus.SINGLE] = new FilingStatusData {
+			this.FilingStatusData[FilingStatus.Single] = new FilingStatusData {
 				AmtExemptionPhaseout = 264416.0M,
 				AmtExemption = 70512.0M,
 				ItemizedDeductionPhaseout = 191734.0M,
@@ -222,7 +222,7 @@ namespace west.tax.state.ca.y2016 {
 				IncomeTaxSchedule = new TaxRateSchedule(new Bracket(0.0M, 0.01M), new Bracket(8400.0M, 0.02M), new Bracket(19950.0M, 0.04M), new Bracket(31475.0M, 0.06M), new Bracket(43700.0M, 0.08M), new Bracket(55275.0M, 0.093M), new Bracket(282375.0M, 0.103M), new Bracket(338850.0M, 0.113M), new Bracket(564800.0M, 0.123M)),
 			};
 
-			this.FilingStatusData[FilingStatus.MARRIED_SEPARATE] = new FilingStatusData {
+			this.FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData {
 				AmtExemptionPhaseout = 176275.0M,
 				AmtExemption = 47006.0M,
 				ItemizedDeductionPhaseout = 191734.0M,
@@ -236,7 +236,7 @@ namespace west.tax.state.ca.y2016 {
 
 			// MARRIED bracket starts are exactly twice the SINGLE ones, for example 8400 becomes
 			// 16825 and 55275 becomes 110550, give or take a few dollars from rounding.
-			this.FilingStatusData[FilingStatus.MARRIED] = new FilingStatusData {
+			this.FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData {
 				AmtExemptionPhaseout = 352555.0M,
 				AmtExemption = 94015.0M,
 				ItemizedDeductionPhaseout = 383472.0M,
@@ -248,7 +248,7 @@ namespace west.tax.state.ca.y2016 {
 				IncomeTaxSchedule = new TaxRateSchedule(new Bracket(0.0M, 0.01M), new Bracket(16825.0M, 0.02M), new Bracket(39925.0M, 0.04M), new Bracket(63000.0M, 0.06M), new Bracket(87450.0M, 0.08M), new Bracket(110550.0M, 0.093M), new Bracket(564800.0M, 0.103M), new Bracket(677750.0M, 0.113M), new Bracket(1129625.0M, 0.123M)),
 			};
 
-			this.FilingStatusData[FilingStatus.HEAD_OF_HOUSEHOLD] = new FilingStatusData {
+			this.FilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData {
 				AmtExemptionPhaseout = 264416.0M,
 				AmtExemption = 70512.0M,
 				ItemizedDeductionPhaseout = 287604.0M,
@@ -262,7 +262,7 @@ namespace west.tax.state.ca.y2016 {
 
 			// Qualifying widow(er) shares the same FilingStatusData object as MARRIED, not a copy,
 			// so changing a field through either key changes both entries.
-			this.FilingStatusData[FilingStatus.QUALIFYING_WIDOW_W_CHILD] = this.FilingStatusData[FilingStatus.MARRIED];
+			this.FilingStatusData[FilingStatus.SurvivingSpouse] = this.FilingStatusData[FilingStatus.MarriedFilingJoint];
 		}
 
 		/// <summary>

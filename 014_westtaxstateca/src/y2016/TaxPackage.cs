@@ -21,7 +21,7 @@ namespace west.tax.state.ca.y2016
         /// Registers every form name with a null entry; getForm creates the instance on first
         /// access, so a form is only built when something reads it.
         /// </summary>
-        public TaxPackage(int year) : base(Jurisdiction.State, year, 2016)
+        public TaxPackage(int year) : base(Jurisdiction.CA, year, 2016)
         {
             mForms[Form540.FormName] = null;
             mForms[Form540ItemDeducWs.FormName] = null;

@@ -39,12 +39,12 @@ namespace west.tax.state.ca.y2017
             // sit in the L1 description; each value is written with a trailing comma and no
             // decimals, for example "$61,484,".
             SetLabels(ref AmtExemptWs.Descr[AmtExemptWs.L1], $"{Data.FilingStatusData[FilingStatus.Single].AmtExemption.ToString("C0")},", 1);
-            SetLabels(ref AmtExemptWs.Descr[AmtExemptWs.L1], $"{ Data.FilingStatusData[FilingStatus.Mfj].AmtExemption.ToString("C0")},", 8);
-            SetLabels(ref AmtExemptWs.Descr[AmtExemptWs.L1], $"{Data.FilingStatusData[FilingStatus.Mfs].AmtExemption.ToString("C0")},", 16);
+            SetLabels(ref AmtExemptWs.Descr[AmtExemptWs.L1], $"{ Data.FilingStatusData[FilingStatus.MarriedFilingJoint].AmtExemption.ToString("C0")},", 8);
+            SetLabels(ref AmtExemptWs.Descr[AmtExemptWs.L1], $"{Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtExemption.ToString("C0")},", 16);
 
             SetLabels(ref AmtExemptWs.Descr[AmtExemptWs.L3], $"{ Data.FilingStatusData[FilingStatus.Single].AmtExemptionPhaseout.ToString("C0")},", 1);
-            SetLabels(ref AmtExemptWs.Descr[AmtExemptWs.L3], $"{ Data.FilingStatusData[FilingStatus.Mfj].AmtExemptionPhaseout.ToString("C0")},", 8);
-            SetLabels(ref AmtExemptWs.Descr[AmtExemptWs.L3], $"{Data.FilingStatusData[FilingStatus.Mfs].AmtExemptionPhaseout.ToString("C0")},", 16);
+            SetLabels(ref AmtExemptWs.Descr[AmtExemptWs.L3], $"{ Data.FilingStatusData[FilingStatus.MarriedFilingJoint].AmtExemptionPhaseout.ToString("C0")},", 8);
+            SetLabels(ref AmtExemptWs.Descr[AmtExemptWs.L3], $"{Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtExemptionPhaseout.ToString("C0")},", 16);
 
         }
 
@@ -176,11 +176,11 @@ namespace west.tax.state.ca.y2017
 
             SetFilingStatus(form540);
 
-            bool mfjin = caSettings.EffectiveStateFilingStatus == FilingStatus.Mfj;
+            bool mfjin = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint;
             catp.PersonalExemptions = 1;
-            // Two personal exemptions are given only when the count method is not Normal and the
+            // Two personal exemptions are given only when the count method is not AutomaticForDependents and the
             // state status is Mfj; every other case gets one.
-            if (fedSettings.ExemptionCountMethod != ExemptionCountMethod.Normal && mfjin) catp.PersonalExemptions = 2;
+            if (fedSettings.ExemptionCountMethod != ExemptionCountMethod.AutomaticForDependents && mfjin) catp.PersonalExemptions = 2;
 
             // The Single personal exemption amount is used for every filing status, and for blind
             // and senior exemptions as well.
@@ -242,11 +242,10 @@ namespace west.tax.state.ca.y2017
 
             catp.ItemizedDeduction = catp.SchedCa540.line44;
 
-            // AlwaysItemize forces itemizing even when it comes out below the standard deduction.
-            // Itemized chooses it only when it is strictly larger, so a tie takes the standard
-            // deduction.
-            if ((fedSettings.EffectiveDeductionMethod == DeductionMethod.Itemized && catp.ItemizedDeduction > catp.StandardDeduction) || fedSettings.EffectiveDeductionMethod == DeductionMethod
-                    .AlwaysItemize)
+            // Automatic itemizes only when itemized strictly exceeds standard, so a tie takes the
+            // standard deduction; Itemized always takes the itemized figure.
+            if ((fedSettings.EffectiveDeductionMethod == DeductionMethod.Automatic && catp.ItemizedDeduction > catp.StandardDeduction) || fedSettings.EffectiveDeductionMethod == DeductionMethod
+                    .Itemized)
             {
                 form540.line18 = catp.ItemizedDeduction;
                 catp.Itemized = true;
@@ -272,7 +271,7 @@ namespace west.tax.state.ca.y2017
             form540.line35 = form540.line33 + form540.line34;
 
 
-            if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != FilingStatus.Mfj)
+            if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint)
             {
                 var ws = ustp.F2441;
                 // A negative federal line 9 is treated as zero. The percentage is looked up by
@@ -287,7 +286,7 @@ namespace west.tax.state.ca.y2017
             // Hoh and Qss are excluded here, while the qualification test excludes Hoh and Mfj, so
             // only Single and Mfs can pass both. The credit is the smaller of the fixed amount and
             // 30% of line 35.
-            if (caSettings.EffectiveStateFilingStatus != FilingStatus.Hoh && caSettings.EffectiveStateFilingStatus != FilingStatus.Qss && testIfQualifiesForJchhCredit() && caSettings.IncludeJchhCredit)
+            if (caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold && caSettings.EffectiveStateFilingStatus != FilingStatus.SurvivingSpouse && testIfQualifiesForJchhCredit() && caSettings.IncludeJchhCredit)
             {
                 catp.QualifiesForJchhCredit = true;
                 form540.line43 = Math.Min(Data.JchhCredit, (decimal).3 * form540.line35);
@@ -365,16 +364,16 @@ namespace west.tax.state.ca.y2017
                 case FilingStatus.Single:
                     f540.line1 = true;
                     break;
-                case FilingStatus.Mfj:
+                case FilingStatus.MarriedFilingJoint:
                     f540.line2 = true;
                     break;
-                case FilingStatus.Mfs:
+                case FilingStatus.MarriedFilingSeparate:
                     f540.line3 = true;
                     break;
-                case FilingStatus.Hoh:
+                case FilingStatus.HeadOfHousehold:
                     f540.line4 = true;
                     break;
-                case FilingStatus.Qss:
+                case FilingStatus.SurvivingSpouse:
                     f540.line5 = true;
                     break;
             }
@@ -441,7 +440,7 @@ namespace west.tax.state.ca.y2017
             if (ustp.Agi >= income.PhasedOutAt)
                 return false;
 
-            if (caSettings.EffectiveStateFilingStatus == FilingStatus.Mfs)
+            if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparate)
                 return false;
 
             return true;
@@ -521,7 +520,7 @@ namespace west.tax.state.ca.y2017
         {
             bool qualifies = false;
 
-            if (caSettings.EffectiveStateFilingStatus != FilingStatus.Hoh && caSettings.EffectiveStateFilingStatus != FilingStatus.Mfj)
+            if (caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint)
             {
                 foreach (ITaxDependent dep in payer.Dependents.Values)
                 {
@@ -634,11 +633,11 @@ namespace west.tax.state.ca.y2017
             // Support paid is adjusted only for non-Mfj filers, and only when the federal return
             // treats it as deductible while the state does not, so that column C adds back the
             // nondeductible part.
-            if (caSettings.EffectiveStateFilingStatus != FilingStatus.Mfj)
+            if (caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint)
             {
                 if (base.Settings.UseDomesticPartnerRules || fedSettings.MaritalSupportPaidIsDeductible == DeductibilityMode.Deductible)
                 {
-                    if (caSettings.StateSupportIsDeductible == DeductibilityMode.NonDeductible || caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.NonDeductible)
+                    if (caSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible || caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible)
                     {
                         schedCa.line31aC = CalculateSupportPaid() - sched1.line18a;
                     }
@@ -689,7 +688,7 @@ namespace west.tax.state.ca.y2017
         {
             decimal taxableSpousalSupport = 0.0M;
 
-            if (caSettings.StateSupportIsTaxable == TaxabilityMode.Taxable && fedSettings.MaritalSupportReceivedIsTaxable == TaxabilityMode.NotTaxable)
+            if (caSettings.StateSupportIsTaxable == TaxabilityMode.Taxable && fedSettings.MaritalSupportReceivedIsTaxable == TaxabilityMode.Nontaxable)
             {
                 taxableSpousalSupport += (fedSettings.IsMfjIn) ? payer.MaritalSupportOutReceived : payer.MaritalSupportReceived;
             }
@@ -701,15 +700,15 @@ namespace west.tax.state.ca.y2017
         {
             decimal netSupportPaid = 0.0M;
 
-            if (caSettings.StateSupportIsDeductible == DeductibilityMode.NonDeductible && !fedSettings.IsMfjIn)
+            if (caSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible && !fedSettings.IsMfjIn)
             {
                 netSupportPaid += payer.MaritalSupportPaidCurrentMarriage - payer.MaritalSupportOutPaid;
             }
-            if (fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.NonDeductible)
+            if (fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Nondeductible)
             {
                 netSupportPaid += fedSettings.IsMfjIn ? payer.RDPSupportOutPaid + payer.PartnerSupportPaidOther : payer.RDPSupportPaid + payer.PartnerSupportPaidOther;
             }
-            if (caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.NonDeductible)
+            if (caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible)
             {
                 netSupportPaid += payer.MaritalSupportOutPaid;
             }
@@ -736,12 +735,12 @@ namespace west.tax.state.ca.y2017
             w.line4 = 0;
 
             w.line5 = w.line3 - w.line4;
-            w.line6 = (caSettings.EffectiveStateFilingStatus == FilingStatus.Mfj) ? 120000 : 60000;
+            w.line6 = (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint) ? 120000 : 60000;
 
             if (w.line5 > w.line6)
             {
                 w.line7 = w.line5 - w.line6;
-                decimal amt = (caSettings.EffectiveStateFilingStatus == FilingStatus.Mfj) ? 30000 : 15000;
+                decimal amt = (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint) ? 30000 : 15000;
                 w.line8 = Math.Min(1.000m, Math.Round(w.line7 / amt, 3));
                 w.line9 = w.line2 * w.line8;
             }
@@ -763,7 +762,7 @@ namespace west.tax.state.ca.y2017
             // The excess is counted in steps of 2,500, or 1,250 when the federal status is Mfs;
             // any partial step rounds up, and each step removes 6 per exemption. For example, an
             // excess of 5,001 gives 3 steps and a reduction of 18.
-            decimal diff = (form540.line13 - threshhold) / ((caSettings.FederalTaxSettings.FilingStatus == FilingStatus.Mfs) ? 1250 : 2500);
+            decimal diff = (form540.line13 - threshhold) / ((caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MarriedFilingSeparate) ? 1250 : 2500);
             decimal limit = west.util.Math.RoundUp(diff, 1) * 6;
 
             decimal personalLimit = catp.PersonalExemptions * limit;
@@ -845,7 +844,7 @@ namespace west.tax.state.ca.y2017
 
             // For Mfs filers above the full phaseout, AMTI is increased by 25% of the excess, up
             // to the exemption amount, before the exemption itself is worked out.
-            if (caSettings.EffectiveStateFilingStatus == FilingStatus.Mfs && schedP.line21 > MaxAmtExemptionPhaseout)
+            if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparate && schedP.line21 > MaxAmtExemptionPhaseout)
             {
                 schedP.line21 = calcForm540AmtiWs();
             }
@@ -950,14 +949,14 @@ namespace west.tax.state.ca.y2017
             {
                 case FilingStatus.Single:
                     return WitholdingCategory.Single;
-                case FilingStatus.Mfs:
+                case FilingStatus.MarriedFilingSeparate:
                     return WitholdingCategory.Single;
-                case FilingStatus.Hoh:
+                case FilingStatus.HeadOfHousehold:
                     return WitholdingCategory.HeadOfHousehold;
-                case FilingStatus.Mfj:
+                case FilingStatus.MarriedFilingJoint:
                     // Mfj with fewer than two allowances uses the two-income table; otherwise it
                     // uses the one-income table.
-                    return (allowances < 2) ? WitholdingCategory.DoubleIncome : WitholdingCategory.SingleIncome;
+                    return (allowances < 2) ? WitholdingCategory.Married1 : WitholdingCategory.Married2;
                 default:
                     return WitholdingCategory.Single;
             }
@@ -977,7 +976,7 @@ namespace west.tax.state.ca.y2017
             {
                 decimal deduction = Data.WhStandardDeduction[cat];
                 income -= deduction;
-                fs = (fs == FilingStatus.Mfs || fs == FilingStatus.Qss) ? FilingStatus.Single : fs;
+                fs = (fs == FilingStatus.MarriedFilingSeparate || fs == FilingStatus.SurvivingSpouse) ? FilingStatus.Single : fs;
 
                 decimal grosstax = Data.WithholdingTables[fs].getTax(income, out bkt);
                 decimal allow = allowances * Data.ExemptAllow;

@@ -113,7 +113,7 @@ namespace west.tax.state.ca.y2017
 			get { return mCasdiCap; }
 			set { mCasdiCap = value ;}
 		}
-		protected Jurisdiction mState = Jurisdiction.California;
+		protected Jurisdiction mState = Jurisdiction.CA;
 		public Jurisdiction State
 		{
 			get { return mState; }
@@ -198,12 +198,12 @@ namespace west.tax.state.ca.y2017
 			// 344 becomes 688, and 1141 becomes 2281 (2282 rounded down by one).
 			WhStandardDeduction[WitholdingCategory.Single] = 344.0m;
 			LowIncExempt[WitholdingCategory.Single] = 1141.0m;
-			WhStandardDeduction[WitholdingCategory.Married] = 344.0m;
-			LowIncExempt[WitholdingCategory.Married] = 1141.0m;
-			WhStandardDeduction[WitholdingCategory.HeadHousehold] = 688.0m;
-			LowIncExempt[WitholdingCategory.HeadHousehold] = 2281.0m;
-			WhStandardDeduction[WitholdingCategory.WidowWidower] = 688.0m;
-			LowIncExempt[WitholdingCategory.WidowWidower] = 2281.0m;
+			WhStandardDeduction[WitholdingCategory.Married1] = 344.0m;
+			LowIncExempt[WitholdingCategory.Married1] = 1141.0m;
+			WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 688.0m;
+			LowIncExempt[WitholdingCategory.HeadOfHousehold] = 2281.0m;
+			WhStandardDeduction[WitholdingCategory.Married2] = 688.0m;
+			LowIncExempt[WitholdingCategory.Married2] = 2281.0m;
 			// Withholding tables exist only for Single, HeadHousehold and MarriedJoint. A
 			// Dictionary indexer lookup for MarriedSeparate or WidowWidower throws
 			// KeyNotFoundException, so callers must map those statuses onto one of these keys
@@ -219,7 +219,7 @@ namespace west.tax.state.ca.y2017
 			new Bracket (26874.0m, .1243m), 
 			new Bracket (44792.0m, .1353m), 
 			new Bracket (83334.0m, .1463m));
-			WithholdingTables[FilingStatus.HeadHousehold] = new TaxRateSchedule(
+			WithholdingTables[FilingStatus.HeadOfHousehold] = new TaxRateSchedule(
 			new Bracket (0.0m, .011m), 
 			new Bracket (1336.0m, .022m), 
 			new Bracket (3166.0m, .044m), 
@@ -232,7 +232,7 @@ namespace west.tax.state.ca.y2017
 			new Bracket (83334.0m, .1463m));
 			// The married-joint table has nine brackets and tops out at .1353 from 83334, while
 			// the other two tables have ten brackets ending at .1463 from 83334.
-			WithholdingTables[FilingStatus.MarriedJoint] = new TaxRateSchedule(
+			WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(
 			new Bracket (0.0m, .011m), 
 			new Bracket (1336.0m, .022m), 
 			new Bracket (3168.0m, .044m), 
@@ -259,7 +259,7 @@ namespace west.tax.state.ca.y2017
 			};
 			// Married-separate differs from single only in its lower AMT exemption and AMT
 			// phase-out. The rate schedule and the other thresholds are identical.
-			FilingStatusData[FilingStatus.MarriedSeparate] = new FilingStatusData
+			FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData
 			{
 				AmtExemptionPhaseout = 172110.0m
 				, AmtExemption = 45895.0m
@@ -271,7 +271,7 @@ namespace west.tax.state.ca.y2017
 				, ExemptionPhaseout = 187203.0m
 				, IncomeTaxSchedule = new TaxRateSchedule(new Bracket (0.0m, .01m), new Bracket (8223.0m, .02m), new Bracket (19495.0m, .04m), new Bracket (30769.0m, .06m), new Bracket (42711.0m, .08m), new Bracket (53980.0m, .093m), new Bracket (275738.0m, .103m), new Bracket (330884.0m, .113m), new Bracket (551473.0m, .123m))
 			};
-			FilingStatusData[FilingStatus.MarriedJoint] = new FilingStatusData
+			FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData
 			{
 				AmtExemptionPhaseout = 344225.0m
 				, AmtExemption = 91793.0m
@@ -286,7 +286,7 @@ namespace west.tax.state.ca.y2017
 			// Head of household keeps the single PersonalExemption of 114 and the single AMT
 			// values, but uses the joint standard deduction, the joint renters credit and cap, and
 			// its own phase-out and bracket bounds.
-			FilingStatusData[FilingStatus.HeadHousehold] = new FilingStatusData
+			FilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData
 			{
 				AmtExemptionPhaseout = 258168.0m
 				, AmtExemption = 68846.0m
@@ -300,7 +300,7 @@ namespace west.tax.state.ca.y2017
 			};
 			// Widow/widower status shares the very same FilingStatusData object as married-joint,
 			// not a copy, so changing a property on either entry changes both.
-			FilingStatusData[FilingStatus.WidowWidower] = FilingStatusData[FilingStatus.MarriedJoint];			
+			FilingStatusData[FilingStatus.SurvivingSpouse] = FilingStatusData[FilingStatus.MarriedFilingJoint];			
 		}
 		/// <summary>
 		/// Lazily creates one shared instance. The null check has no lock, so two threads calling

@@ -50,7 +50,7 @@ namespace west.tax.state.ca.y2018
 		SchedP540 mSchedP540;
 		CaEicBusinessWorksheet mCaEicBusinessWs;
 		
-		public CaTaxPackage2018(int year) : base(Jurisdiction.California, year, 2018)
+		public CaTaxPackage2018(int year) : base(Jurisdiction.CA, year, 2018)
 		{
 			// Forms or worksheets that haven't been added through code yet
 			mForms[Form540.FormName] = null;

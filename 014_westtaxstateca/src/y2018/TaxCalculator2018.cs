@@ -10,7 +10,7 @@ using west.tax.us.y2018;
 
 namespace west.tax.state.ca.y2018
 {
-    [TaxCalculator(Jurisdiction.ca, 2018)]
+    [TaxCalculator(Jurisdiction.CA, 2018)]
     public class TaxCalculator2018 : StateTaxCalculator
     {
         #region constructors and initializers
@@ -19,14 +19,14 @@ namespace west.tax.state.ca.y2018
         /// </summary>
         public TaxCalculator2018(MasterTaxPackage tp, ITaxPayer payer, ITaxSettings settings,
             Dictionary<Child, IChildSettings> childSettings)
-            : base(Jurisdiction.ca, tp, payer, settings, childSettings, 2018)
+            : base(Jurisdiction.CA, tp, payer, settings, childSettings, 2018)
         {
             SetLabelDescriptionAsPerYear();
         }
 
         public TaxCalculator2018(MasterTaxPackage tp, ITaxPayer payer, ITaxSettings settings,
             Dictionary<Child, IChildSettings> childSettings, int year)
-            : base(Jurisdiction.ca, tp, payer, settings, childSettings, year)
+            : base(Jurisdiction.CA, tp, payer, settings, childSettings, year)
         {
             SetLabelDescriptionAsPerYear();
         }
@@ -49,13 +49,13 @@ namespace west.tax.state.ca.y2018
         {
             ref string formL1 = ref AmtExemptWs.Descr[AmtExemptWs.L1];
             SetLabels(ref formL1, Data.FilingStatusData[FilingStatus.Single].AmtExemption.ToString("C0") + ",", 1);
-            SetLabels(ref formL1, Data.FilingStatusData[FilingStatus.Mfj].AmtExemption.ToString("C0") + ",", 8);
-            SetLabels(ref formL1, Data.FilingStatusData[FilingStatus.Mfs].AmtExemption.ToString("C0") + ",", 16);
+            SetLabels(ref formL1, Data.FilingStatusData[FilingStatus.MarriedFilingJoint].AmtExemption.ToString("C0") + ",", 8);
+            SetLabels(ref formL1, Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtExemption.ToString("C0") + ",", 16);
 
             ref string formL3 = ref AmtExemptWs.Descr[AmtExemptWs.L3];
             SetLabels(ref formL3, Data.FilingStatusData[FilingStatus.Single].AmtExemptionPhaseout.ToString("C0") + ",", 1);
-            SetLabels(ref formL3, Data.FilingStatusData[FilingStatus.Mfj].AmtExemptionPhaseout.ToString("C0") + ",", 8);
-            SetLabels(ref formL3, Data.FilingStatusData[FilingStatus.Mfs].AmtExemptionPhaseout.ToString("C0") + ",", 16);
+            SetLabels(ref formL3, Data.FilingStatusData[FilingStatus.MarriedFilingJoint].AmtExemptionPhaseout.ToString("C0") + ",", 8);
+            SetLabels(ref formL3, Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtExemptionPhaseout.ToString("C0") + ",", 16);
         }
         private void SetLabels(ref string description, string content, int index)
         {
@@ -153,7 +153,7 @@ namespace west.tax.state.ca.y2018
 
             // This flag is true only for MFJ. Spouse exemptions, the blind and 65+ checks, all
             // depend on it.
-            var qsw = caSettings.EffectiveStateFilingStatus == FilingStatus.Mfj;
+            var qsw = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint;
 
             // Personal and cedit exemptions
             catp.PersonalExemptions = 1;
@@ -220,12 +220,11 @@ namespace west.tax.state.ca.y2018
             this.catp.StandardDeduction = fd.StandardDeduction;
             this.catp.ItemizedDeduction = this.catp.SchedCa540.line44;
 
-            // StateMax always itemizes, even when the itemized amount is below the standard
-            // deduction. Itemized uses the itemized amount only when it is strictly larger. Any
-            // other method takes the standard deduction.
-            if ((this.fedSettings.EffectiveDeductionMethod == DeductionMethod.Itemized &&
+            // Automatic itemizes only when itemized strictly exceeds standard, so a tie takes the
+            // standard deduction; Itemized always takes the itemized figure.
+            if ((this.fedSettings.EffectiveDeductionMethod == DeductionMethod.Automatic &&
                 this.catp.ItemizedDeduction > this.catp.StandardDeduction) ||
-                this.fedSettings.EffectiveDeductionMethod == DeductionMethod.StateMax)
+                this.fedSettings.EffectiveDeductionMethod == DeductionMethod.Itemized)
             {
                 f.line18 = this.catp.ItemizedDeduction;
                 this.catp.Itemized = true;
@@ -252,7 +251,7 @@ namespace west.tax.state.ca.y2018
 
             // Credits
             // Child/Dependent Care Credit
-            if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != FilingStatus.Mfj)
+            if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint)
             {
                 // The credit is federal line 9, floored at 0, times a rate taken from state AGI on
                 // line 17. MFJ filers get none here.
@@ -264,7 +263,7 @@ namespace west.tax.state.ca.y2018
             }
 
             // Joint Custody Head of Household Credit
-            if (caSettings.EffectiveStateFilingStatus != FilingStatus.Hoh && caSettings.EffectiveStateFilingStatus != FilingStatus.Qss &&
+            if (caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold && caSettings.EffectiveStateFilingStatus != FilingStatus.SurvivingSpouse &&
                 testIfQualifiesForJchhCredit() && caSettings.IncludeJchhCredit)
             {
                 catp.QualifiesForJchhCredit = true;
@@ -364,16 +363,16 @@ namespace west.tax.state.ca.y2018
                 case FilingStatus.Single:
                     f540.line1 = true;
                     break;
-                case FilingStatus.Mfj:
+                case FilingStatus.MarriedFilingJoint:
                     f540.line2 = true;
                     break;
-                case FilingStatus.Mfs:
+                case FilingStatus.MarriedFilingSeparate:
                     f540.line3 = true;
                     break;
-                case FilingStatus.Hoh:
+                case FilingStatus.HeadOfHousehold:
                     f540.line4 = true;
                     break;
-                case FilingStatus.Qss:
+                case FilingStatus.SurvivingSpouse:
                     f540.line5 = true;
                     break;
             }
@@ -446,7 +445,7 @@ namespace west.tax.state.ca.y2018
             if (this.ustp.Agi >= ef.PhasedOutAt)
                 return false;
 
-            if (caSettings.EffectiveStateFilingStatus == FilingStatus.Mfs)
+            if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparate)
                 return false;
 
             return true;
@@ -518,7 +517,7 @@ namespace west.tax.state.ca.y2018
             bool qualified = false;
             // Qualifies when any non-omitted dependent's custodial time is from 40% to 60%, both
             // ends included. HOH and MFJ never qualify.
-            if (caSettings.EffectiveStateFilingStatus != FilingStatus.Hoh && caSettings.EffectiveStateFilingStatus != FilingStatus.Mfj)
+            if (caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint)
             {
                 foreach (ITaxDependent dep in payer.Dependents.Values)
                 {
@@ -607,13 +606,13 @@ namespace west.tax.state.ca.y2018
             schedCA540.line36B = schedCA540.line23B + schedCA540.line24B + schedCA540.line25B + schedCA540.line27B +
                                  schedCA540.line34B + schedCA540.line35B;
             // Smallest amount of support currently used, subject to change.
-            if (this.caSettings.EffectiveStateFilingStatus != FilingStatus.Mfj)
+            if (this.caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint)
             {
                 if (this.Settings.UseDomesticPartnerRules ||
-                    this.fedSettings.MaritalSupportPaidIsDeductible == DeductibilityMode.MfjOnly)
+                    this.fedSettings.MaritalSupportPaidIsDeductible == DeductibilityMode.Deductible)
                 {
-                    if (this.caSettings.StateSupportIsDeductible == DeductibilityMode.No ||
-                        this.caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.No)
+                    if (this.caSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible ||
+                        this.caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible)
                     {
                         //We would be doubling ups on support if we added the new support deduction
                         schedCA540.line31aC = CalculateSupportPaid() - sched1.line18a;
@@ -700,9 +699,9 @@ namespace west.tax.state.ca.y2018
         public virtual decimal CalculateTaxableSpousalSupportIncome()
         {
             decimal r = 0;
-            if (this.caSettings.StateSupportIsTaxable == TaxabilityMode.No)
+            if (this.caSettings.StateSupportIsTaxable == TaxabilityMode.Nontaxable)
             {
-                if (this.fedSettings.MaritalSupportReceivedIsTaxable == TaxabilityMode.Yes)
+                if (this.fedSettings.MaritalSupportReceivedIsTaxable == TaxabilityMode.Taxable)
                 {
                     r += this.fedSettings.IsMfjIn ? payer.MaritalSupportOutReceived : payer.MaritalSupportReceived;
                 }
@@ -713,7 +712,7 @@ namespace west.tax.state.ca.y2018
         public virtual decimal CalculateSupportPaid()
         {
             decimal r = 0;
-            if (this.caSettings.StateSupportIsDeductible == DeductibilityMode.No)
+            if (this.caSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible)
             {
                 if (!this.fedSettings.IsMfjIn)
                 {
@@ -721,13 +720,13 @@ namespace west.tax.state.ca.y2018
                     r += (payer.MaritalSupportPaidCurrentMarriage - payer.MaritalSupportOutPaid);
                 }
             }
-            if (this.fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.No)
+            if (this.fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Nondeductible)
             {
                 r += this.fedSettings.IsMfjIn ? payer.RDPSupportOutPaid : payer.RDPSupportPaid;
                 r += payer.PartnerSupportPaidOther;
             }
             // If other marriages not deductible we need to add the earlier marriages somewhere
-            if (this.caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.No)
+            if (this.caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible)
             {
                 r += this.payer.MaritalSupportOutPaid;
             }
@@ -752,12 +751,12 @@ namespace west.tax.state.ca.y2018
             sl.line3 = ustp.Sched1.line20 + this.ustp.Agi;
             sl.line4 = 0;
             sl.line5 = sl.line3 - sl.line4;
-            sl.line6 = caSettings.EffectiveStateFilingStatus == FilingStatus.Mfj ? 120000 : 60000;
+            sl.line6 = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint ? 120000 : 60000;
 
             if (sl.line5 > sl.line6)
             {
                 sl.line7 = sl.line5 - sl.line6;
-                var divisor = caSettings.EffectiveStateFilingStatus == FilingStatus.Mfj ? 30000 : 15000;
+                var divisor = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint ? 30000 : 15000;
                 sl.line8 = Math.Min(1.000M, System.Math.Round(sl.line7 / divisor, 3));
                 sl.line9 = sl.line2 * sl.line8;
             }
@@ -774,7 +773,7 @@ namespace west.tax.state.ca.y2018
             var fd = getFsData();
 
             // Personal Exemptions
-            var denom = caSettings.FederalTaxSettings.FilingStatus == FilingStatus.Mfs ? 1250 : 2500;
+            var denom = caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MarriedFilingSeparate ? 1250 : 2500;
             // Every 2,500 (1,250 for federal MFS) of AGI over the phaseout, or part of it, takes 6
             // from each exemption credit. The base used here is ItemizedDeductionPhaseout. For
             // example, with 6,000 over the phaseout: 6000/2500 = 2.4, rounded up to 3, gives a
@@ -863,7 +862,7 @@ namespace west.tax.state.ca.y2018
             // For MFS above the full-phaseout point, AMTI is raised through the AMTI worksheet
             // before the exemption is worked out. The exemption worksheet then reads the adjusted
             // line 21, so this assignment must come first.
-            if (caSettings.EffectiveStateFilingStatus == FilingStatus.Mfs && schedp.line21 > MaxAmtExemptionPhaseout) {
+            if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparate && schedp.line21 > MaxAmtExemptionPhaseout) {
                 schedp.line21 = calcForm540AmtiWs();
             }
 
@@ -960,15 +959,15 @@ namespace west.tax.state.ca.y2018
             {
                 case FilingStatus.Single:
                     return WitholdingCategory.Single;
-                case FilingStatus.Mfs:
+                case FilingStatus.MarriedFilingSeparate:
                     return WitholdingCategory.Single;
-                case FilingStatus.Hoh:
+                case FilingStatus.HeadOfHousehold:
                     return WitholdingCategory.HeadOfHousehold;
-                case FilingStatus.Mfj:
+                case FilingStatus.MarriedFilingJoint:
                     // A married-joint filer with fewer than two allowances is placed in the
                     // married-separate withholding category, which selects different low-income
                     // exemption and standard deduction amounts.
-                    return allowances < 2 ? WitholdingCategory.MarriedSeparate : WitholdingCategory.MarriedJoint;
+                    return allowances < 2 ? WitholdingCategory.Married1 : WitholdingCategory.Married2;
                 default:
                     return WitholdingCategory.Single;
             }
@@ -990,7 +989,7 @@ namespace west.tax.state.ca.y2018
                 income -= stdDeduct;
                 // The withholding tables are keyed by filing status. MFS and QSS are mapped to
                 // Single, so they must not be passed to the table lookup directly.
-                if (fs == FilingStatus.Mfs || fs == FilingStatus.Qss)
+                if (fs == FilingStatus.MarriedFilingSeparate || fs == FilingStatus.SurvivingSpouse)
                     fs = FilingStatus.Single;
                 var tax = Data.WithholdingTables[fs].getTax(income, out bracket);
                 var allowanceAmount = allowances * Data.ExemptAllow;

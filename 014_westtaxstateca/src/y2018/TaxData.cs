@@ -219,7 +219,7 @@ namespace west.tax.state.ca.y2018
 
         protected decimal mCasdiCap;
 
-        protected Jurisdiction mState = Jurisdiction.California;
+        protected Jurisdiction mState = Jurisdiction.CA;
 
         protected Dictionary<WitholdingCategory, decimal> mLowIncExempt = new Dictionary<WitholdingCategory, decimal>();
 
@@ -269,14 +269,14 @@ namespace west.tax.state.ca.y2018
             // is close to 2 × 1,171.
             mWhStandardDeduction[WitholdingCategory.Single] = 3530m;
             mLowIncExempt[WitholdingCategory.Single] = 1171.0m;
-            mWhStandardDeduction[WitholdingCategory.SingleDual] = 3530m;
-            mLowIncExempt[WitholdingCategory.SingleDual] = 1171.0m;
-            mWhStandardDeduction[WitholdingCategory.MarriedDual] = 7060m;
-            mLowIncExempt[WitholdingCategory.MarriedDual] = 2341.0m;
-            mWhStandardDeduction[WitholdingCategory.MarriedSingle] = 7060m;
-            mLowIncExempt[WitholdingCategory.MarriedSingle] = 2341.0m;
+            mWhStandardDeduction[WitholdingCategory.Married1] = 3530m;
+            mLowIncExempt[WitholdingCategory.Married1] = 1171.0m;
+            mWhStandardDeduction[WitholdingCategory.Married2] = 7060m;
+            mLowIncExempt[WitholdingCategory.Married2] = 2341.0m;
+            mWhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 7060m;
+            mLowIncExempt[WitholdingCategory.HeadOfHousehold] = 2341.0m;
             // Withholding brackets differ from the return schedules below and add a top bracket.
-            mWithholdingTables[FilingStatus.single] = new TaxRateSchedule(
+            mWithholdingTables[FilingStatus.Single] = new TaxRateSchedule(
                 new Bracket(0, 0.011m),
                 new Bracket(6_860, 0.022m),
                 new Bracket(16_240, 0.044m),
@@ -289,7 +289,7 @@ namespace west.tax.state.ca.y2018
                 new Bracket(833_340, 0.1463m)
                 );
 
-            mWithholdingTables[FilingStatus.hoh] = new TaxRateSchedule(
+            mWithholdingTables[FilingStatus.HeadOfHousehold] = new TaxRateSchedule(
                 new Bracket(0.000m, 0.011m),
                 new Bracket(13_720, 0.022m),
                 new Bracket(32_500, 0.044m),
@@ -302,7 +302,7 @@ namespace west.tax.state.ca.y2018
                 new Bracket(833_340, 0.1463m)
                 );
 
-            mWithholdingTables[FilingStatus.mfj] = new TaxRateSchedule(
+            mWithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(
                 new Bracket(0.000m, 0.011m),
                 new Bracket(13_720, 0.022m),
                 new Bracket(32_480, 0.044m),
@@ -317,7 +317,7 @@ namespace west.tax.state.ca.y2018
 
             // FilingStatusData here resolves to the property, so the dictionary must already
             // exist, which its field initializer ensures before the constructor body runs.
-            FilingStatusData[FilingStatus.single] = new FilingStatusData
+            FilingStatusData[FilingStatus.Single] = new FilingStatusData
             {
                 AmtExemptionPhaseout = 268_237m,
                 AmtExemption = 71_531m,
@@ -340,7 +340,7 @@ namespace west.tax.state.ca.y2018
                 )
             };
             // MFS differs from single only in the AMT figures; the rate brackets are identical.
-            FilingStatusData[FilingStatus.mfs] = new FilingStatusData
+            FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData
             {
                 AmtExemptionPhaseout = 178_822m,
                 AmtExemption = 47_685m,
@@ -363,7 +363,7 @@ namespace west.tax.state.ca.y2018
                 )
             };
             // Joint brackets are about double the single ones, for example 17,088 = 2 × 8,544.
-            FilingStatusData[FilingStatus.mfj] = new FilingStatusData
+            FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData
             {
                 AmtExemptionPhaseout = 357_650m,
                 AmtExemption = 95_373m,
@@ -385,7 +385,7 @@ namespace west.tax.state.ca.y2018
                 new Bracket(1_145_960, 0.123m)
                 )
             };
-            FilingStatusData[FilingStatus.hoh] = new FilingStatusData
+            FilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData
             {
                 AmtExemptionPhaseout = 268_237m,
                 AmtExemption = 71_531m,
@@ -409,7 +409,7 @@ namespace west.tax.state.ca.y2018
             };
             // Qualifying widow(er) shares the mfj object itself, not a copy, so editing either
             // entry changes both.
-            FilingStatusData[FilingStatus.qw] = FilingStatusData[FilingStatus.mfj];
+            FilingStatusData[FilingStatus.SurvivingSpouse] = FilingStatusData[FilingStatus.MarriedFilingJoint];
         }
 
         /// <summary>

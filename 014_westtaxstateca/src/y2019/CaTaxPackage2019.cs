@@ -41,7 +41,7 @@ namespace west.tax.state.ca.y2019
 		/// directly, so an unregistered name would fail on lookup.
 		/// </summary>
 		public CaTaxPackage2019(int year)
-			: base(Jurisdiction.State, year, 2019)
+			: base(Jurisdiction.CA, year, 2019)
 		{
 			// Register all of the forms; each is created on first use
 			this.mForms[Form540.FormName] = null;

@@ -15,7 +15,7 @@ namespace west.tax.state.ca.y2019 {
     /// <summary>
     /// Registers this class as the calculator for California, tax year 2019.
     /// </summary>
-    [TaxCalculator(Jurisdiction.California, 2019)]
+    [TaxCalculator(Jurisdiction.CA, 2019)]
     public class TaxCalculator2019 : StateTaxCalculator {
 
         protected static readonly decimal OnePercentSurchargeThreshhold = 1000000m;
@@ -25,7 +25,7 @@ namespace west.tax.state.ca.y2019 {
         public TaxCalculator2019(west.tax.MasterTaxPackage tp, west.tax.ITaxPayer payer,
             west.tax.ITaxSettings settings,
             System.Collections.Generic.Dictionary<west.Child, west.support.IChildSettings> childSettings
-            ) : base(Jurisdiction.California, tp, payer, settings, childSettings, 2019) {
+            ) : base(Jurisdiction.CA, tp, payer, settings, childSettings, 2019) {
 
             // ChildSupportFormula.LirThreshold is static, so building any calculator resets it for
             // every user of ChildSupportFormula; the last one constructed wins.
@@ -42,7 +42,7 @@ namespace west.tax.state.ca.y2019 {
             west.tax.ITaxSettings settings,
             System.Collections.Generic.Dictionary<west.Child, west.support.IChildSettings> childSettings,
             int year) :
-            base(Jurisdiction.California, tp, payer, settings, childSettings, year) {
+            base(Jurisdiction.CA, tp, payer, settings, childSettings, year) {
 
             Console.WriteLine("LirThreshold = {0}", this.Data.LirAdjustment);
             ChildSupportFormula.LirThreshold = this.Data.LirAdjustment;
@@ -73,11 +73,11 @@ namespace west.tax.state.ca.y2019 {
         public void SetFormAmtExemptWsLabels() {
             var descr = AmtExemptWs.Descr;
             SetLabels(ref descr[AmtExemptWs.L1], Data.FilingStatusData[FilingStatus.Single].AmtExemption.ToString("C0") + ",", 1);
-            SetLabels(ref descr[AmtExemptWs.L1], Data.FilingStatusData[FilingStatus.Mfj].AmtExemption.ToString("C0") + ",", 8);
-            SetLabels(ref descr[AmtExemptWs.L1], Data.FilingStatusData[FilingStatus.Mfs].AmtExemption.ToString("C0") + ",", 16);
+            SetLabels(ref descr[AmtExemptWs.L1], Data.FilingStatusData[FilingStatus.MarriedFilingJoint].AmtExemption.ToString("C0") + ",", 8);
+            SetLabels(ref descr[AmtExemptWs.L1], Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtExemption.ToString("C0") + ",", 16);
             SetLabels(ref descr[AmtExemptWs.L3], Data.FilingStatusData[FilingStatus.Single].AmtExemptionPhaseout.ToString("C0") + ",", 1);
-            SetLabels(ref descr[AmtExemptWs.L3], Data.FilingStatusData[FilingStatus.Mfj].AmtExemptionPhaseout.ToString("C0") + ",", 8);
-            SetLabels(ref descr[AmtExemptWs.L3], Data.FilingStatusData[FilingStatus.Mfs].AmtExemptionPhaseout.ToString("C0") + ",", 16);
+            SetLabels(ref descr[AmtExemptWs.L3], Data.FilingStatusData[FilingStatus.MarriedFilingJoint].AmtExemptionPhaseout.ToString("C0") + ",", 8);
+            SetLabels(ref descr[AmtExemptWs.L3], Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtExemptionPhaseout.ToString("C0") + ",", 16);
         }
 
         /// <summary>
@@ -167,7 +167,7 @@ namespace west.tax.state.ca.y2019 {
             form.Used = true;
             SetFilingStatus(form);
 
-            bool isMfj = caSettings.EffectiveStateFilingStatus == FilingStatus.Mfj;
+            bool isMfj = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint;
             // One personal credit per filer, or two on a joint return.
             catp.PersonalExemptions = 1;
 
@@ -225,10 +225,9 @@ namespace west.tax.state.ca.y2019 {
             // line44 is never below the standard deduction, because of the Math.Max at the end of
             // calcSchedCa540.
             this.catp.ItemizedDeduction = this.catp.SchedCa540.line44;
-            // Auto always takes the itemized figure. That is safe here because line44 is already
-            // the larger of the itemized and standard amounts. With Itemized chosen, the itemized
-            // figure is used only when it is strictly larger than the standard deduction.
-            if ((this.fedSettings.EffectiveDeductionMethod == DeductionMethod.Itemized && this.catp.ItemizedDeduction > this.catp.StandardDeduction) || this.fedSettings.EffectiveDeductionMethod == DeductionMethod.Auto) {
+            // Automatic itemizes only when itemized strictly exceeds standard, so a tie takes the
+            // standard deduction; Itemized always takes the itemized figure.
+            if ((this.fedSettings.EffectiveDeductionMethod == DeductionMethod.Automatic && this.catp.ItemizedDeduction > this.catp.StandardDeduction) || this.fedSettings.EffectiveDeductionMethod == DeductionMethod.Itemized) {
                 form.line18 = this.catp.ItemizedDeduction;
                 this.catp.Itemized = true;
             } else {
@@ -251,7 +250,7 @@ namespace west.tax.state.ca.y2019 {
 
             // The child care credit is never allowed on a joint return. Otherwise it is the
             // federal 2441 line 9 amount, floored at 0, times a rate picked by line 17.
-            if (this.caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != FilingStatus.Mfj) {
+            if (this.caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint) {
                 form.line40 = Math.Max(0m, this.ustp.F2441.line9) * Data.CdccWorksheet.getRate(form.line17);
             } else {
                 form.line40 = 0;
@@ -259,8 +258,8 @@ namespace west.tax.state.ca.y2019 {
 
             // Hoh and Qw are excluded here, and Mfj is excluded inside the qualification test, so
             // only Single and Mfs filers can receive this credit.
-            if (caSettings.EffectiveStateFilingStatus != FilingStatus.Hoh &&
-                caSettings.EffectiveStateFilingStatus != FilingStatus.Qw &&
+            if (caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold &&
+                caSettings.EffectiveStateFilingStatus != FilingStatus.SurvivingSpouse &&
                 this.testIfQualifiesForJchhCredit() && caSettings.IncludeJchhCredit) {
                 this.catp.QualifiesForJchhCredit = true;
                 // The credit is the smaller of the fixed amount and 30% of line 35. For example,
@@ -358,16 +357,16 @@ namespace west.tax.state.ca.y2019 {
                 case FilingStatus.Single:
                     f540.line1 = true;
                     break;
-                case FilingStatus.Mfj:
+                case FilingStatus.MarriedFilingJoint:
                     f540.line2 = true;
                     break;
-                case FilingStatus.Mfs:
+                case FilingStatus.MarriedFilingSeparate:
                     f540.line3 = true;
                     break;
-                case FilingStatus.Hoh:
+                case FilingStatus.HeadOfHousehold:
                     f540.line4 = true;
                     break;
-                case FilingStatus.Qw:
+                case FilingStatus.SurvivingSpouse:
                     f540.line5 = true;
                     break;
                 default:
@@ -430,7 +429,7 @@ namespace west.tax.state.ca.y2019 {
             var totalEarnedIncome = mPayer.Wages + mPayer.SelfEmployedIncome;
             if (totalEarnedIncome > Data.EitcFormulas[numKids].EitcFixedPhasedOutAt) {
                 return false;
-            } else if (this.caSettings.EffectiveStateFilingStatus == FilingStatus.Mfs) {
+            } else if (this.caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparate) {
                 return false;
             } else if (f3514.line4 > this.Data.EitcInvestmentCap) {
                 return false;
@@ -448,7 +447,7 @@ namespace west.tax.state.ca.y2019 {
                 if (child.Omit) continue;
                 if (!(caSettings.IsCustodianOf(child))) continue;
                 var ChildOption = mChildSettings[child];
-                if (ChildOption.EnableEarnedIncomeCredit == CreditQualificationMode.QualifiesActivelyAdjustidFully) continue;
+                if (ChildOption.EnableEarnedIncomeCredit == CreditQualificationMode.Exclude) continue;
                 DateTime lastDayOfTaxYear = new DateTime(this.Year, 12, 31);
                 if (child.GetAgeAsOf(lastDayOfTaxYear) < 6) {
                     FoundKids = true;
@@ -510,7 +509,7 @@ namespace west.tax.state.ca.y2019 {
             if (agi >= this.Data.EitcFormulas[numkids].EitcFixedPhasedOutAt) {
                 return false;
             }
-            if (caSettings.EffectiveStateFilingStatus == FilingStatus.Mfs) {
+            if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparate) {
                 return false;
             }
             return true;
@@ -569,7 +568,7 @@ namespace west.tax.state.ca.y2019 {
         protected bool testIfQualifiesForJchhCredit() {
             bool foundQualifyingChild = false;
 
-            if (caSettings.EffectiveStateFilingStatus != FilingStatus.Hoh && caSettings.EffectiveStateFilingStatus != FilingStatus.Mfj) {
+            if (caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint) {
                 foreach (ITaxDependent dependent in this.payer.Dependents.Values) {
                     if (dependent.Omit) continue;
                     var percentage = caSettings.GetCustodialTime(dependent);
@@ -645,9 +644,9 @@ namespace west.tax.state.ca.y2019 {
             // Support paid that California does not allow is added back in column C. This applies
             // only outside a joint return, and only when the federal side deducts support or
             // domestic partner rules apply.
-            if (caSettings.EffectiveStateFilingStatus != FilingStatus.Mfj) {
-                if (this.Settings.UseDomesticPartnerRules || this.fedSettings.MaritalSupportPaidIsDeductible == DeductibilityMode.Yes) {
-                    if (this.caSettings.StateSupportIsDeductible == DeductibilityMode.No || caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.No) {
+            if (caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint) {
+                if (this.Settings.UseDomesticPartnerRules || this.fedSettings.MaritalSupportPaidIsDeductible == DeductibilityMode.Deductible) {
+                    if (this.caSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible || caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible) {
                         ca.line31aC = this.CalculateSupportPaid() - i1.line18a;
                     }
                 }
@@ -723,7 +722,7 @@ namespace west.tax.state.ca.y2019 {
         /// </summary>
         public virtual decimal CalculateTaxableSpousalSupportIncome() {
             decimal deductible = 0.0m;
-            if (this.caSettings.StateSupportIsTaxable == TaxabilityMode.No && this.fedSettings.MaritalSupportReceivedIsTaxable == TaxabilityMode.Yes) {
+            if (this.caSettings.StateSupportIsTaxable == TaxabilityMode.Nontaxable && this.fedSettings.MaritalSupportReceivedIsTaxable == TaxabilityMode.Taxable) {
                 deductible += this.fedSettings.IsMfjIn ? this.payer.MaritalSupportOutReceived : this.payer.MaritalSupportReceived;
             }
             return deductible;
@@ -736,12 +735,12 @@ namespace west.tax.state.ca.y2019 {
         /// </summary>
         public virtual decimal CalculateSupportPaid() {
             decimal deductible = 0.0m;
-            if (this.caSettings.StateSupportIsDeductible == DeductibilityMode.No && !this.fedSettings.IsMfjIn) deductible += this.payer.MaritalSupportPaidCurrentMarriage - this.payer.MaritalSupportOutPaid;
-            if (this.fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.No) {
+            if (this.caSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible && !this.fedSettings.IsMfjIn) deductible += this.payer.MaritalSupportPaidCurrentMarriage - this.payer.MaritalSupportOutPaid;
+            if (this.fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Nondeductible) {
                 deductible += this.fedSettings.IsMfjIn ? this.payer.RDPSupportOutPaid : this.payer.RDPSupportPaid;
                 deductible += this.payer.PartnerSupportPaidOther;
             }
-            if (this.caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.No) deductible += this.payer.MaritalSupportOutPaid;
+            if (this.caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible) deductible += this.payer.MaritalSupportOutPaid;
             return deductible;
         }
 
@@ -761,10 +760,10 @@ namespace west.tax.state.ca.y2019 {
             studentWSheet.line3 = this.ustp.Sched1.line20 + this.ustp.Agi;
             studentWSheet.line4 = 0; // Exlcude Foreign Exmption from Federal
             studentWSheet.line5 = studentWSheet.line3 - studentWSheet.line4;
-            studentWSheet.line6 = this.caSettings.EffectiveStateFilingStatus == FilingStatus.Mfj ? 120000m : 60000m; // single 60, MFJ 120
+            studentWSheet.line6 = this.caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint ? 120000m : 60000m; // single 60, MFJ 120
             if (studentWSheet.line5 > studentWSheet.line6) {
                 studentWSheet.line7 = studentWSheet.line5 - studentWSheet.line6;
-                decimal IncomePhaseout = this.caSettings.EffectiveStateFilingStatus == FilingStatus.Mfj ? 30000m : 15000m;
+                decimal IncomePhaseout = this.caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint ? 30000m : 15000m;
                 studentWSheet.line8 = Math.Min(1.000m, Math.Round(studentWSheet.line7 / IncomePhaseout, 3));
                 studentWSheet.line9 = studentWSheet.line2 * studentWSheet.line8;
             } else studentWSheet.line9 = 0;
@@ -781,7 +780,7 @@ namespace west.tax.state.ca.y2019 {
             // of line 13 above the phaseout, rounded up. For example, 10,000 over at 2,500 per
             // step gives 4 × 6 = 24 per exemption.
             var dep_size = west.util.Math.RoundUp((sm.line13 - itemized_phaseout) /
-                (this.caSettings.FederalTaxSettings.FilingStatus == FilingStatus.Mfs ? 1250 : 2500), 1) * 6;
+                (this.caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MarriedFilingSeparate ? 1250 : 2500), 1) * 6;
             var step1_15 = this.catp.PersonalExemptions * dep_size;
             var step1_16 = sm.line7 + sm.line8 + sm.line9;
             var step1_17 = this.NotLessThanZero(step1_16 - step1_15);
@@ -848,7 +847,7 @@ namespace west.tax.state.ca.y2019 {
 
             // Only for Mfs above full phaseout is line 21 raised through the AMTI worksheet, by at
             // most one exemption.
-            if (this.caSettings.EffectiveStateFilingStatus == FilingStatus.Mfs && p.line21 > this.MaxAmtExemptionPhaseout) {
+            if (this.caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparate && p.line21 > this.MaxAmtExemptionPhaseout) {
                 p.line21 = this.calcForm540AmtiWs();
             }
             if (p.line21 > fsData.AmtExemptionPhaseout) {
@@ -936,15 +935,15 @@ namespace west.tax.state.ca.y2019 {
         protected WitholdingCategory fsToDeductStatus(FilingStatus status, long allowances) {
             switch (status) {
                 case FilingStatus.Single:
-                    return WitholdingCategory.MarriedOrSingle;
-                case FilingStatus.Mfs:
-                    return WitholdingCategory.MarriedOrSingle;
-                case FilingStatus.Hoh:
-                    return WitholdingCategory.HeadOfHouseHold;
-                case FilingStatus.Mfj:
-                    return allowances < 2 ? WitholdingCategory.Married : WitholdingCategory.MarriedAndOneDependent;
+                    return WitholdingCategory.Single;
+                case FilingStatus.MarriedFilingSeparate:
+                    return WitholdingCategory.Single;
+                case FilingStatus.HeadOfHousehold:
+                    return WitholdingCategory.HeadOfHousehold;
+                case FilingStatus.MarriedFilingJoint:
+                    return allowances < 2 ? WitholdingCategory.Married1 : WitholdingCategory.Married2;
                 default:
-                    return WitholdingCategory.MarriedOrSingle;
+                    return WitholdingCategory.Single;
             }
         }
         /// <summary>
@@ -961,7 +960,7 @@ namespace west.tax.state.ca.y2019 {
                 income -= standardDeduct;
                 FilingStatus whfs = fs;
                 // Mfs and Qw use the Single table.
-                if (whfs == FilingStatus.Mfs || whfs == FilingStatus.Qw)
+                if (whfs == FilingStatus.MarriedFilingSeparate || whfs == FilingStatus.SurvivingSpouse)
                     whfs = FilingStatus.Single;
                 decimal tax = this.Data.WithholdingTables[whfs].getTax(income, out bracket);
                 decimal exempt = allowances * this.Data.ExemptAllow;

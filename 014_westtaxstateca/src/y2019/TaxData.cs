@@ -71,7 +71,7 @@ namespace west.tax.state.ca.y2019
 	public class TaxData : ITaxData
 	{
 		protected static TaxData mTaxDataInstance;
-		protected Jurisdiction mState = Jurisdiction.Federal;
+		protected Jurisdiction mState = Jurisdiction.CA;
 		/// <summary>
 		/// These dictionaries are created empty here and then filled in the constructor. Replacing
 		/// one through its setter swaps it for every reader of the shared instance.
@@ -257,19 +257,19 @@ namespace west.tax.state.ca.y2019
 				{1, new CreditFormula{PhaseInRate = 0.0633M, PhaseOutRate = 0.0288M, IncomeBase = 9381M, StartPhaseOut = 9381M, AdjustmentRate = 0.85M, BracketSize = 50M, EitcFixedPhasedOutAt = 30000M}},
 				{0, new CreditFormula{PhaseInRate = 0.0543M, PhaseOutRate = 0.0092M, IncomeBase = 4334M, StartPhaseOut = 4334M, AdjustmentRate = 0.85M, BracketSize = 50M, EitcFixedPhasedOutAt = 30000M}},
 			};
-			// Option1To3 and Option5To7 hold the same pair of figures, and Option8To9 and None
+			// Single and Married1 hold the same pair of figures, and Married2 and HeadOfHousehold
 			// hold the same pair. In each case the second pair is twice the first: 367 * 2 = 734
 			// and 1214 * 2 = 2429 (rounded).
-			mWhStandardDeduction[WitholdingCategory.Option1To3] = 367M;
-			mLowIncExempt[WitholdingCategory.Option1To3] = 1214M;
-			mWhStandardDeduction[WitholdingCategory.Option5To7] = 367M;
-			mLowIncExempt[WitholdingCategory.Option5To7] = 1214M;
-			mWhStandardDeduction[WitholdingCategory.Option8To9] = 734M;
-			mLowIncExempt[WitholdingCategory.Option8To9] = 2429M;
-			mWhStandardDeduction[WitholdingCategory.None] = 734M;
-			mLowIncExempt[WitholdingCategory.None] = 2429M;
+			mWhStandardDeduction[WitholdingCategory.Single] = 367M;
+			mLowIncExempt[WitholdingCategory.Single] = 1214M;
+			mWhStandardDeduction[WitholdingCategory.Married1] = 367M;
+			mLowIncExempt[WitholdingCategory.Married1] = 1214M;
+			mWhStandardDeduction[WitholdingCategory.Married2] = 734M;
+			mLowIncExempt[WitholdingCategory.Married2] = 2429M;
+			mWhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 734M;
+			mLowIncExempt[WitholdingCategory.HeadOfHousehold] = 2429M;
 			// Each withholding schedule lists its bracket starting amounts in ascending order.
-			// Single and MarriedFilingSeparately both end with a top bracket at 83334.
+			// Single and HeadOfHousehold both end with a top bracket at 83334.
 			mWithholdingTables[FilingStatus.Single] =  new TaxRateSchedule(new Bracket []{ 
 					new Bracket (0M,0.011M),
 					new Bracket (712M,0.022M),
@@ -281,7 +281,7 @@ namespace west.tax.state.ca.y2019
 					new Bracket (28650M,0.1243M),
 					new Bracket (47748M,0.1353M),
 					new Bracket (83334M,0.1463M)});
-			mWithholdingTables[FilingStatus.MarriedFilingSeparately] =  new TaxRateSchedule(new Bracket []{ 
+			mWithholdingTables[FilingStatus.HeadOfHousehold] =  new TaxRateSchedule(new Bracket []{ 
 					new Bracket (0M,0.011M),
 					new Bracket (1424M,0.022M),
 					new Bracket (3376M,0.044M),
@@ -304,7 +304,7 @@ namespace west.tax.state.ca.y2019
 					new Bracket (47748M,0.1133M),
 					new Bracket (57300M,0.1243M),
 					new Bracket (83334M,0.1353M)});
-			// Single and HeadOfHousehold have identical brackets and deductions but different AMT
+			// Single and MarriedFilingSeparate have identical brackets and deductions but different AMT
 			// exemption figures: 73748 against 49163.
 			FilingStatusData[FilingStatus.Single] = new FilingStatusData{
 				AmtExemptionPhaseout = 276552M,
@@ -326,7 +326,7 @@ namespace west.tax.state.ca.y2019
 					new Bracket (354445M,0.113M),
 					new Bracket (590742M,0.123M)})
 			};
-			FilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData{
+			FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData{
 				AmtExemptionPhaseout = 184365M,
 				AmtExemption = 49163M,
 				ItemizedDeductionPhaseout = 200534M,
@@ -370,7 +370,7 @@ namespace west.tax.state.ca.y2019
 			};
 			// This entry keeps the single personal exemption of 122 and the single AMT figures,
 			// but uses the married standard deduction and renters credit values.
-			FilingStatusData[FilingStatus.MarriedFilingSeparately] = new FilingStatusData{
+			FilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData{
 				AmtExemptionPhaseout = 276552M,
 				AmtExemption = 73748M,
 				ItemizedDeductionPhaseout = 300805M,
@@ -390,9 +390,9 @@ namespace west.tax.state.ca.y2019
 					new Bracket (482047M,0.113M),
 					new Bracket (803410M,0.123M)})
 			};
-			// QualifyingWidow shares the very same FilingStatusData object as MarriedFilingJoint,
+			// SurvivingSpouse shares the very same FilingStatusData object as MarriedFilingJoint,
 			// not a copy, so setting a property through either key changes both entries.
-			FilingStatusData[FilingStatus.QualifyingWidow] = FilingStatusData[FilingStatus.MarriedFilingJoint];
+			FilingStatusData[FilingStatus.SurvivingSpouse] = FilingStatusData[FilingStatus.MarriedFilingJoint];
 		}
 		/// <summary>
 		/// Returns the one shared TaxData, building it on the first call. Every caller gets the

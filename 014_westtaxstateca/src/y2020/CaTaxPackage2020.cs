@@ -296,7 +296,7 @@ namespace west.tax.state.ca.y2020
         CaEicBusinessWorksheet mCaEicBusinessWs;
 
         public CaTaxPackage2020(int year)
-            : base(Jurisdiction.California, year, 2020)
+            : base(Jurisdiction.CA, year, 2020)
         {
             // Seeds one null slot per form, keyed by FormName. getForm reads these slots and fills
             // them on demand, so a form left out here would not be found by name. This list should

@@ -47,22 +47,22 @@ public class TaxCalculator2020 : StateTaxCalculator {
   private void SetForm540Labels() {
     // Description of Form540.L32 is updated to mention the filing status dependent exemption phase out
     SetLabels(ref Form540.Descr[Form540.L32],
-        Data.FilingStatusData[FilingStatus.S].ExemptionPhaseout.ToString("C0")+",",15);
+        Data.FilingStatusData[FilingStatus.Single].ExemptionPhaseout.ToString("C0")+",",15);
     }
   public void SetFormAmtExemptWsLabels() {
     SetLabels(ref AmtExemptWs.Descr[AmtExemptWs.L1],
-        Data.FilingStatusData[FilingStatus.S].AmtExemption.ToString("C0") + ",", 1);
+        Data.FilingStatusData[FilingStatus.Single].AmtExemption.ToString("C0") + ",", 1);
     SetLabels(ref AmtExemptWs.Descr[AmtExemptWs.L1],
-        Data.FilingStatusData[FilingStatus.MFJ].AmtExemption.ToString("C0") + ",", 8);
+        Data.FilingStatusData[FilingStatus.MarriedFilingJoint].AmtExemption.ToString("C0") + ",", 8);
     SetLabels(ref AmtExemptWs.Descr[AmtExemptWs.L1],
-        Data.FilingStatusData[FilingStatus.MFS].AmtExemption.ToString("C0") + ",", 16);
+        Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtExemption.ToString("C0") + ",", 16);
 
     SetLabels(ref AmtExemptWs.Descr[AmtExemptWs.L3],
-        Data.FilingStatusData[FilingStatus.S].AmtExemptionPhaseout.ToString("C0") + ",", 1);
+        Data.FilingStatusData[FilingStatus.Single].AmtExemptionPhaseout.ToString("C0") + ",", 1);
     SetLabels(ref AmtExemptWs.Descr[AmtExemptWs.L3],
-        Data.FilingStatusData[FilingStatus.MFJ].AmtExemptionPhaseout.ToString("C0") + ",", 8);
+        Data.FilingStatusData[FilingStatus.MarriedFilingJoint].AmtExemptionPhaseout.ToString("C0") + ",", 8);
     SetLabels(ref AmtExemptWs.Descr[AmtExemptWs.L3],
-        Data.FilingStatusData[FilingStatus.MFS].AmtExemptionPhaseout.ToString("C0") + ",", 16);
+        Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].AmtExemptionPhaseout.ToString("C0") + ",", 16);
     }
 
   private void SetLabels(ref String description, String content, int index) {
@@ -149,12 +149,12 @@ public class TaxCalculator2020 : StateTaxCalculator {
     // unset.
     SetFilingStatus(f540);
 
-    bool isMfj = caSettings.EffectiveStateFilingStatus == FilingStatus.MFJ;
+    bool isMfj = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint;
     catp.PersonalExemptions = 1;
     if (isMfj) catp.PersonalExemptions = 2;
     // Every exemption credit, blind and senior included, uses the single filer's personal
     // exemption amount, whatever the actual filing status.
-    decimal personalExemption = Data.FilingStatusData[FilingStatus.S].PersonalExemption;
+    decimal personalExemption = Data.FilingStatusData[FilingStatus.Single].PersonalExemption;
 
     f540.line7 = catp.PersonalExemptions * personalExemption;
 
@@ -199,10 +199,10 @@ public class TaxCalculator2020 : StateTaxCalculator {
     catp.StandardDeduction = fsData.StandardDeduction;
     catp.ItemizedDeduction = catp.SchedCa540.line44;
 
-    // Itemized deductions are used when chosen and larger than the standard deduction, and always
-    // when the method is None.
-    if (fedSettings.EffectiveDeductionMethod == DeductionMethod.Itemized && catp.ItemizedDeduction > catp.StandardDeduction
-        || fedSettings.EffectiveDeductionMethod == DeductionMethod.None) {
+    // Automatic itemizes only when itemized strictly exceeds standard, so a tie takes the
+    // standard deduction; Itemized always takes the itemized figure.
+    if (fedSettings.EffectiveDeductionMethod == DeductionMethod.Automatic && catp.ItemizedDeduction > catp.StandardDeduction
+        || fedSettings.EffectiveDeductionMethod == DeductionMethod.Itemized) {
       f540.line18 = catp.ItemizedDeduction; catp.Itemized=true;
       }
     else { f540.line18 = catp.StandardDeduction; catp.Itemized=false; }
@@ -220,15 +220,15 @@ public class TaxCalculator2020 : StateTaxCalculator {
     f540.line34 = 0;
     f540.line35 = f540.line33 + f540.line34;
 
-    if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != FilingStatus.MFJ) {
+    if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint) {
       // The child care credit is the federal 2441 line 9 amount, floored at zero, times a rate
       // looked up from line 17; it is never allowed for MFJ.
       f540.line40 = Math.Max(0m, ustp.F2441.line9) * Data.CdccWorksheet.getRate(f540.line17);
       }
     else { f540.line40 = 0; }
 
-    if (caSettings.EffectiveStateFilingStatus != FilingStatus.MFJQW
-        && caSettings.EffectiveStateFilingStatus != FilingStatus.HOH
+    if (caSettings.EffectiveStateFilingStatus != FilingStatus.SurvivingSpouse
+        && caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold
         && testIfQualifiesForJchhCredit() && caSettings.IncludeJchhCredit) {
       catp.QualifiesForJchhCredit = true;
       // The JCHH credit is capped at the smaller of the fixed amount and 30% of line 35. For
@@ -308,11 +308,11 @@ public class TaxCalculator2020 : StateTaxCalculator {
 
   void SetFilingStatus(Form540 f540) {
     switch (caSettings.EffectiveStateFilingStatus) {
-      case FilingStatus.S: f540.line1 = true; break;
-      case FilingStatus.MFJ: f540.line2 = true; break;
-      case FilingStatus.MFS: f540.line3 = true; break;
-      case FilingStatus.HOH: f540.line4 = true; break;
-      case FilingStatus.MFJQW: f540.line5 = true; break;
+      case FilingStatus.Single: f540.line1 = true; break;
+      case FilingStatus.MarriedFilingJoint: f540.line2 = true; break;
+      case FilingStatus.MarriedFilingSeparate: f540.line3 = true; break;
+      case FilingStatus.HeadOfHousehold: f540.line4 = true; break;
+      case FilingStatus.SurvivingSpouse: f540.line5 = true; break;
       }
     }
 
@@ -373,7 +373,7 @@ public class TaxCalculator2020 : StateTaxCalculator {
       return false;
     }
     // must not be MFS filing status
-    if (caSettings.EffectiveStateFilingStatus == FilingStatus.MFS) return false;
+    if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparate) return false;
     if (f3514.line4 > Data.EitcInvestmentCap) return false;
     return HasChildQualifyingforYCTC();
     }
@@ -389,7 +389,7 @@ public class TaxCalculator2020 : StateTaxCalculator {
       if (!caSettings.IsCustodianOf(child))
         continue;
       //Skip Children who are not claimed for EITC
-      if (mChildSettings[child].EnableEarnedIncomeCredit == CreditQualificationMode.Never)
+      if (mChildSettings[child].EnableEarnedIncomeCredit == CreditQualificationMode.Exclude)
         continue;
 
       // A child qualifies only if under 6 on December 31 of the tax year; the first such child is
@@ -446,7 +446,7 @@ public class TaxCalculator2020 : StateTaxCalculator {
     int eicCount = Math.Min(3, ustp.EffectiveEicCount);
     if (ustp.Agi >= Data.EitcFormulas[eicCount].EitcFixedPhasedOutAt) return false;
 
-    if (caSettings.EffectiveStateFilingStatus == FilingStatus.MFS) return false;
+    if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparate) return false;
     return true;
     }
 
@@ -506,7 +506,7 @@ public class TaxCalculator2020 : StateTaxCalculator {
   /// <returns></returns>
   protected bool testIfQualifiesForJchhCredit() {
     bool result = false;
-    if (caSettings.EffectiveStateFilingStatus != FilingStatus.HOH && caSettings.EffectiveStateFilingStatus != FilingStatus.MFJ) {
+    if (caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint) {
       foreach (ITaxDependent dep in payer.Dependents.Values) {
         if (!dep.Omit) {
           var percentageCalculator = caSettings.GetCustodialTime(dep);
@@ -594,14 +594,14 @@ public class TaxCalculator2020 : StateTaxCalculator {
     ws.line36B = ws.line23B + ws.line24B + ws.line25B + ws.line27B + ws.line34B + ws.line35B;
 
     // Support adjustments in column C apply only to non-MFJ returns.
-    if (caSettings.EffectiveStateFilingStatus != FilingStatus.MFJ) {
+    if (caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint) {
       // DPs are handled the same as others, unless the fed rule is excluding support paid to DPs and all the other
       // criteria are deducting marital support.
       if (Settings.UseDomesticPartnerRules ||
           (fedSettings.MaritalSupportPaidIsDeductible == DeductibilityMode.Deductible
            && fedSettings.MaritalSupportPaidOtherMarriagesIsDeductible == DeductibilityMode.Deductible
-           && (caSettings.StateSupportIsDeductible == DeductibilityMode.NotDeductible
-               || caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.NotDeductible))) {
+           && (caSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible
+               || caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible))) {
         // Column C holds the state-only support deduction: total non-deductible support less the
         // federal alimony deduction.
         ws.line31aC = CalculateSupportPaid() - sched1.line18a;
@@ -676,7 +676,7 @@ public class TaxCalculator2020 : StateTaxCalculator {
   public virtual decimal CalculateTaxableSpousalSupportIncome() {
     decimal taxableSpousalSupportIncome = 0.0m;
     if(caSettings.StateSupportIsTaxable == TaxabilityMode.Taxable
-       && fedSettings.MaritalSupportReceivedIsTaxable == TaxabilityMode.NotTaxable) {
+       && fedSettings.MaritalSupportReceivedIsTaxable == TaxabilityMode.Nontaxable) {
       taxableSpousalSupportIncome += fedSettings.IsMfjIn
                                      ? payer.MaritalSupportOutReceived
                                      : payer.MaritalSupportReceived;
@@ -686,17 +686,17 @@ public class TaxCalculator2020 : StateTaxCalculator {
 
   public virtual decimal CalculateSupportPaid() {
     decimal supportPaid = 0.0m;
-    if(caSettings.StateSupportIsDeductible == DeductibilityMode.NotDeductible
+    if(caSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible
        && fedSettings.IsMfjIn == false) {
       supportPaid += payer.MaritalSupportPaidCurrentMarriage - payer.MaritalSupportOutPaid;
       }
 
-    if(fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.NotDeductible) {
+    if(fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Nondeductible) {
       supportPaid += fedSettings.IsMfjIn ? payer.RDPSupportOutPaid : payer.RDPSupportPaid;
       supportPaid += payer.PartnerSupportPaidOther;
       }
 
-    if(caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.NotDeductible) {
+    if(caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible) {
       supportPaid += payer.MaritalSupportOutPaid;
       }
     return supportPaid;
@@ -713,10 +713,10 @@ public class TaxCalculator2020 : StateTaxCalculator {
     ws.line3 = ustp.Sched1.line20 + ustp.Agi;
     ws.line4 = 0;
     ws.line5 = ws.line3 - ws.line4;
-    ws.line6 = caSettings.EffectiveStateFilingStatus == FilingStatus.MFJ ? 120000m : 60000m;
+    ws.line6 = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint ? 120000m : 60000m;
     if (ws.line5 > ws.line6) {
       ws.line7 = ws.line5 - ws.line6;
-      decimal di = caSettings.EffectiveStateFilingStatus == FilingStatus.MFJ ? 30000m : 15000m;
+      decimal di = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint ? 30000m : 15000m;
       // The reduction fraction is rounded to 3 places and capped at 1. For example, an excess of
       // 7500 over a 15000 range gives 0.5.
       ws.line8 = Math.Min(1.000m, Math.Round(ws.line7 / di, 3));
@@ -733,7 +733,7 @@ public class TaxCalculator2020 : StateTaxCalculator {
     Form540 f540 = catp.F540;
     decimal phaseout = getFsData().ItemizedDeductionPhaseout;
     decimal fieldValue =
-        west.util.Math.RoundUp((f540.line13 - phaseout)/(caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MFS ? 1250 : 2500), 1) * 6;
+        west.util.Math.RoundUp((f540.line13 - phaseout)/(caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MarriedFilingSeparate ? 1250 : 2500), 1) * 6;
     decimal personal = catp.PersonalExemptions * fieldValue;
     decimal value1 = (f540.line7 + f540.line8 + f540.line9);
     decimal value2 = NotLessThanZero(value1 - personal);
@@ -799,7 +799,7 @@ public class TaxCalculator2020 : StateTaxCalculator {
     p.line21 = p.line19 - p.line20;
     // AMTI Worksheet 5805F MFS
 
-    if (caSettings.EffectiveStateFilingStatus == FilingStatus.MFS && p.line21 > MaxAmtExemptionPhaseout)
+    if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparate && p.line21 > MaxAmtExemptionPhaseout)
       p.line21 = calcForm540AmtiWs();
 
     if (p.line21 > fsData.AmtExemptionPhaseout) {
@@ -885,12 +885,12 @@ public class TaxCalculator2020 : StateTaxCalculator {
   #region WCalculator
   protected WitholdingCategory fsToDeductStatus(FilingStatus status, long allowances) {
     switch (status) {
-      case FilingStatus.S: return WitholdingCategory.Single;
+      case FilingStatus.Single: return WitholdingCategory.Single;
       // For MFJ the withholding category depends on the allowance count, so it can change between
       // iterations of the allowance search.
-      case FilingStatus.MFJ: return allowances < 2 ? WitholdingCategory.QualifyingDP : WitholdingCategory.MarriedFilingSeparately;
-      case FilingStatus.HOH: return WitholdingCategory.HeadOfHousehold;
-      case FilingStatus.MFS: return WitholdingCategory.Single;
+      case FilingStatus.MarriedFilingJoint: return allowances < 2 ? WitholdingCategory.Married1 : WitholdingCategory.Married2;
+      case FilingStatus.HeadOfHousehold: return WitholdingCategory.HeadOfHousehold;
+      case FilingStatus.MarriedFilingSeparate: return WitholdingCategory.Single;
       default: return WitholdingCategory.Single;
       }
     }
@@ -911,7 +911,7 @@ public class TaxCalculator2020 : StateTaxCalculator {
       FilingStatus fsCategory = fs;
       // MFS and MFJQW have no table of their own and use the single-filer table; any status
       // without one would fail the dictionary lookup.
-      if (fs == FilingStatus.MFS || fs == FilingStatus.MFJQW) { fsCategory = FilingStatus.S; }
+      if (fs == FilingStatus.MarriedFilingSeparate || fs == FilingStatus.SurvivingSpouse) { fsCategory = FilingStatus.Single; }
       decimal tax = Data.WithholdingTables[fsCategory].getTax(income, out bracket);
       decimal allowance = allowances * Data.ExemptAllow;
       return Math.Max(tax - allowance, 0);

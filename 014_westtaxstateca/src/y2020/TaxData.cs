@@ -39,7 +39,7 @@ namespace west.tax.state.ca.y2020
 
 		protected decimal mDependentDeduction;
 
-		protected Jurisdiction mState = Jurisdiction.California;
+		protected Jurisdiction mState = Jurisdiction.CA;
 
 		protected Dictionary<WitholdingCategory, decimal> mLowIncExempt = new Dictionary<WitholdingCategory, decimal>();
 
@@ -229,14 +229,14 @@ namespace west.tax.state.ca.y2020
 			// Each category gets a standard deduction and a low-income exemption. The weekly and
 			// monthly entries share the same standard deduction, and for married filers their
 			// LowIncExempt values differ (2570 against 2507).
-			WhStandardDeduction[WitholdingCategory.SingleMonthly] = 378m;
-			LowIncExempt[WitholdingCategory.SingleMonthly] = 1254m;
-			WhStandardDeduction[WitholdingCategory.SingleWeekly] = 378m;
-			LowIncExempt[WitholdingCategory.SingleWeekly] = 1254m;
-			WhStandardDeduction[WitholdingCategory.MarriedMonthly] = 756m;
-			LowIncExempt[WitholdingCategory.MarriedMonthly] = 2570m;
-			WhStandardDeduction[WitholdingCategory.MarriedWeekly] = 756m;
-			LowIncExempt[WitholdingCategory.MarriedWeekly] = 2507m;
+			WhStandardDeduction[WitholdingCategory.Single] = 378m;
+			LowIncExempt[WitholdingCategory.Single] = 1254m;
+			WhStandardDeduction[WitholdingCategory.Married1] = 378m;
+			LowIncExempt[WitholdingCategory.Married1] = 1254m;
+			WhStandardDeduction[WitholdingCategory.Married2] = 756m;
+			LowIncExempt[WitholdingCategory.Married2] = 2570m;
+			WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 756m;
+			LowIncExempt[WitholdingCategory.HeadOfHousehold] = 2507m;
 			// Only Single, HeadOfHousehold and MarriedJ get withholding tables, so looking up any
 			// other FilingStatus in this dictionary throws KeyNotFoundException. The Single table
 			// starts its top rate of .1463 at 83334.
@@ -244,20 +244,20 @@ namespace west.tax.state.ca.y2020
 			WithholdingTables[FilingStatus.HeadOfHousehold] = new TaxRateSchedule(new Bracket[]{new Bracket(0m, .011m), new Bracket(1470.0m, .022m), new Bracket(3480.0m, .044m), new Bracket(4486.0m, .066m), new Bracket(5554.0m, .088m), new Bracket(6560.0m, .1023m), new Bracket(33476.0m, .1133m), new Bracket(40170.0m, .1243m), new Bracket(66950.0m, .1353m), new Bracket(83334.0m, .1463m)});
 			// This table has nine brackets and ends at .1353, while the Single and HeadOfHousehold
 			// tables have ten and end at .1463.
-			WithholdingTables[FilingStatus.MarriedJ] = new TaxRateSchedule(new Bracket[]{new Bracket(0m, .011m), new Bracket(1468.0m, .022m), new Bracket(3480.0m, .044m), new Bracket(5492.0m, .066m), new Bracket(7624.0m, .088m), new Bracket(9636.0m, .1023m), new Bracket(49228.0m, .1133m), new Bracket(59076.0m, .1243m), new Bracket(83334.0m, .1353m)});
+			WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket[]{new Bracket(0m, .011m), new Bracket(1468.0m, .022m), new Bracket(3480.0m, .044m), new Bracket(5492.0m, .066m), new Bracket(7624.0m, .088m), new Bracket(9636.0m, .1023m), new Bracket(49228.0m, .1133m), new Bracket(59076.0m, .1243m), new Bracket(83334.0m, .1353m)});
 			// Each IncomeTaxSchedule here is its own object, so the identical Single and MarriedS
 			// schedules do not share state. The MarriedJ thresholds are exactly twice the Single
 			// ones, for example 8932 becomes 17864.
 			mFilingStatusData[FilingStatus.Single] = new FilingStatusData{AmtExemptionPhaseout = 280424m, AmtExemption = 74780m, ItemizedDeductionPhaseout = 203341m, RentersCreditCap = 43533m, RentersCredit = 60m, StandardDeduction = 4601m, PersonalExemption = 124m, ExemptionPhaseout = 203341m, IncomeTaxSchedule = new TaxRateSchedule(new Bracket[]{new Bracket(0m, .01m), new Bracket(8932m, .02m), new Bracket(21175m, .04m), new Bracket(33421m, .06m), new Bracket(46394m, .08m), new Bracket(58634m, .093m), new Bracket(299508m, .103m), new Bracket(359407m, .113m), new Bracket(599012m, .123m)})};
-			mFilingStatusData[FilingStatus.MarriedS] = new FilingStatusData{AmtExemptionPhaseout = 186946m, AmtExemption = 49851m, ItemizedDeductionPhaseout = 203341m, RentersCreditCap = 43533m, RentersCredit = 60m, StandardDeduction = 4601m, PersonalExemption = 124m, ExemptionPhaseout = 203341m, IncomeTaxSchedule = new TaxRateSchedule(new Bracket[]{new Bracket(0m, .01m), new Bracket(8932m, .02m), new Bracket(21175m, .04m), new Bracket(33421m, .06m), new Bracket(46394m, .08m), new Bracket(58634m, .093m), new Bracket(299508m, .103m), new Bracket(359407m, .113m), new Bracket(599012m, .123m)})};
+			mFilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData{AmtExemptionPhaseout = 186946m, AmtExemption = 49851m, ItemizedDeductionPhaseout = 203341m, RentersCreditCap = 43533m, RentersCredit = 60m, StandardDeduction = 4601m, PersonalExemption = 124m, ExemptionPhaseout = 203341m, IncomeTaxSchedule = new TaxRateSchedule(new Bracket[]{new Bracket(0m, .01m), new Bracket(8932m, .02m), new Bracket(21175m, .04m), new Bracket(33421m, .06m), new Bracket(46394m, .08m), new Bracket(58634m, .093m), new Bracket(299508m, .103m), new Bracket(359407m, .113m), new Bracket(599012m, .123m)})};
 			// For this status AmtExemptionPhaseout and ItemizedDeductionPhaseout are separate
 			// values (373899 and 406687), while ExemptionPhaseout equals
 			// ItemizedDeductionPhaseout.
-			mFilingStatusData[FilingStatus.MarriedJ] = new FilingStatusData{AmtExemptionPhaseout = 373899m, AmtExemption = 99707m, ItemizedDeductionPhaseout = 406687m, RentersCreditCap = 87066m, RentersCredit = 120m, StandardDeduction = 9202m, PersonalExemption = 248m, ExemptionPhaseout = 406687m, IncomeTaxSchedule = new TaxRateSchedule(new Bracket[]{new Bracket(0m, .01m), new Bracket(17864m, .02m), new Bracket(42350m, .04m), new Bracket(66842m, .06m), new Bracket(92788m, .08m), new Bracket(117268m, .093m), new Bracket(599016m, .103m), new Bracket(718814m, .113m), new Bracket(1198024m, .123m)})};
+			mFilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData{AmtExemptionPhaseout = 373899m, AmtExemption = 99707m, ItemizedDeductionPhaseout = 406687m, RentersCreditCap = 87066m, RentersCredit = 120m, StandardDeduction = 9202m, PersonalExemption = 248m, ExemptionPhaseout = 406687m, IncomeTaxSchedule = new TaxRateSchedule(new Bracket[]{new Bracket(0m, .01m), new Bracket(17864m, .02m), new Bracket(42350m, .04m), new Bracket(66842m, .06m), new Bracket(92788m, .08m), new Bracket(117268m, .093m), new Bracket(599016m, .103m), new Bracket(718814m, .113m), new Bracket(1198024m, .123m)})};
 			mFilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData{AmtExemptionPhaseout = 280424m, AmtExemption = 74780m, ItemizedDeductionPhaseout = 305016m, RentersCreditCap = 87066m, RentersCredit = 120m, StandardDeduction = 9202m, PersonalExemption = 124m, ExemptionPhaseout = 305016m, IncomeTaxSchedule = new TaxRateSchedule(new Bracket[]{new Bracket(0m, .01m), new Bracket(17876m, .02m), new Bracket(42353m, .04m), new Bracket(54597m, .06m), new Bracket(67569m, .08m), new Bracket(79812m, .093m), new Bracket(407329m, .103m), new Bracket(488796m, .113m), new Bracket(814658m, .123m)})};
 			// This stores the same FilingStatusData object as MarriedJ rather than a copy, so a
 			// setter called through either key changes the figures for both statuses.
-			mFilingStatusData[FilingStatus.DevorcedFilingSeperately] = mFilingStatusData[FilingStatus.MarriedJ];
+			mFilingStatusData[FilingStatus.SurvivingSpouse] = mFilingStatusData[FilingStatus.MarriedFilingJoint];
 		}
 
 		/// <summary>

@@ -5,7 +5,7 @@ using west.tax.us.y2021;
 namespace west.tax.state.ca.y2021
 {
     // ReSharper disable once UnusedType.Global
-    [TaxCalculator(Jurisdiction.State, 2022, BaseYear = 2021, Estimated=true)]
+    [TaxCalculator(Jurisdiction.CA, 2022, BaseYear = 2021, Estimated=true)]
     public class TaxCalculator2022Estimated : TaxCalculator2021
     {
         // ReSharper disable once UnusedMember.Global
@@ -44,7 +44,7 @@ namespace west.tax.state.ca.y2021
     }
 
     // ReSharper disable once UnusedType.Global
-    [TaxCalculator(Jurisdiction.State, 2023, BaseYear = 2021, Estimated=true)]
+    [TaxCalculator(Jurisdiction.CA, 2023, BaseYear = 2021, Estimated=true)]
     public class TaxCalculator2023Estimated : TaxCalculator2021
     {
 

@@ -132,7 +132,7 @@ namespace west.tax.state.ca.y2021
             if (f540.Used) f540.Clear();
             f540.Used = true;
             SetFilingStatus(f540);
-            var isMfj = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJointly;
+            var isMfj = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint;
             catp.PersonalExemptions = 1;
             if (isMfj)
                 catp.PersonalExemptions = 2;
@@ -179,8 +179,8 @@ namespace west.tax.state.ca.y2021
             var fsd = getFsData();
             catp.StandardDeduction = fsd.StandardDeduction;
             catp.ItemizedDeduction = catp.SchedCa540.line30_Part2;
-            if ((fedSettings.EffectiveDeductionMethod == DeductionMethod.Itemized && catp.ItemizedDeduction > catp.StandardDeduction) ||
-                 fedSettings.EffectiveDeductionMethod == DeductionMethod.Standard)
+            if ((fedSettings.EffectiveDeductionMethod == DeductionMethod.Automatic && catp.ItemizedDeduction > catp.StandardDeduction) ||
+                 fedSettings.EffectiveDeductionMethod == DeductionMethod.Itemized)
             {
                 f540.line18 = catp.ItemizedDeduction;
                 catp.Itemized = true;
@@ -203,7 +203,7 @@ namespace west.tax.state.ca.y2021
             f540.line34 = 0.0M;
             f540.line35 = f540.line33 + f540.line34;
 
-            if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJointly)
+            if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint)
             {
                 // dynamic lets either federal 2441 form type be read. A missing member fails only
                 // at runtime.
@@ -226,7 +226,7 @@ namespace west.tax.state.ca.y2021
             // testIfQualifiesForJchhCredit already rejects HOH and MFJ. With HOH and QW excluded
             // here as well, only Single and MFS can get the credit.
             if (caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold &&
-                caSettings.EffectiveStateFilingStatus != FilingStatus.QualifyingWidower && testIfQualifiesForJchhCredit() && caSettings.IncludeJchhCredit)
+                caSettings.EffectiveStateFilingStatus != FilingStatus.SurvivingSpouse && testIfQualifiesForJchhCredit() && caSettings.IncludeJchhCredit)
             {
                 catp.QualifiesForJchhCredit = true;
                 // Capped at 30% of line35. For example, tax of 1,000 limits the credit to 300.
@@ -338,16 +338,16 @@ namespace west.tax.state.ca.y2021
                 case FilingStatus.Single:
                     f540.line1 = true;
                     break;
-                case FilingStatus.MarriedFilingJointly:
+                case FilingStatus.MarriedFilingJoint:
                     f540.line2 = true;
                     break;
-                case FilingStatus.MarriedFilingSeparately:
+                case FilingStatus.MarriedFilingSeparate:
                     f540.line3 = true;
                     break;
                 case FilingStatus.HeadOfHousehold:
                     f540.line4 = true;
                     break;
-                case FilingStatus.QualifyingWidower:
+                case FilingStatus.SurvivingSpouse:
                     f540.line5 = true;
                     break;
             }
@@ -403,7 +403,7 @@ namespace west.tax.state.ca.y2021
             var numKids = Math.Min(3, ustp.EffectiveEicCount);
             if (mPayer.Wages + mPayer.SelfEmployedIncome > Data.EitcFormulas[numKids].EitcFixedPhasedOutAt)
                 return false;
-            if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparately)
+            if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparate)
                 return false;
             if (f3514.line4 > Data.EitcInvestmentCap)
                 return false;
@@ -419,7 +419,7 @@ namespace west.tax.state.ca.y2021
             bool qualify = false;
             foreach (Child child in payer.Dependents.Values)
             {
-                if (!child.Omit && caSettings.IsCustodianOf(child) && mChildSettings[child].EnableEarnedIncomeCredit != CreditQualificationMode.No)
+                if (!child.Omit && caSettings.IsCustodianOf(child) && mChildSettings[child].EnableEarnedIncomeCredit != CreditQualificationMode.Exclude)
                 {
                     var endOfYear = new DateTime(Year, 12, 31);
                     if (child.GetAgeAsOf(endOfYear) < 6)
@@ -472,7 +472,7 @@ namespace west.tax.state.ca.y2021
             // AGI equal to the full phase-out already disqualifies (>=).
             if (ustp.Agi >= Data.EitcFormulas[numKids].EitcFixedPhasedOutAt)
                 return false;
-            if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparately)
+            if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparate)
                 return false;
             return true;
         }
@@ -535,7 +535,7 @@ namespace west.tax.state.ca.y2021
         protected bool testIfQualifiesForJchhCredit()
         {
                 bool result = false;
-                if (caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJointly)
+                if (caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint)
                 {
                     foreach (ITaxDependent tax_dependent in payer.Dependents.Values)
                     {
@@ -626,12 +626,12 @@ namespace west.tax.state.ca.y2021
                                 ca540.line17A_Part1C + ca540.line18A_Part1C + ca540.line19aA_Part1C + ca540.line20A_Part1C + ca540.line21A_Part1C + ca540.line22A_Part1C + ca540.line23A_Part1C;
 
             ca540.line26B_Part1C = ca540.line11B_Part1C + ca540.line12B_Part1C + ca540.line13B_Part1C + ca540.line15B_Part1C + ca540.line22B_Part1C;
-            if (caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJointly)
+            if (caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint)
             {
-                if (Settings.UseDomesticPartnerRules || (fedSettings.MaritalSupportPaidIsDeductible == DeductibilityMode.Yes &&
-                                                         fedSettings.MaritalSupportPaidOtherMarriagesIsDeductible == DeductibilityMode.Yes &&
-                                                         (caSettings.StateSupportIsDeductible == DeductibilityMode.No ||
-                                                          caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.No)))
+                if (Settings.UseDomesticPartnerRules || (fedSettings.MaritalSupportPaidIsDeductible == DeductibilityMode.Deductible &&
+                                                         fedSettings.MaritalSupportPaidOtherMarriagesIsDeductible == DeductibilityMode.Deductible &&
+                                                         (caSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible ||
+                                                          caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible)))
                     ca540.line19aC_Part1C = CalculateSupportPaid() - sched1.line18a;
             }
             ca540.line26C_Part1C = ca540.line12C_Part1C + ca540.line19aC_Part1C + ca540.line21C_Part1C;
@@ -727,16 +727,16 @@ namespace west.tax.state.ca.y2021
                                "<br>Head of household. . . . . . . . . . . . . . . . . . . . . . . . . . . ${1}" +
                                "<br>Married / RDP filing jointly or qualifying widow(er). . . . ${2}" +
                                "<br>No.Transfer the amount on line 28 to line 29.<br>Yes.Complete the Itemized Deductions Worksheet in the instructions for Schedule CA (540), line 29",
-                    decimal.Round(Data.FilingStatusData[FilingStatus.MarriedFilingSeparately].ItemizedDeductionPhaseout),
+                    decimal.Round(Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].ItemizedDeductionPhaseout),
                     decimal.Round(Data.FilingStatusData[FilingStatus.HeadOfHousehold].ItemizedDeductionPhaseout),
-                    decimal.Round(Data.FilingStatusData[FilingStatus.MarriedFilingJointly].ItemizedDeductionPhaseout)));
+                    decimal.Round(Data.FilingStatusData[FilingStatus.MarriedFilingJoint].ItemizedDeductionPhaseout)));
             catp.UpdateDescription(ca540.Lines[SchedCa540.L30_Part2],
                 string.Format("Enter the larger of the amount on line 29 or your standard deduction listed below" +
                             "<br>Single or married / RDP filing separately.See instructions. . . . . . . . . . . . ${0}" +
                             "<br>Married / RDP filing jointly, head of household, or qualifying widow(er). . . ${1}" +
                             "<br>Transfer the amount on line 30 to Form 540, line 18.",
-                    decimal.Round(Data.FilingStatusData[FilingStatus.MarriedFilingSeparately].StandardDeduction),
-                    decimal.Round(Data.FilingStatusData[FilingStatus.MarriedFilingJointly].StandardDeduction)));
+                    decimal.Round(Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].StandardDeduction),
+                    decimal.Round(Data.FilingStatusData[FilingStatus.MarriedFilingJoint].StandardDeduction)));
 
             ca540.line28_Part2 = ca540.line26_Part2 + ca540.line27_Part2;
             // Uses Form 540 line13, which calcForm540 sets before calling this method. Calling it
@@ -753,8 +753,8 @@ namespace west.tax.state.ca.y2021
         public virtual decimal CalculateTaxableSpousalSupportIncome()
         {
             var result = 0.0M;
-            if (caSettings.StateSupportIsTaxable == TaxabilityMode.Yes &&
-                fedSettings.MaritalSupportReceivedIsTaxable == TaxabilityMode.No)
+            if (caSettings.StateSupportIsTaxable == TaxabilityMode.Taxable &&
+                fedSettings.MaritalSupportReceivedIsTaxable == TaxabilityMode.Nontaxable)
                 result += fedSettings.IsMfjIn ? payer.MaritalSupportOutReceived : payer.MaritalSupportReceived;
             return result;
         }
@@ -762,14 +762,14 @@ namespace west.tax.state.ca.y2021
         public virtual decimal CalculateSupportPaid()
         {
             var result = 0.0M;
-            if (caSettings.StateSupportIsDeductible == DeductibilityMode.No && !fedSettings.IsMfjIn)
+            if (caSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible && !fedSettings.IsMfjIn)
                 result += payer.MaritalSupportPaidCurrentMarriage - payer.MaritalSupportOutPaid;
-            if (fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.No)
+            if (fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Nondeductible)
             {
                 result += fedSettings.IsMfjIn ? payer.RDPSupportOutPaid : payer.RDPSupportPaid;
                 result += payer.PartnerSupportPaidOther;
             }
-            if (caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.No)
+            if (caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible)
                 result += payer.MaritalSupportOutPaid;
             return result;
         }
@@ -793,11 +793,11 @@ namespace west.tax.state.ca.y2021
             ws.line4 = 0.0M;
             ws.line5 = ws.line3 - ws.line4;
 
-            ws.line6 = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJointly ? 120000.0M : 60000.0M;
+            ws.line6 = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint ? 120000.0M : 60000.0M;
             if (ws.line5 > ws.line6)
             {
                 ws.line7 = ws.line5 - ws.line6;
-                decimal incrementAmt = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJointly ? 30000.0M : 15000.0M;
+                decimal incrementAmt = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint ? 30000.0M : 15000.0M;
                 // The phase-out fraction is rounded to 3 places and capped at 1. For example, a
                 // single filer at 67,500 gives 7,500 / 15,000 = 0.5, so half of line2 is removed.
                 ws.line8 = Math.Min(1.000M, Math.Round(ws.line7 / incrementAmt, 3));
@@ -817,7 +817,7 @@ namespace west.tax.state.ca.y2021
             var limit = fsd.ItemizedDeductionPhaseout;
 
             // The divisor follows the federal filing status, not the state one.
-            decimal divisor = caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MarriedFilingSeparately ? 1250M : 2500M;
+            decimal divisor = caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MarriedFilingSeparate ? 1250M : 2500M;
             var mult = ((f540.line13 - limit) / divisor).RoundUp(1) * 6M;
 
             var personalAmt = catp.PersonalExemptions * mult;
@@ -883,7 +883,7 @@ namespace west.tax.state.ca.y2021
             // The net operating loss may offset at most 90% of line19.
             p540.line20 = Math.Min(p540.line19 * 0.9M, payer.CaAmtNetOperatingLoss);
             p540.line21 = p540.line19 - p540.line20;
-            if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparately && p540.line21 > MaxAmtExemptionPhaseout)
+            if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparate && p540.line21 > MaxAmtExemptionPhaseout)
                 p540.line21 = calcForm540AmtiWs();
             if (p540.line21 > fsd.AmtExemptionPhaseout)
                 p540.line22 = calcForm540AmtExemptWs();
@@ -963,15 +963,15 @@ namespace west.tax.state.ca.y2021
             {
                 case FilingStatus.Single:
                     return WitholdingCategory.Single;
-                case FilingStatus.MarriedFilingSeparately:
+                case FilingStatus.MarriedFilingSeparate:
                     return WitholdingCategory.Single;
                 case FilingStatus.HeadOfHousehold:
                     return WitholdingCategory.HeadOfHousehold;
-                case FilingStatus.MarriedFilingJointly:
+                case FilingStatus.MarriedFilingJoint:
                     // MFJ with fewer than 2 allowances uses the one-income married category. QW
                     // falls to Single.
-                    if (allowances < 2) return WitholdingCategory.Married_One;
-                    return WitholdingCategory.Married_Two;
+                    if (allowances < 2) return WitholdingCategory.Married1;
+                    return WitholdingCategory.Married2;
 
             }
             return WitholdingCategory.Single;
@@ -991,7 +991,7 @@ namespace west.tax.state.ca.y2021
                 income -= minusWsd;
                 var taxStatus = fs;
                 // MFS and QW are taxed on the Single table.
-                if (taxStatus == FilingStatus.MarriedFilingSeparately || taxStatus == FilingStatus.QualifyingWidower)
+                if (taxStatus == FilingStatus.MarriedFilingSeparate || taxStatus == FilingStatus.SurvivingSpouse)
                     taxStatus = FilingStatus.Single;
 
                 var gross = Data.WithholdingTables[taxStatus].getTax(income, out bracket);

@@ -198,24 +198,24 @@ namespace west.tax.state.ca.y2021
             // Dictionary.Add throws ArgumentException on a duplicate key, so each withholding
             // category may be added only once per dictionary. Every category added here goes into
             // both WhStandardDeduction and LowIncExempt, so both dictionaries hold the same keys.
-            WhStandardDeduction.Add(WitholdingCategory.SingleOrMarriedWithTwoEmployers, 383.00m);
+            WhStandardDeduction.Add(WitholdingCategory.Single, 383.00m);
 
-            LowIncExempt.Add(WitholdingCategory.SingleOrMarriedWithTwoEmployers, 1272.00m);
+            LowIncExempt.Add(WitholdingCategory.Single, 1272.00m);
 
-            WhStandardDeduction.Add(WitholdingCategory.SingleOrMarriedOneEmployer, 383.00m);
+            WhStandardDeduction.Add(WitholdingCategory.Married1, 383.00m);
 
-            LowIncExempt.Add(WitholdingCategory.SingleOrMarriedOneEmployer, 1272.00m);
+            LowIncExempt.Add(WitholdingCategory.Married1, 1272.00m);
 
             // HeadOfHouseOrWidower and MarriedOrHeadOfHouseWithTwoEmployers carry twice the
             // amounts of the single categories, less a dollar of rounding: 767 against 383, and
             // 2545 against 1272.
-            WhStandardDeduction.Add(WitholdingCategory.HeadOfHouseOrWidower, 767.00m);
+            WhStandardDeduction.Add(WitholdingCategory.HeadOfHousehold, 767.00m);
 
-            LowIncExempt.Add(WitholdingCategory.HeadOfHouseOrWidower, 2545.00m);
+            LowIncExempt.Add(WitholdingCategory.HeadOfHousehold, 2545.00m);
 
-            WhStandardDeduction.Add(WitholdingCategory.MarriedOrHeadOfHouseWithTwoEmployers, 767.00m);
+            WhStandardDeduction.Add(WitholdingCategory.Married2, 767.00m);
 
-            LowIncExempt.Add(WitholdingCategory.MarriedOrHeadOfHouseWithTwoEmployers, 2545.00m);
+            LowIncExempt.Add(WitholdingCategory.Married2, 2545.00m);
 
 
             // The constructor adds withholding tables only for Single, HeadOfHouse and
@@ -236,7 +236,7 @@ namespace west.tax.state.ca.y2021
                     ,new Bracket(83334.00m,0.1463m)
                 }));
 
-            WithholdingTables.Add(FilingStatus.HeadOfHouse,
+            WithholdingTables.Add(FilingStatus.HeadOfHousehold,
                             new TaxRateSchedule(new Bracket[] {
                     new Bracket(0.00m, 0.0110m)
                     ,new Bracket(1490.00m,0.0220m)
@@ -253,7 +253,7 @@ namespace west.tax.state.ca.y2021
 
             // This table has nine brackets and stops at 0.1353, while the Single and HeadOfHouse
             // tables have ten brackets and end at 0.1463.
-            WithholdingTables.Add(FilingStatus.MarriedFilingJointly,
+            WithholdingTables.Add(FilingStatus.MarriedFilingJoint,
                             new TaxRateSchedule(new Bracket[] {
                     new Bracket(0.00m, 0.0110m)
                     ,new Bracket(1488.00m,0.0220m)
@@ -303,7 +303,7 @@ namespace west.tax.state.ca.y2021
 
             // The whole-number literals here convert implicitly to decimal. That gives the same
             // values as writing them with the m suffix.
-            FilingStatusData[FilingStatus.MarriedFilingSeparately] = new FilingStatusData()
+            FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData()
             {
                 AmtExemptionPhaseout = 195172.00m,
 
@@ -337,7 +337,7 @@ namespace west.tax.state.ca.y2021
 
             // The joint thresholds are twice the single ones, or off by a few dollars: 9325 × 2 =
             // 18650. The exemption and renters credit amounts double in the same way.
-            FilingStatusData[FilingStatus.MarriedFilingJointly] = new FilingStatusData()
+            FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData()
             {
 
                 AmtExemptionPhaseout = 390351.00m,
@@ -372,7 +372,7 @@ namespace west.tax.state.ca.y2021
 
             // HeadOfHouse takes the joint standard deduction and renters credit figures, but the
             // single personal exemption and AMT figures, and brackets of its own.
-            FilingStatusData[FilingStatus.HeadOfHouse] = new FilingStatusData()
+            FilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData()
             {
 
                 AmtExemptionPhaseout = 292763.00m,
@@ -399,7 +399,7 @@ namespace west.tax.state.ca.y2021
 
             // QualifiedWidower gets the same FilingStatusData object as MarriedFilingJointly, not
             // a copy, so any change made through either key shows up under both.
-            FilingStatusData[FilingStatus.QualifiedWidower] = FilingStatusData[FilingStatus.MarriedFilingJointly];
+            FilingStatusData[FilingStatus.SurvivingSpouse] = FilingStatusData[FilingStatus.MarriedFilingJoint];
         }
 
         protected decimal mLirAdjustment;
@@ -519,7 +519,7 @@ namespace west.tax.state.ca.y2021
         /// <summary>
         /// The default value here is kept, because the constructor never assigns State.
         /// </summary>
-        protected Jurisdiction mState = Jurisdiction.California;
+        protected Jurisdiction mState = Jurisdiction.CA;
 
         protected Dictionary<WitholdingCategory, decimal> mLowIncExempt = new Dictionary<WitholdingCategory, decimal>();
 

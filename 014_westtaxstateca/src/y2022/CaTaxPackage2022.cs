@@ -31,7 +31,7 @@ namespace west.tax.state.ca.y2022
 		/// entry holds null.
 		/// </summary>
 		public CaTaxPackage2022(int year)
-			: base(Jurisdiction.State, year, 2022)
+			: base(Jurisdiction.CA, year, 2022)
 		{
 			mForms[Form540.FormName] = null;
 			mForms[Form540ItemDeducWs.FormName] = null;

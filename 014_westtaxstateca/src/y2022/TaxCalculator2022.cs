@@ -10,14 +10,14 @@ using west.tax;
 
 namespace west.tax.state.ca.y2022
 {
-    [TaxCalculator(Jurisdiction.CaliforniaStateTaxes, 2022)]
+    [TaxCalculator(Jurisdiction.CA, 2022)]
     public class TaxCalculator2022 : StateTaxCalculator
     {
         protected static readonly decimal OnePercentSurchargeThreshhold = new decimal(1000000);
         protected static readonly decimal sRentersCreditPropertyTaxThreshhold = new decimal(1200);
 
         public TaxCalculator2022(MasterTaxPackage tp, ITaxPayer payer, ITaxSettings settings, System.Collections.Generic.Dictionary<Child, support.IChildSettings> childSettings) :
-            base(Jurisdiction.CaliforniaStateTaxes, tp, payer, settings, childSettings, 2022)
+            base(Jurisdiction.CA, tp, payer, settings, childSettings, 2022)
         {
             // Pushes this year's low-income adjustment into a static on the support formula, so it
             // applies to every later use of that formula in the process.
@@ -27,7 +27,7 @@ namespace west.tax.state.ca.y2022
         }
 
         public TaxCalculator2022(MasterTaxPackage tp, ITaxPayer payer, ITaxSettings settings, Dictionary<Child, support.IChildSettings> childSettings, int year) :
-            base(Jurisdiction.CaliforniaStateTaxes, tp, payer, settings, childSettings, year)
+            base(Jurisdiction.CA, tp, payer, settings, childSettings, year)
         {
             Console.WriteLine("LirThreshold = {0}", Data.LirAdjustment);
             west.support.state.ca.ChildSupportFormula.LirThreshold = Data.LirAdjustment;
@@ -185,7 +185,7 @@ namespace west.tax.state.ca.y2022
 
             this.SetFilingStatus(f540);
 
-            var mfj = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedJoint;
+            var mfj = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint;
 
             catp.PersonalExemptions = 1;
             if (mfj)
@@ -245,7 +245,7 @@ namespace west.tax.state.ca.y2022
 
             // When support paid is never deductible federally or for the state, all state
             // additions on line 16 are dropped.
-            if (fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Never && fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Never)
+            if (fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Nondeductible && fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Nondeductible)
                 f540.line16 = 0;
 
 
@@ -254,9 +254,9 @@ namespace west.tax.state.ca.y2022
             var data = getFsData();
             catp.StandardDeduction = data.StandardDeduction;
             catp.ItemizedDeduction = catp.SchedCa540.line30_Part2;
-            // Optimum filing status always takes the itemized amount, which already equals the
-            // larger of itemized and standard from Schedule CA line 30.
-            if ((fedSettings.EffectiveDeductionMethod == DeductionMethod.Itemized && catp.ItemizedDeduction > catp.StandardDeduction) || fedSettings.EffectiveDeductionMethod == DeductionMethod.OptimumFilingStatus)
+            // Automatic itemizes only when itemized strictly exceeds standard, so a tie takes the
+            // standard deduction; Itemized always takes the itemized figure.
+            if ((fedSettings.EffectiveDeductionMethod == DeductionMethod.Automatic && catp.ItemizedDeduction > catp.StandardDeduction) || fedSettings.EffectiveDeductionMethod == DeductionMethod.Itemized)
             {
                 f540.line18 = catp.ItemizedDeduction;
                 catp.Itemized = true;
@@ -285,7 +285,7 @@ namespace west.tax.state.ca.y2022
 
             // The child care credit is skipped for married-joint and uses whichever federal 2441
             // form was filled.
-            if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedJoint)
+            if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint)
             {
                 dynamic form2441 = null;
                 if (ustp.F2441.Used)
@@ -304,7 +304,7 @@ namespace west.tax.state.ca.y2022
                 f540.line40 = 0;
             }
 
-            if (caSettings.EffectiveStateFilingStatus != FilingStatus.QualifyingWidow &&
+            if (caSettings.EffectiveStateFilingStatus != FilingStatus.SurvivingSpouse &&
                 caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold &&
                 testIfQualifiesForJchhCredit() && caSettings.IncludeJchhCredit)
             {
@@ -435,16 +435,16 @@ namespace west.tax.state.ca.y2022
                 case FilingStatus.Single:
                     f540.line1 = true;
                     break;
-                case FilingStatus.MarriedJoint:
+                case FilingStatus.MarriedFilingJoint:
                     f540.line2 = true;
                     break;
-                case FilingStatus.MarriedSeparate:
+                case FilingStatus.MarriedFilingSeparate:
                     f540.line3 = true;
                     break;
                 case FilingStatus.HeadOfHousehold:
                     f540.line4 = true;
                     break;
-                case FilingStatus.QualifyingWidow:
+                case FilingStatus.SurvivingSpouse:
                     f540.line5 = true;
                     break;
             }
@@ -527,7 +527,7 @@ namespace west.tax.state.ca.y2022
             {
                 return false;
             }
-            else if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedSeparate)
+            else if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparate)
             {
                 return false;
             }
@@ -555,7 +555,7 @@ namespace west.tax.state.ca.y2022
                 {
                     continue;
                 }
-                if (this.mChildSettings[dependent].EnableEarnedIncomeCredit == CreditQualificationMode.UserDisabled)
+                if (this.mChildSettings[dependent].EnableEarnedIncomeCredit == CreditQualificationMode.Exclude)
                 {
                     continue;
                 }
@@ -628,7 +628,7 @@ namespace west.tax.state.ca.y2022
             {
                 return false;
             }
-            if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedSeparate)
+            if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparate)
             {
                 return false;
             }
@@ -708,7 +708,7 @@ namespace west.tax.state.ca.y2022
         {
             bool qualifies = false;
             if (caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold &&
-                caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedJoint)
+                caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint)
             {
                 foreach (var dependent in payer.Dependents.Values)
                 {
@@ -818,11 +818,11 @@ namespace west.tax.state.ca.y2022
             s540.line26B_Part1C =
                 s540.line11B_Part1C + s540.line12B_Part1C + s540.line13B_Part1C + s540.line15B_Part1C + s540.line22B_Part1C;
 
-            if (caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedJoint)
+            if (caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint)
             {
                 // State support-paid adjustment is made only for non-joint filers, and it is the
                 // state-deductible support less the federal amount on line 18a.
-                if (Settings.UseDomesticPartnerRules || (fedSettings.MaritalSupportPaidIsDeductible == DeductibilityMode.Always && fedSettings.MaritalSupportPaidOtherMarriagesIsDeductible == DeductibilityMode.Always && (fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Never || caSettings.StateSupportIsDeductible == DeductibilityMode.Never || caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Never)))
+                if (Settings.UseDomesticPartnerRules || (fedSettings.MaritalSupportPaidIsDeductible == DeductibilityMode.Deductible && fedSettings.MaritalSupportPaidOtherMarriagesIsDeductible == DeductibilityMode.Deductible && (fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Nondeductible || caSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible || caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible)))
                     s540.line19aC_Part1C = CalculateSupportPaid() - sched1.line18a;
             }
             s540.line26C_Part1C = s540.line12C_Part1C + s540.line19aC_Part1C + s540.line21C_Part1C;
@@ -919,16 +919,16 @@ namespace west.tax.state.ca.y2022
                 "Married / RDP filing jointly or qualifying widow(er). . . . . . . . . . . . . . . . . . . . . . {2}<br>" +
                 "No.Transfer the amount on line 28 to line 29.<br>" +
                 "Yes.Complete the Itemized Deductions Worksheet in the instructions for Schedule CA (540), line 29",
-                Data.FilingStatusData[FilingStatus.MarriedSeparate].ItemizedDeductionPhaseout.ToString(),
+                Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].ItemizedDeductionPhaseout.ToString(),
                 Data.FilingStatusData[FilingStatus.HeadOfHousehold].ItemizedDeductionPhaseout.ToString(),
-                Data.FilingStatusData[FilingStatus.MarriedJoint].ItemizedDeductionPhaseout.ToString()));
+                Data.FilingStatusData[FilingStatus.MarriedFilingJoint].ItemizedDeductionPhaseout.ToString()));
 
             catp.UpdateDescription(s540.Lines[SchedCa540.L30_Part2], String.Format(@"Enter the larger of the amount on line 29 or your standard deduction listed below<br>" +
                 "Single or married / RDP filing separately.See instructions. . . . . . . . . . . . . . . . . . . . . . . . . {0}<br>" +
                 "Married / RDP filing jointly, head of household, or qualifying widow(er). . . . . . . . . {1}<br>" +
                 "Transfer the amount on line 30 to Form 540, line 18.",
-                Data.FilingStatusData[FilingStatus.MarriedSeparate].StandardDeduction.ToString(),
-                Data.FilingStatusData[FilingStatus.MarriedJoint].StandardDeduction.ToString()));
+                Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].StandardDeduction.ToString(),
+                Data.FilingStatusData[FilingStatus.MarriedFilingJoint].StandardDeduction.ToString()));
 
             s540.line28_Part2 = s540.line26_Part2 + s540.line27_Part2;
 
@@ -948,10 +948,10 @@ namespace west.tax.state.ca.y2022
         public virtual decimal CalculateTaxableSpousalSupportIncome()
         {
             decimal income = Decimal.Zero;
-            if (caSettings.StateSupportIsTaxable == TaxabilityMode.Never && fedSettings.MaritalSupportReceivedIsTaxable == TaxabilityMode.Always)
+            if (caSettings.StateSupportIsTaxable == TaxabilityMode.Nontaxable && fedSettings.MaritalSupportReceivedIsTaxable == TaxabilityMode.Taxable)
                 income += fedSettings.IsMfjIn ? payer.MaritalSupportOutReceived : payer.MaritalSupportReceived;
 
-            if (fedSettings.DpSupportReceivedIsTaxable == TaxabilityMode.Always && fedSettings.DpSupportReceivedIsStateTaxable == TaxabilityMode.Never)
+            if (fedSettings.DpSupportReceivedIsTaxable == TaxabilityMode.Taxable && fedSettings.DpSupportReceivedIsStateTaxable == TaxabilityMode.Nontaxable)
                 income += fedSettings.IsMfjIn ? payer.RDPSupportOutReceived : payer.RDPSupportReceived;
 
             return income;
@@ -963,17 +963,17 @@ namespace west.tax.state.ca.y2022
 
             // State-only marital support deduction, excluded when married filing jointly
             // federally.
-            if (caSettings.StateSupportIsDeductible == DeductibilityMode.Never && !fedSettings.IsMfjIn)
+            if (caSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible && !fedSettings.IsMfjIn)
                 total += payer.MaritalSupportPaidCurrentMarriage - payer.MaritalSupportOutPaid;
 
-            if ((fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Always && fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Never) ||
-                (fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Never && fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Always))
+            if ((fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Deductible && fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Nondeductible) ||
+                (fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Nondeductible && fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Deductible))
                 total += (fedSettings.IsMfjIn ? payer.RDPSupportOutPaid : payer.RDPSupportPaid) + payer.PartnerSupportPaidOther;
 
-            if (fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Never && fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Always)
+            if (fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Nondeductible && fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Deductible)
                 total += (fedSettings.IsMfjIn ? payer.RDPSupportOutPaid : payer.RDPSupportPaid) + payer.PartnerSupportPaidOther;
 
-            if (caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Never)
+            if (caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible)
                 total += payer.MaritalSupportOutPaid;
 
             return total;
@@ -1003,13 +1003,13 @@ namespace west.tax.state.ca.y2022
             ws.line4 = 0;
 
             ws.line5 = ws.line3 - ws.line4;  // AGI - excl_lines
-            ws.line6 = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedJoint ? 120000m : 60000m;
+            ws.line6 = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint ? 120000m : 60000m;
 
             if (ws.line5 > ws.line6)
             {
                 ws.line7 = ws.line5 - ws.line6; ;
 
-                var rateLimiter = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedJoint ? 30000m : 15000m;
+                var rateLimiter = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint ? 30000m : 15000m;
 
                 ws.line8 = Math.Min(1.000m, Math.Round(ws.line7 / rateLimiter, 3));
                 ws.line9 = ws.line2 * ws.line8;
@@ -1060,11 +1060,11 @@ namespace west.tax.state.ca.y2022
 
             // The divisor follows the federal filing status, not the effective state one used
             // elsewhere in this worksheet.
-            ws.lined = west.util.Math.RoundUp(ws.linec / (caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MarriedSeparate ? 1250 : 2500), 1m);
+            ws.lined = west.util.Math.RoundUp(ws.linec / (caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MarriedFilingSeparate ? 1250 : 2500), 1m);
 
             ws.linee = ws.lined * 6;
 
-            bool mfj = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedJoint;
+            bool mfj = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint;
 
             // Recovers the count of personal exemptions from the line 7 amount, then adds blind
             // and 65-or-older ones so each is reduced by the same per-credit amount.
@@ -1198,7 +1198,7 @@ namespace west.tax.state.ca.y2022
             // For married-separate only, income beyond the point where the exemption is fully
             // phased out is increased by the AMT income worksheet before the exemption is
             // computed.
-            if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedSeparate && ws.line21 > MaxAmtExemptionPhaseout)
+            if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparate && ws.line21 > MaxAmtExemptionPhaseout)
             {
                 ws.line21 = this.calcForm540AmtiWs();
             }
@@ -1314,18 +1314,18 @@ namespace west.tax.state.ca.y2022
             {
                 case FilingStatus.Single:
                     return WitholdingCategory.Single;
-                case FilingStatus.MarriedSeparate:
+                case FilingStatus.MarriedFilingSeparate:
                     return WitholdingCategory.Single;
                 case FilingStatus.HeadOfHousehold:
                     return WitholdingCategory.HeadOfHousehold;
-                case FilingStatus.MarriedJoint:
+                case FilingStatus.MarriedFilingJoint:
                     if (allowances < 2)
                     {
-                        return WitholdingCategory.MarriedOne;
+                        return WitholdingCategory.Married1;
                     }
                     else
                     {
-                        return WitholdingCategory.MarriedTwo;
+                        return WitholdingCategory.Married2;
                     }
                 default:
                     return WitholdingCategory.Single;
@@ -1356,7 +1356,7 @@ namespace west.tax.state.ca.y2022
                 // The withholding tables are looked up by filing status, so married-separate and
                 // qualifying-widow fall back to the single table here; the category chosen above
                 // is used only for the cutoff and standard reduction.
-                if (fs == FilingStatus.MarriedSeparate || fs == FilingStatus.QualifyingWidow) fs = FilingStatus.Single;
+                if (fs == FilingStatus.MarriedFilingSeparate || fs == FilingStatus.SurvivingSpouse) fs = FilingStatus.Single;
 
                 var savings = Data.WithholdingTables[fs].getTax(income, out fakeBracket);
 

@@ -365,15 +365,15 @@ new Bracket(new decimal(430000, 0, 0, false, 1), new decimal(430000, 0, 0, false
             mEitcAlternateFormulas = new Dictionary<int, CreditFormula>() {{ 3, new CreditFormula() { PhaseInRate = new decimal(415, 0, 0, false, 4), PhaseOutRate = new decimal(5017, 0, 0, false, 5), IncomeBase = new decimal(164190, 0, 0, false, 1), StartPhaseOut = new decimal(164190, 0, 0, false, 1), AdjustmentRate = new decimal(85, 0, 0, false, 2), BracketSize = new decimal(50) , EitcFixedPhasedOutAt = new decimal(300000, 0, 0, false, 1)} } , { 2, new CreditFormula() { PhaseInRate = new decimal(42, 0, 0, false, 3), PhaseOutRate = new decimal(4946, 0, 0, false, 5), IncomeBase = new decimal(162230, 0, 0, false, 1), StartPhaseOut = new decimal(162230, 0, 0, false, 1), AdjustmentRate = new decimal(85, 0, 0, false, 2), BracketSize = new decimal(50) , EitcFixedPhasedOutAt = new decimal(300000, 0, 0, false, 1)} } , { 1, new CreditFormula() { PhaseInRate = new decimal(633, 0, 0, false, 4), PhaseOutRate = new decimal(3542, 0, 0, false, 5), IncomeBase = new decimal(107640, 0, 0, false, 1), StartPhaseOut = new decimal(107640, 0, 0, false, 1), AdjustmentRate = new decimal(85, 0, 0, false, 2), BracketSize = new decimal(50) , EitcFixedPhasedOutAt = new decimal(300000, 0, 0, false, 1)} } , { 0, new CreditFormula() { PhaseInRate = new decimal(543, 0, 0, false, 4), PhaseOutRate = new decimal(1082, 0, 0, false, 5), IncomeBase = new decimal(49850, 0, 0, false, 1), StartPhaseOut = new decimal(49850, 0, 0, false, 1), AdjustmentRate = new decimal(85, 0, 0, false, 2), BracketSize = new decimal(50) , EitcFixedPhasedOutAt = new decimal(300000, 0, 0, false, 1)} } };
             // Only StD, MFJ, HH and QW are filled in. Any other WitholdingCategory is absent from
             // both WhStandardDeduction and LowIncExempt.
-            WhStandardDeduction[WitholdingCategory.StD] = new decimal(4000, 0, 0, false, 1);
+            WhStandardDeduction[WitholdingCategory.Single] = new decimal(4000, 0, 0, false, 1);
             // LowIncExempt for StD is 1326.0, and the HH and QW entries of 2653.0 are twice that.
-            LowIncExempt[WitholdingCategory.StD] = new decimal(13260, 0, 0, false, 1);
-            WhStandardDeduction[WitholdingCategory.MFJ] = new decimal(4000, 0, 0, false, 1);
-            LowIncExempt[WitholdingCategory.MFJ] = new decimal(13260, 0, 0, false, 1);
-            WhStandardDeduction[WitholdingCategory.HH] = new decimal(8010, 0, 0, false, 1);
-            LowIncExempt[WitholdingCategory.HH] = new decimal(26530, 0, 0, false, 1);
-            WhStandardDeduction[WitholdingCategory.QW] = new decimal(8010, 0, 0, false, 1);
-            LowIncExempt[WitholdingCategory.QW] = new decimal(26530, 0, 0, false, 1);
+            LowIncExempt[WitholdingCategory.Single] = new decimal(13260, 0, 0, false, 1);
+            WhStandardDeduction[WitholdingCategory.Married1] = new decimal(4000, 0, 0, false, 1);
+            LowIncExempt[WitholdingCategory.Married1] = new decimal(13260, 0, 0, false, 1);
+            WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = new decimal(8010, 0, 0, false, 1);
+            LowIncExempt[WitholdingCategory.HeadOfHousehold] = new decimal(26530, 0, 0, false, 1);
+            WhStandardDeduction[WitholdingCategory.Married2] = new decimal(8010, 0, 0, false, 1);
+            LowIncExempt[WitholdingCategory.Married2] = new decimal(26530, 0, 0, false, 1);
             // Brackets must stay in rising threshold order. Rates run from 0.011 to 0.1463.
             WithholdingTables[FilingStatus.Single] = new TaxRateSchedule(new Bracket[]
             {
@@ -403,7 +403,7 @@ new Bracket(new decimal(833340, 0, 0, false, 1), new decimal(1463, 0, 0, false, 
             });
             // MarriedJoint has nine brackets and tops out at 0.1353. The other two tables have ten
             // and reach 0.1463, all with the same last threshold of 83334.0.
-            WithholdingTables[FilingStatus.MarriedJoint] = new TaxRateSchedule(new Bracket[]
+            WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket[]
             {
                 new Bracket(new decimal(0, 0, 0, false, 1), new decimal(11, 0, 0, false, 3)), 
 new Bracket(new decimal(15560, 0, 0, false, 1), new decimal(22, 0, 0, false, 3)), 
@@ -442,7 +442,7 @@ new Bracket(new decimal(6772750, 0, 0, false, 1), new decimal(123, 0, 0, false, 
             };
             // Apart from the AMT figures, MarriedSeparately repeats the Single values, but as a
             // separate object with its own schedule.
-            FilingStatusData[FilingStatus.MarriedSeparately] = new FilingStatusData()
+            FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData()
             {
                 AmtExemptionPhaseout = new decimal(2113710, 0, 0, false, 1),
                 AmtExemption = new decimal(563640, 0, 0, false, 1),
@@ -467,7 +467,7 @@ new Bracket(new decimal(6772750, 0, 0, false, 1), new decimal(123, 0, 0, false, 
             };
             // The joint amounts are about double the Single ones. For example, StandardDeduction
             // is 10404.0 against 5202.0, and RentersCredit is 120.0 against 60.0.
-            FilingStatusData[FilingStatus.MarriedJoint] = new FilingStatusData()
+            FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData()
             {
                 AmtExemptionPhaseout = new decimal(4227500, 0, 0, false, 1),
                 AmtExemption = new decimal(1127340, 0, 0, false, 1),
@@ -518,7 +518,7 @@ new Bracket(new decimal(9210950, 0, 0, false, 1), new decimal(123, 0, 0, false, 
             };
             // QualifiedWidow gets the same FilingStatusData object as MarriedJoint, not a copy, so
             // changing a property through either key changes both.
-            FilingStatusData[FilingStatus.QualifiedWidow] = FilingStatusData[FilingStatus.MarriedJoint];
+            FilingStatusData[FilingStatus.SurvivingSpouse] = FilingStatusData[FilingStatus.MarriedFilingJoint];
         }
 
         /// <summary>

@@ -158,7 +158,7 @@ namespace west.tax.state.ca.y2023
 
             SetFilingStatus(f540);
 
-            var mfj = caSettings.EffectiveStateFilingStatus == FilingStatus.MFJ;
+            var mfj = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint;
             catp.PersonalExemptions = 1;
             if (mfj)
                 catp.PersonalExemptions = 2;
@@ -215,7 +215,7 @@ namespace west.tax.state.ca.y2023
                 f540.line16 += schedCa540.line27C_Part1C;
 
             // Force MFJ Support categories to zero if they are ignored
-            if (fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.never && fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.never)
+            if (fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Nondeductible && fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Nondeductible)
             {
                 f540.line16     = 0.00m;
             }
@@ -229,10 +229,9 @@ namespace west.tax.state.ca.y2023
 
             catp.ItemizedDeduction = catp.SchedCa540.line30_Part2;
 
-            // In "best" mode, itemized deductions are used only when they are strictly larger than
-            // the standard deduction, so a tie goes to the standard deduction. In itemized mode
-            // they are always used.
-            if ((fedSettings.EffectiveDeductionMethod == DeductionMethod.best && catp.ItemizedDeduction > catp.StandardDeduction) || fedSettings.EffectiveDeductionMethod == DeductionMethod.itemized)
+            // Automatic itemizes only when itemized strictly exceeds standard, so a tie takes the
+            // standard deduction; Itemized always takes the itemized figure.
+            if ((fedSettings.EffectiveDeductionMethod == DeductionMethod.Automatic && catp.ItemizedDeduction > catp.StandardDeduction) || fedSettings.EffectiveDeductionMethod == DeductionMethod.Itemized)
             {
                 f540.line18 = catp.ItemizedDeduction;
                 catp.Itemized = true;
@@ -260,7 +259,7 @@ namespace west.tax.state.ca.y2023
 
             // The child care credit is never given to joint filers. It uses Form 2441 line 9,
             // floored at zero, times the rate for state AGI from line 17.
-            if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != FilingStatus.MFJ)
+            if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint)
             {
                 dynamic form2441 = null;
 
@@ -283,7 +282,7 @@ namespace west.tax.state.ca.y2023
             }
 
             // The joint custody credit is the lesser of the credit amount and 30% of line 35.
-            if (caSettings.EffectiveStateFilingStatus != FilingStatus.HOH && caSettings.EffectiveStateFilingStatus != FilingStatus.Widow && testIfQualifiesForJchhCredit() && caSettings.IncludeJchhCredit)
+            if (caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold && caSettings.EffectiveStateFilingStatus != FilingStatus.SurvivingSpouse && testIfQualifiesForJchhCredit() && caSettings.IncludeJchhCredit)
             {
                 catp.QualifiesForJchhCredit  = true;
                 f540.line43 = System.Math.Min (Data.JchhCredit, .3m * f540.line35);
@@ -437,16 +436,16 @@ namespace west.tax.state.ca.y2023
                 case FilingStatus.Single:
                     f540.line1 = true;
                     break;
-                case FilingStatus.MFJ:
+                case FilingStatus.MarriedFilingJoint:
                     f540.line2 = true;
                     break;
-                case FilingStatus.MFS:
+                case FilingStatus.MarriedFilingSeparate:
                     f540.line3 = true;
                     break;
-                case FilingStatus.HOH:
+                case FilingStatus.HeadOfHousehold:
                     f540.line4 = true;
                     break;
-                case FilingStatus.Widow:
+                case FilingStatus.SurvivingSpouse:
                     f540.line5 = true;
                     break;
                 default:
@@ -522,7 +521,7 @@ namespace west.tax.state.ca.y2023
             // Are we within an income phase out region
             if (mPayer.Wages + mPayer.SelfEmployedIncome > Data.EitcFormulas[numkids].EitcFixedPhasedOutAt) return false;
             // Are we married and filing separately?
-            if (this.caSettings.EffectiveStateFilingStatus == FilingStatus.MFS) return false;
+            if (this.caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparate) return false;
             // Are we ineligible due to capital gains etc?
             if (f3514.line4 > Data.EitcInvestmentCap) return false;
             // Do we have kids?
@@ -540,7 +539,7 @@ namespace west.tax.state.ca.y2023
                 if (!this.caSettings.IsCustodianOf(child))
                     continue;
 
-                if (mChildSettings[child].EnableEarnedIncomeCredit == CreditQualificationMode.disallowed)
+                if (mChildSettings[child].EnableEarnedIncomeCredit == CreditQualificationMode.Exclude)
                     continue;
 
                 // The child must be under 6 on December 31 of the tax year. The first qualifying
@@ -615,7 +614,7 @@ namespace west.tax.state.ca.y2023
             // never qualifies.
             if (ustp.Agi >= formula.EitcFixedPhasedOutAt) return false;
             // Are we married and filing separately?
-            if (this.caSettings.EffectiveStateFilingStatus == FilingStatus.MFS) return false;
+            if (this.caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparate) return false;
             // Ok, we qualify
             return true;
         }
@@ -697,8 +696,8 @@ namespace west.tax.state.ca.y2023
 
             // Head of household and joint filers never qualify. A non-omitted dependent whose
             // custodial time is between 40% and 60%, inclusive, is needed.
-            if (caSettings.EffectiveStateFilingStatus != FilingStatus.HOH &&
-                caSettings.EffectiveStateFilingStatus != FilingStatus.MFJ)
+            if (caSettings.EffectiveStateFilingStatus != FilingStatus.HeadOfHousehold &&
+                caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint)
             {
                 bool qualifyingChildFound = false;
                 foreach (var dep in payer.Dependents.Values)
@@ -831,8 +830,8 @@ namespace west.tax.state.ca.y2023
             // limited/never combination below. It is what the state allows minus the federal
             // amount on Schedule 1 line 18a.
             if (base.Settings.UseDomesticPartnerRules ||
-                (fedSettings.MaritalSupportPaidIsDeductible == DeductibilityMode.limited && fedSettings.MaritalSupportPaidOtherMarriagesIsDeductible == DeductibilityMode.limited &&
-                 (fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.never || caSettings.StateSupportIsDeductible == DeductibilityMode.never || caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.never)))
+                (fedSettings.MaritalSupportPaidIsDeductible == DeductibilityMode.Deductible && fedSettings.MaritalSupportPaidOtherMarriagesIsDeductible == DeductibilityMode.Deductible &&
+                 (fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Nondeductible || caSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible || caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible)))
             {
                 schedCa540.line19aC_Part1C = CalculateSupportPaid() - schedOne.line18a;
             }
@@ -942,10 +941,10 @@ namespace west.tax.state.ca.y2023
             schedCa540.line27_Part2 = payer.CaAdjustmentToItemizedDeductions;
 
             catp.UpdateDescription(schedCa540.Lines[(int)SchedCa540.L29_Part2],
-                $"Is your federal AGI (Form 540, line 13) more than the amount shown below for your filing status?<br>Single or married / RDP filing separately. . . . . . . . . . . . . . . . . . . . . . . {Data.FilingStatusData[FilingStatus.MFS].ItemizedDeductionPhaseout}<br>Head of household. . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . {Data.FilingStatusData[FilingStatus.HOH].ItemizedDeductionPhaseout}<br>Married / RDP filing jointly or qualifying widow(er). . . . . . . . . . . . . . . . . . . . . . {Data.FilingStatusData[FilingStatus.MFJ].ItemizedDeductionPhaseout}<br>No.Transfer the amount on line 28 to line 29.<br>Yes.Complete the Itemized Deductions Worksheet in the instructions for Schedule CA (540), line 29");
+                $"Is your federal AGI (Form 540, line 13) more than the amount shown below for your filing status?<br>Single or married / RDP filing separately. . . . . . . . . . . . . . . . . . . . . . . {Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].ItemizedDeductionPhaseout}<br>Head of household. . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . . {Data.FilingStatusData[FilingStatus.HeadOfHousehold].ItemizedDeductionPhaseout}<br>Married / RDP filing jointly or qualifying widow(er). . . . . . . . . . . . . . . . . . . . . . {Data.FilingStatusData[FilingStatus.MarriedFilingJoint].ItemizedDeductionPhaseout}<br>No.Transfer the amount on line 28 to line 29.<br>Yes.Complete the Itemized Deductions Worksheet in the instructions for Schedule CA (540), line 29");
 
             catp.UpdateDescription(schedCa540.Lines[(int)SchedCa540.L30_Part2],
-                $"Enter the larger of the amount on line 29 or your standard deduction listed below<br>Single or married / RDP filing separately.See instructions. . . . . . . . . . . . . . . . . . . . . . . . . {Data.FilingStatusData[FilingStatus.MFS].StandardDeduction}<br>Married / RDP filing jointly, head of household, or qualifying widow(er). . . . . . . . . {Data.FilingStatusData[FilingStatus.MFJ].StandardDeduction}<br>Transfer the amount on line 30 to Form 540, line 18.");
+                $"Enter the larger of the amount on line 29 or your standard deduction listed below<br>Single or married / RDP filing separately.See instructions. . . . . . . . . . . . . . . . . . . . . . . . . {Data.FilingStatusData[FilingStatus.MarriedFilingSeparate].StandardDeduction}<br>Married / RDP filing jointly, head of household, or qualifying widow(er). . . . . . . . . {Data.FilingStatusData[FilingStatus.MarriedFilingJoint].StandardDeduction}<br>Transfer the amount on line 30 to Form 540, line 18.");
 
             schedCa540.line28_Part2 = schedCa540.line26_Part2 + schedCa540.line27_Part2;
 #endregion
@@ -969,11 +968,11 @@ namespace west.tax.state.ca.y2023
 
             // Check if the state is taxing spousal support paid.
 
-            if (caSettings.StateSupportIsTaxable == TaxabilityMode.never)
+            if (caSettings.StateSupportIsTaxable == TaxabilityMode.Nontaxable)
             {
                 // Marital separation is always taxed by federal law
 
-                if (fedSettings.MaritalSupportReceivedIsTaxable == TaxabilityMode.always)
+                if (fedSettings.MaritalSupportReceivedIsTaxable == TaxabilityMode.Taxable)
                 {
                     // When the payer is married filing jointly, the support received is the amount
                     // from outside the marriage.
@@ -983,9 +982,9 @@ namespace west.tax.state.ca.y2023
 
             // Registered Domestic Partnership separation is allowed to be taxed only by federal
 
-            if (fedSettings.DpSupportReceivedIsTaxable == TaxabilityMode.always)
+            if (fedSettings.DpSupportReceivedIsTaxable == TaxabilityMode.Taxable)
             {
-                if (fedSettings.DpSupportReceivedIsStateTaxable == TaxabilityMode.never)
+                if (fedSettings.DpSupportReceivedIsStateTaxable == TaxabilityMode.Nontaxable)
                 {
                     taxableSpousalSupportIncome += fedSettings.IsMfjIn ? payer.RDPSupportOutReceived : payer.RDPSupportReceived;
                 }
@@ -998,7 +997,7 @@ namespace west.tax.state.ca.y2023
         {
             decimal       spousalSupportDeduction = decimal.Zero;
 
-            if (caSettings.StateSupportIsDeductible == DeductibilityMode.never)
+            if (caSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible)
             {
                 if (!fedSettings.IsMfjIn)
                 {
@@ -1018,8 +1017,8 @@ namespace west.tax.state.ca.y2023
             //  N           N      N/A             No one          nothing
             //  L           L      No limit        Both            add deduction on both sides record only one
             // States rules to handle prior marriage support nondeductible but allow current spouse deductions
-            if ((fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.limited && fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.never) ||
-                (fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.never && fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.limited))
+            if ((fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Deductible && fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Nondeductible) ||
+                (fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Nondeductible && fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Deductible))
             {
                 // Marital separation
                 // Registered Domestic Partnership separation
@@ -1029,14 +1028,14 @@ namespace west.tax.state.ca.y2023
             }
 
             // In the never/limited case, both this block and the one above add the same amounts.
-            if (fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.never && fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.limited)
+            if (fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Nondeductible && fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Deductible)
             {
                 spousalSupportDeduction += fedSettings.IsMfjIn ? payer.RDPSupportOutPaid : payer.RDPSupportPaid;
                 spousalSupportDeduction += payer.PartnerSupportPaidOther;
             }
 
 
-            if (caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.never)
+            if (caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible)
             {
                 spousalSupportDeduction += payer.MaritalSupportOutPaid;
             }
@@ -1064,12 +1063,12 @@ namespace west.tax.state.ca.y2023
             slwS.line3 = ustp.Sched1.line20 + ustp.Agi;
             slwS.line4 = 0.00m;     // Nonresidents of CA enter California adjustments related to excluded income
             slwS.line5 = slwS.line3 - slwS.line4;
-            slwS.line6 = caSettings.EffectiveStateFilingStatus == FilingStatus.MFJ ? 120000.00m : 60000.00m;
+            slwS.line6 = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint ? 120000.00m : 60000.00m;
             if (slwS.line5 > slwS.line6)
             {
                 // This is phased out
                 slwS.line7 = slwS.line5 - slwS.line6;
-                decimal divisor = caSettings.EffectiveStateFilingStatus == FilingStatus.MFJ ? 30000.00m : 15000.00m;
+                decimal divisor = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint ? 30000.00m : 15000.00m;
                 slwS.line8 = System.Math.Min (1.000m, System.Math.Round (slwS.line7 / divisor, 3));
                 slwS.line9 = slwS.line2 * slwS.line8;
             }
@@ -1107,10 +1106,10 @@ namespace west.tax.state.ca.y2023
             ws.linec = ws.linea - ws.lineb;
             // Each step of 2,500 over the threshold, or 1,250 for federal MFS, is rounded up and
             // costs 6 per exemption. For example, 10,001 over gives 5 steps and 30 per exemption.
-            ws.lined = west.util.Math.RoundUp (ws.linec / (caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MFS ? 1250.0m : 2500.00m), 1.00m);
+            ws.lined = west.util.Math.RoundUp (ws.linec / (caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MarriedFilingSeparate ? 1250.0m : 2500.00m), 1.00m);
             ws.linee = ws.lined * 6.00m;
 
-            var mfj = caSettings.EffectiveStateFilingStatus == FilingStatus.MFJ;
+            var mfj = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint;
 
             // The count starts from the number of personal exemptions on line 7 and then adds the
             // blind and elderly ones again.
@@ -1202,7 +1201,7 @@ namespace west.tax.state.ca.y2023
             schedP540.line20 = System.Math.Min (schedP540.line19 * .9m, payer.CaAmtNetOperatingLoss);
             schedP540.line21 = schedP540.line19 - schedP540.line20;
 
-            if (caSettings.EffectiveStateFilingStatus == FilingStatus.MFS && schedP540.line21 > MaxAmtExemptionPhaseout)
+            if (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingSeparate && schedP540.line21 > MaxAmtExemptionPhaseout)
             {
                 // Married filing separately above the full phaseout adds back a quarter of the
                 // excess, capped at the exemption.
@@ -1327,27 +1326,27 @@ namespace west.tax.state.ca.y2023
             switch (status)
             {
             case FilingStatus.Single:
-                return WitholdingCategory.SingleOrMarriedWithOneEarner;
+                return WitholdingCategory.Single;
 
-            case FilingStatus.MFS:
-                return WitholdingCategory.SingleOrMarriedWithOneEarner;
+            case FilingStatus.MarriedFilingSeparate:
+                return WitholdingCategory.Single;
 
-            case FilingStatus.HOH:
+            case FilingStatus.HeadOfHousehold:
                 return WitholdingCategory.HeadOfHousehold;
 
-            case FilingStatus.MFJ:
+            case FilingStatus.MarriedFilingJoint:
                 // Joint filers with fewer than two allowances use the two-earner category. Two or
                 // more allowances use the separate table.
                 if (allowances < 2)
                 {
-                    return WitholdingCategory.MarriedWithTwoEarners;
+                    return WitholdingCategory.Married1;
                 }
                 else
                 {
-                    return WitholdingCategory.MarriedWithTwoEarnersAnd2AllowancesOrMore;
+                    return WitholdingCategory.Married2;
                 }
             default:
-                return WitholdingCategory.SingleOrMarriedWithOneEarner;
+                return WitholdingCategory.Single;
             }
         }
 
@@ -1370,7 +1369,7 @@ namespace west.tax.state.ca.y2023
                 FilingStatus fls = fs;
                 // The withholding tables have no entries for married filing separately or for
                 // widow status, so those use the single table.
-                if (fls == FilingStatus.MFS || fls == FilingStatus.Widow)
+                if (fls == FilingStatus.MarriedFilingSeparate || fls == FilingStatus.SurvivingSpouse)
                     fls = FilingStatus.Single;
                 decimal tax = Data.WithholdingTables[fls].getTax(income, out bracket);
                 decimal allowanceReduction = allowances * Data.ExemptAllow;

@@ -4,7 +4,7 @@ using west.tax.us.y2011;
 using west.tax.us.y2023;
 
 namespace west.tax.state.ca.y2023 {
-    [TaxCalculator(Jurisdiction.State, 2024, BaseYear=2023, Estimated=true)]
+    [TaxCalculator(Jurisdiction.CA, 2024, BaseYear=2023, Estimated=true)]
     public class TaxCalculator2024Estimated : TaxCalculator2023 {
         /// <summary>
         /// The parameterless constructor builds with empty taxpayer, settings and child maps over a

@@ -4,7 +4,7 @@ using west.tax.us.y2011;
 using west.tax.us.y2023;
 
 namespace west.tax.state.ca.y2023 {
-    [TaxCalculator(Jurisdiction.State, 2025, BaseYear=2023, Estimated=true)]
+    [TaxCalculator(Jurisdiction.CA, 2025, BaseYear=2023, Estimated=true)]
     public class TaxCalculator2025Estimated : TaxCalculator2023 {
         public TaxCalculator2025Estimated(MasterTaxPackage tp, ITaxPayer payer, ITaxSettings settings, Dictionary<Child,IChildSettings> childSettings) :
             base(tp, payer, settings, childSettings, 2025)

@@ -225,14 +225,14 @@ namespace west.tax.state.ca.y2023 {
       // Both maps are filled only for BiWeekly, SemiMonthly, SemiMonthlyMarried and Monthly.
       // SemiMonthlyMarried and Monthly carry the same pair of values, and so do BiWeekly and
       // SemiMonthly.
-      WhStandardDeduction[WitholdingCategory.BiWeekly] = 434.0m;
-      LowIncExempt[WitholdingCategory.BiWeekly] = 1438.0m;
-      WhStandardDeduction[WitholdingCategory.SemiMonthly] = 434.0m;
-      LowIncExempt[WitholdingCategory.SemiMonthly] = 1438.0m;
-      WhStandardDeduction[WitholdingCategory.SemiMonthlyMarried] = 867.0m;
-      LowIncExempt[WitholdingCategory.SemiMonthlyMarried] = 2875.0m;
-      WhStandardDeduction[WitholdingCategory.Monthly] = 867.0m;
-      LowIncExempt[WitholdingCategory.Monthly] = 2875m;
+      WhStandardDeduction[WitholdingCategory.Single] = 434.0m;
+      LowIncExempt[WitholdingCategory.Single] = 1438.0m;
+      WhStandardDeduction[WitholdingCategory.Married1] = 434.0m;
+      LowIncExempt[WitholdingCategory.Married1] = 1438.0m;
+      WhStandardDeduction[WitholdingCategory.Married2] = 867.0m;
+      LowIncExempt[WitholdingCategory.Married2] = 2875.0m;
+      WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 867.0m;
+      LowIncExempt[WitholdingCategory.HeadOfHousehold] = 2875m;
       // Each bracket pairs a lower income bound with its rate, and the bounds rise in order. The
       // single schedule has ten brackets, the married-jointly schedule nine.
       WithholdingTables[FilingStatus.Single] = new TaxRateSchedule(
@@ -263,7 +263,7 @@ namespace west.tax.state.ca.y2023 {
       });
       // Only Single, HeadOfHousehold and MarriedJointly get withholding tables, so looking up
       // another filing status here throws.
-      WithholdingTables[FilingStatus.MarriedJointly] = new TaxRateSchedule(
+      WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(
         new Bracket[] {
           new Bracket(00000.0m, 0.011m),
           new Bracket(1684.0m,  0.022m),
@@ -300,7 +300,7 @@ namespace west.tax.state.ca.y2023 {
 
       })
       };
-      FilingStatusData[FilingStatus.MarriedFilingSeparately] = new FilingStatusData() {
+      FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData() {
         AmtExemptionPhaseout = 217924.0m,
         AmtExemption = 58111.0m,
         ItemizedDeductionPhaseout = 237035m,
@@ -324,7 +324,7 @@ namespace west.tax.state.ca.y2023 {
       };
       // The married-jointly bracket bounds are about twice the single bounds, e.g. 10412 becomes
       // 20824; the top bound is 1396542 against 698271.
-      FilingStatusData[FilingStatus.MarriedJointly] = new FilingStatusData() {
+      FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData() {
         AmtExemptionPhaseout = 435855m,
         AmtExemption = 116229.0m,
         ItemizedDeductionPhaseout = 474075m,
@@ -373,7 +373,7 @@ namespace west.tax.state.ca.y2023 {
       };
       // Widowed qualifying filers share the married-jointly object itself, not a copy, so any
       // change made to one through this instance is seen by both.
-      FilingStatusData[FilingStatus.WidowedQualifying] = FilingStatusData[FilingStatus.MarriedJointly];
+      FilingStatusData[FilingStatus.SurvivingSpouse] = FilingStatusData[FilingStatus.MarriedFilingJoint];
     }
     /// <summary>
     /// Lazily creates the single shared instance on first call. The null check is not synchronized,

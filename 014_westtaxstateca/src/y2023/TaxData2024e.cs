@@ -419,14 +419,14 @@ namespace west.tax.state.ca.y2023
             // Indexer assignment adds the key or overwrites it, so assigning a category twice
             // keeps only the last value. M1 and M2 carry half the S and HH amounts: 447 × 2 = 894
             // and 1481 × 2 = 2962.
-            WhStandardDeduction[WitholdingCategory.M2] = 447.0M;
-            LowIncExempt[WitholdingCategory.M2] = 1481.0M;
-            WhStandardDeduction[WitholdingCategory.M1] = 447.0M;
-            LowIncExempt[WitholdingCategory.M1] = 1481.0M;
-            WhStandardDeduction[WitholdingCategory.S] = 894.0M;
-            LowIncExempt[WitholdingCategory.S] = 2962.0M;
-            WhStandardDeduction[WitholdingCategory.HH] = 894.0M;
-            LowIncExempt[WitholdingCategory.HH] = 2962.0M;
+            WhStandardDeduction[WitholdingCategory.Single] = 447.0M;
+            LowIncExempt[WitholdingCategory.Single] = 1481.0M;
+            WhStandardDeduction[WitholdingCategory.Married1] = 447.0M;
+            LowIncExempt[WitholdingCategory.Married1] = 1481.0M;
+            WhStandardDeduction[WitholdingCategory.Married2] = 894.0M;
+            LowIncExempt[WitholdingCategory.Married2] = 2962.0M;
+            WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 894.0M;
+            LowIncExempt[WitholdingCategory.HeadOfHousehold] = 2962.0M;
             // Withholding tables are set only for Single, HeadOfHousehold and
             // MarriedFilingJointly. Looking up any other status with the indexer throws
             // KeyNotFoundException. Bracket thresholds are listed in ascending order, starting at
@@ -456,7 +456,7 @@ namespace west.tax.state.ca.y2023
             // This table has nine brackets against ten for the other two statuses. Its last
             // threshold, 83334, is the same as the top threshold in the Single and HeadOfHousehold
             // tables.
-            WithholdingTables[FilingStatus.MarriedFilingJointly] = new TaxRateSchedule(new Bracket[] { 
+            WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket[] { 
             new Bracket(0.0M, .0110M),
             new Bracket(1736.0M, .0220M),
             new Bracket(4116.0M, .0440M),
@@ -491,7 +491,7 @@ namespace west.tax.state.ca.y2023
             new Bracket(716425.0M,.1230M)
             })
             };
-            FilingStatusData[FilingStatus.MarriedFilingSeparately] = new FilingStatusData
+            FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData
             {
             AmtExemptionPhaseout = 223590.0M,
             AmtExemption = 59622.0M,
@@ -516,7 +516,7 @@ namespace west.tax.state.ca.y2023
             // The MarriedFilingJointly thresholds are double the Single ones: 10675 × 2 = 21350,
             // 358200 × 2 = 716425 after rounding, and 716425 × 2 = 1432850. This object is also
             // shared with QualifyingWidow.
-            FilingStatusData[FilingStatus.MarriedFilingJointly] = new FilingStatusData
+            FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData
             {
             AmtExemptionPhaseout = 447187.0M,
             AmtExemption = 119251.0M,
@@ -565,7 +565,7 @@ namespace west.tax.state.ca.y2023
             };
             // QualifyingWidow gets the same FilingStatusData object as MarriedFilingJointly, not a
             // copy. Any change made through either key shows up under both.
-            FilingStatusData[FilingStatus.QualifyingWidow] = FilingStatusData[FilingStatus.MarriedFilingJointly];
+            FilingStatusData[FilingStatus.SurvivingSpouse] = FilingStatusData[FilingStatus.MarriedFilingJoint];
         }
 
         /// <summary>

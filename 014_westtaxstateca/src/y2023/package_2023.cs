@@ -578,7 +578,7 @@ namespace west.tax.state.ca.y2023
     /// year to the base package.
     /// </summary>
     public CaTaxPackage2023(int year)
-      : base(Jurisdiction.California, year, 2023)
+      : base(Jurisdiction.CA, year, 2023)
     {
       // Every form the package uses is first registered with a null entry so getForm can find the
       // key; the form objects are only built when a typed property is first read.

@@ -130,19 +130,19 @@ namespace west.tax
 
         switch (caSettings.EffectiveStateFilingStatus)
         {
-          case us.FilingStatus.S: f.line1 = true; break;
-          case us.FilingStatus.MFJ: f.line2 = true; break;
-          case us.FilingStatus.MFS: f.line3 = true; break;
-          case us.FilingStatus.HOH: f.line4 = true; break;
-          case us.FilingStatus.QW: f.line5 = true; break;
+          case us.FilingStatus.Single: f.line1 = true; break;
+          case us.FilingStatus.MarriedFilingJoint: f.line2 = true; break;
+          case us.FilingStatus.MarriedFilingSeparate: f.line3 = true; break;
+          case us.FilingStatus.HeadOfHousehold: f.line4 = true; break;
+          case us.FilingStatus.SurvivingSpouse: f.line5 = true; break;
         }
 
-        bool joint = caSettings.EffectiveStateFilingStatus == us.FilingStatus.MFJ;
+        bool joint = caSettings.EffectiveStateFilingStatus == us.FilingStatus.MarriedFilingJoint;
 
         catp.PersonalExemptions = joint ? 2 : 1;
         // Every exemption credit uses the single-status amount, regardless of the actual filing
         // status.
-        decimal exemption = mData.FilingStatusData[us.FilingStatus.S].PersonalExemption;
+        decimal exemption = mData.FilingStatusData[us.FilingStatus.Single].PersonalExemption;
         f.line7 = catp.PersonalExemptions * exemption;
 
         int count = 0;
@@ -196,11 +196,10 @@ namespace west.tax
         catp.StandardDeduction = data.StandardDeduction;
 
         catp.ItemizedDeduction = catp.SchedCa540.line44;
-        // With Standard chosen, the itemized figure is still used. That is harmless only because
-        // ItemizedDeduction is Schedule CA line 44, which is already at least the standard
-        // deduction.
-        if ((fedSettings.EffectiveDeductionMethod == DeductionMethod.Itemized && catp.ItemizedDeduction > catp.StandardDeduction)
-          || fedSettings.EffectiveDeductionMethod == DeductionMethod.Standard)
+        // Automatic itemizes only when itemized strictly exceeds standard, so a tie takes the
+        // standard deduction; Itemized always takes the itemized figure.
+        if ((fedSettings.EffectiveDeductionMethod == DeductionMethod.Automatic && catp.ItemizedDeduction > catp.StandardDeduction)
+          || fedSettings.EffectiveDeductionMethod == DeductionMethod.Itemized)
         {
           f.line18 = catp.ItemizedDeduction;
           catp.Itemized = true;
@@ -221,7 +220,7 @@ namespace west.tax
         f.line34 = 0;
         f.line36 = f.line35 = f.line33 + f.line34;
 
-        if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != us.FilingStatus.MFJ)
+        if (caSettings.IncludeCcCredit && caSettings.EffectiveStateFilingStatus != us.FilingStatus.MarriedFilingJoint)
         {
           f.line40 = Math.Max(0, ustp.F2441.line9) * mData.CdccWorksheet.getRate(f.line17);
         }
@@ -232,7 +231,7 @@ namespace west.tax
         f.line41 = 0;
         f.line42 = 0;
 
-        if (caSettings.EffectiveStateFilingStatus != us.FilingStatus.QW && caSettings.EffectiveStateFilingStatus != us.FilingStatus.HOH
+        if (caSettings.EffectiveStateFilingStatus != us.FilingStatus.SurvivingSpouse && caSettings.EffectiveStateFilingStatus != us.FilingStatus.HeadOfHousehold
           && testIfQualifiesForJchhCredit() && caSettings.IncludeJchhCredit)
         {
           catp.QualifiesForJchhCredit = true;
@@ -294,7 +293,7 @@ namespace west.tax
       protected bool testIfQualifiesForJchhCredit()
       {
         bool result = false;
-        if (caSettings.EffectiveStateFilingStatus != us.FilingStatus.HOH && caSettings.EffectiveStateFilingStatus != us.FilingStatus.MFJ)
+        if (caSettings.EffectiveStateFilingStatus != us.FilingStatus.HeadOfHousehold && caSettings.EffectiveStateFilingStatus != us.FilingStatus.MarriedFilingJoint)
         {
           foreach (var child in payer.Dependents.Values)
           {
@@ -386,7 +385,7 @@ namespace west.tax
 
         // The domestic-partner support adjustment is the difference between support computed under
         // federal settings and federal line 31a. It is only set for non-MFJ filers.
-        if (caSettings.EffectiveStateFilingStatus != us.FilingStatus.MFJ && Settings.UseDomesticPartnerRules)
+        if (caSettings.EffectiveStateFilingStatus != us.FilingStatus.MarriedFilingJoint && Settings.UseDomesticPartnerRules)
         {
           ca.line31aC = payer.CalculateSupportPaid(fedSettings) - f40.line31a;
         }
@@ -427,7 +426,7 @@ namespace west.tax
         // Each full or partial 2,500 of federal AGI above the phaseout (1,250 when the federal
         // status is MFS) costs 6 per exemption. Example: AGI 10,001 over the phaseout gives 10,001
         // / 2,500 = 4.0004, rounded up to 5, so the amount is 30.
-        decimal amount = west.util.Math.RoundUp((f.line13 - phaseout) / (caSettings.FederalTaxSettings.FilingStatus == us.FilingStatus.MFS ? 1250 : 2500), 1) * 6;
+        decimal amount = west.util.Math.RoundUp((f.line13 - phaseout) / (caSettings.FederalTaxSettings.FilingStatus == us.FilingStatus.MarriedFilingSeparate ? 1250 : 2500), 1) * 6;
         decimal amtPersonalExemptions = catp.PersonalExemptions * amount;
         decimal sumAgi = f.line7 + f.line8 + f.line9;
         decimal ws1 = NotLessThanZero(sumAgi - amtPersonalExemptions);
@@ -505,7 +504,7 @@ namespace west.tax
 
         // For MFS above the full-phaseout point, line 21 is first raised by the worksheet, then
         // the exemption worksheet below runs on the raised value.
-        if (caSettings.EffectiveStateFilingStatus == us.FilingStatus.MFS && p.line21 > MaxAmtExemptionPhaseout)
+        if (caSettings.EffectiveStateFilingStatus == us.FilingStatus.MarriedFilingSeparate && p.line21 > MaxAmtExemptionPhaseout)
         {
           p.line21 = calcForm540AmtiWs();
         }
@@ -635,11 +634,11 @@ namespace west.tax
       {
         switch (status)
         {
-          case us.FilingStatus.S: return WitholdingCategory.Single;
-          case us.FilingStatus.MFS: return WitholdingCategory.Single;
-          case us.FilingStatus.HOH: return WitholdingCategory.HeadOfHousehold;
+          case us.FilingStatus.Single: return WitholdingCategory.Single;
+          case us.FilingStatus.MarriedFilingSeparate: return WitholdingCategory.Single;
+          case us.FilingStatus.HeadOfHousehold: return WitholdingCategory.HeadOfHousehold;
           // For MFJ, fewer than 2 allowances selects the one-earner table.
-          case us.FilingStatus.MFJ: return allowances  < 2 ? WitholdingCategory.MarriedWithOneEarner : WitholdingCategory.MarriedWithTwoEarners;
+          case us.FilingStatus.MarriedFilingJoint: return allowances  < 2 ? WitholdingCategory.Married1 : WitholdingCategory.Married2;
           default: return WitholdingCategory.Single;
         }
       }
@@ -662,7 +661,7 @@ namespace west.tax
           income = income - standardDeduction;
           // MFS and QW use the single withholding table, but the category and deductions above
           // still come from fsToDeductStatus.
-          us.FilingStatus effectiveFs = fs == us.FilingStatus.MFS || fs == us.FilingStatus.QW ? us.FilingStatus.S : fs;
+          us.FilingStatus effectiveFs = fs == us.FilingStatus.MarriedFilingSeparate || fs == us.FilingStatus.SurvivingSpouse ? us.FilingStatus.Single : fs;
           decimal whTax = mData.WithholdingTables[effectiveFs].getTax(income, out functionResult);
 
           decimal exemptAllowance = allowances * mData.ExemptAllow;
