@@ -1,7 +1,6 @@
 using System.Linq;
 using NUnit.Framework;
 using west.support;
-using west.support.math;
 using west.support.util;
 using west.tax.state.ca;
 

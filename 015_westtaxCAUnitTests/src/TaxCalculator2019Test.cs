@@ -5,7 +5,6 @@ using west.support;
 using west.support.util;
 using west.tax.state.ca.y2019;
 using west.tax.us.y2020;
-using west.tax.state.ca.helper;
 using west.tax.state.ca.y2020;
 using west.tax.state.ca.y2018;
 using west.tax.state.ca.y2017;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using west.support;
 using west.support.util;
-using west.tax.state.ca.helper;
 using west.tax.state.ca.y2020;
 
 namespace west.tax.CA.UnitTests

@@ -1,5 +1,4 @@
 #region References
-using west.support.calculator;
 using west.tax;
 using west.tax.state;
 using west.util;

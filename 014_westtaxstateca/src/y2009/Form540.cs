@@ -1,7 +1,6 @@
 using System;
 using west.tax;
 using west.support.state.ca;
-using west.tax.state.ca.common;
 
 namespace west.tax.state.ca.y2009 {
 	[Serializable]

@@ -1,5 +1,4 @@
 using System;
-using zaldaDor;
 using System.Xml.Schema;
 
 namespace west.tax.state.ca.y2009 {

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
-using DataMarker;
 using west.support;
 using west.tax;
-using west.tax.ca.y2010;
 using west.tax.us;
 using west.tax.state.ca.y2009;
 

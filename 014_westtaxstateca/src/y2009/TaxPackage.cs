@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using LitJson;
 using west.tax;
-using west.tax.state.ca.common;
 
 namespace west.tax.state.ca.y2009 {
 

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
-using DataMarker;
 using west.support;
 using west.tax;
-using west.tax.ca.y2011;
 using west.tax.us;
 
 namespace west.tax.state.ca.y2010

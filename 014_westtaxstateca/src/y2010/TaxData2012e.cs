@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
-using west.tax.generic;
-using west.tax.util;
 using west.tax.us;
 using LitJson;
-using JsonExSerializer;
-using west.tax.preference;
 
 namespace west.tax.state.ca.y2010
 {

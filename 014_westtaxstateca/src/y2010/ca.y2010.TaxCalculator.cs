@@ -1,9 +1,4 @@
 using System;
-using west.config;
-using west.data;
-using west.data.config;
-using west.debug;
-using west.resource;
 using west.support;
 using west.tax;
 using west.util;
@@ -13,17 +8,11 @@ using west.tax.us;
 using west.tax.state;
 
 using x2010F540ns = west.tax.state.ca.y2010.Form540;
-using x2010F540AMThternativeMinimumTaxWorksheetns = west.tax.state.ca.y2010.Form540AlternativeMinimumTaxWorksheet;
 using x2010SchedCA540ns = west.tax.state.ca.y2010.SchedCa540;
 using x2010SchedP540ns = west.tax.state.ca.y2010.SchedP540;
 using x2010F540ItemDeducWsns = west.tax.state.ca.y2010.Form540ItemDeducWs;
-using x2010F540StdDeducWsns = west.tax.state.ca.y2010.Form540StdDeducWs;
 using x2010AmtExemptWsns = west.tax.state.ca.y2010.AmtExemptWs;
-using x2010ModSchDWsns = west.tax.state.ca.y2010.ModSchDWs;
 using x2010AmtiWsns = west.tax.state.ca.y2010.AmtiWs;
-using x2010SchFns = west.tax.state.ca.y2010.SchF;
-using x2010SchCns = west.tax.state.ca.y2010.SchC;
-using west.software.state.ca;
 using west.tax.state.ca;
 
 namespace west.tax.state.ca.y2010

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
-using west.tax.util;
-using west.tax.preference;
 using west.tax.state.ca.y2010;
-using west.tax.generic;
 using west.support;
 using west.tax;
 

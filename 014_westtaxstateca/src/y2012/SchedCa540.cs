@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using System.Linq;
 
-using DataMain; 
 
 namespace west.tax.state.ca.y2012
 {

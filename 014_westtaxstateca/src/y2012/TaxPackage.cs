@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using west.tax;
 using west.tax.state;
-using west.tax.interview;
 using west.tax.state.ca.y2012;
 using static System.Math;
 using LitJson;

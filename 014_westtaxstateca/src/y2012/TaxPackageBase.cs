@@ -1,9 +1,6 @@
 using System;
 using west.tax;
 using west.tax.state;
-using west.tax.input;
-using west.tax.interview;
-using west.tax.person;
 using west.support.state.ca;
 
 namespace west.tax.state.ca.y2012

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using west.tax.config;
 using west.tax;
 
 namespace west.tax.state.ca.y2013 {

@@ -2,7 +2,6 @@ namespace west.tax.state.ca.y2013 {
 
     using System.Collections.Generic ;
     using west.tax ;
-    using west.tax.common ;
     using west.tax.us ;
 
     /// <summary>

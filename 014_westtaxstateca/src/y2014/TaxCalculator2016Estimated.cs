@@ -2,7 +2,6 @@ namespace west.tax.state.ca.y2014 {
     using System.Collections.Generic ;
     using west.support ;
     using west.tax ;
-    using west.tax.common ;
     using west.tax.us ;
 
     /// <summary>

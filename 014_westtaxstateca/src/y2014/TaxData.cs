@@ -1,4 +1,3 @@
-using dmkeyvalue;
 
 using System.Collections.Generic;
 

@@ -3,10 +3,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
 using System.Xml.XPath;
-using System.Windows.Forms;
 
-using IRS = west.tax.US.irs.y2015;
-using BASE = west.tax.US.irs.f1040.base2015;
 
 namespace west.tax.state.ca.y2015
 {

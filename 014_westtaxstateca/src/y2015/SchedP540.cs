@@ -1,14 +1,9 @@
 using System;
 using System.Linq;
 using LitJson;
-using sw = System.Windows;
 using dbg = System.Diagnostics.Debug;
 
 using static System.Math;
-using static west.tax.state.ca.MathUtil;
-using static west.tax.CultureUtil;
-using static west.tax.CalUtil;
-using static west.tax.state.ca.FormUtil;
 
 namespace west.tax.state.ca.y2015
 {

@@ -1,6 +1,4 @@
 using System.CodeDom.Compiler;
-using app = west.tax.TaxApp;
-using static west.tax.util.parsing;
 namespace west.tax.state.ca.y2016 
 {
     /// <summary>

@@ -1,11 +1,6 @@
 #region
 
 using System;
-using MelviDex.Common;
-using west.enumcore;
-using west.support.state.ca.y2016;
-using west.tax.facts;
-using west.tax.taxform;
 
 #endregion
 

@@ -1,5 +1,4 @@
 using System;
-using west.tax.state.util;
 using System.Collections.Generic;
 using west.util;
 using LitJson;

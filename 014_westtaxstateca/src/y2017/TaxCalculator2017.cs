@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using west;
 using west.tax.us;
-using west.tax.state.us;
 using west.tax.us.y2017;
 using west.tax;
 using west.tax.state;

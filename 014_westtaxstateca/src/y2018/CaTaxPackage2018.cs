@@ -4,8 +4,6 @@ namespace west.tax.state.ca.y2018
 	using System.Collections.Generic;
 	using west.util;
 	using LitJson;
-	using west.tax.federal;
-	using west.tax.federal.y2018;
 	
 	[Serializable]
 	public class CaTaxPackage2018 : west.tax.state.StateTaxPackage

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using west.support;
-using west.support.us.state.ca;
 using west.tax.state;
 using west.tax.state.ca.y2018;
 using west.tax.us;

@@ -1,10 +1,7 @@
 using System;
-using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using west.tax;
-using dmaccess = VALNEBEX.DataMgr;
-using mutils = zaldador.DMLib.Utils.MiscUtilities;
 
 
 namespace west.tax.state.ca.y2020

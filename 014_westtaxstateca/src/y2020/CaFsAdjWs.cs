@@ -1,9 +1,5 @@
 using System;
-using west.support.state.ca.pdf;
-using west.tax.logic;
-using west.tax.shared;
 using west.tax.us;
-using west.tax.us.logic;
 namespace west.tax.state.ca.y2020{[Serializable]
 
 public class CaFsAdjWs : CTaxForm

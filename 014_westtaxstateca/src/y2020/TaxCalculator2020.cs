@@ -9,7 +9,6 @@ using west.tax.state;
 using west.tax.state.ca;
 using west.tax.state.ca.y2020;
 using west.support.state.ca;
-using west.support.factory;
 using west.util;
 using west;
 using west.support;

@@ -4,7 +4,6 @@ namespace west.tax.state.ca.y2021
     using System.Collections.Generic;
     using System.Diagnostics;
 
-    using ZaldaDor;
     using west.support.state.ca;
 
     using Value = System.Object;

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using west.tax.us.y2022;
-using west.Bcl;
 using west.tax.us;
-using west.tax.state.ca.y2022.tp;
 using west.tax.state;
 using west.tax;
 

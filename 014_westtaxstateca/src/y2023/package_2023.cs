@@ -8,7 +8,6 @@ using LitJson;
 using System;
 using System.Linq;
 using west.tax.state;
-using west.support.state.ca.y2023;
 
  
 namespace west.tax.state.ca.y2023 

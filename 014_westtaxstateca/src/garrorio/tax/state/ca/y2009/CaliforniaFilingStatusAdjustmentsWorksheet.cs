@@ -2,8 +2,6 @@ using System;
 using System.Xml.Serialization;
 
 using garrorio.tax;
-using garrorio.tax.operation;
-using garrorio.tax.filter;
 using garrorio.support.state.ca;
 using System.Linq;
 
