@@ -1,12 +1,12 @@
 using System;
 using System.Xml.Serialization;
 
-using garrorio.tax;
-using garrorio.support.state.ca;
+using west.tax;
+using west.support.state.ca;
 using System.Linq;
 
 
-namespace garrorio.tax.state.ca.y2009
+namespace west.tax.state.ca.y2009
 {
 	[Serializable()]
 	public class CaliforniaFilingStatusAdjustmentsWorksheet : CTaxForm
