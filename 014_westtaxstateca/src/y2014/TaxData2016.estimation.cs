@@ -148,20 +148,20 @@ namespace west.tax.state.ca.y2014
 
             // WhStandardDeduction and LowIncExempt are filled for the same four withholding
             // categories, so a category missing from one must be missing from the other too.
-            WhStandardDeduction[WitholdingCategory.Single] = 3400.0m;
-            LowIncExempt[WitholdingCategory.Single] = 11300.0m;
+            WhStandardDeduction[WitholdingCategory.Single] = 340.0m;
+            LowIncExempt[WitholdingCategory.Single] = 1130.0m;
 
-            WhStandardDeduction[WitholdingCategory.Married1] = 3400.0m;
-            LowIncExempt[WitholdingCategory.Married1] = 11300.0m;
+            WhStandardDeduction[WitholdingCategory.Married1] = 340.0m;
+            LowIncExempt[WitholdingCategory.Married1] = 1130.0m;
 
-            // The married and single categories get twice the HeadOfHousehold amounts: 6800
-            // against 3400, and 22600 against 11300.
-            WhStandardDeduction[WitholdingCategory.Married2] = 6800.0m;
-            LowIncExempt[WitholdingCategory.Married2] = 22600.0m;
+            // Married2 and HeadOfHousehold get twice the Single and Married1 amounts: 680
+            // against 340, and 2260 against 1130.
+            WhStandardDeduction[WitholdingCategory.Married2] = 680.0m;
+            LowIncExempt[WitholdingCategory.Married2] = 2260.0m;
 
 
-            WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 6800.0m;
-            LowIncExempt[WitholdingCategory.HeadOfHousehold] = 22600.0m;
+            WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 680.0m;
+            LowIncExempt[WitholdingCategory.HeadOfHousehold] = 2260.0m;
 
             // Each Bracket pairs a lower income bound with the rate that applies from that bound
             // upward, so bounds must rise from zero, as every schedule here does.

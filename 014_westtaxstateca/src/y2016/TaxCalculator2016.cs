@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using west.tax;
 using west.support;
+using west.tax.us;
 
 namespace west.tax.state.ca.y2016
 {
@@ -39,7 +40,7 @@ namespace west.tax.state.ca.y2016
 		#endregion Interface Implementation
 		#region Methods
 		#region Calculator Management
-		public override TaxPackage CreateTaxPackage()
+		public override west.tax.TaxPackage CreateTaxPackage()
 		{
 			return new TaxPackage(Year);
 		}
@@ -772,7 +773,7 @@ namespace west.tax.state.ca.y2016
 				return 0;
 			}
 		}
-		public override WithholdingDetails CalculateOptimalWithholding(Partner p, ITaxSettings pSettings, decimal targetAnnualIncomeTax, TaxPackage caTaxPkg)
+		public override WithholdingDetails CalculateOptimalWithholding(Partner p, ITaxSettings pSettings, decimal targetAnnualIncomeTax, west.tax.TaxPackage caTaxPkg)
 		{
 			WithholdingDetails rc = new WithholdingDetails();
 
@@ -822,7 +823,7 @@ namespace west.tax.state.ca.y2016
 			return rc;
 		}
 
-		public override WithholdingDetails CalculateWithholding(Partner p, ITaxSettings pSettings, decimal targetAnnualTaxes, int allowances, TaxPackage caTaxPkg)
+		public override WithholdingDetails CalculateWithholding(Partner p, ITaxSettings pSettings, decimal targetAnnualTaxes, int allowances, west.tax.TaxPackage caTaxPkg)
 		{
 			WithholdingDetails rc = new WithholdingDetails();
 

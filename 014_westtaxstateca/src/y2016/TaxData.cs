@@ -110,14 +110,14 @@ namespace west.tax.state.ca.y2016
 
 			// Each of the four withholding categories gets both a standard deduction and a
 			// low-income exemption. The two single-category pairs equal half of the two others,
-			// for example 3370 against 6740.
-			WhStandardDeduction[WitholdingCategory.Single]= 3370.0M;
+			// for example 337 against 674.
+			WhStandardDeduction[WitholdingCategory.Single]= 337.0M;
 			LowIncExempt[WitholdingCategory.Single]= 1118.0M;
-			WhStandardDeduction[WitholdingCategory.Married1]= 3370.0M;
+			WhStandardDeduction[WitholdingCategory.Married1]= 337.0M;
 			LowIncExempt[WitholdingCategory.Married1]= 1118.0M;
-			WhStandardDeduction[WitholdingCategory.Married2]= 6740.0M;
+			WhStandardDeduction[WitholdingCategory.Married2]= 674.0M;
 			LowIncExempt[WitholdingCategory.Married2]= 2237.0M;
-			WhStandardDeduction[WitholdingCategory.HeadOfHousehold]= 6740.0M;
+			WhStandardDeduction[WitholdingCategory.HeadOfHousehold]= 674.0M;
 			LowIncExempt[WitholdingCategory.HeadOfHousehold]= 2237.0M;
 			// Only Single, HeadHouse and MarrFilJoin have withholding tables. A lookup for
 			// MarrFilSep or QualWidow throws unless the caller first maps it to one of these

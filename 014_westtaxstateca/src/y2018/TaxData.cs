@@ -267,13 +267,13 @@ namespace west.tax.state.ca.y2018
         };
             // Married categories get exactly twice the single figures: 7,060 = 2 × 3,530 and 2,341
             // is close to 2 × 1,171.
-            mWhStandardDeduction[WitholdingCategory.Single] = 3530m;
+            mWhStandardDeduction[WitholdingCategory.Single] = 353m;
             mLowIncExempt[WitholdingCategory.Single] = 1171.0m;
-            mWhStandardDeduction[WitholdingCategory.Married1] = 3530m;
+            mWhStandardDeduction[WitholdingCategory.Married1] = 353m;
             mLowIncExempt[WitholdingCategory.Married1] = 1171.0m;
-            mWhStandardDeduction[WitholdingCategory.Married2] = 7060m;
+            mWhStandardDeduction[WitholdingCategory.Married2] = 706m;
             mLowIncExempt[WitholdingCategory.Married2] = 2341.0m;
-            mWhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 7060m;
+            mWhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 706m;
             mLowIncExempt[WitholdingCategory.HeadOfHousehold] = 2341.0m;
             // Withholding brackets differ from the return schedules below and add a top bracket.
             mWithholdingTables[FilingStatus.Single] = new TaxRateSchedule(
