@@ -1234,8 +1234,10 @@ namespace west.tax.state.ca.y2023
         /// Entry order must match the ordinals: the entry at index i carries label text for the
         /// same line as the ordinal whose value is i, and uses Descr[i] as its description.
         /// Reordering entries without renumbering the ordinals silently moves amounts between
-        /// lines. Each entry starts with the ZERO value supplied through the base class.
+        /// lines. Each entry starts at ZERO, a decimal zero.
         /// </summary>
+        private const decimal ZERO = decimal.Zero;
+
         private FormLine[] mLines = new FormLine[]
         {
             new FormLine( "7", Descr[ 0 ], ZERO ),
