@@ -59,12 +59,12 @@ namespace west.tax.state.ca.y2008
     /// </summary>
     public override decimal IncomeTax
     {
-      get { return Multiplier * this.F540.line48; }
+      get { return (decimal)Multiplier * this.F540.line48; }
     }
 
     public override decimal IncomeTaxDue
     {
-      get { return Multiplier * this.F540.line48; }
+      get { return (decimal)Multiplier * this.F540.line48; }
     }
 
     protected decimal mItemizedDeduction;

@@ -47,8 +47,8 @@ namespace west.tax.state.ca.y2009 {
 		/// <summary>
 		/// Line 64 scaled by Multiplier. Amt below is not scaled.
 		/// </summary>
-		public override decimal IncomeTax { get { return Multiplier*F540.line64; } }
-		public override decimal IncomeTaxDue { get { return Multiplier*F540.line94; } }
+		public override decimal IncomeTax { get { return (decimal)Multiplier *F540.line64; } }
+		public override decimal IncomeTaxDue { get { return (decimal)Multiplier *F540.line94; } }
 		public decimal ItemizedDeduction { get { return mItemizedDeduction; } set { mItemizedDeduction = value; }}
 
 		public decimal Amt { get { return F540.line61; } }

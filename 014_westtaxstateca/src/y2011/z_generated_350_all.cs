@@ -324,13 +324,13 @@ namespace west.tax.state.ca.y2011 {
       get {
         // Multiplier scales the figure taken from line 64 of Form 540. A multiplier of zero
         // reports no tax, whatever the form holds.
-        return Multiplier * F540.line64;
+        return (decimal)Multiplier * F540.line64;
       }
     }
 
     public override decimal IncomeTaxDue {
       get {
-        return Multiplier * F540.line94;
+        return (decimal)Multiplier * F540.line94;
       }
     }
 

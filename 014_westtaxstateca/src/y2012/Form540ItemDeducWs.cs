@@ -48,16 +48,16 @@ namespace west.tax.state.ca.y2012
 		/// caller fills them in.
 		/// </summary>
 		private FormLine[] mLines = new FormLine[10] { 
-				new FormLine(lineNum: "1", descr: Descr[0],value: 0.0M),
-				new FormLine(lineNum: "2", descr: Descr[1],value: 0.0M),
-				new FormLine(lineNum: "3", descr: Descr[2],value: 0.0M),
-				new FormLine(lineNum: "4", descr: Descr[3],value: 0.0M),
-				new FormLine(lineNum: "5", descr: Descr[4],value: 0.0M),
-				new FormLine(lineNum: "6", descr: Descr[5],value: 0.0M),
-				new FormLine(lineNum: "7", descr: Descr[6],value: 0.0M),
-				new FormLine(lineNum: "8", descr: Descr[7],value: 0.0M),
-				new FormLine(lineNum: "9", descr: Descr[8],value: 0.0M),
-				new FormLine(lineNum: "10", descr: Descr[9],value: 0.0M)
+				new FormLine("1", Descr[0],0.0M),
+				new FormLine("2", Descr[1],0.0M),
+				new FormLine("3", Descr[2],0.0M),
+				new FormLine("4", Descr[3],0.0M),
+				new FormLine("5", Descr[4],0.0M),
+				new FormLine("6", Descr[5],0.0M),
+				new FormLine("7", Descr[6],0.0M),
+				new FormLine("8", Descr[7],0.0M),
+				new FormLine("9", Descr[8],0.0M),
+				new FormLine("10", Descr[9],0.0M)
 			};
 		#endregion
 

@@ -53,12 +53,12 @@ namespace west.tax.state.ca.y2012
 		/// <summary>
 		/// Total of personal income tax and child and dependent care expenses credit.
 		/// </summary>
-		public override decimal IncomeTax { get{ return Multiplier * F540.line64; }}
+		public override decimal IncomeTax { get{ return (decimal)Multiplier * F540.line64; }}
 
 		/// <summary>
 		/// Total of personal income tax reduced by child and dependent care expenses credit.
 		/// </summary>
-		public override decimal IncomeTaxDue { get{ return Multiplier * F540.line94; }}
+		public override decimal IncomeTaxDue { get{ return (decimal)Multiplier * F540.line94; }}
 
 		/// <summary>
 		/// Amount of itemized deductions, computed on worksheet and entered by the user.

@@ -88,24 +88,24 @@ namespace west.tax.state.ca.y2013 {
       public string Number { get { return FormNumber; } }
       public string Order { get { return CollationOrder; } }
       // Line 1: Enter $62,420 if single or head of household; $83,225 if married/RDP filing jointly or qualifying widow(er); $41,612 if married/RDP filing separately
-      public decimal line1 { get { return mLines[L1].Value; } set { mLines[L1].Value = value; } }
+      public decimal line1 { get { return (decimal)mLines[L1].Value; } set { mLines[L1].Value = value; } }
       // Line 2: Enter your AMTI from Schedule P (540), Part I, line 21
-      public decimal line2 { get { return mLines[L2].Value; } set { mLines[L2].Value = value; } }
+      public decimal line2 { get { return (decimal)mLines[L2].Value; } set { mLines[L2].Value = value; } }
       // Line 3: Enter $234,072 if single or head of household; $312,095 if married/RDP filing jointly or qualifying widow(er); $156,047 if married/RDP filing separately
-      public decimal line3 { get { return mLines[L3].Value; } set { mLines[L3].Value = value; } }
+      public decimal line3 { get { return (decimal)mLines[L3].Value; } set { mLines[L3].Value = value; } }
       // Line 4: Subtract line 3 from line 2. If zero or less, enter -0-
-      public decimal line4 { get { return mLines[L4].Value; } set { mLines[L4].Value = value; } }
+      public decimal line4 { get { return (decimal)mLines[L4].Value; } set { mLines[L4].Value = value; } }
       // Line 5: Multiply line 4 by 25% (.25)
-      public decimal line5 { get { return mLines[L5].Value; } set { mLines[L5].Value = value; } }
+      public decimal line5 { get { return (decimal)mLines[L5].Value; } set { mLines[L5].Value = value; } }
       // Line 6: Subtract line 5 from line 1. If zero or less, enter -0-
-      public decimal line6 { get { return mLines[L6].Value; } set { mLines[L6].Value = value; } }
+      public decimal line6 { get { return (decimal)mLines[L6].Value; } set { mLines[L6].Value = value; } }
       // Line 7: Minimum exemption amount for certain children under age 24...$6,950
-      public decimal line7 { get { return mLines[L7].Value; } set { mLines[L7].Value = value; } }
+      public decimal line7 { get { return (decimal)mLines[L7].Value; } set { mLines[L7].Value = value; } }
       // Line 8: Enter your earned income, if any. Refer to the instructions for federal Form 6251 for more information
-      public decimal line8 { get { return mLines[L8].Value; } set { mLines[L8].Value = value; } }
+      public decimal line8 { get { return (decimal)mLines[L8].Value; } set { mLines[L8].Value = value; } }
       // Line 9: Add line 7 and line 8.
-      public decimal line9 { get { return mLines[L9].Value; } set { mLines[L9].Value = value; } }
+      public decimal line9 { get { return (decimal)mLines[L9].Value; } set { mLines[L9].Value = value; } }
       // Line 10: Enter the smaller of line 6 or line 9 here and on Schedule P (540), Part II, line 22
-      public decimal line10 { get { return mLines[L10].Value; } set { mLines[L10].Value = value; } }
+      public decimal line10 { get { return (decimal)mLines[L10].Value; } set { mLines[L10].Value = value; } }
    } // AmtExemptWs
 } // west.tax.state.ca.y2013

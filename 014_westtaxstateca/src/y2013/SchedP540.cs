@@ -186,90 +186,90 @@ namespace west.tax.state.ca.y2013 {
       // Line 1: If you itemized deductions, go to line 2. If you did not itemize
       // deductions, enter your standard deduction from Form 540, line 18, and go to
       // line 6
-      public decimal line1 { get { return mLines[L1].Value; } set { mLines[L1].Value = value; } }
+      public decimal line1 { get { return (decimal)mLines[L1].Value; } set { mLines[L1].Value = value; } }
       // Line 2: Medical and dental expense. Enter the smaller of Schedule A (Form 1040)
       // , line 4, or 2 1/2% (.025) of Form 1040, line 37
-      public decimal line2 { get { return mLines[L2].Value; } set { mLines[L2].Value = value; } }
+      public decimal line2 { get { return (decimal)mLines[L2].Value; } set { mLines[L2].Value = value; } }
       // Line 3: Personal property taxes and real property taxes. See instructions
-      public decimal line3 { get { return mLines[L3].Value; } set { mLines[L3].Value = value; } }
+      public decimal line3 { get { return (decimal)mLines[L3].Value; } set { mLines[L3].Value = value; } }
       // Line 4: Certain interest on a home mortgage not used to buy, build, or improve
       // your home. See instructions
-      public decimal line4 { get { return mLines[L4].Value; } set { mLines[L4].Value = value; } }
+      public decimal line4 { get { return (decimal)mLines[L4].Value; } set { mLines[L4].Value = value; } }
       // Line 5: Miscellaneous itemized deductions. See instructions
-      public decimal line5 { get { return mLines[L5].Value; } set { mLines[L5].Value = value; } }
+      public decimal line5 { get { return (decimal)mLines[L5].Value; } set { mLines[L5].Value = value; } }
       // Line 6: Refund of personal property taxes and real property taxes. See
       // instructions
-      public decimal line6 { get { return mLines[L6].Value; } set { mLines[L6].Value = value; } }
+      public decimal line6 { get { return (decimal)mLines[L6].Value; } set { mLines[L6].Value = value; } }
       // Line 7: Investment interest expense adjustment. See instructions
-      public decimal line7 { get { return mLines[L7].Value; } set { mLines[L7].Value = value; } }
+      public decimal line7 { get { return (decimal)mLines[L7].Value; } set { mLines[L7].Value = value; } }
       // Line 8: Post-1986 depreciation. See instructions
-      public decimal line8 { get { return mLines[L8].Value; } set { mLines[L8].Value = value; } }
+      public decimal line8 { get { return (decimal)mLines[L8].Value; } set { mLines[L8].Value = value; } }
       // Line 9: Adjusted gain or loss. See instructions
-      public decimal line9 { get { return mLines[L9].Value; } set { mLines[L9].Value = value; } }
+      public decimal line9 { get { return (decimal)mLines[L9].Value; } set { mLines[L9].Value = value; } }
       // Line 10: Incentive stock options and California qualified stock options (CQSOs). See
       // instructions
-      public decimal line10 { get { return mLines[L10].Value; } set { mLines[L10].Value = value; } }
+      public decimal line10 { get { return (decimal)mLines[L10].Value; } set { mLines[L10].Value = value; } }
       // Line 11: Passive activities adjustment. See instructions
-      public decimal line11 { get { return mLines[L11].Value; } set { mLines[L11].Value = value; } }
+      public decimal line11 { get { return (decimal)mLines[L11].Value; } set { mLines[L11].Value = value; } }
       // Line 12: Beneficiaries of estates and trusts. Enter the amount from Schedule K-1 (
       // 541), line 12a
-      public decimal line12 { get { return mLines[L12].Value; } set { mLines[L12].Value = value; } }
+      public decimal line12 { get { return (decimal)mLines[L12].Value; } set { mLines[L12].Value = value; } }
       // Line 13: Other adjustment and preferences. Enter the amount, if any, for each item,
       // a through l, and enter the total on line 13. See instructions
-      public decimal line13 { get { return mLines[L13].Value; } set { mLines[L13].Value = value; } }
+      public decimal line13 { get { return (decimal)mLines[L13].Value; } set { mLines[L13].Value = value; } }
       // Line 13a: Circulation expenditures
-      public decimal line13a { get { return mLines[L13a].Value; } set { mLines[L13a].Value = value; } }
+      public decimal line13a { get { return (decimal)mLines[L13a].Value; } set { mLines[L13a].Value = value; } }
       // Line 13b: Depletion
-      public decimal line13b { get { return mLines[L13b].Value; } set { mLines[L13b].Value = value; } }
+      public decimal line13b { get { return (decimal)mLines[L13b].Value; } set { mLines[L13b].Value = value; } }
       // Line 13c: Installment sales
-      public decimal line13c { get { return mLines[L13c].Value; } set { mLines[L13c].Value = value; } }
+      public decimal line13c { get { return (decimal)mLines[L13c].Value; } set { mLines[L13c].Value = value; } }
       // Line 13d: Intangible drilling costs
-      public decimal line13d { get { return mLines[L13d].Value; } set { mLines[L13d].Value = value; } }
+      public decimal line13d { get { return (decimal)mLines[L13d].Value; } set { mLines[L13d].Value = value; } }
       // Line 13e: Long-term contracts
-      public decimal line13e { get { return mLines[L13e].Value; } set { mLines[L13e].Value = value; } }
+      public decimal line13e { get { return (decimal)mLines[L13e].Value; } set { mLines[L13e].Value = value; } }
       // Line 13f: Loss limitations
-      public decimal line13f { get { return mLines[L13f].Value; } set { mLines[L13f].Value = value; } }
+      public decimal line13f { get { return (decimal)mLines[L13f].Value; } set { mLines[L13f].Value = value; } }
       // Line 13g: Mining costs
-      public decimal line13g { get { return mLines[L13g].Value; } set { mLines[L13g].Value = value; } }
+      public decimal line13g { get { return (decimal)mLines[L13g].Value; } set { mLines[L13g].Value = value; } }
       // Line 13h: Patron's adjustment
-      public decimal line13h { get { return mLines[L13h].Value; } set { mLines[L13h].Value = value; } }
+      public decimal line13h { get { return (decimal)mLines[L13h].Value; } set { mLines[L13h].Value = value; } }
       // Line 13i: Pollution control facilities
-      public decimal line13i { get { return mLines[L13i].Value; } set { mLines[L13i].Value = value; } }
+      public decimal line13i { get { return (decimal)mLines[L13i].Value; } set { mLines[L13i].Value = value; } }
       // Line 13j: Research and experimental
-      public decimal line13j { get { return mLines[L13j].Value; } set { mLines[L13j].Value = value; } }
+      public decimal line13j { get { return (decimal)mLines[L13j].Value; } set { mLines[L13j].Value = value; } }
       // Line 13k: Tax shelter farm activities
-      public decimal line13k { get { return mLines[L13k].Value; } set { mLines[L13k].Value = value; } }
+      public decimal line13k { get { return (decimal)mLines[L13k].Value; } set { mLines[L13k].Value = value; } }
       // Line 13l: Related adjustments
-      public decimal line13l { get { return mLines[L13l].Value; } set { mLines[L13l].Value = value; } }
+      public decimal line13l { get { return (decimal)mLines[L13l].Value; } set { mLines[L13l].Value = value; } }
       // Line 14: Total Adjustments and Preferences. Combine line 1 through line 13
-      public decimal line14 { get { return mLines[L14].Value; } set { mLines[L14].Value = value; } }
+      public decimal line14 { get { return (decimal)mLines[L14].Value; } set { mLines[L14].Value = value; } }
       // Line 15: Enter taxable income from Form 540, line 19. See instructions
-      public decimal line15 { get { return mLines[L15].Value; } set { mLines[L15].Value = value; } }
+      public decimal line15 { get { return (decimal)mLines[L15].Value; } set { mLines[L15].Value = value; } }
       // Line 16: Net operating loss (NOL) deductions from Schedule CA (540), line 21d and
       // line 21e, column B. Enter as a positive amount
-      public decimal line16 { get { return mLines[L16].Value; } set { mLines[L16].Value = value; } }
+      public decimal line16 { get { return (decimal)mLines[L16].Value; } set { mLines[L16].Value = value; } }
       // Line 17: AMTI exclusion. See instructions
-      public decimal line17 { get { return mLines[L17].Value; } set { mLines[L17].Value = value; } }
+      public decimal line17 { get { return (decimal)mLines[L17].Value; } set { mLines[L17].Value = value; } }
       // Line 18: If your federal adjusted gross income (AGI) is less than the amount for
       // your filing status (listed below), skip this line and go to line 19...
-      public decimal line18 { get { return mLines[L18].Value; } set { mLines[L18].Value = value; } }
+      public decimal line18 { get { return (decimal)mLines[L18].Value; } set { mLines[L18].Value = value; } }
       // Line 19: Combine line 14 through line 18
-      public decimal line19 { get { return mLines[L19].Value; } set { mLines[L19].Value = value; } }
+      public decimal line19 { get { return (decimal)mLines[L19].Value; } set { mLines[L19].Value = value; } }
       // Line 20: Alternative minimum tax NOL deduction. See instructions
-      public decimal line20 { get { return mLines[L20].Value; } set { mLines[L20].Value = value; } }
+      public decimal line20 { get { return (decimal)mLines[L20].Value; } set { mLines[L20].Value = value; } }
       // Line 21: Alternative Minimum Taxable Income. Subtract line 20 from line 19 (if married
       // /RDP filing separately and line 21 is more than $316,481, see instructions)
-      public decimal line21 { get { return mLines[L21].Value; } set { mLines[L21].Value = value; } }
+      public decimal line21 { get { return (decimal)mLines[L21].Value; } set { mLines[L21].Value = value; } }
       // Line 22: Exemption Amount. (If this schedule is for a certain child under age 24,
       // see instructions)
-      public decimal line22 { get { return mLines[L22].Value; } set { mLines[L22].Value = value; } }
+      public decimal line22 { get { return (decimal)mLines[L22].Value; } set { mLines[L22].Value = value; } }
       // Line 23: Subtract line 22 from line 21. If zero or less, enter -0-
-      public decimal line23 { get { return mLines[L23].Value; } set { mLines[L23].Value = value; } }
+      public decimal line23 { get { return (decimal)mLines[L23].Value; } set { mLines[L23].Value = value; } }
       // Line 24: Tentative Minimum Tax. Multiply line 23 by 7.0% (.07)
-      public decimal line24 { get { return mLines[L24].Value; } set { mLines[L24].Value = value; } }
+      public decimal line24 { get { return (decimal)mLines[L24].Value; } set { mLines[L24].Value = value; } }
       // Line 25: Regular tax before credits from Form 540, line 31
-      public decimal line25 { get { return mLines[L25].Value; } set { mLines[L25].Value = value; } }
+      public decimal line25 { get { return (decimal)mLines[L25].Value; } set { mLines[L25].Value = value; } }
       // Line 26: Alternative Minimum Tax. Subtract line 25 from line 24...
-      public decimal line26 { get { return mLines[L26].Value; } set { mLines[L26].Value = value; } }
+      public decimal line26 { get { return (decimal)mLines[L26].Value; } set { mLines[L26].Value = value; } }
    } // SchedP540
 } // west.tax.state.ca.y2013

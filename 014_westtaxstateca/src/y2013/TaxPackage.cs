@@ -105,9 +105,9 @@ namespace west.tax.state.ca.y2013 {
         /// <summary>
         /// Multiplier scales the Form 540 amount; IncomeTax and IncomeTaxDue both apply it.
         /// </summary>
-        public override decimal IncomeTax { get { return this.Multiplier * F540.line64; } }
+        public override decimal IncomeTax { get { return (decimal)this.Multiplier * F540.line64; } }
 
-        public override decimal IncomeTaxDue { get { return this.Multiplier * F540.line94; } }
+        public override decimal IncomeTaxDue { get { return (decimal)this.Multiplier * F540.line94; } }
 
         public decimal ItemizedDeduction { get { return mItemizedDeduction; } set { mItemizedDeduction = value; } }
 

@@ -421,7 +421,7 @@ namespace west.tax.state.ca.y2015 {
 		mForms[CaEicInvestmentWorksheet.FormName] = null;
 		// "CAEITC" is read through a delegate, so each lookup reads the current value of line 75
 		// instead of a copy taken at construction.
-		mFormLineMap = new Dictionary<string, west.util.Func<decimal>> {
+		mFormLineMap = new Dictionary<string, System.Func<decimal>> {
 			{ "CAEITC", (() => { return F540.line75; }) }
 		};
 		}

@@ -69,69 +69,69 @@ namespace west.tax.state.ca.y2016
         private FormLine[] mLines = new FormLine[]
         {
                 new FormLine(
-                    id          : "1",
-                    descr       : Descr[0],
-                    value       : decimal.Zero
+                    "1",
+                    Descr[0],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "2",
-                    descr       : Descr[1],
-                    value       : decimal.Zero
+                    "2",
+                    Descr[1],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "3",
-                    descr       : Descr[2],
-                    value       : decimal.Zero
+                    "3",
+                    Descr[2],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "4",
-                    descr       : Descr[3],
-                    value       : decimal.Zero
+                    "4",
+                    Descr[3],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "5",
-                    descr       : Descr[4],
-                    value       : decimal.Zero
+                    "5",
+                    Descr[4],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "6",
-                    descr       : Descr[5],
-                    value       : decimal.Zero
+                    "6",
+                    Descr[5],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "7",
-                    descr       : Descr[6],
-                    value       : decimal.Zero
+                    "7",
+                    Descr[6],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "8",
-                    descr       : Descr[7],
-                    value       : decimal.Zero
+                    "8",
+                    Descr[7],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "9",
-                    descr       : Descr[8],
-                    value       : decimal.Zero
+                    "9",
+                    Descr[8],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "10",
-                    descr       : Descr[9],
-                    value       : decimal.Zero
+                    "10",
+                    Descr[9],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "11",
-                    descr       : Descr[10],
-                    value       : decimal.Zero
+                    "11",
+                    Descr[10],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "12",
-                    descr       : Descr[11],
-                    value       : decimal.Zero
+                    "12",
+                    Descr[11],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "13",
-                    descr       : Descr[12],
-                    value       : false
+                    "13",
+                    Descr[12],
+                    false
                 )
             };
 

@@ -47,34 +47,34 @@ namespace west.tax.state.ca.y2016
         private FormLine[] mLines = new FormLine[]
         {
                 new FormLine(
-                    id          : "1",
-                    descr       : Descr[0],
-                    value       : decimal.Zero
+                    "1",
+                    Descr[0],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "2",
-                    descr       : Descr[1],
-                    value       : decimal.Zero
+                    "2",
+                    Descr[1],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "3",
-                    descr       : Descr[2],
-                    value       : decimal.Zero
+                    "3",
+                    Descr[2],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "4",
-                    descr       : Descr[3],
-                    value       : false
+                    "4",
+                    Descr[3],
+                    false
                 ),
                 new FormLine(
-                    id          : "5",
-                    descr       : Descr[4],
-                    value       : decimal.Zero
+                    "5",
+                    Descr[4],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "6",
-                    descr       : Descr[5],
-                    value       : decimal.Zero
+                    "6",
+                    Descr[5],
+                    decimal.Zero
                 )
             };
 

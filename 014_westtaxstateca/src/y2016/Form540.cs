@@ -164,284 +164,284 @@ namespace west.tax.state.ca.y2016
         private FormLine[] mLines = new FormLine[]
         {
                 new FormLine(
-                    id          : "1",
-                    descr       : Descr[0],
-                    value       : false
+                    "1",
+                    Descr[0],
+                    false
                 ),
                 new FormLine(
-                    id          : "2",
-                    descr       : Descr[1],
-                    value       : false
+                    "2",
+                    Descr[1],
+                    false
                 ),
                 new FormLine(
-                    id          : "3",
-                    descr       : Descr[2],
-                    value       : false
+                    "3",
+                    Descr[2],
+                    false
                 ),
                 new FormLine(
-                    id          : "4",
-                    descr       : Descr[3],
-                    value       : false
+                    "4",
+                    Descr[3],
+                    false
                 ),
                 new FormLine(
-                    id          : "5",
-                    descr       : Descr[4],
-                    value       : false
+                    "5",
+                    Descr[4],
+                    false
                 ),
                 new FormLine(
-                    id          : "6",
-                    descr       : Descr[5],
-                    value       : false
+                    "6",
+                    Descr[5],
+                    false
                 ),
                 new FormLine(
-                    id          : "7",
-                    descr       : Descr[6],
-                    value       : decimal.Zero
+                    "7",
+                    Descr[6],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "8",
-                    descr       : Descr[7],
-                    value       : decimal.Zero
+                    "8",
+                    Descr[7],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "9",
-                    descr       : Descr[8],
-                    value       : decimal.Zero
+                    "9",
+                    Descr[8],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "10",
-                    descr       : Descr[9],
-                    value       : decimal.Zero
+                    "10",
+                    Descr[9],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "11",
-                    descr       : Descr[10],
-                    value       : decimal.Zero
+                    "11",
+                    Descr[10],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "12",
-                    descr       : Descr[11],
-                    value       : decimal.Zero
+                    "12",
+                    Descr[11],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "13",
-                    descr       : Descr[12],
-                    value       : decimal.Zero
+                    "13",
+                    Descr[12],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "14",
-                    descr       : Descr[13],
-                    value       : decimal.Zero
+                    "14",
+                    Descr[13],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "15",
-                    descr       : Descr[14],
-                    value       : decimal.Zero
+                    "15",
+                    Descr[14],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "16",
-                    descr       : Descr[15],
-                    value       : decimal.Zero
+                    "16",
+                    Descr[15],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "17",
-                    descr       : Descr[16],
-                    value       : decimal.Zero
+                    "17",
+                    Descr[16],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "18",
-                    descr       : Descr[17],
-                    value       : decimal.Zero
+                    "18",
+                    Descr[17],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "19",
-                    descr       : Descr[18],
-                    value       : decimal.Zero
+                    "19",
+                    Descr[18],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "31",
-                    descr       : Descr[19],
-                    value       : decimal.Zero
+                    "31",
+                    Descr[19],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "32",
-                    descr       : Descr[20],
-                    value       : decimal.Zero
+                    "32",
+                    Descr[20],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "33",
-                    descr       : Descr[21],
-                    value       : decimal.Zero
+                    "33",
+                    Descr[21],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "34",
-                    descr       : Descr[22],
-                    value       : decimal.Zero
+                    "34",
+                    Descr[22],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "35",
-                    descr       : Descr[23],
-                    value       : decimal.Zero
+                    "35",
+                    Descr[23],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "40",
-                    descr       : Descr[24],
-                    value       : decimal.Zero
+                    "40",
+                    Descr[24],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "43",
-                    descr       : Descr[25],
-                    value       : decimal.Zero
+                    "43",
+                    Descr[25],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "44",
-                    descr       : Descr[26],
-                    value       : decimal.Zero
+                    "44",
+                    Descr[26],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "45",
-                    descr       : Descr[27],
-                    value       : decimal.Zero
+                    "45",
+                    Descr[27],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "46",
-                    descr       : Descr[28],
-                    value       : decimal.Zero
+                    "46",
+                    Descr[28],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "47",
-                    descr       : Descr[29],
-                    value       : decimal.Zero
+                    "47",
+                    Descr[29],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "48",
-                    descr       : Descr[30],
-                    value       : decimal.Zero
+                    "48",
+                    Descr[30],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "61",
-                    descr       : Descr[31],
-                    value       : decimal.Zero
+                    "61",
+                    Descr[31],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "62",
-                    descr       : Descr[32],
-                    value       : decimal.Zero
+                    "62",
+                    Descr[32],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "63",
-                    descr       : Descr[33],
-                    value       : decimal.Zero
+                    "63",
+                    Descr[33],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "64",
-                    descr       : Descr[34],
-                    value       : decimal.Zero
+                    "64",
+                    Descr[34],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "71",
-                    descr       : Descr[35],
-                    value       : decimal.Zero
+                    "71",
+                    Descr[35],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "72",
-                    descr       : Descr[36],
-                    value       : decimal.Zero
+                    "72",
+                    Descr[36],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "73",
-                    descr       : Descr[37],
-                    value       : decimal.Zero
+                    "73",
+                    Descr[37],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "74",
-                    descr       : Descr[38],
-                    value       : decimal.Zero
+                    "74",
+                    Descr[38],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "75",
-                    descr       : Descr[39],
-                    value       : decimal.Zero
+                    "75",
+                    Descr[39],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "76",
-                    descr       : Descr[40],
-                    value       : decimal.Zero
+                    "76",
+                    Descr[40],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "91",
-                    descr       : Descr[41],
-                    value       : decimal.Zero
+                    "91",
+                    Descr[41],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "92",
-                    descr       : Descr[42],
-                    value       : decimal.Zero
+                    "92",
+                    Descr[42],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "93",
-                    descr       : Descr[43],
-                    value       : decimal.Zero
+                    "93",
+                    Descr[43],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "94",
-                    descr       : Descr[44],
-                    value       : decimal.Zero
+                    "94",
+                    Descr[44],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "95",
-                    descr       : Descr[45],
-                    value       : decimal.Zero
+                    "95",
+                    Descr[45],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "96",
-                    descr       : Descr[46],
-                    value       : decimal.Zero
+                    "96",
+                    Descr[46],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "97",
-                    descr       : Descr[47],
-                    value       : decimal.Zero
+                    "97",
+                    Descr[47],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "110",
-                    descr       : Descr[48],
-                    value       : decimal.Zero
+                    "110",
+                    Descr[48],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "111",
-                    descr       : Descr[49],
-                    value       : decimal.Zero
+                    "111",
+                    Descr[49],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "112",
-                    descr       : Descr[50],
-                    value       : decimal.Zero
+                    "112",
+                    Descr[50],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "113",
-                    descr       : Descr[51],
-                    value       : decimal.Zero
+                    "113",
+                    Descr[51],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "114",
-                    descr       : Descr[52],
-                    value       : decimal.Zero
+                    "114",
+                    Descr[52],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "115",
-                    descr       : Descr[53],
-                    value       : decimal.Zero
+                    "115",
+                    Descr[53],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "116",
-                    descr       : Descr[54],
-                    value       : decimal.Zero
+                    "116",
+                    Descr[54],
+                    decimal.Zero
                 ),
                 new FormLine(
-                    id          : "117",
-                    descr       : Descr[55],
-                    value       : decimal.Zero
+                    "117",
+                    Descr[55],
+                    decimal.Zero
                 )
             };
 

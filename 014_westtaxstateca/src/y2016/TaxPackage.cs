@@ -37,7 +37,7 @@ namespace west.tax.state.ca.y2016
 
             // Maps an external key to a lazy getter, so F540 and its line 75 are only read when
             // the entry is invoked.
-            mFormLineMap = new Dictionary<string, west.util.Func<decimal>>
+            mFormLineMap = new Dictionary<string, System.Func<decimal>>
             {
                 { "CAEITC", () => F540.line75 }
             };
@@ -156,8 +156,8 @@ namespace west.tax.state.ca.y2016
         /// Both figures are scaled by Multiplier from the base package, while Amt and
         /// EffectiveTaxRate's denominator read F540 unscaled.
         /// </summary>
-        public override decimal IncomeTax { get { return Multiplier * F540.line64; } }
-        public override decimal IncomeTaxDue { get { return Multiplier * F540.line97; } }
+        public override decimal IncomeTax { get { return (decimal)Multiplier * F540.line64; } }
+        public override decimal IncomeTaxDue { get { return (decimal)Multiplier * F540.line97; } }
         public decimal ItemizedDeduction { get { return mItemizedDeduction; } set { mItemizedDeduction = value; } }
         public decimal Amt { get { return F540.line61; } }
 
@@ -220,8 +220,8 @@ namespace west.tax.state.ca.y2016
         public override void getCustomComputationDetails(JsonWriter w)
         {
             base.getCustomComputationDetails(w);
-            w.WriteProperty("incomeTax", Math.Round(IncomeTaxDue));
-            w.WriteProperty("casdi", Math.Round(WageTaxes));
+            w.WriteProperty("incomeTax", System.Math.Round(IncomeTaxDue));
+            w.WriteProperty("casdi", System.Math.Round(WageTaxes));
         }
 
         /// <summary>

@@ -337,7 +337,7 @@ public static string[] Descr = {
             mForms[CaEicBusinessWorksheet.FormName] = null;
             // Maps an external line key to a getter, so the value is read from Form 540 line 75
             // each time the key is looked up, not captured once here.
-            mFormLineMap = new Dictionary<string, west.util.Func<decimal>>()
+            mFormLineMap = new Dictionary<string, System.Func<decimal>>()
             {
 		 {"CAEITC", () => F540.line75}
             };
@@ -460,11 +460,11 @@ public static string[] Descr = {
             // IncomeTax and IncomeTaxDue are both scaled by Multiplier. TaxLiability uses
             // IncomeTaxDue, so it carries the scaling; the insurance amounts it adds are not
             // scaled here.
-            get { return Multiplier * F540.line64; }
+            get { return (decimal)Multiplier * F540.line64; }
         }
         public override decimal IncomeTaxDue
         {
-            get { return Multiplier * F540.line97; }
+            get { return (decimal)Multiplier * F540.line97; }
         }
         public decimal ItemizedDeduction
         {
@@ -538,8 +538,8 @@ public static string[] Descr = {
 			base.getCustomComputationDetails(w);
 			// Values are rounded with Math.Round on decimal, which by default rounds halves to
 			// even, so 2.5 becomes 2 and 3.5 becomes 4.
-			w.WriteProperty("incomeTax", Math.Round(IncomeTaxDue));
-			w.WriteProperty("casdi", Math.Round(WageTaxes));
+			w.WriteProperty("incomeTax", System.Math.Round(IncomeTaxDue));
+			w.WriteProperty("casdi", System.Math.Round(WageTaxes));
 		}
 		
 		public override List<string> FormNames

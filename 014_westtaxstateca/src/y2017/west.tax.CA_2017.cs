@@ -444,4 +444,14 @@ namespace west.tax.state.ca.y2017
         public Form540ItemDeducWs() : base(FormId, (short) 2017) { }
 
     }
+    /// <summary>
+    /// Number of qualifying children used as the key of the earned income credit formulas.
+    /// </summary>
+    public enum ChildCount
+    {
+        Zero,
+        One,
+        Two,
+        Three
+    }
 }

@@ -66,7 +66,7 @@ namespace west.tax.state.ca.y2018
 			
 			// Maps the external line name to a delegate, so the value is read from Form 540 line
 			// 75 when asked rather than copied now.
-			mFormLineMap = new Dictionary<string, west.util.Func<decimal>> {
+			mFormLineMap = new Dictionary<string, System.Func<decimal>> {
 				{ "CAEITC", () => F540.line75 }
 			};
 		}
@@ -110,8 +110,8 @@ namespace west.tax.state.ca.y2018
 			base.getCustomComputationDetails(w);
 			// Amounts are rounded to whole units with Math.Round's default banker's rounding, so
 			// 2.5 becomes 2.
-			w.WriteProperty("incomeTax", Math.Round(IncomeTaxDue));
-			w.WriteProperty("casdi", Math.Round(WageTaxes));
+			w.WriteProperty("incomeTax", System.Math.Round(IncomeTaxDue));
+			w.WriteProperty("casdi", System.Math.Round(WageTaxes));
 		}
 
 		private T getForm<T>(string name) where T : CTaxForm, new()

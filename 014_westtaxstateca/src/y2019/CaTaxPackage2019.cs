@@ -61,7 +61,7 @@ namespace west.tax.state.ca.y2019
 			this.mForms[CaEicBusinessWorksheet.FormName] = null;
 			// Localized field name access
 
-			this.mFormLineMap = new System.Collections.Generic.Dictionary<string, west.util.Func<decimal>>
+			this.mFormLineMap = new System.Collections.Generic.Dictionary<string, System.Func<decimal>>
 			{
 				{ "CAEITC", () => this.F540.line75 }
 			};
@@ -355,9 +355,9 @@ namespace west.tax.state.ca.y2019
 			base.getCustomComputationDetails(w);
 			// Values are rounded to whole units with Math.Round's default banker's rounding, so
 			// 12.5 becomes 12.
-			w.WriteProperty("incomeTax", Math.Round(this.IncomeTaxDue));
+			w.WriteProperty("incomeTax", System.Math.Round(this.IncomeTaxDue));
 			// Reports the combined primary and spouse wage tax under the single "casdi" key.
-			w.WriteProperty("casdi", Math.Round(this.WageTaxes));
+			w.WriteProperty("casdi", System.Math.Round(this.WageTaxes));
 		}
 
 		/// <summary>

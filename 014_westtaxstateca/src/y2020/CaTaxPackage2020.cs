@@ -316,7 +316,7 @@ namespace west.tax.state.ca.y2020
             // Maps the "CAEITC" key to a delegate, so the credit is read from F540 at the time of
             // lookup, not copied here. The first lookup also creates Form540 if it does not exist
             // yet.
-            this.mFormLineMap = new Dictionary<string, west.util.Func<decimal>>
+            this.mFormLineMap = new Dictionary<string, System.Func<decimal>>
             {
                 {
                     "CAEITC", () => F540.line75
@@ -405,12 +405,12 @@ namespace west.tax.state.ca.y2020
         {
             // Income tax and tax due are both scaled by Multiplier. The rate above therefore
             // follows Multiplier too, while Amt and EarnedIncomeCredit read Form540 unscaled.
-            get { return Multiplier * F540.line65; }
+            get { return (decimal)Multiplier * F540.line65; }
         }
 
         public override decimal IncomeTaxDue
         {
-            get { return Multiplier * F540.line100; }
+            get { return (decimal)Multiplier * F540.line100; }
         }
 
         public decimal ItemizedDeduction
@@ -506,10 +506,10 @@ namespace west.tax.state.ca.y2020
             // JSON object.
             base.getCustomComputationDetails(w);
             // The values are rounded to match what the state printed out.
-            w.WriteProperty("incomeTax", Math.Round(IncomeTaxDue));
+            w.WriteProperty("incomeTax", System.Math.Round(IncomeTaxDue));
             // The "casdi" value is WageTaxes, which is the primary plus spouse CASDI, rounded the
             // same way as the income tax.
-            w.WriteProperty("casdi", Math.Round(WageTaxes));
+            w.WriteProperty("casdi", System.Math.Round(WageTaxes));
         }
 
         // Other properties.

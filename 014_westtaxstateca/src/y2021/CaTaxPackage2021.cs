@@ -53,7 +53,7 @@ namespace west.tax.state.ca.y2021
       mForms[CaEicInvestmentWorksheet.FormName] = null;
       mForms[CaEicBusinessWorksheet.FormName] = null;
       // Set up linkages
-      mFormLineMap = new System.Collections.Generic.Dictionary<string, west.util.Func<decimal>>() {
+      mFormLineMap = new System.Collections.Generic.Dictionary<string, System.Func<decimal>>() {
         {"CAEITC", () => F540.line75}
       };
     }
@@ -206,8 +206,8 @@ namespace west.tax.state.ca.y2021
       // Writes the base details first, then adds this package's two values.
       base.getCustomComputationDetails(w);
       // Math.Round on a decimal uses banker's rounding, so 2.5 becomes 2 and 3.5 becomes 4.
-      w.WriteProperty("incomeTax", Math.Round(IncomeTaxDue));  // Liability or Payment may be split between tax and SDI 
-      w.WriteProperty("casdi", Math.Round(WageTaxes));
+      w.WriteProperty("incomeTax", System.Math.Round(IncomeTaxDue));  // Liability or Payment may be split between tax and SDI 
+      w.WriteProperty("casdi", System.Math.Round(WageTaxes));
     }
 
     /// <summary>

@@ -49,7 +49,7 @@ namespace west.tax.state.ca.y2022
 
 			// The lambda reads F540 each time it runs, so the map returns the current line 75 and
 			// not a snapshot. Reading it also creates Form540 if that form does not exist yet.
-			mFormLineMap = new Dictionary<string, west.util.Func<decimal>>()
+			mFormLineMap = new Dictionary<string, System.Func<decimal>>()
 			 {
 			 { "CAEITC", () => F540.line75},
 			 };
@@ -99,9 +99,9 @@ namespace west.tax.state.ca.y2022
 			set { mStandardDeduction = value; }
 		}
 
-		public override decimal IncomeTax { get { return Multiplier * F540.line65; } }
+		public override decimal IncomeTax { get { return (decimal)Multiplier * F540.line65; } }
 
-		public override decimal IncomeTaxDue { get { return Multiplier * F540.line100; } }
+		public override decimal IncomeTaxDue { get { return (decimal)Multiplier * F540.line100; } }
 
 		public decimal ItemizedDeduction
 		{
@@ -183,8 +183,8 @@ namespace west.tax.state.ca.y2022
 			base.getCustomComputationDetails(w);
 			// Math.Round on a decimal rounds halves to the nearest even number, so 2.5 becomes 2
 			// and 3.5 becomes 4.
-			w.WriteProperty("incomeTax", Math.Round(IncomeTaxDue));
-			w.WriteProperty("casdi", Math.Round(WageTaxes));
+			w.WriteProperty("incomeTax", System.Math.Round(IncomeTaxDue));
+			w.WriteProperty("casdi", System.Math.Round(WageTaxes));
 		}
 
 		/// <summary>

@@ -598,7 +598,7 @@ namespace west.tax.state.ca.y2023
 
       // Maps an external line code to a delegate read at call time, so the value always reflects
       // the current Form540 line 75 rather than a snapshot taken here.
-      mFormLineMap = new Dictionary<string, west.util.Func<decimal>> ()
+      mFormLineMap = new Dictionary<string, System.Func<decimal>> ()
       {
         { "CAEITC", () => F540.line75 }
       };
@@ -796,7 +796,7 @@ namespace west.tax.state.ca.y2023
     { 
       get 
       {
-        return Multiplier * F540.line65;
+        return (decimal)Multiplier * F540.line65;
       } 
     }
     
@@ -804,7 +804,7 @@ namespace west.tax.state.ca.y2023
     { 
       get 
       {
-        return Multiplier * F540.line100;
+        return (decimal)Multiplier * F540.line100;
       } 
     }
         
@@ -945,8 +945,8 @@ namespace west.tax.state.ca.y2023
     {
       base.getCustomComputationDetails(w);
       
-      w.WriteProperty("incomeTax", Math.Round(IncomeTaxDue));
-      w.WriteProperty("casdi", Math.Round(WageTaxes));
+      w.WriteProperty("incomeTax", System.Math.Round(IncomeTaxDue));
+      w.WriteProperty("casdi", System.Math.Round(WageTaxes));
     }
 
     /// <summary>
