@@ -351,10 +351,10 @@ namespace west.tax.CA.UnitTests
             cm.Calculate();
 
             var tp = cm.Results.Finances.P1Finances.TaxPackage;
-            var calCa = (west.tax.state.ca.helper.SchedCa540)tp.StateTaxPackage.Forms[west.tax.state.ca.helper.SchedCa540.FormName];
-            var fed1040 = (west.tax.us.helper.Form1040)tp.UsTaxPackage.Forms[west.tax.us.helper.Form1040.FormName];
+            var calCa = (west.tax.state.ca.y2017.SchedCa540)tp.StateTaxPackage.Forms[west.tax.state.ca.y2017.SchedCa540.FormName];
+            var fed1040 = (west.tax.us.y2017.Form1040)tp.UsTaxPackage.Forms[west.tax.us.y2017.Form1040.FormName];
 
-            var sta540 = (west.tax.state.ca.helper.Form540)tp.StateTaxPackage.Forms[west.tax.state.ca.helper.Form540.FormName];
+            var sta540 = (west.tax.state.ca.y2017.Form540)tp.StateTaxPackage.Forms[west.tax.state.ca.y2017.Form540.FormName];
 
             // The 2017 and later federal form uses new line numbers, so line 7A is matched to line
             // 1 and line 8A to line 2b; the other lines are not compared for these years.
@@ -433,10 +433,10 @@ namespace west.tax.CA.UnitTests
             cm.Calculate();
 
             var tp = cm.Results.Finances.P1Finances.TaxPackage;
-            var calCa = (west.tax.state.ca.helper.SchedCa540)tp.StateTaxPackage.Forms[west.tax.state.ca.helper.SchedCa540.FormName];
-            var fed1040 = (west.tax.us.helper.Form1040)tp.UsTaxPackage.Forms[west.tax.us.helper.Form1040.FormName];
+            var calCa = (west.tax.state.ca.y2018.SchedCa540)tp.StateTaxPackage.Forms[west.tax.state.ca.y2018.SchedCa540.FormName];
+            var fed1040 = (west.tax.us.y2018.Form1040)tp.UsTaxPackage.Forms[west.tax.us.y2018.Form1040.FormName];
 
-            var sta540 = (west.tax.state.ca.helper.Form540)tp.StateTaxPackage.Forms[west.tax.state.ca.helper.Form540.FormName];
+            var sta540 = (west.tax.state.ca.y2018.Form540)tp.StateTaxPackage.Forms[west.tax.state.ca.y2018.Form540.FormName];
 
             Assert.AreEqual(calCa.line7A, fed1040.line1);
             Assert.AreEqual(calCa.line8A, fed1040.line2b);
