@@ -8,7 +8,7 @@ namespace west.tax.us.y2008
     /// Registered as the 2010 federal calculator with base year 2008; the attribute is what lets
     /// the engine find it.
     /// </summary>
-    [TaxCalculator(Jurisdiction.Federal,2010,BaseYear=2008,Estimated=true)]
+    [TaxCalculator(Jurisdiction.US,2010,BaseYear=2008,Estimated=true)]
     public class USTaxCalculator2010Estimated:USTaxCalculator<TaxData2010e>
     {
 
@@ -18,13 +18,9 @@ namespace west.tax.us.y2008
             mTaxData = TaxData2010e.GetInstance();
         }
 
-        /// <summary>
-        /// This overload passes 2009 to the base as the year, although the attribute says 2010;
-        /// pass a year explicitly through the other overload if that matters.
-        /// </summary>
         public USTaxCalculator2010Estimated(MasterTaxPackage masterTp, ITaxPayer payer, ITaxSettings settings, 
             Dictionary<Child,support.IChildSettings> childSettings, TaxCalculator stateTaxCalculator):
-                base(masterTp,payer,settings,childSettings,stateTaxCalculator,2009)
+                base(masterTp,payer,settings,childSettings,stateTaxCalculator,2010)
         {
             // initData only defers to the base class, so the year data comes entirely from
             // TaxData2010e.
