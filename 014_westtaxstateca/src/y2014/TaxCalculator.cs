@@ -125,7 +125,7 @@ namespace west.tax.state.ca.y2014
             catp.PersonalExemptions = 1;
             // Two personal exemptions are claimed for joint filers only when the federal exemption
             // method is not AutomaticForDependents; otherwise one is used.
-            if ((fedSettings.ExemptionCountMethod != ExemptionCountMethod.AutomaticForDependents) && isMfj)
+            if ((fedSettings.ExemptionCountMethod != us.ExemptionCountMethod.AutomaticForDependents) && isMfj)
             {
                 catp.PersonalExemptions = 2;
             }

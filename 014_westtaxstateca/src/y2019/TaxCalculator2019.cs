@@ -751,7 +751,6 @@ namespace west.tax.state.ca.y2019 {
         /// </summary>
         protected decimal calculateStudentInterestWorksheet() {
             StudentLoanWS studentWSheet = this.catp.StudentLoanWS;
-            var writeOff = this.getFsData().StudentLoanInterest;
             studentWSheet.Clear();
             studentWSheet.Used = true;
             studentWSheet.line1 = this.catp.SchedCa540.line33A;

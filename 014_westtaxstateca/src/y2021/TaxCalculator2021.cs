@@ -818,7 +818,7 @@ namespace west.tax.state.ca.y2021
 
             // The divisor follows the federal filing status, not the state one.
             decimal divisor = caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MarriedFilingSeparate ? 1250M : 2500M;
-            var mult = ((f540.line13 - limit) / divisor).RoundUp(1) * 6M;
+            var mult = west.util.Math.RoundUp((f540.line13 - limit) / divisor, 1) * 6M;
 
             var personalAmt = catp.PersonalExemptions * mult;
             var simAmtSubtotal = f540.line7 + f540.line8 + f540.line9;

@@ -778,7 +778,7 @@ namespace west.tax.state.ca.y2023
             var adjustmentToAGI = payer.CaAdjustmentToAgi;
             if( adjustmentToAGI < 0.00m)
             {
-                schedCa540.line1B_Part1A = decimal.Abs(adjustmentToAGI);
+                schedCa540.line1B_Part1A = System.Math.Abs(adjustmentToAGI);
                 schedCa540.line1C_Part1A = decimal.Zero;
             }
             else
