@@ -5,6 +5,8 @@ using west.support;
 using west.support.util;
 using west.tax.state.ca.y2019;
 using west.tax.us.y2020;
+using Form3514 = west.tax.state.ca.y2020.Form3514;
+using Form540 = west.tax.state.ca.y2020.Form540;
 using west.tax.state.ca.y2020;
 using west.tax.state.ca.y2018;
 using west.tax.state.ca.y2017;
