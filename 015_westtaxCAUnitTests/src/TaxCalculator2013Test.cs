@@ -22,6 +22,7 @@ namespace west.tax.CA.UnitTests
         public void TestMedicalDeductionAdjustment()
         {
             var m = new MasterTaxCalculator();
+            m.SupportCase.Year = 2013;
 
             m.SupportCase.P1.MedicalExpenses = 50000;
             m.SupportCase.P1.Wages = 100000;

@@ -54,6 +54,7 @@ namespace west.tax.CA.UnitTests
             // A new MasterTaxCalculator with no year set is read as a 2020 package; the cast
             // breaks if its default year changes.
             var c = new MasterTaxCalculator();
+            c.SupportCase.Year = 2020;
             c.SupportCase.P1.SelfEmployedIncome = 1000;
             // The expected result is only a credit greater than zero with 1000 of self-employment
             // income and no wages, so it fails only if that income is left out of earned income.
@@ -64,6 +65,7 @@ namespace west.tax.CA.UnitTests
         public void DoubleSaltTest()
         {
             var c = new MasterTaxCalculator();
+            c.SupportCase.Year = 2020;
             c.SupportCase.P1.Wages = 120000;
             c.SupportCase.P1.PropertyTax = 100000;
             var package = c.Calculate().Values.First().StateTaxPackage as west.tax.state.ca.y2020.CaTaxPackage2020;
@@ -76,6 +78,7 @@ namespace west.tax.CA.UnitTests
         public void StateDeductibilityTest()
         {
             var c = new MasterTaxCalculator();
+            c.SupportCase.Year = 2020;
             c.SupportCase.P1.Wages = 500000;
             c.SupportCase.P1.MaritalSupportOutPaid = 5000;
             // Federal deductibility stays on in both runs so that only the state setting differs

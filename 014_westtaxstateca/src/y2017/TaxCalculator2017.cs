@@ -630,13 +630,13 @@ namespace west.tax.state.ca.y2017
             schedCa.line36B = schedCa.line23B + schedCa.line24B + schedCa.line25B + schedCa.line27B + schedCa.line34B + schedCa.line35B;
 
             // Support paid is adjusted only for non-Mfj filers, and only when the federal return
-            // treats it as deductible while the state does not, so that column C adds back the
-            // nondeductible part.
+            // does not deduct it while the state does, so that column C carries the state-only
+            // deduction.
             if (caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint)
             {
-                if (base.Settings.UseDomesticPartnerRules || fedSettings.MaritalSupportPaidIsDeductible == DeductibilityMode.Deductible)
+                if (base.Settings.UseDomesticPartnerRules || fedSettings.MaritalSupportPaidIsDeductible == DeductibilityMode.Nondeductible)
                 {
-                    if (caSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible || caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible)
+                    if (caSettings.StateSupportIsDeductible == DeductibilityMode.Deductible || caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Deductible)
                     {
                         schedCa.line31aC = CalculateSupportPaid() - sched1.line18a;
                     }
@@ -699,7 +699,7 @@ namespace west.tax.state.ca.y2017
         {
             decimal netSupportPaid = 0.0M;
 
-            if (caSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible && !fedSettings.IsMfjIn)
+            if (caSettings.StateSupportIsDeductible == DeductibilityMode.Deductible && !fedSettings.IsMfjIn)
             {
                 netSupportPaid += payer.MaritalSupportPaidCurrentMarriage - payer.MaritalSupportOutPaid;
             }
@@ -707,7 +707,7 @@ namespace west.tax.state.ca.y2017
             {
                 netSupportPaid += fedSettings.IsMfjIn ? payer.RDPSupportOutPaid + payer.PartnerSupportPaidOther : payer.RDPSupportPaid + payer.PartnerSupportPaidOther;
             }
-            if (caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible)
+            if (caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Deductible)
             {
                 netSupportPaid += payer.MaritalSupportOutPaid;
             }

@@ -608,10 +608,10 @@ namespace west.tax.state.ca.y2018
             if (this.caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint)
             {
                 if (this.Settings.UseDomesticPartnerRules ||
-                    this.fedSettings.MaritalSupportPaidIsDeductible == DeductibilityMode.Deductible)
+                    this.fedSettings.MaritalSupportPaidIsDeductible == DeductibilityMode.Nondeductible)
                 {
-                    if (this.caSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible ||
-                        this.caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible)
+                    if (this.caSettings.StateSupportIsDeductible == DeductibilityMode.Deductible ||
+                        this.caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Deductible)
                     {
                         //We would be doubling ups on support if we added the new support deduction
                         schedCA540.line31aC = CalculateSupportPaid() - sched1.line18a;
@@ -698,9 +698,9 @@ namespace west.tax.state.ca.y2018
         public virtual decimal CalculateTaxableSpousalSupportIncome()
         {
             decimal r = 0;
-            if (this.caSettings.StateSupportIsTaxable == TaxabilityMode.Nontaxable)
+            if (this.caSettings.StateSupportIsTaxable == TaxabilityMode.Taxable)
             {
-                if (this.fedSettings.MaritalSupportReceivedIsTaxable == TaxabilityMode.Taxable)
+                if (this.fedSettings.MaritalSupportReceivedIsTaxable == TaxabilityMode.Nontaxable)
                 {
                     r += this.fedSettings.IsMfjIn ? payer.MaritalSupportOutReceived : payer.MaritalSupportReceived;
                 }
@@ -711,7 +711,7 @@ namespace west.tax.state.ca.y2018
         public virtual decimal CalculateSupportPaid()
         {
             decimal r = 0;
-            if (this.caSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible)
+            if (this.caSettings.StateSupportIsDeductible == DeductibilityMode.Deductible)
             {
                 if (!this.fedSettings.IsMfjIn)
                 {
@@ -724,8 +724,8 @@ namespace west.tax.state.ca.y2018
                 r += this.fedSettings.IsMfjIn ? payer.RDPSupportOutPaid : payer.RDPSupportPaid;
                 r += payer.PartnerSupportPaidOther;
             }
-            // If other marriages not deductible we need to add the earlier marriages somewhere
-            if (this.caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible)
+            // If other marriages are deductible for the state we need to add the earlier marriages somewhere
+            if (this.caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Deductible)
             {
                 r += this.payer.MaritalSupportOutPaid;
             }

@@ -641,12 +641,12 @@ namespace west.tax.state.ca.y2019 {
             ca.line36A = ca.line23A + ca.line24A + ca.line25A + ca.line26A + ca.line27A + ca.line28A + ca.line29A + ca.line30A + ca.line31aA + ca.line32A + ca.line33A + ca.line34A + ca.line35A;
             ca.line36B = ca.line23B + ca.line24B + ca.line25B + ca.line27B + ca.line34B + ca.line35B;
 
-            // Support paid that California does not allow is added back in column C. This applies
-            // only outside a joint return, and only when the federal side deducts support or
-            // domestic partner rules apply.
+            // Support paid that California allows and the federal return does not is deducted in
+            // column C. This applies only outside a joint return, and only when the federal side
+            // does not deduct support or domestic partner rules apply.
             if (caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint) {
-                if (this.Settings.UseDomesticPartnerRules || this.fedSettings.MaritalSupportPaidIsDeductible == DeductibilityMode.Deductible) {
-                    if (this.caSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible || caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible) {
+                if (this.Settings.UseDomesticPartnerRules || this.fedSettings.MaritalSupportPaidIsDeductible == DeductibilityMode.Nondeductible) {
+                    if (this.caSettings.StateSupportIsDeductible == DeductibilityMode.Deductible || caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Deductible) {
                         ca.line31aC = this.CalculateSupportPaid() - i1.line18a;
                     }
                 }
@@ -722,25 +722,25 @@ namespace west.tax.state.ca.y2019 {
         /// </summary>
         public virtual decimal CalculateTaxableSpousalSupportIncome() {
             decimal deductible = 0.0m;
-            if (this.caSettings.StateSupportIsTaxable == TaxabilityMode.Nontaxable && this.fedSettings.MaritalSupportReceivedIsTaxable == TaxabilityMode.Taxable) {
+            if (this.caSettings.StateSupportIsTaxable == TaxabilityMode.Taxable && this.fedSettings.MaritalSupportReceivedIsTaxable == TaxabilityMode.Nontaxable) {
                 deductible += this.fedSettings.IsMfjIn ? this.payer.MaritalSupportOutReceived : this.payer.MaritalSupportReceived;
             }
             return deductible;
         }
 
         /// <summary>
-        /// Adds each kind of support whose deduction California disallows. The amount that depends
+        /// Adds each kind of support whose deduction California allows. The amount that depends
         /// on current-marriage status leaves out the "Out" portion, which the other-marriages rule
         /// covers.
         /// </summary>
         public virtual decimal CalculateSupportPaid() {
             decimal deductible = 0.0m;
-            if (this.caSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible && !this.fedSettings.IsMfjIn) deductible += this.payer.MaritalSupportPaidCurrentMarriage - this.payer.MaritalSupportOutPaid;
+            if (this.caSettings.StateSupportIsDeductible == DeductibilityMode.Deductible && !this.fedSettings.IsMfjIn) deductible += this.payer.MaritalSupportPaidCurrentMarriage - this.payer.MaritalSupportOutPaid;
             if (this.fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Nondeductible) {
                 deductible += this.fedSettings.IsMfjIn ? this.payer.RDPSupportOutPaid : this.payer.RDPSupportPaid;
                 deductible += this.payer.PartnerSupportPaidOther;
             }
-            if (this.caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible) deductible += this.payer.MaritalSupportOutPaid;
+            if (this.caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Deductible) deductible += this.payer.MaritalSupportOutPaid;
             return deductible;
         }
 

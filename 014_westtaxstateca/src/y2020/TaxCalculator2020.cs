@@ -597,11 +597,11 @@ public class TaxCalculator2020 : StateTaxCalculator {
       // DPs are handled the same as others, unless the fed rule is excluding support paid to DPs and all the other
       // criteria are deducting marital support.
       if (Settings.UseDomesticPartnerRules ||
-          (fedSettings.MaritalSupportPaidIsDeductible == DeductibilityMode.Deductible
-           && fedSettings.MaritalSupportPaidOtherMarriagesIsDeductible == DeductibilityMode.Deductible
-           && (caSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible
-               || caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible))) {
-        // Column C holds the state-only support deduction: total non-deductible support less the
+          (fedSettings.MaritalSupportPaidIsDeductible == DeductibilityMode.Nondeductible
+           && fedSettings.MaritalSupportPaidOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible
+           && (caSettings.StateSupportIsDeductible == DeductibilityMode.Deductible
+               || caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Deductible))) {
+        // Column C holds the state-only support deduction: state-deductible support less the
         // federal alimony deduction.
         ws.line31aC = CalculateSupportPaid() - sched1.line18a;
         }
@@ -685,7 +685,7 @@ public class TaxCalculator2020 : StateTaxCalculator {
 
   public virtual decimal CalculateSupportPaid() {
     decimal supportPaid = 0.0m;
-    if(caSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible
+    if(caSettings.StateSupportIsDeductible == DeductibilityMode.Deductible
        && fedSettings.IsMfjIn == false) {
       supportPaid += payer.MaritalSupportPaidCurrentMarriage - payer.MaritalSupportOutPaid;
       }
@@ -695,7 +695,7 @@ public class TaxCalculator2020 : StateTaxCalculator {
       supportPaid += payer.PartnerSupportPaidOther;
       }
 
-    if(caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible) {
+    if(caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Deductible) {
       supportPaid += payer.MaritalSupportOutPaid;
       }
     return supportPaid;

@@ -628,10 +628,10 @@ namespace west.tax.state.ca.y2021
             ca540.line26B_Part1C = ca540.line11B_Part1C + ca540.line12B_Part1C + ca540.line13B_Part1C + ca540.line15B_Part1C + ca540.line22B_Part1C;
             if (caSettings.EffectiveStateFilingStatus != FilingStatus.MarriedFilingJoint)
             {
-                if (Settings.UseDomesticPartnerRules || (fedSettings.MaritalSupportPaidIsDeductible == DeductibilityMode.Deductible &&
-                                                         fedSettings.MaritalSupportPaidOtherMarriagesIsDeductible == DeductibilityMode.Deductible &&
-                                                         (caSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible ||
-                                                          caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible)))
+                if (Settings.UseDomesticPartnerRules || (fedSettings.MaritalSupportPaidIsDeductible == DeductibilityMode.Nondeductible &&
+                                                         fedSettings.MaritalSupportPaidOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible &&
+                                                         (caSettings.StateSupportIsDeductible == DeductibilityMode.Deductible ||
+                                                          caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Deductible)))
                     ca540.line19aC_Part1C = CalculateSupportPaid() - sched1.line18a;
             }
             ca540.line26C_Part1C = ca540.line12C_Part1C + ca540.line19aC_Part1C + ca540.line21C_Part1C;
@@ -762,14 +762,14 @@ namespace west.tax.state.ca.y2021
         public virtual decimal CalculateSupportPaid()
         {
             var result = 0.0M;
-            if (caSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible && !fedSettings.IsMfjIn)
+            if (caSettings.StateSupportIsDeductible == DeductibilityMode.Deductible && !fedSettings.IsMfjIn)
                 result += payer.MaritalSupportPaidCurrentMarriage - payer.MaritalSupportOutPaid;
             if (fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Nondeductible)
             {
                 result += fedSettings.IsMfjIn ? payer.RDPSupportOutPaid : payer.RDPSupportPaid;
                 result += payer.PartnerSupportPaidOther;
             }
-            if (caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible)
+            if (caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Deductible)
                 result += payer.MaritalSupportOutPaid;
             return result;
         }

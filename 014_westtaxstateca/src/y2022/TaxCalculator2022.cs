@@ -820,7 +820,7 @@ namespace west.tax.state.ca.y2022
             {
                 // State support-paid adjustment is made only for non-joint filers, and it is the
                 // state-deductible support less the federal amount on line 18a.
-                if (Settings.UseDomesticPartnerRules || (fedSettings.MaritalSupportPaidIsDeductible == DeductibilityMode.Deductible && fedSettings.MaritalSupportPaidOtherMarriagesIsDeductible == DeductibilityMode.Deductible && (fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Nondeductible || caSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible || caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible)))
+                if (Settings.UseDomesticPartnerRules || (fedSettings.MaritalSupportPaidIsDeductible == DeductibilityMode.Nondeductible && fedSettings.MaritalSupportPaidOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible && (fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Deductible || caSettings.StateSupportIsDeductible == DeductibilityMode.Deductible || caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Deductible)))
                     s540.line19aC_Part1C = CalculateSupportPaid() - sched1.line18a;
             }
             s540.line26C_Part1C = s540.line12C_Part1C + s540.line19aC_Part1C + s540.line21C_Part1C;
@@ -946,10 +946,10 @@ namespace west.tax.state.ca.y2022
         public virtual decimal CalculateTaxableSpousalSupportIncome()
         {
             decimal income = Decimal.Zero;
-            if (caSettings.StateSupportIsTaxable == TaxabilityMode.Nontaxable && fedSettings.MaritalSupportReceivedIsTaxable == TaxabilityMode.Taxable)
+            if (caSettings.StateSupportIsTaxable == TaxabilityMode.Taxable && fedSettings.MaritalSupportReceivedIsTaxable == TaxabilityMode.Nontaxable)
                 income += fedSettings.IsMfjIn ? payer.MaritalSupportOutReceived : payer.MaritalSupportReceived;
 
-            if (fedSettings.DpSupportReceivedIsTaxable == TaxabilityMode.Taxable && fedSettings.DpSupportReceivedIsStateTaxable == TaxabilityMode.Nontaxable)
+            if (fedSettings.DpSupportReceivedIsTaxable == TaxabilityMode.Nontaxable && fedSettings.DpSupportReceivedIsStateTaxable == TaxabilityMode.Taxable)
                 income += fedSettings.IsMfjIn ? payer.RDPSupportOutReceived : payer.RDPSupportReceived;
 
             return income;
@@ -961,7 +961,7 @@ namespace west.tax.state.ca.y2022
 
             // State-only marital support deduction, excluded when married filing jointly
             // federally.
-            if (caSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible && !fedSettings.IsMfjIn)
+            if (caSettings.StateSupportIsDeductible == DeductibilityMode.Deductible && !fedSettings.IsMfjIn)
                 total += payer.MaritalSupportPaidCurrentMarriage - payer.MaritalSupportOutPaid;
 
             if ((fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Deductible && fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Nondeductible) ||
@@ -971,7 +971,7 @@ namespace west.tax.state.ca.y2022
             if (fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Nondeductible && fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Deductible)
                 total += (fedSettings.IsMfjIn ? payer.RDPSupportOutPaid : payer.RDPSupportPaid) + payer.PartnerSupportPaidOther;
 
-            if (caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible)
+            if (caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Deductible)
                 total += payer.MaritalSupportOutPaid;
 
             return total;

@@ -746,8 +746,8 @@ namespace west.tax.state.ca.y2023
             // Chained assignments put the same federal amount in both the A and the B column.
             schedCa540.line1B_Part1B = schedCa540.line1A_Part1B = schedOne.line1;
             schedCa540.line2aA_Part1B = schedOne.line2a;
-            // Column C of spousal support holds only the amount that the federal rule taxes and
-            // the state rule does not.
+            // Column C of spousal support holds only the amount that the state rule taxes and
+            // the federal rule does not.
             schedCa540.line2aC_Part1B = CalculateTaxableSpousalSupportIncome();
             // Taxable refunds
             schedCa540.line3A_Part1B = schedOne.line3;
@@ -830,8 +830,8 @@ namespace west.tax.state.ca.y2023
             // limited/never combination below. It is what the state allows minus the federal
             // amount on Schedule 1 line 18a.
             if (base.Settings.UseDomesticPartnerRules ||
-                (fedSettings.MaritalSupportPaidIsDeductible == DeductibilityMode.Deductible && fedSettings.MaritalSupportPaidOtherMarriagesIsDeductible == DeductibilityMode.Deductible &&
-                 (fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Nondeductible || caSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible || caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible)))
+                (fedSettings.MaritalSupportPaidIsDeductible == DeductibilityMode.Nondeductible && fedSettings.MaritalSupportPaidOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible &&
+                 (fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Deductible || caSettings.StateSupportIsDeductible == DeductibilityMode.Deductible || caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Deductible)))
             {
                 schedCa540.line19aC_Part1C = CalculateSupportPaid() - schedOne.line18a;
             }
@@ -968,11 +968,11 @@ namespace west.tax.state.ca.y2023
 
             // Check if the state is taxing spousal support paid.
 
-            if (caSettings.StateSupportIsTaxable == TaxabilityMode.Nontaxable)
+            if (caSettings.StateSupportIsTaxable == TaxabilityMode.Taxable)
             {
                 // Marital separation is always taxed by federal law
 
-                if (fedSettings.MaritalSupportReceivedIsTaxable == TaxabilityMode.Taxable)
+                if (fedSettings.MaritalSupportReceivedIsTaxable == TaxabilityMode.Nontaxable)
                 {
                     // When the payer is married filing jointly, the support received is the amount
                     // from outside the marriage.
@@ -982,9 +982,9 @@ namespace west.tax.state.ca.y2023
 
             // Registered Domestic Partnership separation is allowed to be taxed only by federal
 
-            if (fedSettings.DpSupportReceivedIsTaxable == TaxabilityMode.Taxable)
+            if (fedSettings.DpSupportReceivedIsTaxable == TaxabilityMode.Nontaxable)
             {
-                if (fedSettings.DpSupportReceivedIsStateTaxable == TaxabilityMode.Nontaxable)
+                if (fedSettings.DpSupportReceivedIsStateTaxable == TaxabilityMode.Taxable)
                 {
                     taxableSpousalSupportIncome += fedSettings.IsMfjIn ? payer.RDPSupportOutReceived : payer.RDPSupportReceived;
                 }
@@ -997,7 +997,7 @@ namespace west.tax.state.ca.y2023
         {
             decimal       spousalSupportDeduction = decimal.Zero;
 
-            if (caSettings.StateSupportIsDeductible == DeductibilityMode.Nondeductible)
+            if (caSettings.StateSupportIsDeductible == DeductibilityMode.Deductible)
             {
                 if (!fedSettings.IsMfjIn)
                 {
@@ -1035,7 +1035,7 @@ namespace west.tax.state.ca.y2023
             }
 
 
-            if (caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Nondeductible)
+            if (caSettings.StateSupportOtherMarriagesIsDeductible == DeductibilityMode.Deductible)
             {
                 spousalSupportDeduction += payer.MaritalSupportOutPaid;
             }
