@@ -285,6 +285,8 @@ namespace west.tax.CA.UnitTests
             var p1 = cm.SupportCase.P1;
             var p1Settings = cm.SupportCase.P1Settings;
             cm.SupportCase.Year = 2017;
+            // The default birth date is 30 years before today; pin it so the filer is of EIC age in 2017.
+            p1.DateOfBirth = new DateTime(1980, 1, 1);
 
             Func<decimal> CAEITC = () => cm.Results.Finances.P1Finances.TaxPackage.StateTaxPackage.getTaxFigure("CAEITC");
             // From 2017 the checks on the base case and on the change in income read the federal
@@ -370,6 +372,8 @@ namespace west.tax.CA.UnitTests
             var p1 = cm.SupportCase.P1;
             var p1Settings = cm.SupportCase.P1Settings;
             cm.SupportCase.Year = 2018;
+            // The default birth date is 30 years before today; pin it so the filer is of EIC age in 2018.
+            p1.DateOfBirth = new DateTime(1980, 1, 1);
 
             Func<decimal> CAEITC = () => cm.Results.Finances.P1Finances.TaxPackage.StateTaxPackage.getTaxFigure("CAEITC");
             Func<decimal> EIC = () => ((west.tax.us.UsTaxPackage)((west.tax.us.y2018.TaxPackage2018)cm.Results.Finances.P1Finances.TaxPackage.UsTaxPackage)).EIC;

@@ -127,6 +127,8 @@ namespace west.tax.CA.UnitTests
         public void CaEitcSelfEmpTestFor2018()
         {
             var c = new MasterTaxCalculator();
+            // The default birth date is 30 years before today; pin it so the filer is of EIC age in 2018.
+            c.SupportCase.P1.DateOfBirth = new System.DateTime(1980, 1, 1);
             c.SupportCase.P1.SelfEmployedIncome = 1000;
             c.SupportCase.Year = 2018;
             // The state package is fetched but not checked; only the federal EIC below is
@@ -201,6 +203,8 @@ namespace west.tax.CA.UnitTests
         {
             var c = new MasterTaxCalculator();
             c.SupportCase.Year = 2017;
+            // The default birth date is 30 years before today; pin it so the filer is of EIC age in 2017.
+            c.SupportCase.P1.DateOfBirth = new System.DateTime(1980, 1, 1);
             c.SupportCase.P1.SelfEmployedIncome = 1000;
 
             var fedPackage = c.Calculate().Values.First().UsTaxPackage as us.y2017.TaxPackage2017;

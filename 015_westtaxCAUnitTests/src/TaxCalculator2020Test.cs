@@ -5,6 +5,8 @@ using System.Linq;
 using west.support;
 using west.support.util;
 using west.tax.state.ca.y2020;
+using Form3514 = west.tax.state.ca.y2021.Form3514;
+using Form540 = west.tax.state.ca.y2021.Form540;
 
 namespace west.tax.CA.UnitTests
 {

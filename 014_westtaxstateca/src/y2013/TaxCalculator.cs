@@ -392,6 +392,10 @@ namespace west.tax.state.ca.y2013
       schedCa.line40 = schedCa.line38 - schedCa.line39;
 
       schedCa.line41 = payer.CaAdjustmentToItemizedDeductions;
+      // When medical expenses exist, state itemized deductions are raised by the amount above
+      // 7.5% of AGI and lowered by the federal medical deduction.
+      if (fedSchedA.line1 > 0m)
+        schedCa.line41 += NotLessThanZero(fedSchedA.line1 - fedSchedA.line2 * .075m) - NotLessThanZero(fedSchedA.line4);
 
       schedCa.line42 = schedCa.line40 + schedCa.line41;
 

@@ -667,10 +667,10 @@ namespace west.tax.state.ca.y2015
             ca540.line41 = payer.CaAdjustmentToItemizedDeductions;
             if (schedA.line1 > 0)
             {
-                // The first term is the amount of Schedule A line 1 above 75% of line 2, floored
-                // at zero. For example, line 1 of 1000 and line 2 of 1000 gives 250 before line 4
+                // The first term is the amount of Schedule A line 1 above 7.5% of line 2, floored
+                // at zero. For example, line 1 of 1000 and line 2 of 10000 gives 250 before line 4
                 // is taken off.
-                ca540.line41 += NotLessThanZero(schedA.line1 - schedA.line2 * .75M)
+                ca540.line41 += NotLessThanZero(schedA.line1 - schedA.line2 * .075M)
                     - NotLessThanZero(schedA.line4);
             }
 

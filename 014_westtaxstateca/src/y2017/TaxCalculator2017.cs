@@ -661,11 +661,11 @@ namespace west.tax.state.ca.y2017
                 catp.Annotate(catp.SchedCa540[SchedCa540.L41], $"TCJA: Ca. adj. {payer.CaAdjustmentToItemizedDeductions} + property tax {payer.PropertyTax} + Misc {payer.MiscellaneuosItemizedDeductions} + JRE {payer.JobRelatedExpenses}");
             }
 
-            // When medical expenses exist, this adds the part of line 1 above 75% of line 2, minus
+            // When medical expenses exist, this adds the part of line 1 above 7.5% of line 2, minus
             // the federal line 4 amount.
             if (schedA.line1 > 0)
             {
-                schedCa.line41 += NotLessThanZero(schedA.line1 - schedA.line2 * .75m) - NotLessThanZero(schedA.line4);
+                schedCa.line41 += NotLessThanZero(schedA.line1 - schedA.line2 * .075m) - NotLessThanZero(schedA.line4);
             }
             schedCa.line42 = schedCa.line40 + schedCa.line41;
 

@@ -208,12 +208,12 @@ namespace west.tax.state.ca.y2020
 			// Keyed by the int 0 to 3. A key outside that range makes a dictionary lookup throw
 			// KeyNotFoundException. In every formula, PhaseInRate equals PhaseOutRate and
 			// IncomeBase equals StartPhaseOut.
-			mEitcFormulas.Add(3, new CreditFormula{PhaseInRate = .448m, PhaseOutRate = .448m, IncomeBase = 7920m, StartPhaseOut = 7920m, AdjustmentRate = .85m, BracketSize = 50, EitcFixedPhasedOutAt = 30000m});
-			mEitcFormulas.Add(2, new CreditFormula{PhaseInRate = .399m, PhaseOutRate = .399m, IncomeBase = 7920m, StartPhaseOut = 7920m, AdjustmentRate = .85m, BracketSize = 50, EitcFixedPhasedOutAt = 30000m});
-			mEitcFormulas.Add(1, new CreditFormula{PhaseInRate = .33794m, PhaseOutRate = .33794m, IncomeBase = 5642m, StartPhaseOut = 5642m, AdjustmentRate = .85m, BracketSize = 50, EitcFixedPhasedOutAt = 30000m});
+			mEitcFormulas.Add(3, new CreditFormula{PhaseInRate = .45m, PhaseOutRate = .45m, IncomeBase = 7920m, StartPhaseOut = 7920m, AdjustmentRate = .85m, BracketSize = 50, EitcFixedPhasedOutAt = 30000m});
+			mEitcFormulas.Add(2, new CreditFormula{PhaseInRate = .40m, PhaseOutRate = .40m, IncomeBase = 7920m, StartPhaseOut = 7920m, AdjustmentRate = .85m, BracketSize = 50, EitcFixedPhasedOutAt = 30000m});
+			mEitcFormulas.Add(1, new CreditFormula{PhaseInRate = .34m, PhaseOutRate = .34m, IncomeBase = 5642m, StartPhaseOut = 5642m, AdjustmentRate = .85m, BracketSize = 50, EitcFixedPhasedOutAt = 30000m});
 			// Add throws ArgumentException on a duplicate key, so each key can be added only once
 			// here. The indexer assignments used further down overwrite instead.
-			mEitcFormulas.Add(0, new CreditFormula{PhaseInRate = .07596m, PhaseOutRate = .07596m, IncomeBase = 3757m, StartPhaseOut = 3757m, AdjustmentRate = .85m, BracketSize = 50, EitcFixedPhasedOutAt = 30000m});
+			mEitcFormulas.Add(0, new CreditFormula{PhaseInRate = .0765m, PhaseOutRate = .0765m, IncomeBase = 3757m, StartPhaseOut = 3757m, AdjustmentRate = .85m, BracketSize = 50, EitcFixedPhasedOutAt = 30000m});
 			mLirAdjustment = 1807m;
 			mTentativeCredit = 1000m;
 			mPhaseoutThreshold = 25000m;
