@@ -350,7 +350,7 @@ namespace west.tax.state.ca.y2021
 
                 RentersCredit = 120.00m,
 
-                StandardDeduction = 9607.00m,
+                StandardDeduction = 9606.00m,
 
                 PersonalExemption = 259.00m,
 
@@ -380,7 +380,7 @@ namespace west.tax.state.ca.y2021
                 ItemizedDeductionPhaseout = 318437.00m,
                 RentersCreditCap = 90896,
                 RentersCredit = 120.00m,
-                StandardDeduction = 9607,
+                StandardDeduction = 9606,
                 PersonalExemption = 129,
                 ExemptionPhaseout = 318437,
 
