@@ -1,0 +1,61 @@
+using System;
+using NUnit.Framework;
+using west.support;
+using west.support.util;
+using west.tax.us;
+
+namespace west.tax.CA.UnitTests
+{
+    /// <summary>
+    /// California income tax for each actual year against a hand computation from that year's
+    /// Form 540 tax rate schedules, standard deduction and exemption credits.
+    /// </summary>
+    [TestFixture]
+    public class CaliforniaTaxByYearTest
+    {
+        // Year, single filer with 80,000 of wages, married couple filing jointly with 90,000 and
+        // 60,000 of wages and two children.
+        private static readonly decimal[,] sExpected = {
+            {2007, 4824.38m, 8130.76m}, {2008, 4693.29m, 7838.58m}, {2009, 4924.87m, 8698.74m},
+            {2010, 4900.28m, 8647.55m}, {2011, 4635.41m, 7710.81m}, {2012, 4582.01m, 7592.02m},
+            {2013, 4533.24m, 7484.48m}, {2014, 4469.64m, 7343.27m}, {2015, 4431.42m, 7258.84m},
+            {2016, 4368.52m, 7119.03m}, {2017, 4288.58m, 6941.16m}, {2018, 4166.14m, 6668.28m},
+            {2019, 4064.34m, 6442.67m}, {2020, 4016.75m, 6337.49m}, {2021, 3866.61m, 6003.22m},
+            {2022, 3569.69m, 5343.38m}, {2023, 3450.09m, 5078.18m},
+        };
+
+        [Test]
+        public void IncomeTaxMatchesRateSchedules()
+        {
+            for (int i = 0; i < sExpected.GetLength(0); i++)
+            {
+                int year = (int)sExpected[i, 0];
+
+                var single = new MasterTaxCalculator();
+                single.SupportCase.Year = year;
+                single.SupportCase.P1.DateOfBirth = new DateTime(1970, 1, 1);
+                single.SupportCase.P1.Wages = 80000;
+                var singleTax = single.Calculate()[single.SupportCase.P1].StateTaxPackage.IncomeTax;
+                Assert.AreEqual((double)sExpected[i, 1], (double)singleTax, 0.01, "single " + year);
+
+                var joint = new MasterTaxCalculator();
+                joint.SupportCase.Year = year;
+                joint.SupportCase.P1Settings.FilingStatus = FilingStatus.MarriedFilingJoint;
+                joint.SupportCase.P2Settings.FilingStatus = FilingStatus.MarriedFilingJoint;
+                joint.SupportCase.P1.DateOfBirth = joint.SupportCase.P2.DateOfBirth = new DateTime(1970, 1, 1);
+                joint.SupportCase.P1.Wages = 90000;
+                joint.SupportCase.P2.Wages = 60000;
+                for (int k = 0; k < 2; k++)
+                {
+                    Child child = joint.SupportCase.PrimaryRelationship.AddChild();
+                    child.DateOfBirth = new DateTime(year - 8 - k, 1, 1);
+                    IChildSettings settings;
+                    joint.SupportCase.ChildSettings.TryGetValue(child, out settings);
+                    settings.Custodian = joint.SupportCase.P1;
+                }
+                var jointTax = joint.Calculate()[joint.SupportCase.P1].StateTaxPackage.IncomeTax;
+                Assert.AreEqual((double)sExpected[i, 2], (double)jointTax, 0.01, "married filing jointly " + year);
+            }
+        }
+    }
+}
