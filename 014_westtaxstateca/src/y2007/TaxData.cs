@@ -254,6 +254,8 @@ namespace west.tax.state.ca.y2007
 			mfsMFS.PersonalExemption = 94.00m;
 			mfsMFS.ExemptionPhaseout = 155416.00m;
 			FilingStatusData[FilingStatus.Single] = mfsMFS;
+			// A qualifying widow(er) uses the joint figures.
+			FilingStatusData[FilingStatus.SurvivingSpouse] = FilingStatusData[FilingStatus.MarriedFilingJoint];
 
 
 

@@ -267,6 +267,8 @@ namespace west.tax.state.ca.y2007
 			f.PersonalExemption = 97;
 			f.ExemptionPhaseout = 160078;
 			FilingStatusData[FilingStatus.Single] = f;
+			// A qualifying widow(er) uses the joint figures.
+			FilingStatusData[FilingStatus.SurvivingSpouse] = FilingStatusData[FilingStatus.MarriedFilingJoint];
 			
 			// Withholding bounds are per pay period, so they are far below the annual brackets;
 			// MarriedFilingSeparate has no table of its own here, so a lookup on that key throws
