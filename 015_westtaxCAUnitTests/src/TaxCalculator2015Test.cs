@@ -64,7 +64,7 @@ namespace west.tax.CA.UnitTests
             = p1.SelfEmployedIncome = 0;
 
             //MFS shouldn't receive credit
-            p1Settings.FilingStatus = FilingStatus.MarriedFilingSeparately;
+            p1Settings.FilingStatus = FilingStatus.MarriedFilingSeparate;
             // Calculate is not called again after the filing status changes, so this assert reads
             // the results of the run where the capital gain was 3400.
             Assert.AreEqual(0.0M, CAEITC(), "MFS should not receive credit");
@@ -195,7 +195,7 @@ namespace west.tax.CA.UnitTests
             = p1.SelfEmployedIncome = 0;
 
             //MFS shouldn't receive credit
-            p1Settings.FilingStatus = FilingStatus.MarriedFilingSeparately;
+            p1Settings.FilingStatus = FilingStatus.MarriedFilingSeparate;
             Assert.AreEqual(0.0M, CAEITC(), "MFS should not receive credit");
         }
 
@@ -285,6 +285,8 @@ namespace west.tax.CA.UnitTests
             var p1 = cm.SupportCase.P1;
             var p1Settings = cm.SupportCase.P1Settings;
             cm.SupportCase.Year = 2017;
+            // The default birth date is 30 years before today; pin it so the filer is of EIC age in 2017.
+            p1.DateOfBirth = new DateTime(1980, 1, 1);
 
             Func<decimal> CAEITC = () => cm.Results.Finances.P1Finances.TaxPackage.StateTaxPackage.getTaxFigure("CAEITC");
             // From 2017 the checks on the base case and on the change in income read the federal
@@ -315,7 +317,7 @@ namespace west.tax.CA.UnitTests
             = p1.SelfEmployedIncome = 0;
 
             //MFS shouldn't receive credit
-            p1Settings.FilingStatus = FilingStatus.MarriedFilingSeparately;
+            p1Settings.FilingStatus = FilingStatus.MarriedFilingSeparate;
             Assert.AreEqual(0.0M, CAEITC(), "MFS should not receive credit");
         }
 
@@ -351,10 +353,10 @@ namespace west.tax.CA.UnitTests
             cm.Calculate();
 
             var tp = cm.Results.Finances.P1Finances.TaxPackage;
-            var calCa = (west.tax.state.ca.helper.SchedCa540)tp.StateTaxPackage.Forms[west.tax.state.ca.helper.SchedCa540.FormName];
-            var fed1040 = (west.tax.us.helper.Form1040)tp.UsTaxPackage.Forms[west.tax.us.helper.Form1040.FormName];
+            var calCa = (west.tax.state.ca.y2017.SchedCa540)tp.StateTaxPackage.Forms[west.tax.state.ca.y2017.SchedCa540.FormName];
+            var fed1040 = (west.tax.us.y2017.Form1040)tp.UsTaxPackage.Forms[west.tax.us.y2017.Form1040.FormName];
 
-            var sta540 = (west.tax.state.ca.helper.Form540)tp.StateTaxPackage.Forms[west.tax.state.ca.helper.Form540.FormName];
+            var sta540 = (west.tax.state.ca.y2017.Form540)tp.StateTaxPackage.Forms[west.tax.state.ca.y2017.Form540.FormName];
 
             // The 2017 and later federal form uses new line numbers, so line 7A is matched to line
             // 1 and line 8A to line 2b; the other lines are not compared for these years.
@@ -370,6 +372,8 @@ namespace west.tax.CA.UnitTests
             var p1 = cm.SupportCase.P1;
             var p1Settings = cm.SupportCase.P1Settings;
             cm.SupportCase.Year = 2018;
+            // The default birth date is 30 years before today; pin it so the filer is of EIC age in 2018.
+            p1.DateOfBirth = new DateTime(1980, 1, 1);
 
             Func<decimal> CAEITC = () => cm.Results.Finances.P1Finances.TaxPackage.StateTaxPackage.getTaxFigure("CAEITC");
             Func<decimal> EIC = () => ((west.tax.us.UsTaxPackage)((west.tax.us.y2018.TaxPackage2018)cm.Results.Finances.P1Finances.TaxPackage.UsTaxPackage)).EIC;
@@ -398,7 +402,7 @@ namespace west.tax.CA.UnitTests
             = p1.SelfEmployedIncome = 0;
 
             //MFS shouldn't receive credit
-            p1Settings.FilingStatus = FilingStatus.MarriedFilingSeparately;
+            p1Settings.FilingStatus = FilingStatus.MarriedFilingSeparate;
             Assert.AreEqual(0.0M, CAEITC(), "MFS should not receive credit");
         }
         [Test]
@@ -433,10 +437,10 @@ namespace west.tax.CA.UnitTests
             cm.Calculate();
 
             var tp = cm.Results.Finances.P1Finances.TaxPackage;
-            var calCa = (west.tax.state.ca.helper.SchedCa540)tp.StateTaxPackage.Forms[west.tax.state.ca.helper.SchedCa540.FormName];
-            var fed1040 = (west.tax.us.helper.Form1040)tp.UsTaxPackage.Forms[west.tax.us.helper.Form1040.FormName];
+            var calCa = (west.tax.state.ca.y2018.SchedCa540)tp.StateTaxPackage.Forms[west.tax.state.ca.y2018.SchedCa540.FormName];
+            var fed1040 = (west.tax.us.y2018.Form1040)tp.UsTaxPackage.Forms[west.tax.us.y2018.Form1040.FormName];
 
-            var sta540 = (west.tax.state.ca.helper.Form540)tp.StateTaxPackage.Forms[west.tax.state.ca.helper.Form540.FormName];
+            var sta540 = (west.tax.state.ca.y2018.Form540)tp.StateTaxPackage.Forms[west.tax.state.ca.y2018.Form540.FormName];
 
             Assert.AreEqual(calCa.line7A, fed1040.line1);
             Assert.AreEqual(calCa.line8A, fed1040.line2b);

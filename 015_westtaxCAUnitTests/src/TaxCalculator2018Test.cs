@@ -1,7 +1,6 @@
 using System.Linq;
 using NUnit.Framework;
 using west.support;
-using west.support.math;
 using west.support.util;
 using west.tax.state.ca;
 
@@ -55,6 +54,7 @@ namespace west.tax.CA.UnitTests
             // A new MasterTaxCalculator with no year set is read as a 2020 package; the cast
             // breaks if its default year changes.
             var c = new MasterTaxCalculator();
+            c.SupportCase.Year = 2020;
             c.SupportCase.P1.SelfEmployedIncome = 1000;
             // The expected result is only a credit greater than zero with 1000 of self-employment
             // income and no wages, so it fails only if that income is left out of earned income.
@@ -65,6 +65,7 @@ namespace west.tax.CA.UnitTests
         public void DoubleSaltTest()
         {
             var c = new MasterTaxCalculator();
+            c.SupportCase.Year = 2020;
             c.SupportCase.P1.Wages = 120000;
             c.SupportCase.P1.PropertyTax = 100000;
             var package = c.Calculate().Values.First().StateTaxPackage as west.tax.state.ca.y2020.CaTaxPackage2020;
@@ -77,12 +78,13 @@ namespace west.tax.CA.UnitTests
         public void StateDeductibilityTest()
         {
             var c = new MasterTaxCalculator();
+            c.SupportCase.Year = 2020;
             c.SupportCase.P1.Wages = 500000;
             c.SupportCase.P1.MaritalSupportOutPaid = 5000;
             // Federal deductibility stays on in both runs so that only the state setting differs
             // between them.
             c.SupportCase.P1Settings.FederalTaxSettings.MaritalSupportPaidIsDeductible = DeductibilityMode.Deductible;
-            c.SupportCase.P1Settings.StateSupportIsDeductible = DeductibilityMode.NotDeductible;
+            c.SupportCase.P1Settings.StateSupportIsDeductible = DeductibilityMode.Nondeductible;
             // The package is kept from the first run before the setting changes; the same
             // calculator object is used again for the second run.
             var d = c.Calculate().Values.First().StateTaxPackage as west.tax.state.ca.y2020.CaTaxPackage2020;
@@ -125,6 +127,8 @@ namespace west.tax.CA.UnitTests
         public void CaEitcSelfEmpTestFor2018()
         {
             var c = new MasterTaxCalculator();
+            // The default birth date is 30 years before today; pin it so the filer is of EIC age in 2018.
+            c.SupportCase.P1.DateOfBirth = new System.DateTime(1980, 1, 1);
             c.SupportCase.P1.SelfEmployedIncome = 1000;
             c.SupportCase.Year = 2018;
             // The state package is fetched but not checked; only the federal EIC below is
@@ -158,7 +162,7 @@ namespace west.tax.CA.UnitTests
             c.SupportCase.P1.Wages = 500000;
             c.SupportCase.P1.MaritalSupportOutPaid = 5000;
             c.SupportCase.P1Settings.FederalTaxSettings.MaritalSupportPaidIsDeductible = DeductibilityMode.Deductible;
-            c.SupportCase.P1Settings.StateSupportIsDeductible = DeductibilityMode.NotDeductible;
+            c.SupportCase.P1Settings.StateSupportIsDeductible = DeductibilityMode.Nondeductible;
             var d = c.Calculate().Values.First().StateTaxPackage as west.tax.state.ca.y2018.CaTaxPackage2018;
             c.SupportCase.P1Settings.StateSupportIsDeductible = DeductibilityMode.Deductible;
             var e = c.Calculate().Values.First().StateTaxPackage as west.tax.state.ca.y2018.CaTaxPackage2018;
@@ -199,6 +203,8 @@ namespace west.tax.CA.UnitTests
         {
             var c = new MasterTaxCalculator();
             c.SupportCase.Year = 2017;
+            // The default birth date is 30 years before today; pin it so the filer is of EIC age in 2017.
+            c.SupportCase.P1.DateOfBirth = new System.DateTime(1980, 1, 1);
             c.SupportCase.P1.SelfEmployedIncome = 1000;
 
             var fedPackage = c.Calculate().Values.First().UsTaxPackage as us.y2017.TaxPackage2017;
@@ -226,7 +232,7 @@ namespace west.tax.CA.UnitTests
             c.SupportCase.P1.Wages = 500000;
             c.SupportCase.P1.MaritalSupportOutPaid = 5000;
             c.SupportCase.P1Settings.FederalTaxSettings.MaritalSupportPaidIsDeductible = DeductibilityMode.Deductible;
-            c.SupportCase.P1Settings.StateSupportIsDeductible = DeductibilityMode.NotDeductible;
+            c.SupportCase.P1Settings.StateSupportIsDeductible = DeductibilityMode.Nondeductible;
             var d = c.Calculate().Values.First().StateTaxPackage as west.tax.state.ca.y2017.CaTaxPackage2017;
             c.SupportCase.P1Settings.StateSupportIsDeductible = DeductibilityMode.Deductible;
             var e = c.Calculate().Values.First().StateTaxPackage as west.tax.state.ca.y2017.CaTaxPackage2017;

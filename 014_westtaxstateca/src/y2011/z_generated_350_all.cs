@@ -179,7 +179,7 @@ namespace west.tax.state.ca.y2011 {
   public abstract class TaxPackageBase : west.tax.state.StateTaxPackage {
 
     public TaxPackageBase(int year)
-      : base(west.tax.Jurisdiction.California,
+      : base(west.tax.Jurisdiction.CA,
             year, 2011) {
 
       // Each form is registered under its FormName with a null value so getForm can create it on
@@ -324,13 +324,13 @@ namespace west.tax.state.ca.y2011 {
       get {
         // Multiplier scales the figure taken from line 64 of Form 540. A multiplier of zero
         // reports no tax, whatever the form holds.
-        return Multiplier * F540.line64;
+        return (decimal)Multiplier * F540.line64;
       }
     }
 
     public override decimal IncomeTaxDue {
       get {
-        return Multiplier * F540.line94;
+        return (decimal)Multiplier * F540.line94;
       }
     }
 

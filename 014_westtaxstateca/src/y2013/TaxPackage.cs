@@ -24,7 +24,7 @@ namespace west.tax.state.ca.y2013 {
         /// Each form key is registered with a null value so the form can be built on first access;
         /// getForm relies on the key already being present.
         /// </summary>
-        public TaxPackage(int year) : base(Jurisdiction.California, year, 2013) {
+        public TaxPackage(int year) : base(Jurisdiction.CA, year, 2013) {
             mForms[Form540.FormName] = null;
             mForms[Form540ItemDeducWs.FormName] = null;
             mForms[CaFsAdjWs.FormName] = null;
@@ -105,9 +105,9 @@ namespace west.tax.state.ca.y2013 {
         /// <summary>
         /// Multiplier scales the Form 540 amount; IncomeTax and IncomeTaxDue both apply it.
         /// </summary>
-        public override decimal IncomeTax { get { return this.Multiplier * F540.line64; } }
+        public override decimal IncomeTax { get { return (decimal)this.Multiplier * F540.line64; } }
 
-        public override decimal IncomeTaxDue { get { return this.Multiplier * F540.line94; } }
+        public override decimal IncomeTaxDue { get { return (decimal)this.Multiplier * F540.line94; } }
 
         public decimal ItemizedDeduction { get { return mItemizedDeduction; } set { mItemizedDeduction = value; } }
 

@@ -4,8 +4,6 @@ namespace west.tax.state.ca.y2018
 	using System.Collections.Generic;
 	using west.util;
 	using LitJson;
-	using west.tax.federal;
-	using west.tax.federal.y2018;
 	
 	[Serializable]
 	public class CaTaxPackage2018 : west.tax.state.StateTaxPackage
@@ -50,7 +48,7 @@ namespace west.tax.state.ca.y2018
 		SchedP540 mSchedP540;
 		CaEicBusinessWorksheet mCaEicBusinessWs;
 		
-		public CaTaxPackage2018(int year) : base(Jurisdiction.California, year, 2018)
+		public CaTaxPackage2018(int year) : base(Jurisdiction.CA, year, 2018)
 		{
 			// Forms or worksheets that haven't been added through code yet
 			mForms[Form540.FormName] = null;
@@ -68,7 +66,7 @@ namespace west.tax.state.ca.y2018
 			
 			// Maps the external line name to a delegate, so the value is read from Form 540 line
 			// 75 when asked rather than copied now.
-			mFormLineMap = new Dictionary<string, west.util.Func<decimal>> {
+			mFormLineMap = new Dictionary<string, System.Func<decimal>> {
 				{ "CAEITC", () => F540.line75 }
 			};
 		}
@@ -112,8 +110,8 @@ namespace west.tax.state.ca.y2018
 			base.getCustomComputationDetails(w);
 			// Amounts are rounded to whole units with Math.Round's default banker's rounding, so
 			// 2.5 becomes 2.
-			w.WriteProperty("incomeTax", Math.Round(IncomeTaxDue));
-			w.WriteProperty("casdi", Math.Round(WageTaxes));
+			w.WriteProperty("incomeTax", System.Math.Round(IncomeTaxDue));
+			w.WriteProperty("casdi", System.Math.Round(WageTaxes));
 		}
 
 		private T getForm<T>(string name) where T : CTaxForm, new()

@@ -8,7 +8,6 @@ using LitJson;
 using System;
 using System.Linq;
 using west.tax.state;
-using west.support.state.ca.y2023;
 
  
 namespace west.tax.state.ca.y2023 
@@ -578,7 +577,7 @@ namespace west.tax.state.ca.y2023
     /// year to the base package.
     /// </summary>
     public CaTaxPackage2023(int year)
-      : base(Jurisdiction.California, year, 2023)
+      : base(Jurisdiction.CA, year, 2023)
     {
       // Every form the package uses is first registered with a null entry so getForm can find the
       // key; the form objects are only built when a typed property is first read.
@@ -599,7 +598,7 @@ namespace west.tax.state.ca.y2023
 
       // Maps an external line code to a delegate read at call time, so the value always reflects
       // the current Form540 line 75 rather than a snapshot taken here.
-      mFormLineMap = new Dictionary<string, west.util.Func<decimal>> ()
+      mFormLineMap = new Dictionary<string, System.Func<decimal>> ()
       {
         { "CAEITC", () => F540.line75 }
       };
@@ -797,7 +796,7 @@ namespace west.tax.state.ca.y2023
     { 
       get 
       {
-        return Multiplier * F540.line65;
+        return (decimal)Multiplier * F540.line65;
       } 
     }
     
@@ -805,7 +804,7 @@ namespace west.tax.state.ca.y2023
     { 
       get 
       {
-        return Multiplier * F540.line100;
+        return (decimal)Multiplier * F540.line100;
       } 
     }
         
@@ -946,8 +945,8 @@ namespace west.tax.state.ca.y2023
     {
       base.getCustomComputationDetails(w);
       
-      w.WriteProperty("incomeTax", Math.Round(IncomeTaxDue));
-      w.WriteProperty("casdi", Math.Round(WageTaxes));
+      w.WriteProperty("incomeTax", System.Math.Round(IncomeTaxDue));
+      w.WriteProperty("casdi", System.Math.Round(WageTaxes));
     }
 
     /// <summary>
