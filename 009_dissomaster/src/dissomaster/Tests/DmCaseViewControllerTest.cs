@@ -4,6 +4,7 @@ using west.support;
 using west.util;
 using west;
 using System.Windows.Forms;
+using Math = System.Math;
 namespace dissomaster.Tests
 {
 	/// <summary>
