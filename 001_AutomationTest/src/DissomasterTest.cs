@@ -33,9 +33,9 @@ namespace AutomationTest
 		{
 			// RunningPath is the test output directory; going two levels up is expected to reach
 			// the repository root that holds src.
-			var ArtifactDirectory = $@"{Path.GetFullPath(Path.Combine(RunningPath, @"..\..\"))}src\Automation\testArtifacts\";
-			string jsonCurrentBuild = File.ReadAllText($@"{ArtifactDirectory}currentBuild\{jsonFile}");
-			string jsonPreviousBuild = File.ReadAllText($@"{ArtifactDirectory}previousBuild\{jsonFile}");
+			var ArtifactDirectory = Path.Combine(Path.GetFullPath(Path.Combine(RunningPath, "..", "..")), "src", "Automation", "testArtifacts");
+			string jsonCurrentBuild = File.ReadAllText(Path.Combine(ArtifactDirectory, "currentBuild", jsonFile));
+			string jsonPreviousBuild = File.ReadAllText(Path.Combine(ArtifactDirectory, "previousBuild", jsonFile));
 			try
 			{
 				// Each Data entry is matched on its year field compared as a string, so year is
@@ -61,9 +61,9 @@ namespace AutomationTest
 		{
 			try
 			{
-				var ArtifactDirectory = $@"{Path.GetFullPath(Path.Combine(RunningPath, @"..\..\"))}src\Automation\testArtifacts\";
-				string jsonCurrentBuild = File.ReadAllText($@"{ArtifactDirectory}currentBuild\{jsonFile}");
-				string jsonPreviousBuild = File.ReadAllText($@"{ArtifactDirectory}previousBuild\{jsonFile}");
+				var ArtifactDirectory = Path.Combine(Path.GetFullPath(Path.Combine(RunningPath, "..", "..")), "src", "Automation", "testArtifacts");
+				string jsonCurrentBuild = File.ReadAllText(Path.Combine(ArtifactDirectory, "currentBuild", jsonFile));
+				string jsonPreviousBuild = File.ReadAllText(Path.Combine(ArtifactDirectory, "previousBuild", jsonFile));
 				var currentBuild = JObject.Parse(jsonCurrentBuild)["Data"].FirstOrDefault(e => e.Value<string>("year") == year)["cashflowProposedTab"];
 				var previousBuild = JObject.Parse(jsonPreviousBuild)["Data"].FirstOrDefault(e => e.Value<string>("year") == year)["cashflowProposedTab"];
 				var result = new JsonDiffPatchDotNet.JsonDiffPatch().Diff(previousBuild, currentBuild);
@@ -81,9 +81,9 @@ namespace AutomationTest
 		{
 			try
 			{
-				var ArtifactDirectory = $@"{Path.GetFullPath(Path.Combine(RunningPath, @"..\..\"))}src\Automation\testArtifacts\";
-				string jsonCurrentBuild = File.ReadAllText($@"{ArtifactDirectory}currentBuild\{jsonFile}");
-				string jsonPreviousBuild = File.ReadAllText($@"{ArtifactDirectory}previousBuild\{jsonFile}");
+				var ArtifactDirectory = Path.Combine(Path.GetFullPath(Path.Combine(RunningPath, "..", "..")), "src", "Automation", "testArtifacts");
+				string jsonCurrentBuild = File.ReadAllText(Path.Combine(ArtifactDirectory, "currentBuild", jsonFile));
+				string jsonPreviousBuild = File.ReadAllText(Path.Combine(ArtifactDirectory, "previousBuild", jsonFile));
 				var currentBuild = JObject.Parse(jsonCurrentBuild)["Data"].FirstOrDefault(e => e.Value<string>("year") == year)["resultsTab"];
 				var previousBuild = JObject.Parse(jsonPreviousBuild)["Data"].FirstOrDefault(e => e.Value<string>("year") == year)["resultsTab"];
 				var result = new JsonDiffPatchDotNet.JsonDiffPatch().Diff(previousBuild, currentBuild);
@@ -103,7 +103,7 @@ namespace AutomationTest
 		/// </summary>
 		private static IEnumerable TestCases(string testCaseName)
 		{
-			var ArtifactDirectory = $@"{Path.GetFullPath(Path.Combine(RunningPath, @"..\..\"))}src\Automation\testArtifacts\currentBuild\";
+			var ArtifactDirectory = Path.Combine(Path.GetFullPath(Path.Combine(RunningPath, "..", "..")), "src", "Automation", "testArtifacts", "currentBuild");
 
 
 			// Only files in currentBuild are enumerated; each must have a file of the same name
