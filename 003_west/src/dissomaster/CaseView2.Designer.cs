@@ -275,22 +275,24 @@ namespace dissomaster
             RadTsSantaClaraOption = new RadioButton { Text = "Santa Clara visitation option", AutoSize = true };
             LnkSelectScOption = NewLink("None");
             RadTsSchedule = new RadioButton { Text = "Timeshare schedule", AutoSize = true };
-            CmbTsSchedules = NewCombo(null, null, true, 220);
+            CmbTsSchedules = NewCombo(null, null, true, 200);
             LnkEditTsSchedules = NewLink("Edit schedules...");
             LblTsSchedNcpTime = NewLabel("");
             FlpTsSched = NewFlow(CmbTsSchedules, LnkEditTsSchedules, LblTsSchedNcpTime);
             NumTsUnits = NewNumber();
             CmbNcpTimeUnit = NewCombo(null, Enum.GetNames(typeof(west.support.state.TimeUnit)), true, 80);
-            var timeshare = new TableLayoutPanel { ColumnCount = 2, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
-            timeshare.Controls.Add(NewLabel("Custodial parent"));
-            timeshare.Controls.Add(CmbKidCustodian);
+            var timeshare = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
+            timeshare.Controls.Add(NewFlow(NewLabel("Custodial parent"), CmbKidCustodian));
             timeshare.Controls.Add(RadTsFixedPct);
+            FlpTsFixed.Margin = new Padding(20, 0, 3, 3);
             timeshare.Controls.Add(FlpTsFixed);
-            timeshare.Controls.Add(NewLabel("Time with Second Parent"));
-            timeshare.Controls.Add(NewFlow(NumTsUnits, NewLabel("days per"), CmbNcpTimeUnit));
+            timeshare.Controls.Add(NewFlow(NewLabel("Time with Second Parent"), NumTsUnits, NewLabel("days per"), CmbNcpTimeUnit));
             timeshare.Controls.Add(RadTsSantaClaraOption);
+            LnkSelectScOption.Margin = new Padding(23, 0, 3, 3);
             timeshare.Controls.Add(LnkSelectScOption);
             timeshare.Controls.Add(RadTsSchedule);
+            FlpTsSched.Margin = new Padding(20, 0, 3, 3);
+            FlpTsSched.FlowDirection = FlowDirection.TopDown;
             timeshare.Controls.Add(FlpTsSched);
             GrpGdlCustodianSettings = NewGroup("Custody and timeshare", timeshare);
 
@@ -329,7 +331,7 @@ namespace dissomaster
             foreach (Control c in TlpKidSettings.Controls) c.Dock = DockStyle.Top;
             BtnRemoveChild.Dock = DockStyle.None;
 
-            SplKidSettings = new SplitContainer { SplitterDistance = 60 };
+            SplKidSettings = new SplitContainer { FixedPanel = FixedPanel.Panel1 };
             SplKidSettings.Panel1.Controls.Add(TreKidsList);
             TlpKidSettings.Dock = DockStyle.Fill;
             SplKidSettings.Panel2.Controls.Add(TlpKidSettings);

@@ -11,6 +11,11 @@ namespace dissomaster
         public CaseView2()
         {
             InitializeComponent();
+            // The children list keeps a fixed width once the page is laid out.
+            TabChildren.Layout += (s, e) =>
+            {
+                if (SplKidSettings.Width > 400 && SplKidSettings.SplitterDistance != 170) SplKidSettings.SplitterDistance = 170;
+            };
         }
 
         /// <summary>The control of the case screen that has the focus, or null.</summary>

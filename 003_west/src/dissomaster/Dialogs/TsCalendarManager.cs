@@ -153,7 +153,7 @@ namespace dissomaster
             StartPosition = FormStartPosition.CenterParent;
             ShowInTaskbar = false;
             MinimizeBox = false;
-            ClientSize = new Size(820, 470);
+            ClientSize = new Size(860, 580);
 
             // Schedules
             LstSchedules = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
@@ -224,6 +224,8 @@ namespace dissomaster
             nav.Controls.AddRange(new Control[] { prev, mMonthLabel, next });
 
             var grid = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 7, RowCount = 7 };
+            grid.RowStyles.Add(new RowStyle(SizeType.AutoSize));
+            for (int r = 0; r < 6; r++) grid.RowStyles.Add(new RowStyle(SizeType.Percent, 100f / 6));
             for (int c = 0; c < 7; c++)
             {
                 grid.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f / 7));
