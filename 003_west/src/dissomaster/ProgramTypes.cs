@@ -71,6 +71,13 @@ namespace dissomaster
             return true;
         }
 
+        /// <summary>With no tab left there is no selected tab to enter (Mono's TabControl looks one up anyway).</summary>
+        protected override void OnEnter(EventArgs e)
+        {
+            if (TabCount == 0) return;
+            base.OnEnter(e);
+        }
+
         private TabPage TabAt(Point p)
         {
             for (int i = 0; i < TabCount; i++)

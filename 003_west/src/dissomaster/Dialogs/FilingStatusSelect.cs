@@ -74,8 +74,8 @@ namespace dissomaster
             PartnerComposite[] partners = { c.p1, c.p2 };
             for (int i = 0; i < 2; i++)
             {
-                var box = new GroupBox { Text = partners[i].NameOrRole, AutoSize = true };
-                var flow = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, Dock = DockStyle.Fill, WrapContents = false };
+                var box = new GroupBox { Text = partners[i].NameOrRole, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
+                var flow = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Location = new Point(6, 18), WrapContents = false };
                 var choices = Choices;
                 mRadios[i] = new RadioButton[choices.Length];
                 for (int j = 0; j < choices.Length; j++)
