@@ -339,8 +339,8 @@ namespace dissomaster
 
             // ---- Tactics
             RadTactic1 = new RadioButton { Tag = "1. Set payments", AutoSize = true };
-            RadTactic2 = new RadioButton { Tag = "2. Set net spendable income of {0} per {2}", AutoSize = true };
-            RadTactic3 = new RadioButton { Tag = "3. Set net spendable income of {1} per {2}", AutoSize = true };
+            RadTactic2 = new RadioButton { Tag = "2. Set net spendable income of {0} ({2})", AutoSize = true };
+            RadTactic3 = new RadioButton { Tag = "3. Set net spendable income of {1} ({2})", AutoSize = true };
             RadTactic4 = new RadioButton { Tag = "4. Percent of combined net spendable income to {0}", AutoSize = true };
             RadTactic5 = new RadioButton { Tag = "5. Percent of combined net spendable income to {1}", AutoSize = true };
             RadTactic6 = new RadioButton { Tag = "6. Percent increase over guideline to {0}", AutoSize = true };
@@ -352,8 +352,8 @@ namespace dissomaster
             LnkT1DedPayer = NewLink("", "fsT1DeductiblePayment:PayorNameOrRole");
             LnkT1NondedPayer = NewLink("", "fsT1NondeductiblePayment:PayorNameOrRole");
             TlpT1Details = NewForm(
-                NewLabel("Deductible payment per {2}", "Deductible payment per {2}"), NewFlow(NumT1DedPmtAmt, NewLabel("paid by"), LnkT1DedPayer),
-                NewLabel("Non-deductible payment per {2}", "Non-deductible payment per {2}"), NewFlow(NumT1NondedPmtAmt, NewLabel("paid by"), LnkT1NondedPayer));
+                NewLabel("Deductible payment ({2})", "Deductible payment ({2})"), NewFlow(NumT1DedPmtAmt, NewLabel("paid by"), LnkT1DedPayer),
+                NewLabel("Non-deductible payment ({2})", "Non-deductible payment ({2})"), NewFlow(NumT1NondedPmtAmt, NewLabel("paid by"), LnkT1NondedPayer));
             NumT2PmtAmt = NewNumber("fsSettings:T2Nsi");
             FlpT2Details = NewFlow(NewLabel("Net spendable income of {0}", "Net spendable income of {0}"), NumT2PmtAmt);
             NumT3PmtAmt = NewNumber("fsSettings:T3Nsi");
@@ -380,9 +380,9 @@ namespace dissomaster
 
             RadSubtacticA = new RadioButton { Tag = "a. Spousal support only", AutoSize = true };
             RadSubtacticB = new RadioButton { Tag = "b. Child support only", AutoSize = true };
-            RadSubtacticC = new RadioButton { Tag = "c. Set child support per {2}", AutoSize = true };
-            RadSubtacticD = new RadioButton { Tag = "d. Set spousal support per {2}", AutoSize = true };
-            RadSubtacticE = new RadioButton { Tag = "e. Set non-deductible support per {2}", AutoSize = true };
+            RadSubtacticC = new RadioButton { Tag = "c. Set child support ({2})", AutoSize = true };
+            RadSubtacticD = new RadioButton { Tag = "d. Set spousal support ({2})", AutoSize = true };
+            RadSubtacticE = new RadioButton { Tag = "e. Set non-deductible support ({2})", AutoSize = true };
             RadSubtacticF = new RadioButton { Tag = "f. Guideline child support, rest as spousal support", AutoSize = true };
             NumStCPmtAmt = NewNumber("fsSubtacticCPayment:Payment");
             NumStDPmtAmt = NewNumber("fsSubtacticDPayment:Payment");
