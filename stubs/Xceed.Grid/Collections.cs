@@ -21,7 +21,7 @@ namespace Xceed.Grid.Collections
 			get { return mItems[index]; }
 		}
 
-		public int IndexOf(T item)
+		internal int IndexOf(T item)
 		{
 			return mItems.IndexOf(item);
 		}
@@ -76,12 +76,14 @@ namespace Xceed.Grid.Collections
 			get { return mItems.FindAll(c => c.Visible).Count; }
 		}
 
-		/// <summary>The visible column at the given position among visible columns.</summary>
+		/// <summary>
+		/// The column at the given place in display order. A hidden column keeps its place in that order, so the
+		/// place of a column does not change when another one is hidden.
+		/// </summary>
 		public Column GetColumnAtVisibleIndex(int visibleIndex)
 		{
-			List<Column> visible = mItems.FindAll(c => c.Visible);
-			if (visibleIndex < 0 || visibleIndex >= visible.Count) throw new ArgumentOutOfRangeException(nameof(visibleIndex));
-			return visible[visibleIndex];
+			if (visibleIndex < 0 || visibleIndex >= mItems.Count) throw new ArgumentOutOfRangeException(nameof(visibleIndex));
+			return mItems[visibleIndex];
 		}
 	}
 
@@ -140,18 +142,6 @@ namespace Xceed.Grid.Collections
 
 	public class GroupList : GridList<Group>
 	{
-		private readonly GridControl mGrid;
-
-		internal GroupList(GridControl grid)
-		{
-			mGrid = grid;
-		}
-
-		public void Add(Group group)
-		{
-			mItems.Add(group);
-			mGrid.UpdateRectangles();
-		}
 	}
 
 	/// <summary>Styles the grid gives to its data rows in turn (row 0 the first, row 1 the second, ...).</summary>
