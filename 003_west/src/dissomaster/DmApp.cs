@@ -56,6 +56,25 @@ namespace dissomaster
             mPrefsFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
                 "dissomaster", "preferences.bin");
             mUserPrefs = LoadPreferences(mPrefsFile);
+            GetPersonalization();
+        }
+
+        /// <summary>The licensee, shown in the reports' footers and copied into new cases.</summary>
+        public Attorney LicensedAttorney { get; } = new Attorney();
+
+        /// <summary>Takes the licensee's name and organisation from the licence and gives them to the case model.</summary>
+        public void GetPersonalization()
+        {
+            try
+            {
+                LicensedAttorney.Name = mLicenseMgr.Personal1;
+                LicensedAttorney.Agency = mLicenseMgr.Personal2;
+            }
+            catch (Exception e)
+            {
+                mLogger.Error(e, "Cannot get personalization information: {0}, {1}", e.Message, e.StackTrace);
+            }
+            west.support.CaseModel.SetLicensedAttorneyInfo(LicensedAttorney);
         }
 
         public static DmApp Global

@@ -250,7 +250,11 @@ namespace dissomaster
             {
                 string name = controller.CaseName ?? DmControllerBase.UNNAMED_CASE_NAME;
                 title += " - " + name;
-                if (controller is DmCaseViewController dc && dc.CaseTab != null) dc.CaseTab.Text = name;
+                if (controller is DmCaseViewController dc)
+                {
+                    if (dc.CaseTab != null) dc.CaseTab.Text = name;
+                    if (dc.ReportTab != null) dc.ReportTab.Text = name + " reports";
+                }
             }
             Text = title;
         }
