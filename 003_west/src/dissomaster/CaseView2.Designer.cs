@@ -275,22 +275,24 @@ namespace dissomaster
             RadTsSantaClaraOption = new RadioButton { Text = "Santa Clara visitation option", AutoSize = true };
             LnkSelectScOption = NewLink("None");
             RadTsSchedule = new RadioButton { Text = "Timeshare schedule", AutoSize = true };
-            CmbTsSchedules = NewCombo(null, null, true, 220);
+            CmbTsSchedules = NewCombo(null, null, true, 200);
             LnkEditTsSchedules = NewLink("Edit schedules...");
             LblTsSchedNcpTime = NewLabel("");
             FlpTsSched = NewFlow(CmbTsSchedules, LnkEditTsSchedules, LblTsSchedNcpTime);
             NumTsUnits = NewNumber();
             CmbNcpTimeUnit = NewCombo(null, Enum.GetNames(typeof(west.support.state.TimeUnit)), true, 80);
-            var timeshare = new TableLayoutPanel { ColumnCount = 2, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
-            timeshare.Controls.Add(NewLabel("Custodial parent"));
-            timeshare.Controls.Add(CmbKidCustodian);
+            var timeshare = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
+            timeshare.Controls.Add(NewFlow(NewLabel("Custodial parent"), CmbKidCustodian));
             timeshare.Controls.Add(RadTsFixedPct);
+            FlpTsFixed.Margin = new Padding(20, 0, 3, 3);
             timeshare.Controls.Add(FlpTsFixed);
-            timeshare.Controls.Add(NewLabel("Time with Second Parent"));
-            timeshare.Controls.Add(NewFlow(NumTsUnits, NewLabel("days per"), CmbNcpTimeUnit));
+            timeshare.Controls.Add(NewFlow(NewLabel("Time with Second Parent"), NumTsUnits, NewLabel("days per"), CmbNcpTimeUnit));
             timeshare.Controls.Add(RadTsSantaClaraOption);
+            LnkSelectScOption.Margin = new Padding(23, 0, 3, 3);
             timeshare.Controls.Add(LnkSelectScOption);
             timeshare.Controls.Add(RadTsSchedule);
+            FlpTsSched.Margin = new Padding(20, 0, 3, 3);
+            FlpTsSched.FlowDirection = FlowDirection.TopDown;
             timeshare.Controls.Add(FlpTsSched);
             GrpGdlCustodianSettings = NewGroup("Custody and timeshare", timeshare);
 
@@ -329,7 +331,7 @@ namespace dissomaster
             foreach (Control c in TlpKidSettings.Controls) c.Dock = DockStyle.Top;
             BtnRemoveChild.Dock = DockStyle.None;
 
-            SplKidSettings = new SplitContainer { SplitterDistance = 60 };
+            SplKidSettings = new SplitContainer { FixedPanel = FixedPanel.Panel1 };
             SplKidSettings.Panel1.Controls.Add(TreKidsList);
             TlpKidSettings.Dock = DockStyle.Fill;
             SplKidSettings.Panel2.Controls.Add(TlpKidSettings);
@@ -337,8 +339,8 @@ namespace dissomaster
 
             // ---- Tactics
             RadTactic1 = new RadioButton { Tag = "1. Set payments", AutoSize = true };
-            RadTactic2 = new RadioButton { Tag = "2. Set net spendable income of {0} per {2}", AutoSize = true };
-            RadTactic3 = new RadioButton { Tag = "3. Set net spendable income of {1} per {2}", AutoSize = true };
+            RadTactic2 = new RadioButton { Tag = "2. Set net spendable income of {0} ({2})", AutoSize = true };
+            RadTactic3 = new RadioButton { Tag = "3. Set net spendable income of {1} ({2})", AutoSize = true };
             RadTactic4 = new RadioButton { Tag = "4. Percent of combined net spendable income to {0}", AutoSize = true };
             RadTactic5 = new RadioButton { Tag = "5. Percent of combined net spendable income to {1}", AutoSize = true };
             RadTactic6 = new RadioButton { Tag = "6. Percent increase over guideline to {0}", AutoSize = true };
@@ -350,8 +352,8 @@ namespace dissomaster
             LnkT1DedPayer = NewLink("", "fsT1DeductiblePayment:PayorNameOrRole");
             LnkT1NondedPayer = NewLink("", "fsT1NondeductiblePayment:PayorNameOrRole");
             TlpT1Details = NewForm(
-                NewLabel("Deductible payment per {2}", "Deductible payment per {2}"), NewFlow(NumT1DedPmtAmt, NewLabel("paid by"), LnkT1DedPayer),
-                NewLabel("Non-deductible payment per {2}", "Non-deductible payment per {2}"), NewFlow(NumT1NondedPmtAmt, NewLabel("paid by"), LnkT1NondedPayer));
+                NewLabel("Deductible payment ({2})", "Deductible payment ({2})"), NewFlow(NumT1DedPmtAmt, NewLabel("paid by"), LnkT1DedPayer),
+                NewLabel("Non-deductible payment ({2})", "Non-deductible payment ({2})"), NewFlow(NumT1NondedPmtAmt, NewLabel("paid by"), LnkT1NondedPayer));
             NumT2PmtAmt = NewNumber("fsSettings:T2Nsi");
             FlpT2Details = NewFlow(NewLabel("Net spendable income of {0}", "Net spendable income of {0}"), NumT2PmtAmt);
             NumT3PmtAmt = NewNumber("fsSettings:T3Nsi");
@@ -378,9 +380,9 @@ namespace dissomaster
 
             RadSubtacticA = new RadioButton { Tag = "a. Spousal support only", AutoSize = true };
             RadSubtacticB = new RadioButton { Tag = "b. Child support only", AutoSize = true };
-            RadSubtacticC = new RadioButton { Tag = "c. Set child support per {2}", AutoSize = true };
-            RadSubtacticD = new RadioButton { Tag = "d. Set spousal support per {2}", AutoSize = true };
-            RadSubtacticE = new RadioButton { Tag = "e. Set non-deductible support per {2}", AutoSize = true };
+            RadSubtacticC = new RadioButton { Tag = "c. Set child support ({2})", AutoSize = true };
+            RadSubtacticD = new RadioButton { Tag = "d. Set spousal support ({2})", AutoSize = true };
+            RadSubtacticE = new RadioButton { Tag = "e. Set non-deductible support ({2})", AutoSize = true };
             RadSubtacticF = new RadioButton { Tag = "f. Guideline child support, rest as spousal support", AutoSize = true };
             NumStCPmtAmt = NewNumber("fsSubtacticCPayment:Payment");
             NumStDPmtAmt = NewNumber("fsSubtacticDPayment:Payment");
