@@ -13,13 +13,11 @@ namespace dissomaster.Tests
     using west.tax;
     using west.tax.us;
     using west.util;
-    using XmlUtil;
-    using Reports;
+    using Math = System.Math;
     using System.Reflection;
     using System.Collections.Generic;
     using Xceed.Grid.Collections;
     using west.tax.state.ca.y2019;
-    using west.tax.ca;
     using west.tax.us.y2019;
 
     [TestFixture]
@@ -95,7 +93,7 @@ namespace dissomaster.Tests
             taxCalculator.SupportCase = caseModel.SupportCase;
             // These settings are set before Calculate so the itemized path with sales-tax
             // deduction is used.
-            caseModel.SupportCase.P1Settings.StateSalesTaxDeductionOption = StateSalesTaxDeductionOption.BasedOnStateOrLocal;
+            caseModel.SupportCase.P1Settings.StateSalesTaxDeductionOption = StateSalesTaxDeductionOption.Automatic;
             caseModel.SupportCase.P1Settings.DeductionMethod = DeductionMethod.Itemized;
             caseModel.Calculate();
             IGdlSupportResults gdlSupportResults = caseModel.Results;
@@ -146,7 +144,7 @@ namespace dissomaster.Tests
                 count = count + 1;
             }
             count = 0;
-            foreach (PropertyInfo prop in federalTaxpackage.GetType().GetProperties())
+            foreach (PropertyInfo prop in federalTaxpackage.GetType().GetProperties().Where(p => p.GetIndexParameters().Length == 0))
             {
                 if (count <= 93)
                 {
@@ -183,7 +181,7 @@ namespace dissomaster.Tests
                 count = count + 1;
             }
             count = 0;
-            foreach (PropertyInfo prop in federalTaxpackage.GetType().GetProperties())
+            foreach (PropertyInfo prop in federalTaxpackage.GetType().GetProperties().Where(p => p.GetIndexParameters().Length == 0))
             {
                 if (count <= 93)
                 {
