@@ -63,8 +63,8 @@ namespace dissomaster
             if (finances == null) return;
             string[][] lines =
             {
-                new[] { "Gross income", "intResults.gni" },
-                new[] { "Guideline net income", "intResults.csGni" },
+                new[] { "Net income (GNI)", "intResults.gni" },
+                new[] { "Net income for child support", "intResults.csGni" },
                 new[] { "Taxes", "taxDetails.totalTaxes" },
                 new[] { "Support paid (+) / received (-)", "intResults.paymentCost" },
                 new[] { "Net spendable income", "intResults.nsi" },

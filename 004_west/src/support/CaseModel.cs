@@ -167,7 +167,7 @@ namespace west.support
     /// </summary>
     public static SupportCase DefaultCase(int year, string county = null)
     {
-      SupportCase supportCase = new SupportCase();
+      SupportCase supportCase = new SupportCase(year);
 
 
       //If we're in TCJA terretory or beyond, disable   federal deductibility on the default case

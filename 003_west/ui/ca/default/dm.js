@@ -59,7 +59,7 @@ var dm = (function () {
         var n = names(block), parts = block.guideline.finances.partners;
         var cols = only === undefined ? [0, 1] : [only];
         var lines = [
-            ["Gross income", "intResults.gni"],
+            ["Net income (GNI)", "intResults.gni"],
             ["Guideline net income (CS)", "intResults.csGni"],
             ["Guideline net income (SS)", "intResults.ssGni"],
             ["Taxes", "taxDetails.totalTaxes"],
