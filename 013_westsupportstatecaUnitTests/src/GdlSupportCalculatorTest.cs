@@ -158,7 +158,7 @@ namespace west.support.state.ca.UnitTests
             cm.SupportCase.P1.Wages = 100000;
             cm.SupportCase.P1.CaStateSalesTaxPaid = 3000;
             cm.SupportCase.P1Settings.StateSalesTaxDeductionOption = west.tax.us.StateSalesTaxDeductionOption.Sales;
-            cm.SupportCase.P1Settings.DeductionMethod = west.tax.DeductionMethod.Standard;
+            cm.SupportCase.P1Settings.DeductionMethod = west.tax.DeductionMethod.Itemized;
 
             cm.Calculate();
             // The results are cloned because cm.Results is read again after the second Calculate
@@ -204,7 +204,7 @@ namespace west.support.state.ca.UnitTests
                 {
                     SpousalSupportMethod = SpousalSupportMethod.Alameda.ToString(),
                     Year = year,
-                    SSAdjustmentMethod = west.support.state.SSAdjustmentMethod.None
+                    SSAdjustmentMethod = west.support.state.SSAdjustmentMethod.FloatingShares
                 }
             };
 
@@ -230,7 +230,7 @@ namespace west.support.state.ca.UnitTests
                 {
                     SpousalSupportMethod = SpousalSupportMethod.Alameda.ToString(),
                     Year = year,
-                    SSAdjustmentMethod = west.support.state.SSAdjustmentMethod.None
+                    SSAdjustmentMethod = west.support.state.SSAdjustmentMethod.FloatingShares
                 }
             };
 

@@ -180,9 +180,9 @@ namespace west.tax.CA.UnitTests
             c.SupportCase.P1.PropertyTax = 10000;
             c.Calculate();
             var package = c.Results.Finances.P1Finances.TaxPackage.StateTaxPackage as west.tax.state.ca.y2017.CaTaxPackage2017;
-            // For 2017 line 18 is a fixed 4236 rather than the 10000 of property tax, so this
-            // number changes if the 2017 rates or rules change.
-            Assert.AreEqual(4236, package.F540.line18, string.Format("F540 Line 18: {0}", package.F540.line18));
+            // As for 2018 and 2019: the 10000 of property tax is itemized on line 18, since it is more
+            // than the 4236 standard deduction for 2017 (the deduction method is left automatic).
+            Assert.AreEqual(c.SupportCase.P1.PropertyTax, package.F540.line18, string.Format("F540 Line 18: {0}", package.F540.line18));
         }
 
         [Test]

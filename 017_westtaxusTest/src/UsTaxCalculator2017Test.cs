@@ -91,6 +91,8 @@ namespace west.tax.us.Test {
     [Test]
     public void CtcAnnotationTest() {
       west.support.util.MasterTaxCalculator mtc = new support.util.MasterTaxCalculator();
+      // A new case takes the current year; this fixture checks the 2017 calculator.
+      mtc.SupportCase.Year = 2017;
       west.Partner p = mtc.SupportCase.P1;
       p.Wages = 100000m;
       p.RequiredUnionDues = 5000m;
@@ -117,6 +119,8 @@ namespace west.tax.us.Test {
     [Test]
     public void GetTaxFigureTest() {
       west.support.util.MasterTaxCalculator mtc = new support.util.MasterTaxCalculator();
+      // A new case takes the current year; this fixture checks the 2017 calculator.
+      mtc.SupportCase.Year = 2017;
       west.Partner p = mtc.SupportCase.P1;
       p.Wages = 100000m;
       p.LongTermCapitalGain = 100000m;

@@ -133,5 +133,34 @@ namespace west.tax.us.Test
             calculator.Calculate();
 
            }
+
+        /// <summary>
+        /// A qualifying widow(er) files with the joint standard deduction, 24,400 in 2019.
+        /// </summary>
+        [Test]
+        public void SurvivingSpouse2019Test()
+        {
+            var mtc = new west.support.util.MasterTaxCalculator();
+            mtc.SupportCase.Year = 2019;
+            mtc.SupportCase.P1.Wages = 60000;
+            ((west.support.PartnerSettings)mtc.SupportCase.P1Settings).FilingStatus = FilingStatus.SurvivingSpouse;
+            var package = (TaxPackage2019)mtc.Calculate()[mtc.SupportCase.P1].UsTaxPackage;
+            Assert.AreEqual(24400m, package.StandardDeduction);
+        }
+
+        /// <summary>
+        /// A single filer's 2019 student loan interest deduction phases out between 70,000 and
+        /// 85,000 of modified AGI, so none is left at 100,000.
+        /// </summary>
+        [Test]
+        public void StudentLoanInterestPhaseOut2019Test()
+        {
+            var mtc = new west.support.util.MasterTaxCalculator();
+            mtc.SupportCase.Year = 2019;
+            mtc.SupportCase.P1.Wages = 100000;
+            mtc.SupportCase.P1.StudentLoanInterest = 2000;
+            var package = (TaxPackage2019)mtc.Calculate()[mtc.SupportCase.P1].UsTaxPackage;
+            Assert.AreEqual(0m, package.Sched1.line20);
+        }
     }
 }

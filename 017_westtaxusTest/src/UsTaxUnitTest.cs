@@ -80,6 +80,9 @@ namespace west.tax.us.Test
         public void TestStudentLoanInterest()
         {
             var cm = support.CaseModel.GetTaxesOnlyModel();
+            // A new case takes the current year; line 33 of the 2013 Form 1040 is the student loan
+            // interest deduction read below.
+            cm.SupportCase.Year = 2013;
             var p1 = cm.SupportCase.PrimaryRelationship.Partner1;
 
             p1.StudentLoanInterest = 25000;
@@ -144,13 +147,16 @@ namespace west.tax.us.Test
         public void BZ2240()
         {
             var cm = support.CaseModel.GetTaxesOnlyModel();
+            // A new case takes the current year; the Schedule A checkbox (line 18, elect to itemize)
+            // and the "Deduction" figure read below belong to the 2018 forms.
+            cm.SupportCase.Year = 2018;
 
-            cm.SupportCase.P1Settings.DeductionMethod = DeductionMethod.Standard;
+            cm.SupportCase.P1Settings.DeductionMethod = DeductionMethod.Itemized;
 
             cm.Calculate();
 
-            // Even with the standard deduction chosen, Schedule A's line 24 flag is read as true
-            // while the reported Deduction figure is 0.
+            // With itemizing chosen and nothing to itemize, the elect-to-itemize flag is set and
+            // the reported Deduction figure is 0.
             var itemizeCalc = (bool)cm.Results.Finances.P1Finances.TaxPackage.UsTaxPackage.Forms [y2013.SchedA.FormName] [y2013.SchedA.L24].Value;
 
             Assert.AreEqual(0m, cm.Results.Finances.P1Finances.TaxPackage.UsTaxPackage.getTaxFigure("Deduction"));

@@ -246,8 +246,8 @@ namespace west.tax.us.y2007
 				new Bracket(43000, 0.20M)
 		});
 		/// <summary>
-		/// Filled by the constructor with exactly the HOH, MFS, MFJ and SINGLE keys. Looking up any
-		/// other status throws KeyNotFoundException.
+		/// Filled by the constructor with the HOH, MFS, MFJ and SINGLE keys, and SurvivingSpouse
+		/// from the joint figures (SurvivingSpouseFigures).
 		/// </summary>
 		protected Dictionary<FilingStatus, FilingStatusData> mFilingStatusData =
 			new Dictionary<FilingStatus, FilingStatusData>();
@@ -867,6 +867,7 @@ namespace west.tax.us.y2007
 						new Bracket(29304, 0.35M),
 					}
 				);
+			SurvivingSpouseFigures.Add(FilingStatusData);
 		}
 
 		/// <summary>

@@ -460,6 +460,7 @@ namespace west.tax.us.y2007
                 new Bracket(13875m,0.33m),
                 new Bracket(29971m,0.35m)
             });
+            SurvivingSpouseFigures.Add(FilingStatusData);
         }
 
         /// <summary>

@@ -168,6 +168,7 @@ namespace west.tax.us.y2008
 				ItemDedThresh = 159950.0m,
 				StandardDeduction = 5450.0m
 			};
+			SurvivingSpouseFigures.Add(FilingStatusData);
 		}
 		#endregion
 

@@ -168,6 +168,7 @@ namespace west.tax.us.y2008
 				ItemDedThresh = 166800.0m,
 				StandardDeduction = 5700.0m
 			};
+			SurvivingSpouseFigures.Add(FilingStatusData);
 		}
 		#endregion
 

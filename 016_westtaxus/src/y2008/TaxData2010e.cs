@@ -343,6 +343,7 @@ public class TaxData2010e : ITaxData {
       s.ExemptionCap = 297975.0M;
       s.ExemptionPhaseout = 171800.0M;
       FilingStatusData[FilingStatus.Single] = s;
+      SurvivingSpouseFigures.Add(FilingStatusData);
     }
 
     /// <summary>

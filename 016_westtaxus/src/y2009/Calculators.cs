@@ -312,6 +312,7 @@ namespace west.tax.us.y2009
             this.FilingStatusData[FilingStatus.HeadOfHousehold] = h2011;
             #endregion
             #endregion
+            SurvivingSpouseFigures.Add(this.FilingStatusData);
         }
 
         /// <summary>

@@ -578,6 +578,7 @@ namespace west.tax.us.y2009
                         new Bracket(117450.0M, .28M),
                         new Bracket(190200.0M, .33M),
                         new Bracket(372950.0M, .35M)});
+            SurvivingSpouseFigures.Add(FilingStatusData);
         }
 
         /// <summary>

@@ -440,6 +440,7 @@ namespace west.tax.us.y2009
                    new Bracket(117650, (decimal) .28),
                    new Bracket(190550, (decimal) .33),
                    new Bracket(373650, (decimal) .35)});
+           SurvivingSpouseFigures.Add(mFilingStatusData);
        }
 
        public static TaxData2010e GetInstance()

@@ -282,6 +282,7 @@ namespace west.tax.us.y2010
 
 			this.FilingStatusData[FilingStatus.HeadOfHousehold] = filingStatus;
 			
+			SurvivingSpouseFigures.Add(this.FilingStatusData);
 		}
 		
 		#endregion

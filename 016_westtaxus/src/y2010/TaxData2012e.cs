@@ -500,6 +500,7 @@ namespace west.tax.us.y2010
                 ExemptionCap = 0,
                 ExemptionPhaseout = 0
             };
+            SurvivingSpouseFigures.Add(FilingStatusData);
         }
 
 

@@ -576,6 +576,7 @@ namespace west.tax.us.y2010 {
                 new Bracket(373650, .35M)
             });
             FilingStatusData[FilingStatus.HeadOfHousehold] = fs;
+            SurvivingSpouseFigures.Add(FilingStatusData);
         } // TaxData
 
         /// <summary>

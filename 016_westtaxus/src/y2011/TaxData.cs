@@ -179,8 +179,8 @@ namespace west.tax.us.y2011
 		protected decimal mFicaRate;
 		
 		/// <summary>
-		/// Holds entries for Single, Married, MarriedFilingSeparately and HeadOfHousehold only. An
-		/// indexer lookup on any other status throws.
+		/// Holds entries for Single, Married, MarriedFilingSeparately and HeadOfHousehold, and
+		/// SurvivingSpouse from the joint figures.
 		/// </summary>
 		protected Dictionary<FilingStatus, FilingStatusData> mFilingStatusData = new Dictionary<FilingStatus, FilingStatusData>();
 		
@@ -612,6 +612,7 @@ namespace west.tax.us.y2011
 					new Bracket(379150.0m, 0.35m) });
 
 			FilingStatusData[FilingStatus.HeadOfHousehold] = hoData;
+			SurvivingSpouseFigures.Add(FilingStatusData);
 		}
 		
 		/// <summary>

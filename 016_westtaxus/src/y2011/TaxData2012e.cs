@@ -274,6 +274,7 @@ namespace west.tax.us.y2011
 						new Bracket(388350.0m, .35m),
 					});
 			this.FilingStatusData[FilingStatus.HeadOfHousehold] = fs3;
+			SurvivingSpouseFigures.Add(this.FilingStatusData);
 		}
 		#endregion
 

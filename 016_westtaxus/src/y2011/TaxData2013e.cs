@@ -351,6 +351,7 @@ namespace west.tax.us.y2011 {
                 AdditionalMedicareBracket = new Bracket(200000.0M,.09M),    // threshold income, rate
                 UnearnedIncomeMedicareContributionBracket=new Bracket(200000.0M,.038M)
               };
+            SurvivingSpouseFigures.Add(FilingStatusData);
         }
     }
 }

@@ -293,6 +293,7 @@ namespace west.tax.us.y2012
                     new Bracket(198050.0M, 0.33M),
                     new Bracket(388350.0M, 0.35M))
             };
+            SurvivingSpouseFigures.Add(FilingStatusData);
         }
 
         /// <summary>

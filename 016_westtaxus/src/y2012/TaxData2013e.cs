@@ -474,6 +474,7 @@ namespace west.tax.us.y2012
                 UnearnedIncomeMedicareContributionBracket = new Bracket(200000.0m, 0.038m)
 
             };
+            SurvivingSpouseFigures.Add(mFilingStatusData);
         }
 
         /// <summary>

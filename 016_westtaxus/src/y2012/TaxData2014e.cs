@@ -407,6 +407,7 @@ namespace west.tax.us.y2012
 					UnearnedIncomeMedicareContributionBracket = new Bracket(200000.0m, .038m)
 				};	
 
+			SurvivingSpouseFigures.Add(mFilingStatusData);
 		}
 
 		static public TaxData2014e GetInstance()

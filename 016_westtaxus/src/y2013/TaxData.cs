@@ -398,6 +398,7 @@ namespace west.tax.us.y2013 {
 				AdditionalMedicareBracket = new Bracket(200000.0M, .009M),
 				UnearnedIncomeMedicareContributionBracket = new Bracket(200000.0M, .038M),
 			};
+			SurvivingSpouseFigures.Add(FilingStatusData);
 		}
 
 		/// <summary>

@@ -386,6 +386,7 @@ namespace west.tax.us.y2013 {
 				AdditionalMedicareBracket = new Bracket(200000.0m, 0.009m),
 				UnearnedIncomeMedicareContributionBracket = new Bracket(200000.0m, 0.038m)
 			};
+			SurvivingSpouseFigures.Add(FilingStatusData);
 		}
 		/// <summary>
 		/// The first call builds the only instance and later calls return that same object. Because

@@ -476,8 +476,8 @@ namespace west.tax.us.y2014
                                                                                         new Bracket(  35008.0M,    0.35M ),
                                                                                         new Bracket(  39454.0M,    0.396M )} );
 
-      // Per-filing-status figures. Only Single, MarriedFilingJoint, MarriedFilingSeparate and
-      // HeadOfHousehold are keyed, so a lookup for any other status throws KeyNotFoundException.
+      // Per-filing-status figures for Single, MarriedFilingJoint, MarriedFilingSeparate and
+      // HeadOfHousehold; SurvivingSpouse is added at the end from the joint figures.
       FilingStatusData[FilingStatus.Single] = new FilingStatusData  {
                                                                        AmtPhaseoutStart    =  119200.0M,
                                                                        FicaWkshtLine10     =    9000.0M,
@@ -590,6 +590,7 @@ namespace west.tax.us.y2014
                                                                         UnearnedIncomeMedicareContributionBracket   =  new Bracket(200000.0M,  0.038M )
                                                                     };
 
+      SurvivingSpouseFigures.Add(FilingStatusData);
     }
 
     //********************************************************************

@@ -222,8 +222,8 @@ namespace west.tax.us.y2015
 			#region Filing status data
 
 			// This goes through the FilingStatusData property, so it writes to mFilingStatusData.
-			// Only the four statuses set here exist, and a lookup for any other status throws
-			// KeyNotFoundException.
+			// The four statuses are set here; SurvivingSpouse is added at the end from the joint
+			// figures.
 			FilingStatusData[FilingStatus.Single] = new FilingStatusData
 			{
 				AmtPhaseoutStart = 119200.0M,
@@ -337,6 +337,7 @@ namespace west.tax.us.y2015
 			};
 			#endregion
 
+			SurvivingSpouseFigures.Add(FilingStatusData);
 		}
 
 		/// <summary>

@@ -426,6 +426,7 @@ namespace west.tax.us.y2015
             FilingStatusData[FilingStatus.HeadOfHousehold].UnearnedIncomeMedicareContributionBracket = new Bracket(200000.0m, 0.038m);
             FilingStatusData[FilingStatus.HeadOfHousehold].AdditionalMedicareBracket = new Bracket(200000.0m, 0.009m);
 
+            SurvivingSpouseFigures.Add(FilingStatusData);
         }
 
         /// <summary>

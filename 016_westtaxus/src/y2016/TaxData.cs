@@ -442,6 +442,7 @@ namespace west.tax.us.y2016
             AdditionalMedicareBracket = new Bracket(200000.0m, 0.009m),
             UnearnedIncomeMedicareContributionBracket = new Bracket(200000.0m, 0.038m)
          };
+         SurvivingSpouseFigures.Add(mFilingStatusData);
       }
 
       /// <summary>

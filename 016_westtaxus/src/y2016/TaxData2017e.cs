@@ -415,6 +415,7 @@ namespace west.tax.us.y2016
                                                                                              new Bracket(444550.0m,      0.396m) });
             mFilingStatusData[FilingStatus.HeadOfHousehold].AdditionalMedicareBracket               = new Bracket(200000.0m, 0.009m);
             mFilingStatusData[FilingStatus.HeadOfHousehold].UnearnedIncomeMedicareContributionBracket = new Bracket(200000.0m, 0.038m);
+            SurvivingSpouseFigures.Add(mFilingStatusData);
         }
 
         /// <summary>

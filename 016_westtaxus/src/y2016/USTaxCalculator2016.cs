@@ -887,11 +887,10 @@ namespace west.tax.us.y2016
                 //filling status can't be MFS
                 //hard coded $ based on filing status
                 ws.line7 = ws.line6 / ( filingJoint ? 30000.0m : 15000.0m );
-                // The phaseout fraction is rounded to three places and capped at 0.10, so at most
-                // 10% of the up-to-2500 interest is removed. With MAGI of 72500 for a single
-                // filer, the fraction is 7500/15000 = 0.5, which is capped to 0.10, and 250 of
-                // 2500 is removed.
-                ws.line7 = Math.Min( 0.10m, Math.Round ( ws.line7, 3 ) );
+                // The phaseout fraction is rounded to three places and capped at 1.000. With MAGI
+                // of 72500 for a single filer, the fraction is 7500/15000 = 0.5, and 1250 of 2500
+                // is removed.
+                ws.line7 = Math.Min( 1.0m, Math.Round ( ws.line7, 3 ) );
                 ws.line8 =  ws.line1 * ws.line7;
             }
             else

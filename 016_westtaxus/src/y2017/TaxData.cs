@@ -457,6 +457,7 @@ namespace west.tax.us.y2017
                 UnearnedIncomeMedicareContributionBracket
                                               = new Bracket(200000.00m, 0.038m)
             };
+            SurvivingSpouseFigures.Add(FilingStatusData);
         }
 
         /// <summary>

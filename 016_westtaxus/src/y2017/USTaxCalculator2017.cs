@@ -2392,8 +2392,8 @@ namespace west.tax.us.y2017
 			},
 			{	FilingStatus.SurvivingSpouse,
 				new Dictionary<decimal,decimal>{
-					{0.15M, 38600M},
-					{0.35M, 425800M}
+					{0.15M, 77200M},
+					{0.35M, 479000M}
 				}
 			},
 		};

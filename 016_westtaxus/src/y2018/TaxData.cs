@@ -483,6 +483,7 @@ namespace west.tax.us.y2018
                 UnearnedIncomeMedicareContributionBracket
                                               = new Bracket(200000.00m, 0.038m)
             };
+            SurvivingSpouseFigures.Add(FilingStatusData);
         }
 
         /// <summary>

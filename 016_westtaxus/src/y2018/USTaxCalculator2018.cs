@@ -22,24 +22,24 @@ namespace west.tax.us.y2018 {
         /// </summary>
         Dictionary<FilingStatus, Dictionary<decimal, decimal>> newBrackets = new Dictionary<FilingStatus, Dictionary<decimal, decimal>>() {
             {FilingStatus.MarriedFilingJoint, new Dictionary<decimal, decimal>() {
-                {0.15m, 78750m },
-                {0.35m, 488850m }
+                {0.15m, 77200m },
+                {0.35m, 479000m }
             } },
             {FilingStatus.Single, new Dictionary<decimal, decimal>() {
-                {0.15m, 39375m },
-                {0.35m, 434550m }
+                {0.15m, 38600m },
+                {0.35m, 425800m }
             } },
             {FilingStatus.MarriedFilingSeparate, new Dictionary<decimal, decimal>() {
-                {0.15m, 39375m },
-                {0.35m, 244425m }
+                {0.15m, 38600m },
+                {0.35m, 239500m }
             } },
             {FilingStatus.HeadOfHousehold, new Dictionary<decimal, decimal>() {
-                {0.15m, 52750m },
-                {0.35m, 461700m }
+                {0.15m, 51700m },
+                {0.35m, 452400m }
             } },
             {FilingStatus.SurvivingSpouse, new Dictionary<decimal, decimal>() {
-                {0.15m, 38600m},
-                {0.35m, 425800m }
+                {0.15m, 77200m},
+                {0.35m, 479000m }
             } }
         };
         /// <summary>
@@ -901,10 +901,10 @@ namespace west.tax.us.y2018 {
             if (ws.line4 > ws.line5) {
                 ws.line6 = ws.line4 - ws.line5;
                 // Reduction fraction over a 30,000 (MFJ) or 15,000 band, rounded to three places
-                // and capped at 0.10 here. Example: 7,500 over the threshold for a single filer
-                // gives 0.5, which is capped to 0.10.
+                // and capped at 1.000. Example: 7,500 over the threshold for a single filer gives
+                // 0.5.
                 ws.line7 = ws.line6 / (isMFJ ? 30000 : 15000);
-                ws.line7 = Math.Min(0.10m, Math.Round(ws.line7, 3));
+                ws.line7 = Math.Min(1.0m, Math.Round(ws.line7, 3));
                 ws.line8 = ws.line1 * ws.line7;
             } else { ws.line6 = ws.line7 = ws.line8 = 0; }
             decimal result;

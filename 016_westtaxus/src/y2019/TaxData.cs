@@ -217,8 +217,7 @@ new Bracket(0, 0.1m), new Bracket(9700.0m, 0.12m), new Bracket(39475.0m, 0.22m),
             // Half the Married threshold: 250000 / 2 = 125000.
             fs.AdditionalMedicareBracket = new Bracket(125000.0m, 0.009m);
             fs.UnearnedIncomeMedicareContributionBracket = new Bracket(125000.0m, 0.038m);
-            // Only Single, Married, MFS and Head are filled in. Any other FilingStatus key throws
-            // KeyNotFoundException.
+            // SurvivingSpouse is added at the end from the joint figures.
             FilingStatusData[FilingStatus.MarriedFilingSeparate] = fs;
 
             fs = new FilingStatusData();
@@ -246,6 +245,7 @@ new Bracket(0, 0.1m), new Bracket(13850.0m, 0.12m), new Bracket(52850.0m, 0.22m)
 
 
 
+            SurvivingSpouseFigures.Add(FilingStatusData);
         }
 
         /// <summary>

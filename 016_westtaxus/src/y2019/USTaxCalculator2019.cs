@@ -937,10 +937,10 @@ namespace west.tax.us.y2019
             {
                 ws.line6 = ws.line4 - ws.line5;
                 // The excess is divided by the phaseout width, rounded to three decimals, and
-                // clamped to at most 0.10. For example, a single filer 1,500 over the start gives
+                // clamped to at most 1.000. For example, a single filer 1,500 over the start gives
                 // 1,500 / 15,000 = 0.100, so 10% of the interest is removed.
                 ws.line7 = ws.line6 / (isMfj ? 30000 : 15000);
-                ws.line7 = Math.Min(.10m, Math.Round(ws.line7,3));
+                ws.line7 = Math.Min(1.0m, Math.Round(ws.line7,3));
                 ws.line8 = ws.line1 * ws.line7;
             }
             else
@@ -1765,8 +1765,8 @@ namespace west.tax.us.y2019
                     {
                         FilingStatus.SurvivingSpouse, new Dictionary<decimal, decimal>()
                         {
-                            {.15m, 38600},
-                            {.35m, 425800}
+                            {.15m, Data.MFJMax0RateCapitalGains},
+                            {.35m, Data.MFJMax15RateCapitalGains}
                         }
                     },
                 };

@@ -668,6 +668,7 @@ AdditionalMedicareBracket = new Bracket(200000m, 0.009m),
 UnearnedIncomeMedicareContributionBracket = new Bracket(200000m, .038m)
 
             };
+            SurvivingSpouseFigures.Add(FilingStatusData);
         }
 
         /// <summary>

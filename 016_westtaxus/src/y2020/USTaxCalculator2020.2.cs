@@ -426,7 +426,7 @@ namespace west.tax.us.y2020
                 // to three places. An excess of 900 on 2,500 interest gives 0.06, so 150 is
                 // removed and 2,350 remains.
                 ws.line7 = ws.line6 / (mfj ? 30000 : 15000);
-                ws.line7 = Math.Min(0.10M, Math.Round(ws.line7, 3));
+                ws.line7 = Math.Min(1.0M, Math.Round(ws.line7, 3));
                 ws.line8 = ws.line1 * ws.line7;
             }
             else

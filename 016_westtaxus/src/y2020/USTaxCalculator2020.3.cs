@@ -523,8 +523,8 @@ namespace west.tax.us.y2020
 						{.15M, Data.HOHMax0RateCapitalGains			},
 						{.35M, Data.HOHMax15RateCapitalGains		} } },
 				{ FilingStatus.SurvivingSpouse, new Dictionary<decimal, decimal>(){
-						{.15M, 38600M						},
-						{.35M, 425800M					} } }
+						{.15M, Data.MFJMax0RateCapitalGains		},
+						{.35M, Data.MFJMax15RateCapitalGains		} } }
 			};
 			TaxRateSchedule taxRateSchedule=Data.FilingStatusData[settings.FilingStatus].IncomeTaxSchedule;
 			// Up to 2017 the band limit comes from the rate schedule. Later years use the

@@ -386,6 +386,7 @@ namespace west.tax.us.y2021
             };
 
 
+            SurvivingSpouseFigures.Add(FilingStatusData);
         }//protected TaxData()
 
 

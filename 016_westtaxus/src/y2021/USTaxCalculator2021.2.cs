@@ -463,7 +463,7 @@ namespace west.tax.us.y2021
                 // 15,000 for others. A single filer 1,500 over gets 0.100, which removes 250 of a
                 // 2,500 deduction.
                 p.line7 = p.line6 / (isMFJ ? 30000 : 15000);
-                p.line7 = Math.Min(0.10m, System.Math.Round(p.line7, 3));
+                p.line7 = Math.Min(1.0m, System.Math.Round(p.line7, 3));
                 p.line8 = p.line1 * p.line7;
             }
             else

@@ -510,8 +510,8 @@ namespace west.tax.us.y2021
           }
         },
         { FilingStatus.SurvivingSpouse ,new Dictionary<decimal, decimal>{
-          {0.15m, 38550m + 50m },
-          {0.35m, 425800m }
+          {0.15m, Data.MFJMax0RateCapitalGains },
+          {0.35m, Data.MFJMax15RateCapitalGains }
           }
         }
       };

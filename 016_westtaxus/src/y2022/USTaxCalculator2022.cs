@@ -2482,8 +2482,8 @@ namespace west.tax.us.y2022
                     FilingStatus.SurvivingSpouse,
                     new Dictionary<decimal, decimal>()
                     {
-                        { 0.15m, 38600.00M },
-                        { 0.35m, 425800.00M }
+                        { 0.15m, Data.MFJMax0RateCapitalGains },
+                        { 0.35m, Data.MFJMax15RateCapitalGains }
                     }
                 }
             };

@@ -581,6 +581,7 @@ namespace west.tax.us.y2023
 					AdditionalMedicareBracket = new Bracket(new decimal(200000.00), new decimal(0.009)),
 					UnearnedIncomeMedicareContributionBracket = new Bracket(new decimal(200000.00), new decimal(0.038))
 				};
+			SurvivingSpouseFigures.Add(FilingStatusData);
 			}
 
 		

@@ -329,6 +329,7 @@ namespace west.tax.us.y2023
         AdditionalMedicareBracket = new Bracket(200000.0M, 0.9e-2M),
         UnearnedIncomeMedicareContributionBracket = new Bracket(200000.0M, 3.8e-2M),
       };
+      SurvivingSpouseFigures.Add(this.FilingStatusData);
     }
 
     public static TaxData2024e GetInstance()

@@ -377,6 +377,7 @@ namespace west.tax.us.y2023
  						AdditionalMedicareBracket = new Bracket(200000.0m, 0.009m),
  						UnearnedIncomeMedicareContributionBracket = new Bracket(200000.0m, 0.038m)
 		            };
+		        SurvivingSpouseFigures.Add(FilingStatusData);
 		}
 
 

@@ -2233,7 +2233,7 @@ namespace west.tax.us.y2023
                 { FilingStatus.Single, new Dictionary<decimal,decimal>() {{0.15m, Data.SingleMax0RateCapitalGains},{0.35m,Data.SingleMax15RateCapitalGains}} },
                 { FilingStatus.MarriedFilingSeparate, new Dictionary<decimal,decimal>() {{0.15m, Data.MFSMax0RateCapitalGains},{0.35m,Data.MFSMax15RateCapitalGains}} },
                 { FilingStatus.HeadOfHousehold, new Dictionary<decimal,decimal>() {{0.15m, Data.HOHMax0RateCapitalGains},{0.35m,Data.HOHMax15RateCapitalGains}} },
-                { FilingStatus.SurvivingSpouse, new Dictionary<decimal,decimal>() {{0.15m, 38600},{0.35m,425800}} }
+                { FilingStatus.SurvivingSpouse, new Dictionary<decimal,decimal>() {{0.15m, Data.MFJMax0RateCapitalGains},{0.35m,Data.MFJMax15RateCapitalGains}} }
             };
 
             TaxRateSchedule schedule = Data.FilingStatusData[settings.FilingStatus].IncomeTaxSchedule;

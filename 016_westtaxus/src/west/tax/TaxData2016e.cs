@@ -446,8 +446,8 @@ namespace west.tax.us.y2014
                                                                                         new Bracket(  35158.0M,    0.35M ),
                                                                                         new Bracket(  39625.0M,    0.396M )} );
 
-      // Only four filing statuses are keyed, so a lookup for any other status throws
-      // KeyNotFoundException.
+      // The four filing statuses are keyed here; SurvivingSpouse is added at the end from the
+      // joint figures (SurvivingSpouseFigures).
       FilingStatusData[FilingStatus.Single] = new FilingStatusData  {
                                                                        AmtPhaseoutStart    =  119700.0M,
                                                                        FicaWkshtLine10     =   9000.0M,
@@ -559,6 +559,7 @@ namespace west.tax.us.y2014
                                                                         UnearnedIncomeMedicareContributionBracket   =  new Bracket(200000.0M,  0.038M )
                                                                     };
 
+      SurvivingSpouseFigures.Add(FilingStatusData);
     }
 
     //********************************************************************

@@ -16,6 +16,17 @@ namespace west.zaldador.Test
         {
         }
 
+        /// <summary>
+        /// The worksheet's threshold is the static QBIDThresh, which a US calculator sets when it
+        /// is built. Building the calculator for the program's year (2024) here keeps these tests
+        /// from depending on which fixture happened to run before them.
+        /// </summary>
+        [SetUp]
+        public void SetQbidThreshold()
+        {
+            new west.tax.us.y2023.USTaxCalculator2024Estimated();
+        }
+
         public TestContext TestContext
         {
             get
