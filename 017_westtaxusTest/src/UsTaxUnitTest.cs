@@ -95,8 +95,8 @@ namespace west.tax.us.Test
                 (decimal)cm.Results.Finances.P1Finances.TaxPackage.UsTaxPackage.Forms [y2013.Form1040.FormName].Lines[y2013.Form1040.L33].Value
             ;
             
-            // At 35,000 of wages the interest deduction is not expected to equal 2,500 exactly.
-            Assert.IsFalse(calcValue() == 2500, "$2,500 limitation");
+            // At 35,000 of wages the 25,000 of interest is limited to the 2,500 maximum.
+            Assert.IsTrue(calcValue() == 2500, "$2,500 limitation");
 
             p1.Wages = 100000;
             cm.Calculate();
@@ -110,9 +110,9 @@ namespace west.tax.us.Test
 
             cm.Calculate();
 
-            // Under joint filing, with the same 100,000 of wages, the amount should still differ
-            // from exactly 2,500.
-            Assert.IsFalse(calcValue() == 2500, "MFJ Case");
+            // Under joint filing, 100,000 is below the joint phase-out start, so the full 2,500 is
+            // deducted.
+            Assert.IsTrue(calcValue() == 2500, "MFJ Case");
         }
 
         [Test]
