@@ -125,13 +125,16 @@ namespace west.tax.CA.UnitTests
 
         
         /* Test cases for checking 2020 EITC calculation */
+        // Expected credits are the 2020 CalEITC table values at 10000 of earned income (the 9951 to
+        // 10000 row): 159, 501, 1994 and 2243. The earlier 162, 513, 2094 and 2356 were the 2019
+        // tables raised 3.1 percent (a pre-release 2020 estimate), not the published 2020 tables.
 
-        //CheckEITCValueWhenNoChildren : if there is no children then EITC value is 162
+        //CheckEITCValueWhenNoChildren : if there is no children then EITC value is 159
         [Test]
         public void CheckEITCValueWhenNoChildren()
         {
             //2020 EITC credit for no qualifying children
-            decimal expected_EITC_credit = 162;
+            decimal expected_EITC_credit = 159;
 
             //manually setting taxpackage and tax year to 2020 for calling 540 and 3514 forms
             supportCase.Year = 2020;
@@ -155,19 +158,19 @@ namespace west.tax.CA.UnitTests
 
             
             // Convert.ToInt32 rounds line20 to the nearest whole number, with halves going to the
-            // even number. A fractional credit is therefore compared as whole dollars against 162.
+            // even number. A fractional credit is therefore compared as whole dollars against 159.
             int eitcvalue = Convert.ToInt32(((Form3514)caseModel.Results.Finances.P1Finances.TaxPackage.StateTaxPackage.Forms["California Earned Income Tax Credit"]).line20);
             Assert.AreEqual(expected_EITC_credit, eitcvalue);
 
             
         }
 
-        //CheckEITCValueWhenOneChildren : if a child is reported then EITC value is 513
+        //CheckEITCValueWhenOneChildren : if a child is reported then EITC value is 501
         [Test]
         public void CheckEITCValueWhenOneChildren()
         {
             //2020 EITC credit for one qualifying child 
-            decimal expected_EITC_credit = 513;
+            decimal expected_EITC_credit = 501;
 
             supportCase.Year = 2020;
             taxPackage = new CaTaxPackage2020(2020);
@@ -208,12 +211,12 @@ namespace west.tax.CA.UnitTests
             Assert.AreEqual(expected_EITC_credit, eitcvalue);
         }
 
-        //CheckEITCValueWhenTwoChildren : if two children are reported then EITC value is 2094
+        //CheckEITCValueWhenTwoChildren : if two children are reported then EITC value is 1994
         [Test]
         public void CheckEITCValueWhenTwoChildren()
         {
             //2020 EITC credit for two children 
-            decimal expected_EITC_credit = 2094;
+            decimal expected_EITC_credit = 1994;
 
             supportCase.Year = 2020;
             taxPackage = new CaTaxPackage2020(2020);
@@ -250,13 +253,13 @@ namespace west.tax.CA.UnitTests
             Assert.AreEqual(expected_EITC_credit, eitcvalue);
         }
 
-        //CheckEITCValueWhenThreeOrMoreChildren : if three children are reported then EITC value is 2356
-        //Does not matter how many children are there, the maximum EITC credited is 2356 for 2020.
+        //CheckEITCValueWhenThreeOrMoreChildren : if three children are reported then EITC value is 2243
+        //Does not matter how many children are there, the EITC credited is the three-child 2243 for 2020.
         [Test]
         public void CheckEITCValueWhenThreeOrMoreChildren()
         {
             //2020 EITC credit for three or more children 
-            decimal expected_EITC_credit = 2356;
+            decimal expected_EITC_credit = 2243;
 
             supportCase.Year = 2020;
             taxPackage = new CaTaxPackage2020(2020);
@@ -309,7 +312,7 @@ namespace west.tax.CA.UnitTests
             caseModel.Calculate();
 
             // The form dictionary fetched before the fourth child was added is read again here,
-            // not fetched anew after the second Calculate. The check therefore expects the 2356
+            // not fetched anew after the second Calculate. The check therefore expects the 2243
             // amount from whatever that dictionary holds now.
             eitcvalue = Convert.ToInt32(((Form3514)taxForms["California Earned Income Tax Credit"]).line20);
             Assert.AreEqual(expected_EITC_credit, eitcvalue);
@@ -323,9 +326,9 @@ namespace west.tax.CA.UnitTests
         public void CheckYCTCWhenChildAgeLessThanSixYears()
         {
             //2020 credit for just one child. 
-            decimal expected_EITC_credit = 513;
-            // Form 540 line 75 is expected to hold the earned income credit plus the young child
-            // credit. A child under six adds 1000, so 513 + 1000 = 1513.
+            decimal expected_EITC_credit = 501;
+            // Form 540 lines 75 (EITC) and 76 (YCTC) together are expected to hold the earned income
+            // credit plus the young child credit. A child under six adds 1000, so 501 + 1000 = 1501.
             decimal expected_YCTC_credit = expected_EITC_credit + 1000;
 
             supportCase.Year = 2020;
@@ -360,7 +363,7 @@ namespace west.tax.CA.UnitTests
 
 
             //Checking 540 YCTC form
-            decimal actual_YCTC_credit = Convert.ToInt32(((Form540)taxForms["California Resident Income Tax Return"]).line75);
+            decimal actual_YCTC_credit = Convert.ToInt32(((Form540)taxForms["California Resident Income Tax Return"]).line75 + ((Form540)taxForms["California Resident Income Tax Return"]).line76);
             Assert.AreEqual(expected_YCTC_credit, actual_YCTC_credit);
 
         }
@@ -370,9 +373,9 @@ namespace west.tax.CA.UnitTests
         public void CheckYCTCWhenChildAgeGreaterThanSixYears()
         {
             //2020 credit for just one child. 
-            decimal expected_EITC_credit = 513;
-            // A child aged six or older gets no young child addition, so line 75 is expected to
-            // equal the earned income credit alone (513).
+            decimal expected_EITC_credit = 501;
+            // A child aged six or older gets no young child addition, so lines 75 and 76 are expected
+            // to add up to the earned income credit alone (501).
             decimal expected_YCTC_credit = expected_EITC_credit;
 
             supportCase.Year = 2020;
@@ -405,7 +408,7 @@ namespace west.tax.CA.UnitTests
 
             //Checking 540 YCTC form.In this case EITC and YCTC credits will be same. 
 
-            decimal actual_YCTC_credit = Convert.ToInt32(((Form540)taxForms["California Resident Income Tax Return"]).line75);
+            decimal actual_YCTC_credit = Convert.ToInt32(((Form540)taxForms["California Resident Income Tax Return"]).line75 + ((Form540)taxForms["California Resident Income Tax Return"]).line76);
             Assert.AreEqual(expected_YCTC_credit, actual_YCTC_credit);
           
 

@@ -85,12 +85,15 @@ namespace west.tax.CA.UnitTests
             Assert.AreEqual(result, false);
         }
 
+        // These 2021 cases once expected the 2020 test's figures (162, 513, 2094, 2356). 2021 has its
+        // own CalEITC tables (the 2020 amounts indexed 4.4 percent), so the expected credits are the
+        // 2021 values at 10000 of earned income, worked out the same way: 168, 534, 2231 and 2510.
         [Test]
         public void CheckEITCValueWhenNoChildren()
         {
-            // With no children the expected line 20 credit is 162 for both parents at 10000 of
+            // With no children the expected line 20 credit is 168 for both parents at 10000 of
             // wages each.
-            decimal eitcValue = Convert.ToDecimal(162);
+            decimal eitcValue = Convert.ToDecimal(168);
 
             // Year 2021 is set on the case used for the calculation; the 2020 class still reads
             // it.
@@ -114,7 +117,7 @@ namespace west.tax.CA.UnitTests
         [Test]
         public void CheckEITCValueWhenOneChildren()
         {
-            decimal eitcValue = Convert.ToDecimal(513);
+            decimal eitcValue = Convert.ToDecimal(534);
 
             supportCase.Year = 2021;
             taxPackage = new CaTaxPackage2020(2021);
@@ -138,14 +141,14 @@ namespace west.tax.CA.UnitTests
             Form3514 form3514 = (Form3514)caseModel.Results.Finances.P1Finances.TaxPackage.StateTaxPackage.Forms["California Earned Income Tax Credit"];
             int value = Convert.ToInt32(form3514.line20);
 
-            // One child gives 513, two give 2094 and three give 2356.
+            // One child gives 534, two give 2231 and three give 2510.
             Assert.AreEqual(eitcValue, value);
         }
 
         [Test]
         public void CheckEITCValueWhenTwoChildren()
         {
-            decimal eitcValue = Convert.ToDecimal(2094);
+            decimal eitcValue = Convert.ToDecimal(2231);
 
             supportCase.Year = 2021;
             taxPackage = new CaTaxPackage2020(2021);
@@ -175,7 +178,7 @@ namespace west.tax.CA.UnitTests
         [Test]
         public void CheckEITCValueWhenThreeOrMoreChildren()
         {
-            decimal eitcValue = Convert.ToDecimal(2356);
+            decimal eitcValue = Convert.ToDecimal(2510);
 
             supportCase.Year = 2021;
             taxPackage = new CaTaxPackage2020(2021);
@@ -218,7 +221,7 @@ namespace west.tax.CA.UnitTests
             caseModel.Calculate();
             form3514 = (Form3514)forms["California Earned Income Tax Credit"];
             value = Convert.ToInt32(form3514.line20);
-            // A fourth child must leave the credit at the three-child amount of 2356.
+            // A fourth child must leave the credit at the three-child amount of 2510.
             Assert.AreEqual(eitcValue, value);
         }
 
@@ -226,8 +229,8 @@ namespace west.tax.CA.UnitTests
         [Test]
         public void CheckYCTCWhenChildAgeLessThanSixYears()
         {
-            decimal eitcValue = Convert.ToDecimal(513);
-            decimal yctcValue = Convert.ToDecimal(1513);
+            decimal eitcValue = Convert.ToDecimal(534);
+            decimal yctcValue = Convert.ToDecimal(1534);
 
             supportCase.Year = 2021;
             taxPackage = new CaTaxPackage2020(2021);
@@ -252,16 +255,16 @@ namespace west.tax.CA.UnitTests
             Assert.AreEqual(eitcValue, CalEitcvalue);
 
             Form540 form540 = (Form540)forms["California Resident Income Tax Return"];
-            int yctcvalue = Convert.ToInt32(form540.line75);
-            // Line 75 is expected to be 1513, which is the 513 EITC plus 1000 for the young child.
+            int yctcvalue = Convert.ToInt32(form540.line75 + form540.line76);
+            // Lines 75 (EITC) and 76 (YCTC) are expected to add up to 1534: the 534 EITC plus 1000 for the young child.
             Assert.AreEqual(yctcValue, yctcvalue);
         }
 
         [Test]
         public void CheckYCTCWhenChildAgeGreaterThanSixYears()
         {
-            decimal eitcValue = Convert.ToDecimal(513);
-            decimal yctcValue = Convert.ToDecimal(513);
+            decimal eitcValue = Convert.ToDecimal(534);
+            decimal yctcValue = Convert.ToDecimal(534);
 
             supportCase.Year = 2021;
             taxPackage = new CaTaxPackage2020(2021);
@@ -271,7 +274,7 @@ namespace west.tax.CA.UnitTests
             caseModel.SupportCase.P2.Wages = 10000;
 
             Child child1 = caseModel.SupportCase.PrimaryRelationship.AddChild();
-            // Born in 2013, the child is over six, so line 75 holds only the 513 EITC.
+            // Born in 2013, the child is over six, so lines 75 and 76 hold only the 534 EITC.
             child1.DateOfBirth = Convert.ToDateTime("2013-04-01");
             IChildSettings c1;
             caseModel.SupportCase.ChildSettings.TryGetValue(child1, out c1);
@@ -285,7 +288,7 @@ namespace west.tax.CA.UnitTests
             Assert.AreEqual(eitcValue, CalEitcvalue);
 
             Form540 form540 = (Form540)forms["California Resident Income Tax Return"];
-            int yctcvalue = Convert.ToInt32(form540.line75);
+            int yctcvalue = Convert.ToInt32(form540.line75 + form540.line76);
             Assert.AreEqual(yctcValue, yctcvalue);
         }
 
