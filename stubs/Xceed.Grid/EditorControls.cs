@@ -266,6 +266,16 @@ namespace Xceed.Editors
 			mCombo.SelectionChangeCommitted += (s, e) => SelectionCommitted?.Invoke(this, EventArgs.Empty);
 			TextPadding = new Margins(0, 0, 0, 0);
 			SetArea(mCombo);
+			mDropDownWidth = mCombo.DropDownWidth;
+		}
+
+		private int mDropDownWidth;
+
+		/// <summary>The combo box gets its width only when placed in a cell; the list follows it.</summary>
+		protected override void OnResize(EventArgs e)
+		{
+			base.OnResize(e);
+			mCombo.DropDownWidth = Math.Max(mDropDownWidth, mCombo.Width);
 		}
 
 		public WinComboBoxItemList Items { get; }
@@ -277,12 +287,14 @@ namespace Xceed.Editors
 			set { mCombo.DropDownStyle = value ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList; }
 		}
 
+		/// <summary>Size of the drop-down list; the list is never narrower than the combo box itself.</summary>
 		public Size DropDownSize
 		{
-			get { return new Size(mCombo.DropDownWidth, mCombo.DropDownHeight); }
+			get { return new Size(mDropDownWidth, mCombo.DropDownHeight); }
 			set
 			{
-				mCombo.DropDownWidth = Math.Max(value.Width, 1);
+				mDropDownWidth = Math.Max(value.Width, 1);
+				mCombo.DropDownWidth = Math.Max(mDropDownWidth, mCombo.Width);
 				mCombo.DropDownHeight = Math.Max(value.Height, 1);
 			}
 		}

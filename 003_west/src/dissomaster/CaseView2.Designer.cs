@@ -378,12 +378,12 @@ namespace dissomaster
             }
             TlpTactics.Controls.Add(NewFlow(NewLabel("Release dependent exemptions"), LnkDepExemptRelease));
 
-            RadSubtacticA = new RadioButton { Tag = "a. Spousal support only", AutoSize = true };
-            RadSubtacticB = new RadioButton { Tag = "b. Child support only", AutoSize = true };
-            RadSubtacticC = new RadioButton { Tag = "c. Set child support ({2})", AutoSize = true };
-            RadSubtacticD = new RadioButton { Tag = "d. Set spousal support ({2})", AutoSize = true };
+            RadSubtacticA = new RadioButton { Tag = "a. Lowest-tax deductible support, non-deductible not below zero", AutoSize = true };
+            RadSubtacticB = new RadioButton { Tag = "b. Lowest-tax deductible support", AutoSize = true };
+            RadSubtacticC = new RadioButton { Tag = "c. Lowest-tax deductible support, at most ({2})", AutoSize = true };
+            RadSubtacticD = new RadioButton { Tag = "d. Set deductible support ({2})", AutoSize = true };
             RadSubtacticE = new RadioButton { Tag = "e. Set non-deductible support ({2})", AutoSize = true };
-            RadSubtacticF = new RadioButton { Tag = "f. Guideline child support, rest as spousal support", AutoSize = true };
+            RadSubtacticF = new RadioButton { Tag = "f. All support deductible", AutoSize = true };
             NumStCPmtAmt = NewNumber("fsSubtacticCPayment:Payment");
             NumStDPmtAmt = NewNumber("fsSubtacticDPayment:Payment");
             NumStEPmtAmt = NewNumber("fsSubtacticEPayment:Payment");

@@ -51,15 +51,25 @@ namespace dissomaster
         private void AddBlock(JObject block, string title)
         {
             if (block == null) return;
-            JToken r = block.SelectToken("guideline.results");
-            JArray partners = block.SelectToken("guideline.couple.partners") as JArray;
+            // Family support tactics write their figures under "familysupport", guideline results under "guideline".
+            JToken body = block["guideline"] ?? block["familysupport"];
+            JToken r = body?["results"];
+            JArray partners = body?.SelectToken("couple.partners") as JArray;
             string[] names = { (string)partners?[0]?["name"] ?? "Party 1", (string)partners?[1]?["name"] ?? "Party 2" };
             AddRow(string.Format("{0} ({1}, {2})", title, (string)r?["period"], (string)block["taxyear"]), names[0], names[1], true);
-            AddSupportRow("Child support", r?["childsupport"], r?["csPayor"]);
-            AddSupportRow("Spousal support (" + (string)r?["ssmethod"] + ")", r?["spousalsupport"], r?["ssPayor"]);
+            if (r?["deductible"] != null)
+            {
+                AddSupportRow("Deductible support", r["deductible"], r["deductiblePayor"]);
+                AddSupportRow("Non-deductible support", r["nondeductible"], r["nondeductiblePayor"]);
+            }
+            else
+            {
+                AddSupportRow("Child support", r?["childsupport"], r?["csPayor"]);
+                AddSupportRow("Spousal support (" + (string)r?["ssmethod"] + ")", r?["spousalsupport"], r?["ssPayor"]);
+            }
             AddSupportRow("Total support", r?["total"], r?["totalPayor"]);
             if (block["tactic"] != null) AddRow("Tactic", (string)block["tactic"], "", false);
-            JArray finances = block.SelectToken("guideline.finances.partners") as JArray;
+            JArray finances = body?.SelectToken("finances.partners") as JArray;
             if (finances == null) return;
             string[][] lines =
             {
@@ -72,6 +82,7 @@ namespace dissomaster
             };
             foreach (string[] line in lines)
             {
+                if (finances[0]?.SelectToken(line[1]) == null && finances[1]?.SelectToken(line[1]) == null) continue;
                 AddRow("  " + line[0], Format(finances[0]?.SelectToken(line[1])), Format(finances[1]?.SelectToken(line[1])), false);
             }
         }
