@@ -207,7 +207,7 @@ namespace dissomaster
         private static GroupBox NewGroup(string text, Control content)
         {
             var g = new GroupBox { Text = text, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Dock = DockStyle.Top };
-            content.Dock = DockStyle.Fill;
+            content.Dock = DockStyle.Top;
             g.Controls.Add(content);
             return g;
         }
@@ -301,6 +301,8 @@ namespace dissomaster
             CmbKidCcc = NewCombo(null, creditModes, true);
             CmbKidEic = NewCombo(null, creditModes, true);
             LblReleaseDependentExemptions = NewLabel("Release dependent exemption (Form 8332)");
+            // The program puts a long text here; it wraps so the credit choices stay in view.
+            LblReleaseDependentExemptions.MaximumSize = new Size(260, 0);
             LnkReleaseDependent = NewLink("No");
             STepChildTaxInformation = NewGroup("Tax credits", NewForm(
                 NewLabel("Child tax credit"), CmbKidCtc,
@@ -317,16 +319,18 @@ namespace dissomaster
                 LblHardshipFactor, NumHsKidFactor,
                 LblKidCcPeriod, NumHsKidChildCare,
                 NewLabel(""), ChkHsKidDependentExemption));
-            GrpGdlHsCustodianSettings = NewGroup("Hardship child", new Panel { Height = 4 });
             StepChildDisclaimerGroup = NewGroup("Stepchild", NewLabel("A stepchild counts only for the tax figures of its parent's household."));
+            // The hardship / stepchild settings sit in the group the controller hides for guideline children.
+            var hsSettings = new TableLayoutPanel { ColumnCount = 1, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
+            hsSettings.Controls.Add(HardshipGroupBox);
+            hsSettings.Controls.Add(StepChildDisclaimerGroup);
+            GrpGdlHsCustodianSettings = NewGroup("", hsSettings);
 
             TlpKidSettings = new TableLayoutPanel { ColumnCount = 1, AutoScroll = true };
             TlpKidSettings.Controls.Add(NewForm(NewLabel("Name"), TxtKidName, NewLabel("Date of birth"), NewFlow(DtpKidDob, LblKidAge)));
             TlpKidSettings.Controls.Add(GrpGdlCustodianSettings);
             TlpKidSettings.Controls.Add(GrpGdlHsCustodianSettings);
-            TlpKidSettings.Controls.Add(HardshipGroupBox);
             TlpKidSettings.Controls.Add(STepChildTaxInformation);
-            TlpKidSettings.Controls.Add(StepChildDisclaimerGroup);
             TlpKidSettings.Controls.Add(BtnRemoveChild);
             foreach (Control c in TlpKidSettings.Controls) c.Dock = DockStyle.Top;
             BtnRemoveChild.Dock = DockStyle.None;
