@@ -984,11 +984,11 @@ namespace west.support
           }
 
 
-          // The custodian claims unless the child is explicitly released (No). A non-custodian
-          // claims only on an explicit Yes. Undecided therefore stays with the custodian.
+          // The custodian claims unless the child is released to the other parent (Yes). A
+          // non-custodian claims only on that Yes. Undecided therefore stays with the custodian.
           if (kSettings.Custodian.Id == mPartner.Id)
           {
-              return kSettings.User8332Release != ThreeWayOption.No;
+              return kSettings.User8332Release != ThreeWayOption.Yes;
           }
 
 
