@@ -56,6 +56,7 @@ namespace dissomaster
         private readonly DmCaseViewController mController;
         private readonly bool mState;
         private readonly RadioButton[][] mRadios = new RadioButton[2][];
+        private readonly RadioButton[] mInitial = new RadioButton[2];
 
         public FilingStatusSelectBase(DmCaseViewController controller, string title, bool state)
         {
@@ -81,6 +82,7 @@ namespace dissomaster
                 for (int j = 0; j < choices.Length; j++)
                 {
                     mRadios[i][j] = new RadioButton { Text = choices[j].Text, Tag = choices[j], AutoSize = true, Checked = IsCurrent(partners[i], choices[j]) };
+                    if (mRadios[i][j].Checked) mInitial[i] = mRadios[i][j];
                     flow.Controls.Add(mRadios[i][j]);
                 }
                 box.Controls.Add(flow);
@@ -130,7 +132,9 @@ namespace dissomaster
                 {
                     if (!r.Checked) continue;
                     var choice = (Choice)r.Tag;
-                    if (IsCurrent(partners[i], choice)) break;
+                    // A party whose choice was left as it was is not set again: the other party's
+                    // new status may already have changed it to a compatible one (e.g. joint filing).
+                    if (mInitial[i] == r || IsCurrent(partners[i], choice)) break;
                     changed = true;
                     if (choice.UseFederal)
                         mController.SetUseFedFilingStatus(partners[i]);
