@@ -71,10 +71,13 @@ namespace dissomaster
             return true;
         }
 
-        /// <summary>With no tab left there is no selected tab to enter (Mono's TabControl looks one up anyway).</summary>
+        /// <summary>
+        /// With no tab left, or while the selected tab is being removed, there is no selected tab to enter
+        /// (Mono's TabControl looks one up anyway, by its old index).
+        /// </summary>
         protected override void OnEnter(EventArgs e)
         {
-            if (TabCount == 0) return;
+            if (TabCount == 0 || SelectedIndex >= TabCount) return;
             base.OnEnter(e);
         }
 
