@@ -145,7 +145,7 @@ namespace west.reports
 
                         new string[][] {
                             dlg.MakeLine("Spousal support is taxable", "MaritalSupportReceivedIsTaxable"),
-                            dlg.MakeLine("Spousal support is deductible", "MaritalSupportPaidIsDeductible"),
+                            dlg.MakeLine("Spousal support is deductible", "MaritalSupportPaidCurrentMarriageIsDeductible"),
                             dlg.MakeLine("Registered domestic partner support is taxable", "DpSupportReceivedIsTaxable"),
                             dlg.MakeLine("Registered domestic partner support is deductible", "DpSupportPaidIsDeductible")
                         }, true
