@@ -52,8 +52,9 @@ namespace ceTe.DynamicPDF
 				page.Elements.Draw(canvas, d.LeftMargin, d.TopMargin);
 			}
 			// A PDF needs at least one page: a document given none is written with one blank page.
+			// Its content stream holds one operation: PdfPig writes an empty content stream as a broken Flate stream.
 			if (Pages.Count == 0)
-				output.Builder.AddPage(612, 792);
+				output.Builder.AddPage(612, 792).ResetColor();
 			if (Outlines.Count > 0)
 				output.Builder.Bookmarks = new Bookmarks(Outlines.ToNodes(0, output));
 			return output.Builder.Build();

@@ -71,8 +71,7 @@ namespace west.reports
 
         protected override string YearString()
         {
-            // The tactic text is concatenated with no space after the period.
-            return mCaseData.Year.ToString() + " " + mReportPeriod.ToString() + TacticString();
+            return mCaseData.Year.ToString() + " " + mReportPeriod.ToString() + " " + TacticString();
         }
 
         protected virtual string TacticString()
