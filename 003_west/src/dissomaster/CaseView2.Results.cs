@@ -48,6 +48,37 @@ namespace dissomaster
             mResultsGrid.EndInit();
         }
 
+        private ListBox mTaxDataList;
+
+        /// <summary>
+        /// Shows the loaded tax data (the JSON the tax data page is fed with) as indented lines on the
+        /// tax data page, where the web panes have no HTML engine (as under Mono).
+        /// </summary>
+        public void ShowTaxData(string taxDataJson)
+        {
+            if (taxDataJson == null || webTaxData.Document != null) return;
+            string text;
+            try
+            {
+                text = JToken.Parse(taxDataJson).ToString(Newtonsoft.Json.Formatting.Indented);
+            }
+            catch (Newtonsoft.Json.JsonException)
+            {
+                text = taxDataJson;
+            }
+            if (mTaxDataList == null)
+            {
+                mTaxDataList = new ListBox { Dock = DockStyle.Fill, HorizontalScrollbar = true, IntegralHeight = false };
+                Control page = webTaxData.Parent;
+                page.Controls.Remove(webTaxData);
+                page.Controls.Add(mTaxDataList);
+            }
+            mTaxDataList.BeginUpdate();
+            mTaxDataList.Items.Clear();
+            mTaxDataList.Items.AddRange(text.Replace("\r\n", "\n").Split('\n'));
+            mTaxDataList.EndUpdate();
+        }
+
         private void AddBlock(JObject block, string title)
         {
             if (block == null) return;

@@ -374,6 +374,8 @@ namespace dissomaster
             var taxForm = System.Windows.Forms.Application.StartupPath + "\\ui\\taxData.html";
             if (!mCaseView.webTaxData.IsDisposed) {
                 mCaseView.webTaxData.Navigate(taxForm);
+                // Where the web pane cannot show HTML, the case view shows the tax data as text.
+                mCaseView.ShowTaxData(TaxCalculator.LoadedTaxDataAsJson);
 
                 // The handler is attached after Navigate and runs on every DocumentCompleted. The
                 // script call needs the page loaded, so it cannot run directly after Navigate.
