@@ -492,8 +492,8 @@ namespace dissomaster
             TabChildren = NewPage("Children", SplKidSettings);
             TabsInput = new TabControl { Dock = DockStyle.Fill };
             TabsInput.TabPages.Add(NewPage("Case", TraditionalCaseDataGrid));
-            TabsInput.TabPages.Add(NewPage("Advanced: General", AdvanceGeneralCaseDataGrid));
-            TabsInput.TabPages.Add(NewPage("Advanced: Other", AdvanceOtherCaseDataGrid));
+            // The Advanced: General / Advanced: Other worksheets get no rows from the controller (it builds and
+            // refreshes only the Case worksheet), so their grids are not shown as tabs.
             TabsInput.TabPages.Add(TabChildren);
             TabsInput.TabPages.Add(NewPage("Support settings", PnlSupportSettings));
             TabsInput.TabPages.Add(NewPage("Tax settings", TlpTaxSettings));
