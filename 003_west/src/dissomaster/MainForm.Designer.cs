@@ -126,7 +126,7 @@ namespace dissomaster
             TsbPeriod = Button("Monthly", "Display period: monthly or yearly");
 
             TsbCsInclude = Button("Child support", "Include child support");
-            TsbCsUseguidelineCA = Button("Guideline child care", "Child care by the California guideline");
+            TsbCsUseguidelineCA = Button("FAM 4055 (9/2024)", "Use guideline CA FAM 4055 effective September 1, 2024");
             TsbIncludeCs = new ToolStripDropDownButton("CS") { ToolTipText = "Child support" };
             TsbIncludeCs.DropDownItems.Add(new ToolStripMenuItem("Child support settings are on the Support settings page"));
             TsbUseguidelineCA = new ToolStripDropDownButton("CA") { ToolTipText = "California guideline" };
