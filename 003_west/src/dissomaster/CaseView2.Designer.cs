@@ -150,7 +150,8 @@ namespace dissomaster
 
         private static WinNumericTextBox NewNumber(string tag = null)
         {
-            return new WinNumericTextBox { Tag = tag, Width = 90, Height = 22 };
+            // A box starts at 0, not empty: the validating handlers read its value as a number.
+            return new WinNumericTextBox { Tag = tag, Width = 90, Height = 22, Value = 0m };
         }
 
         private static TextBox NewText(string tag, int width = 200)
