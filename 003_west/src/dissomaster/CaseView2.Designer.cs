@@ -150,7 +150,8 @@ namespace dissomaster
 
         private static WinNumericTextBox NewNumber(string tag = null)
         {
-            return new WinNumericTextBox { Tag = tag, Width = 90, Height = 22 };
+            // A box starts at 0, not empty: the validating handlers read its value as a number.
+            return new WinNumericTextBox { Tag = tag, Width = 90, Height = 22, Value = 0m };
         }
 
         private static TextBox NewText(string tag, int width = 200)
@@ -207,7 +208,7 @@ namespace dissomaster
         private static GroupBox NewGroup(string text, Control content)
         {
             var g = new GroupBox { Text = text, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Dock = DockStyle.Top };
-            content.Dock = DockStyle.Fill;
+            content.Dock = DockStyle.Top;
             g.Controls.Add(content);
             return g;
         }
@@ -301,6 +302,8 @@ namespace dissomaster
             CmbKidCcc = NewCombo(null, creditModes, true);
             CmbKidEic = NewCombo(null, creditModes, true);
             LblReleaseDependentExemptions = NewLabel("Release dependent exemption (Form 8332)");
+            // The program puts a long text here; it wraps so the credit choices stay in view.
+            LblReleaseDependentExemptions.MaximumSize = new Size(260, 0);
             LnkReleaseDependent = NewLink("No");
             STepChildTaxInformation = NewGroup("Tax credits", NewForm(
                 NewLabel("Child tax credit"), CmbKidCtc,
@@ -317,16 +320,18 @@ namespace dissomaster
                 LblHardshipFactor, NumHsKidFactor,
                 LblKidCcPeriod, NumHsKidChildCare,
                 NewLabel(""), ChkHsKidDependentExemption));
-            GrpGdlHsCustodianSettings = NewGroup("Hardship child", new Panel { Height = 4 });
             StepChildDisclaimerGroup = NewGroup("Stepchild", NewLabel("A stepchild counts only for the tax figures of its parent's household."));
+            // The hardship / stepchild settings sit in the group the controller hides for guideline children.
+            var hsSettings = new TableLayoutPanel { ColumnCount = 1, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
+            hsSettings.Controls.Add(HardshipGroupBox);
+            hsSettings.Controls.Add(StepChildDisclaimerGroup);
+            GrpGdlHsCustodianSettings = NewGroup("", hsSettings);
 
             TlpKidSettings = new TableLayoutPanel { ColumnCount = 1, AutoScroll = true };
             TlpKidSettings.Controls.Add(NewForm(NewLabel("Name"), TxtKidName, NewLabel("Date of birth"), NewFlow(DtpKidDob, LblKidAge)));
             TlpKidSettings.Controls.Add(GrpGdlCustodianSettings);
             TlpKidSettings.Controls.Add(GrpGdlHsCustodianSettings);
-            TlpKidSettings.Controls.Add(HardshipGroupBox);
             TlpKidSettings.Controls.Add(STepChildTaxInformation);
-            TlpKidSettings.Controls.Add(StepChildDisclaimerGroup);
             TlpKidSettings.Controls.Add(BtnRemoveChild);
             foreach (Control c in TlpKidSettings.Controls) c.Dock = DockStyle.Top;
             BtnRemoveChild.Dock = DockStyle.None;
@@ -378,12 +383,12 @@ namespace dissomaster
             }
             TlpTactics.Controls.Add(NewFlow(NewLabel("Release dependent exemptions"), LnkDepExemptRelease));
 
-            RadSubtacticA = new RadioButton { Tag = "a. Spousal support only", AutoSize = true };
-            RadSubtacticB = new RadioButton { Tag = "b. Child support only", AutoSize = true };
-            RadSubtacticC = new RadioButton { Tag = "c. Set child support ({2})", AutoSize = true };
-            RadSubtacticD = new RadioButton { Tag = "d. Set spousal support ({2})", AutoSize = true };
+            RadSubtacticA = new RadioButton { Tag = "a. Lowest-tax deductible support, non-deductible not below zero", AutoSize = true };
+            RadSubtacticB = new RadioButton { Tag = "b. Lowest-tax deductible support", AutoSize = true };
+            RadSubtacticC = new RadioButton { Tag = "c. Lowest-tax deductible support, at most ({2})", AutoSize = true };
+            RadSubtacticD = new RadioButton { Tag = "d. Set deductible support ({2})", AutoSize = true };
             RadSubtacticE = new RadioButton { Tag = "e. Set non-deductible support ({2})", AutoSize = true };
-            RadSubtacticF = new RadioButton { Tag = "f. Guideline child support, rest as spousal support", AutoSize = true };
+            RadSubtacticF = new RadioButton { Tag = "f. All support deductible", AutoSize = true };
             NumStCPmtAmt = NewNumber("fsSubtacticCPayment:Payment");
             NumStDPmtAmt = NewNumber("fsSubtacticDPayment:Payment");
             NumStEPmtAmt = NewNumber("fsSubtacticEPayment:Payment");
@@ -488,8 +493,8 @@ namespace dissomaster
             TabChildren = NewPage("Children", SplKidSettings);
             TabsInput = new TabControl { Dock = DockStyle.Fill };
             TabsInput.TabPages.Add(NewPage("Case", TraditionalCaseDataGrid));
-            TabsInput.TabPages.Add(NewPage("Advanced: General", AdvanceGeneralCaseDataGrid));
-            TabsInput.TabPages.Add(NewPage("Advanced: Other", AdvanceOtherCaseDataGrid));
+            // The Advanced: General / Advanced: Other worksheets get no rows from the controller (it builds and
+            // refreshes only the Case worksheet), so their grids are not shown as tabs.
             TabsInput.TabPages.Add(TabChildren);
             TabsInput.TabPages.Add(NewPage("Support settings", PnlSupportSettings));
             TabsInput.TabPages.Add(NewPage("Tax settings", TlpTaxSettings));
