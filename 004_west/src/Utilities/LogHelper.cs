@@ -24,7 +24,7 @@ public class LogHelper
         {
             mLogger.Info("PartnerId:{0} - {1}", finances.P1Finances.Partner.Id, finances.P1Finances.PrintProperties());
             mLogger.Info("PartnerId:{0} - {1}", finances.P1Finances.Partner.Id, finances.P1Finances.TaxPackage.PrintProperties());
-            mLogger.Info("PartnerId:{0} - {1}", finances.P1Finances.Partner.Id, finances.P1Finances.TaxPackage.UsTaxPackage?.PrintProperties());
+            mLogger.Info("PartnerId:{0} - {1}", finances.P1Finances.Partner.Id, finances.P1Finances.TaxPackage.UsTaxPackage.PrintProperties());
             mLogger.Info("PartnerId:{0} - {1}", finances.P1Finances.Partner.Id, PrintPropertiesForTaxPackage(finances.P1Finances.TaxPackage.UsTaxPackage));
             mLogger.Info("PartnerId:{0} - {1}\n", finances.P1Finances.Partner.Id, PrintPropertiesForTaxPackage(finances.P1Finances.TaxPackage.StateTaxPackage));
         }
@@ -34,7 +34,7 @@ public class LogHelper
         {
             mLogger.Info("PartnerId:{0} - {1}", finances.P2Finances.Partner.Id, finances.P2Finances.PrintProperties());
             mLogger.Info("PartnerId:{0} - {1}", finances.P2Finances.Partner.Id, finances.P2Finances.TaxPackage.PrintProperties());
-            mLogger.Info("PartnerId:{0} - {1}", finances.P2Finances.Partner.Id, finances.P2Finances.TaxPackage.UsTaxPackage?.PrintProperties());
+            mLogger.Info("PartnerId:{0} - {1}", finances.P2Finances.Partner.Id, finances.P2Finances.TaxPackage.UsTaxPackage.PrintProperties());
             mLogger.Info("PartnerId:{0} - {1}", finances.P2Finances.Partner.Id, PrintPropertiesForTaxPackage(finances.P2Finances.TaxPackage.UsTaxPackage));
             mLogger.Info("PartnerId:{0} - {1}\n", finances.P2Finances.Partner.Id, PrintPropertiesForTaxPackage(finances.P2Finances.TaxPackage.StateTaxPackage));
         }

@@ -251,10 +251,7 @@ namespace west.support.util
                 // This flag is set after both calculators are created but before Calculate. The
                 // calculators read it when Calculate runs, so it must stay ahead of that call.
                 settings.UseDomesticPartnerRules = mSupportCase.PrimaryRelationship.RelationshipType == RelationshipType.DomesticPartners;
-                // With no tax module registered the factory gives null, and the package stays
-                // without tax figures.
-                if (taxCalc != null)
-                    masterTp = taxCalc.Calculate();
+                masterTp = taxCalc.Calculate();
             }
 
             return masterTp;
