@@ -41,9 +41,9 @@ namespace west.tax
             this.SetProps(label, descr, new Decimal(0));
         }
 
-        public FormLine(string label, string descr, object val)
+        public FormLine(string id, string descr, object value)
         {
-            this.SetProps(label, descr, val);
+            this.SetProps(id, descr, value);
         }
 
         public FormLine(string label, string descr, decimal val)

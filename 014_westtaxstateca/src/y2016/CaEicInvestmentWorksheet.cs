@@ -69,69 +69,69 @@ namespace west.tax.state.ca.y2016
         private FormLine[] mLines = new FormLine[]
         {
                 new FormLine(
-                    "1",
-                    Descr[0],
-                    decimal.Zero
+                    id          : "1",
+                    descr       : Descr[0],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "2",
-                    Descr[1],
-                    decimal.Zero
+                    id          : "2",
+                    descr       : Descr[1],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "3",
-                    Descr[2],
-                    decimal.Zero
+                    id          : "3",
+                    descr       : Descr[2],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "4",
-                    Descr[3],
-                    decimal.Zero
+                    id          : "4",
+                    descr       : Descr[3],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "5",
-                    Descr[4],
-                    decimal.Zero
+                    id          : "5",
+                    descr       : Descr[4],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "6",
-                    Descr[5],
-                    decimal.Zero
+                    id          : "6",
+                    descr       : Descr[5],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "7",
-                    Descr[6],
-                    decimal.Zero
+                    id          : "7",
+                    descr       : Descr[6],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "8",
-                    Descr[7],
-                    decimal.Zero
+                    id          : "8",
+                    descr       : Descr[7],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "9",
-                    Descr[8],
-                    decimal.Zero
+                    id          : "9",
+                    descr       : Descr[8],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "10",
-                    Descr[9],
-                    decimal.Zero
+                    id          : "10",
+                    descr       : Descr[9],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "11",
-                    Descr[10],
-                    decimal.Zero
+                    id          : "11",
+                    descr       : Descr[10],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "12",
-                    Descr[11],
-                    decimal.Zero
+                    id          : "12",
+                    descr       : Descr[11],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "13",
-                    Descr[12],
-                    false
+                    id          : "13",
+                    descr       : Descr[12],
+                    value       : false
                 )
             };
 

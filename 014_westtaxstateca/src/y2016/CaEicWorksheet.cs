@@ -47,34 +47,34 @@ namespace west.tax.state.ca.y2016
         private FormLine[] mLines = new FormLine[]
         {
                 new FormLine(
-                    "1",
-                    Descr[0],
-                    decimal.Zero
+                    id          : "1",
+                    descr       : Descr[0],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "2",
-                    Descr[1],
-                    decimal.Zero
+                    id          : "2",
+                    descr       : Descr[1],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "3",
-                    Descr[2],
-                    decimal.Zero
+                    id          : "3",
+                    descr       : Descr[2],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "4",
-                    Descr[3],
-                    false
+                    id          : "4",
+                    descr       : Descr[3],
+                    value       : false
                 ),
                 new FormLine(
-                    "5",
-                    Descr[4],
-                    decimal.Zero
+                    id          : "5",
+                    descr       : Descr[4],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "6",
-                    Descr[5],
-                    decimal.Zero
+                    id          : "6",
+                    descr       : Descr[5],
+                    value       : decimal.Zero
                 )
             };
 

@@ -164,284 +164,284 @@ namespace west.tax.state.ca.y2016
         private FormLine[] mLines = new FormLine[]
         {
                 new FormLine(
-                    "1",
-                    Descr[0],
-                    false
+                    id          : "1",
+                    descr       : Descr[0],
+                    value       : false
                 ),
                 new FormLine(
-                    "2",
-                    Descr[1],
-                    false
+                    id          : "2",
+                    descr       : Descr[1],
+                    value       : false
                 ),
                 new FormLine(
-                    "3",
-                    Descr[2],
-                    false
+                    id          : "3",
+                    descr       : Descr[2],
+                    value       : false
                 ),
                 new FormLine(
-                    "4",
-                    Descr[3],
-                    false
+                    id          : "4",
+                    descr       : Descr[3],
+                    value       : false
                 ),
                 new FormLine(
-                    "5",
-                    Descr[4],
-                    false
+                    id          : "5",
+                    descr       : Descr[4],
+                    value       : false
                 ),
                 new FormLine(
-                    "6",
-                    Descr[5],
-                    false
+                    id          : "6",
+                    descr       : Descr[5],
+                    value       : false
                 ),
                 new FormLine(
-                    "7",
-                    Descr[6],
-                    decimal.Zero
+                    id          : "7",
+                    descr       : Descr[6],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "8",
-                    Descr[7],
-                    decimal.Zero
+                    id          : "8",
+                    descr       : Descr[7],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "9",
-                    Descr[8],
-                    decimal.Zero
+                    id          : "9",
+                    descr       : Descr[8],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "10",
-                    Descr[9],
-                    decimal.Zero
+                    id          : "10",
+                    descr       : Descr[9],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "11",
-                    Descr[10],
-                    decimal.Zero
+                    id          : "11",
+                    descr       : Descr[10],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "12",
-                    Descr[11],
-                    decimal.Zero
+                    id          : "12",
+                    descr       : Descr[11],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "13",
-                    Descr[12],
-                    decimal.Zero
+                    id          : "13",
+                    descr       : Descr[12],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "14",
-                    Descr[13],
-                    decimal.Zero
+                    id          : "14",
+                    descr       : Descr[13],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "15",
-                    Descr[14],
-                    decimal.Zero
+                    id          : "15",
+                    descr       : Descr[14],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "16",
-                    Descr[15],
-                    decimal.Zero
+                    id          : "16",
+                    descr       : Descr[15],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "17",
-                    Descr[16],
-                    decimal.Zero
+                    id          : "17",
+                    descr       : Descr[16],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "18",
-                    Descr[17],
-                    decimal.Zero
+                    id          : "18",
+                    descr       : Descr[17],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "19",
-                    Descr[18],
-                    decimal.Zero
+                    id          : "19",
+                    descr       : Descr[18],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "31",
-                    Descr[19],
-                    decimal.Zero
+                    id          : "31",
+                    descr       : Descr[19],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "32",
-                    Descr[20],
-                    decimal.Zero
+                    id          : "32",
+                    descr       : Descr[20],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "33",
-                    Descr[21],
-                    decimal.Zero
+                    id          : "33",
+                    descr       : Descr[21],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "34",
-                    Descr[22],
-                    decimal.Zero
+                    id          : "34",
+                    descr       : Descr[22],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "35",
-                    Descr[23],
-                    decimal.Zero
+                    id          : "35",
+                    descr       : Descr[23],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "40",
-                    Descr[24],
-                    decimal.Zero
+                    id          : "40",
+                    descr       : Descr[24],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "43",
-                    Descr[25],
-                    decimal.Zero
+                    id          : "43",
+                    descr       : Descr[25],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "44",
-                    Descr[26],
-                    decimal.Zero
+                    id          : "44",
+                    descr       : Descr[26],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "45",
-                    Descr[27],
-                    decimal.Zero
+                    id          : "45",
+                    descr       : Descr[27],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "46",
-                    Descr[28],
-                    decimal.Zero
+                    id          : "46",
+                    descr       : Descr[28],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "47",
-                    Descr[29],
-                    decimal.Zero
+                    id          : "47",
+                    descr       : Descr[29],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "48",
-                    Descr[30],
-                    decimal.Zero
+                    id          : "48",
+                    descr       : Descr[30],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "61",
-                    Descr[31],
-                    decimal.Zero
+                    id          : "61",
+                    descr       : Descr[31],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "62",
-                    Descr[32],
-                    decimal.Zero
+                    id          : "62",
+                    descr       : Descr[32],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "63",
-                    Descr[33],
-                    decimal.Zero
+                    id          : "63",
+                    descr       : Descr[33],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "64",
-                    Descr[34],
-                    decimal.Zero
+                    id          : "64",
+                    descr       : Descr[34],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "71",
-                    Descr[35],
-                    decimal.Zero
+                    id          : "71",
+                    descr       : Descr[35],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "72",
-                    Descr[36],
-                    decimal.Zero
+                    id          : "72",
+                    descr       : Descr[36],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "73",
-                    Descr[37],
-                    decimal.Zero
+                    id          : "73",
+                    descr       : Descr[37],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "74",
-                    Descr[38],
-                    decimal.Zero
+                    id          : "74",
+                    descr       : Descr[38],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "75",
-                    Descr[39],
-                    decimal.Zero
+                    id          : "75",
+                    descr       : Descr[39],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "76",
-                    Descr[40],
-                    decimal.Zero
+                    id          : "76",
+                    descr       : Descr[40],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "91",
-                    Descr[41],
-                    decimal.Zero
+                    id          : "91",
+                    descr       : Descr[41],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "92",
-                    Descr[42],
-                    decimal.Zero
+                    id          : "92",
+                    descr       : Descr[42],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "93",
-                    Descr[43],
-                    decimal.Zero
+                    id          : "93",
+                    descr       : Descr[43],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "94",
-                    Descr[44],
-                    decimal.Zero
+                    id          : "94",
+                    descr       : Descr[44],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "95",
-                    Descr[45],
-                    decimal.Zero
+                    id          : "95",
+                    descr       : Descr[45],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "96",
-                    Descr[46],
-                    decimal.Zero
+                    id          : "96",
+                    descr       : Descr[46],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "97",
-                    Descr[47],
-                    decimal.Zero
+                    id          : "97",
+                    descr       : Descr[47],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "110",
-                    Descr[48],
-                    decimal.Zero
+                    id          : "110",
+                    descr       : Descr[48],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "111",
-                    Descr[49],
-                    decimal.Zero
+                    id          : "111",
+                    descr       : Descr[49],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "112",
-                    Descr[50],
-                    decimal.Zero
+                    id          : "112",
+                    descr       : Descr[50],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "113",
-                    Descr[51],
-                    decimal.Zero
+                    id          : "113",
+                    descr       : Descr[51],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "114",
-                    Descr[52],
-                    decimal.Zero
+                    id          : "114",
+                    descr       : Descr[52],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "115",
-                    Descr[53],
-                    decimal.Zero
+                    id          : "115",
+                    descr       : Descr[53],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "116",
-                    Descr[54],
-                    decimal.Zero
+                    id          : "116",
+                    descr       : Descr[54],
+                    value       : decimal.Zero
                 ),
                 new FormLine(
-                    "117",
-                    Descr[55],
-                    decimal.Zero
+                    id          : "117",
+                    descr       : Descr[55],
+                    value       : decimal.Zero
                 )
             };
 
