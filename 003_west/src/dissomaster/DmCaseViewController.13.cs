@@ -243,7 +243,7 @@ namespace dissomaster
             if (mTaxDeductionTypeRow != null && mMfsinTaxDeductionTypeRow != null)
             {
                 // The MFS variant of the deduction row is shown when either party files
-                // married-filing-separately with MfjType.No. Otherwise the ordinary row is shown.
+                // married-filing-separately with MfjType.In. Otherwise the ordinary row is shown.
                 // Exactly one of the two is visible at a time.
                 if ((CaseComposite.p1.RawFilingStatus == FilingStatus.MarriedFilingSeparate && CaseComposite.p1.MfjType == MfjType.In) ||
                    (CaseComposite.p2.RawFilingStatus == FilingStatus.MarriedFilingSeparate && CaseComposite.p2.MfjType == MfjType.In))
