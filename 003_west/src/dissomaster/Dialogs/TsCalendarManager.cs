@@ -144,6 +144,7 @@ namespace dissomaster
         private readonly Label mMonthLabel = new Label { AutoSize = true, Font = new Font(FontFamily.GenericSansSerif, 11, FontStyle.Bold) };
         private readonly Label mTotals = new Label { AutoSize = true };
         private readonly TextBox mName = new TextBox { Width = 220 };
+        private readonly ToolStripMenuItem mMnuAdd = new ToolStripMenuItem("Add"), mMnuClear = new ToolStripMenuItem("Clear");
         private DateTime mCurrentMonth = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
         private bool mUpdating;
 
@@ -179,8 +180,7 @@ namespace dissomaster
             MnuAddYearAltWeekends = new ToolStripMenuItem("Alternate weekends of the year");
             MnuAddYearWeekdendsHolidays = new ToolStripMenuItem("Weekends and holidays of the year");
             MnuAddYearAltWeekdendsHolidays = new ToolStripMenuItem("Alternate weekends and holidays of the year");
-            var mnuAdd = new ToolStripMenuItem("Add");
-            mnuAdd.DropDownItems.AddRange(new ToolStripItem[] { MnuAddMonthAllDays, MnuAddMonthWeekdays, MnuAddMonthWeekends,
+            mMnuAdd.DropDownItems.AddRange(new ToolStripItem[] { MnuAddMonthAllDays, MnuAddMonthWeekdays, MnuAddMonthWeekends,
                 MnuAddMonthAltWeekends, MnuAddMonthHolidays, MnuAddMonthAltWeekendsHolidays, new ToolStripSeparator(),
                 MnuAddYearWeekends, MnuAddYearAltWeekends, MnuAddYearWeekdendsHolidays, MnuAddYearAltWeekdendsHolidays });
             MnuClrAllFromMonth = new ToolStripMenuItem("All days of the month");
@@ -189,15 +189,14 @@ namespace dissomaster
             MnuClrAllFromYear = new ToolStripMenuItem("All days of the year");
             MnuClrWkdaysFromYear = new ToolStripMenuItem("Weekdays of the year");
             MnuClrWkndsFromYear = new ToolStripMenuItem("Weekends of the year");
-            var mnuClear = new ToolStripMenuItem("Clear");
-            mnuClear.DropDownItems.AddRange(new ToolStripItem[] { MnuClrAllFromMonth, MnuClrWkdaysFromMonth, MnuClrWkndsFromMonth,
+            mMnuClear.DropDownItems.AddRange(new ToolStripItem[] { MnuClrAllFromMonth, MnuClrWkdaysFromMonth, MnuClrWkndsFromMonth,
                 new ToolStripSeparator(), MnuClrAllFromYear, MnuClrWkdaysFromYear, MnuClrWkndsFromYear });
             CmnuOptionsExport = new ToolStripMenuItem("Export as iCalendar (.ics)...");
             CmnuOptionsPrint = new ToolStripMenuItem("Print...");
             var mnuOptions = new ToolStripMenuItem("Options");
             mnuOptions.DropDownItems.AddRange(new ToolStripItem[] { CmnuOptionsExport, CmnuOptionsPrint });
             var menu = new MenuStrip();
-            menu.Items.AddRange(new ToolStripItem[] { mnuAdd, mnuClear, mnuOptions });
+            menu.Items.AddRange(new ToolStripItem[] { mMnuAdd, mMnuClear, mnuOptions });
             MainMenuStrip = menu;
             CmnuCalDay = new ContextMenuStrip();
 
@@ -305,6 +304,7 @@ namespace dissomaster
                     bool inSchedule = sched != null && d >= sched.StartDate.Date && d <= sched.EndDate;
                     if (sched != null) sched.DailyTime.TryGetValue(d, out minutes);
                     mDays[i].ShowDay(d, minutes / 60M, d.Month == mCurrentMonth.Month, inSchedule);
+                    mDays[i].ContextMenuStrip = sched != null ? CmnuCalDay : null;
                 }
                 if (sched == null)
                 {
@@ -315,7 +315,7 @@ namespace dissomaster
                     mTotals.Text = string.Format(CultureInfo.CurrentCulture, "{0:#,0.#} hours on {1} days: {2:0.##}% of the time",
                         sched.TotalVisitHours, sched.UniqueDays, sched.TotalVisitTime * 100M);
                 }
-                BtnRemSched.Enabled = sched != null;
+                BtnRemSched.Enabled = mMnuAdd.Enabled = mMnuClear.Enabled = CmnuOptionsExport.Enabled = sched != null;
             }
             finally
             {
