@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using NUnit.Framework;
 using west.support.util;
 using west.tax;
@@ -168,8 +169,9 @@ namespace west.tax.us.Test
         {
             var cm = support.CaseModel.GetTaxesOnlyModel();
 
-            // This test only prints the loaded tax data as JSON. It has no assertion.
-            System.Console.WriteLine(TaxCalculator.LoadedTaxDataAsJson);
+            // Each loaded year is listed once for each jurisdiction.
+            var data = Newtonsoft.Json.Linq.JArray.Parse(TaxCalculator.LoadedTaxDataAsJson);
+            Assert.AreEqual(data.Count, data.Select(d => (string)d["Juris"] + d["Year"]).Distinct().Count());
         }
     }
 }

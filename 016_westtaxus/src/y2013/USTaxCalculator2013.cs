@@ -20,13 +20,5 @@ namespace west.tax.us.y2013
 			: base(masterTp, payer, settings, childSettings, stateTaxCalculator, year)
 		{
 		}
-
-		/// <summary>
-		/// The shared 2013 figures, read by TaxCalculator.LoadedTaxDataAsJson.
-		/// </summary>
-		public static ITaxData TaxDataClass
-		{
-			get { return TaxData.GetInstance(); }
-		}
 	}
 }
