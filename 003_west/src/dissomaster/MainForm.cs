@@ -213,6 +213,7 @@ namespace dissomaster
                 }
             }
             DmApp.Global.SavePreferences();
+            west.reports.ReportGenerator.RemoveTempFiles();
         }
 
         private void TsbExpandAll_Click(object sender, EventArgs e)
