@@ -625,7 +625,7 @@ namespace west.tax.us.y2017
 		/// requested year and 2017 are passed to the base.
 		/// </summary>
 		public TaxPackage2017(int year)
-			: base(Jurisdiction.US, year, 2020)
+			: base(Jurisdiction.US, year, 2017)
 		{
 			mForms[DedAndAdjWs.FormName] = null;
 			mForms[Pub972.FormName] = null;

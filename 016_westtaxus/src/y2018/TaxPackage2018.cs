@@ -625,7 +625,7 @@ namespace west.tax.us.y2018
 		/// requested year and 2018 are passed to the base.
 		/// </summary>
 		public TaxPackage2018(int year)
-			: base(Jurisdiction.US, year, 2020)
+			: base(Jurisdiction.US, year, 2018)
 		{
 			mForms[DedAndAdjWs.FormName] = null;
 			mForms[Pub972.FormName] = null;

@@ -625,7 +625,7 @@ namespace west.tax.us.y2019
 		/// requested year and 2019 are passed to the base.
 		/// </summary>
 		public TaxPackage2019(int year)
-			: base(Jurisdiction.US, year, 2020)
+			: base(Jurisdiction.US, year, 2019)
 		{
 			mForms[DedAndAdjWs.FormName] = null;
 			mForms[Pub972.FormName] = null;
