@@ -15,8 +15,12 @@ var dm = (function () {
     function parse(json) {
         return typeof json === "string" ? JSON.parse(json) : json;
     }
+    // Family support tactics (1-8) write the proposed block under "familysupport", guideline results under "guideline".
+    function body(block) {
+        return block.guideline || block.familysupport;
+    }
     function names(block) {
-        var p = block && block.guideline && block.guideline.couple ? block.guideline.couple.partners : [];
+        var p = block && body(block) && body(block).couple ? body(block).couple.partners : [];
         return [p[0] ? p[0].name : "Party 1", p[1] ? p[1].name : "Party 2"];
     }
     function payor(index, n) {
@@ -33,12 +37,17 @@ var dm = (function () {
             (b === undefined ? "" : "<td>" + b + "</td>") + "</tr>";
     }
     function resultsTable(block, title) {
-        var r = block.guideline.results, n = names(block);
+        var r = body(block).results, n = names(block);
         var h = "<h2>" + esc(title) + " (" + esc(r.period) + ", " + esc(block.taxyear) + ")</h2><table class='results'>";
-        h += row("Child support", money(r.childsupport), esc(payor(r.csPayor, n)) + " pays");
-        h += row("Presumed child support", money(r.presumedsupport), esc(payor(r.presumedPayor, n)) + " pays");
-        h += row("Add-ons", money(r.addons), esc(payor(r.addonPayor, n)));
-        h += row("Spousal support (" + esc(r.ssmethod) + ")", money(r.spousalsupport), esc(payor(r.ssPayor, n)) + " pays");
+        if (r.deductible !== undefined) {
+            h += row("Deductible support", money(r.deductible), esc(payor(r.deductiblePayor, n)) + " pays");
+            h += row("Non-deductible support", money(r.nondeductible), esc(payor(r.nondeductiblePayor, n)) + " pays");
+        } else {
+            h += row("Child support", money(r.childsupport), esc(payor(r.csPayor, n)) + " pays");
+            h += row("Presumed child support", money(r.presumedsupport), esc(payor(r.presumedPayor, n)) + " pays");
+            h += row("Add-ons", money(r.addons), esc(payor(r.addonPayor, n)));
+            h += row("Spousal support (" + esc(r.ssmethod) + ")", money(r.spousalsupport), esc(payor(r.ssPayor, n)) + " pays");
+        }
         h += row("Total support", money(r.total), esc(payor(r.totalPayor, n)) + " pays", "total");
         h += "</table>";
         if (r.allocation && r.allocation.length) {
@@ -56,7 +65,7 @@ var dm = (function () {
         return h;
     }
     function financesTable(block, title, only) {
-        var n = names(block), parts = block.guideline.finances.partners;
+        var n = names(block), parts = body(block).finances.partners;
         var cols = only === undefined ? [0, 1] : [only];
         var lines = [
             ["Net income (GNI)", "intResults.gni"],
@@ -67,17 +76,19 @@ var dm = (function () {
             ["Support paid (+) / received (-)", "intResults.paymentCost"],
             ["Net spendable income", "intResults.nsi"],
             ["% of combined net spendable income", "intResults.percentOfCombinedNsi"],
-            ["Net pay", "intResults.paycheck.netPay"],
-            ["Federal withholding", "intResults.paycheck.fedWithholding.withholding"],
-            ["State withholding", "intResults.paycheck.stateWithholding.withholding"],
-            ["Social Security", "intResults.paycheck.fica"],
-            ["Medicare", "intResults.paycheck.medicare"],
-            ["CA SDI", "intResults.paycheck.casdi"]
+            // The paycheck is one month's pay in either display period.
+            ["Net wage paycheck/mo", "intResults.paycheck.netPay"],
+            ["Federal withholding/mo", "intResults.paycheck.fedWithholding.withholding"],
+            ["State withholding/mo", "intResults.paycheck.stateWithholding.withholding"],
+            ["Social Security/mo", "intResults.paycheck.fica"],
+            ["Medicare/mo", "intResults.paycheck.medicare"],
+            ["CA SDI/mo", "intResults.paycheck.casdi"]
         ];
-        var h = "<h2>" + esc(title) + " (" + esc(block.guideline.results.period) + ")</h2><table class='results'><tr><th></th>";
+        var h = "<h2>" + esc(title) + " (" + esc(body(block).results.period) + ")</h2><table class='results'><tr><th></th>";
         for (var c = 0; c < cols.length; c++) h += "<td class='head'>" + esc(n[cols[c]]) + "</td>";
         h += "</tr>";
         for (var i = 0; i < lines.length; i++) {
+            if (get(parts[0], lines[i][1]) === undefined && get(parts[1], lines[i][1]) === undefined) continue;
             h += "<tr><th>" + esc(lines[i][0]) + "</th>";
             for (var c2 = 0; c2 < cols.length; c2++) {
                 var v = get(parts[cols[c2]], lines[i][1]);
