@@ -236,6 +236,7 @@ namespace dissomaster
         MainForm.MnuFileSave.Click -= MnuFileSave_Click;
         MainForm.MnuFileSaveAs.Click -= MnuFileSaveAs_Click;
         MainForm.MnuFilePrint.Click -= MnuFilePrint_Click;
+        MainForm.mnuFileShare.Click -= mnuFileShare_Click;
 
         MainForm.MnuEditUndo.Click -= MnuEditUndo_Click;
         MainForm.MnuEditRedo.Click -= MnuEditRedo_Click;

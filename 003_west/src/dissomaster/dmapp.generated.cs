@@ -645,6 +645,7 @@ namespace dissomaster
         [ExcludeFromCodeCoverage]
         private void mnuFileShare_Click(object sender, EventArgs e)
         {
+            if (!IsActiveCase) return;
             // A case that is unsaved or modified is saved first, so the attachment holds the
             // current state of the case.
             if (Model.ModifiedSinceSave || String.IsNullOrEmpty(CaseFilePath))
