@@ -260,6 +260,7 @@ namespace dissomaster
         MainForm.MnuReportsCaseNotes.Click -= MnuReportsCaseNotes_Click;
         MainForm.MnuReportsProgramSettings.Click -= MnuReportsProgramSettings_Click;
         MainForm.MnuReportsSmithOstlerBonus.Click -= MnuReportsBonusSmithOstlers_Click;
+        MainForm.MnuToggleCashFlowHeader.Click -= MnuToggleCashFlowHeader_Click;
 
         MainForm.TsbClear.ButtonClick -= TsbClear_ButtonClick;
         MainForm.TsbSaveCase.Click -= TsbSaveCase_Click;

@@ -676,17 +676,21 @@ namespace dissomaster
         [ExcludeFromCodeCoverage]
         private void MnuToggleCashFlowHeader_Click(object sender, EventArgs e)
         {
+            if (!IsActiveCase) return;
             // Flips the global PartnerTabsMode setting, which is shared by the whole application
             // and not only this view.
             DmApp.Global.PartnerTabsMode = !DmApp.Global.PartnerTabsMode;
 
-            // Each browser is loaded and then updated. Both the guideline and the property
-            // cash-flow reports are rebuilt so they match the new header mode.
-            loadCashFlowBrowser();
-            updateGdlCashFlowBrowser();
+            // Each open case's browsers are loaded and then updated. Both the guideline and the
+            // property cash-flow reports are rebuilt so they match the new header mode.
+            foreach (DmCaseViewController c in MainForm.Controllers)
+            {
+                c.loadCashFlowBrowser();
+                c.updateGdlCashFlowBrowser();
 
-            loadPropCashFlowBrowser();
-            updatePropCashFlowBrowser();
+                c.loadPropCashFlowBrowser();
+                c.updatePropCashFlowBrowser();
+            }
         }
 
     }

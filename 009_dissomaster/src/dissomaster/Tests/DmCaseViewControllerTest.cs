@@ -155,5 +155,16 @@ namespace dissomaster.Tests
 			supportCaseComposite.p1.ElectivePtePayment = 8000000;
 			NUnit.Framework.Assert.AreEqual(8000000, supportCaseComposite.p1.ElectivePtePayment);
 		}
+
+		[Test]
+		public void CashFlowTabsToggleWithTwoCasesTest() {
+			// The controller of SetUp and that of the new case both attach a handler to the one
+			// menu item; one click flips the setting once.
+			mainForm.NewCase();
+			bool before = DmApp.Global.PartnerTabsMode;
+			mainForm.MnuToggleCashFlowHeader.PerformClick();
+			Assert.AreNotEqual(before, DmApp.Global.PartnerTabsMode);
+			DmApp.Global.PartnerTabsMode = before;
+		}
 	}
 }
