@@ -267,24 +267,33 @@ namespace dissomaster
                 //
                 // set for two columns.
                 //
-                WebBrowser webbrowser = mCaseView.WebResults;
-                // The browser must leave its current parent before it can be placed in a layout
-                // cell. A control can only belong to one control collection at a time.
-                webbrowser.Parent.Controls.Remove(webbrowser);
-                // This also clears any cell entry the three-column layout left in this panel. The
-                // browser is then placed in the first cell of the results panel.
-                tlp.Controls.Remove(webbrowser);
+                // Laid out once at the end: a passing column width would be kept by the grids of
+                // the hidden tax settings page.
+                tlp.SuspendLayout();
+                // The results panel holds the web pane and, where the web panes show no HTML (as
+                // under Mono), the results grid of CaseView2.ShowResults.
+                Control results = mCaseView.TlpResults;
+                // The panel must leave its current parent before it can be placed on the results
+                // tab. A control can only belong to one control collection at a time.
+                results.Parent.Controls.Remove(results);
+                // This also clears any cell entry the three-column layout left in this panel.
+                tlp.Controls.Remove(results);
 
-                mCaseView.TlpResults.Controls.Add(webbrowser, 0, 0);
+                mCaseView.TabResults.Controls.Add(results);
                 // The results tab was removed when switching to three columns. Reinserting it at
                 // index 0 keeps it as the first tab and restores the two-column look.
                 mCaseView.TabsResults.TabPages.Insert(0, mCaseView.TabResults);
+                // Mono leaves the selected index on the inserted, still hidden page, so the
+                // selection passes through the next tab to show it.
+                mCaseView.TabsResults.SelectedIndex = 1;
                 mCaseView.TabsResults.SelectedIndex = 0;
 
                 tlp.ColumnCount = 2;
+                // Mono shares the width out over every percent style in the collection, so the
+                // third column's style is dropped.
+                while (tlp.ColumnStyles.Count > 2) tlp.ColumnStyles.RemoveAt(2);
 
-                // Existing column styles are reused and only missing ones are added. Styles beyond
-                // the second column stay in the collection but have no effect once the count is 2.
+                // Existing column styles are reused and only missing ones are added.
                 for (int c = 0; c <= 1; ++c)
                 {
                     if (tlp.ColumnStyles.Count < c + 1)
@@ -298,6 +307,7 @@ namespace dissomaster
                         style.Width = 50;
                     }
                 }
+                tlp.ResumeLayout();
             }
             else if (DmApp.Global.Theme == DmApp.THEME_CLASSIC && tlp.ColumnCount != 3)
             {
@@ -331,12 +341,12 @@ namespace dissomaster
                         }
                     }
 
-                    // get the webbrowser
-                    WebBrowser webbrowser = mCaseView.WebResults;
+                    // get the results panel (web pane, and the results grid where there is one)
+                    Control results = mCaseView.TlpResults;
                     // Remove it from the parent control
-                    webbrowser.Parent.Controls.Remove(webbrowser);
+                    results.Parent.Controls.Remove(results);
                     // and set it out into it's own column.
-                    tlp.Controls.Add(webbrowser, 1, 0);
+                    tlp.Controls.Add(results, 1, 0);
 
                     // then remove the tabs
                     mCaseView.TabsResults.TabPages.Remove(mCaseView.TabResults);
