@@ -236,6 +236,7 @@ namespace dissomaster
         MainForm.MnuFileSave.Click -= MnuFileSave_Click;
         MainForm.MnuFileSaveAs.Click -= MnuFileSaveAs_Click;
         MainForm.MnuFilePrint.Click -= MnuFilePrint_Click;
+        MainForm.mnuFileShare.Click -= mnuFileShare_Click;
 
         MainForm.MnuEditUndo.Click -= MnuEditUndo_Click;
         MainForm.MnuEditRedo.Click -= MnuEditRedo_Click;
@@ -259,6 +260,7 @@ namespace dissomaster
         MainForm.MnuReportsCaseNotes.Click -= MnuReportsCaseNotes_Click;
         MainForm.MnuReportsProgramSettings.Click -= MnuReportsProgramSettings_Click;
         MainForm.MnuReportsSmithOstlerBonus.Click -= MnuReportsBonusSmithOstlers_Click;
+        MainForm.MnuToggleCashFlowHeader.Click -= MnuToggleCashFlowHeader_Click;
 
         MainForm.TsbClear.ButtonClick -= TsbClear_ButtonClick;
         MainForm.TsbSaveCase.Click -= TsbSaveCase_Click;
