@@ -469,10 +469,13 @@ namespace west.util {
         {
             get {
                 // Lazily yields one pair per worksheet per partner. Partners with no worksheets
-                // add nothing, and the sequence is re-evaluated on each enumeration.
+                // add nothing, and the sequence is re-evaluated on each enumeration. The worksheets
+                // are those of the partner the results were calculated for (a copy of the case's
+                // partner when the calculation ran in the background): the calculators fill in
+                // their steps there.
                 foreach (Partner p in this.mCase.PrimaryRelationship)
                 {
-                    foreach (QualifiedBusinessIncomeDeduction qbd in p.QbidWorksheets)
+                    foreach (QualifiedBusinessIncomeDeduction qbd in GdlResults.Finances.PartnerFinances[p.Id].Partner.QbidWorksheets)
                     {
                         yield return Tuple.Create(this.GetPartnerComposite(p), qbd) ;
                     }
