@@ -367,6 +367,7 @@ namespace dissomaster
 
         private void initQbidView()
         {
+            mCaseView.qbidView1.DataModel = Model;
         }
 
         private void loadTaxDataBrowser()
@@ -405,6 +406,7 @@ namespace dissomaster
             updatePartiesData();
             updateChangedSettingsView();
             updateNotesTab();
+            mCaseView.qbidView1.RefreshData();
             SetChangedSettingsSize();
             EnableOrDisableFederalTax();
             ToggleStateTaxIfCustomStateTaxAvailable();
