@@ -133,6 +133,32 @@ namespace dissomaster.Tests
 
 
 		[Test]
+		public void BusinessEnteredOnQbiPageLowersFederalTaxTest() {
+			// A 2023 case without support in which the first party earns 96,000 a year (taxable income 82,150),
+			// shown on a form with its QBI page selected.
+			var sc = new SupportCase(2023);
+			sc.P1.Wages = 96000m;
+			sc.IncludeSpousalSupport = sc.IncludeChildSupport = false;
+			var view = new CaseView2();
+			var controller = new DmCaseViewController(sc, caseTab, view, userPrefs, mainForm);
+			controller.DisableAsynchronousCalculations();
+			var form = new Form();
+			form.Controls.Add(view);
+			form.Show();
+			view.TabsInput.SelectedTab = (TabPage)view.qbidView1.Parent;
+			Func<decimal> fedTax = () => controller.Model.Results.Finances.P1Finances.TaxPackage.UsTaxPackage.IncomeTaxDue;
+			decimal before = fedTax();
+
+			view.qbidView1.BtnAddBusiness[0].PerformClick();
+			((CheckBox)view.qbidView1.Controls.Find("IsServiceBusiness", true)[0]).Checked = false;
+			((Xceed.Editors.WinNumericTextBox)view.qbidView1.Controls.Find("QualifiedBusinessIncome", true)[0]).Value = 80000m;
+
+			// The deduction is 20% of 80,000 = 16,000, taken off taxable income in the 22% bracket.
+			Assert.AreEqual(before - 3520m, fedTax());
+			form.Close();
+		}
+
+		[Test]
 		public void PartnerCompositePTETaxTest() {
 
 			SupportCaseComposite supportCaseComposite = dmCaseViewController.CaseComposite;
