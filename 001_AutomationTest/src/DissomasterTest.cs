@@ -62,7 +62,7 @@ namespace AutomationTest
 					["cashflowProposedTab"] = json["optimized"]["guideline"]["finances"] });
 			}
 			Directory.CreateDirectory(CurrentBuildDirectory);
-			File.WriteAllText(Path.Combine(CurrentBuildDirectory, "AlamedaTwoIncomes.json"), new JObject { ["Data"] = data }.ToString());
+			File.WriteAllText(Path.Combine(CurrentBuildDirectory, "AlamedaTwoIncomes.json"), new JObject { ["Data"] = data }.ToString(Newtonsoft.Json.Formatting.None));
 		}
 
 		[TestCaseSource("PrepareTestCasesForCashflowGuidelines")]
