@@ -34,6 +34,8 @@ namespace dissomaster
                 mResultsGrid.Columns.Add(new Column("item", typeof(string)) { Width = 260, ReadOnly = true });
                 mResultsGrid.Columns.Add(new Column("p1", typeof(string)) { Width = 110, ReadOnly = true, HorizontalAlignment = Xceed.Grid.HorizontalAlignment.Right });
                 mResultsGrid.Columns.Add(new Column("p2", typeof(string)) { Width = 110, ReadOnly = true, HorizontalAlignment = Xceed.Grid.HorizontalAlignment.Right });
+                // In a narrow pane (the Classic theme's results column) the item column gives way, so both parties' figures stay in view.
+                mResultsGrid.Resize += (s, e) => mResultsGrid.Columns["item"].Width = Math.Min(260, mResultsGrid.ClientSize.Width - 2 * 110 - SystemInformation.VerticalScrollBarWidth);
                 // The grid takes the results page's second row; the empty web pane's row is closed.
                 TlpResults.RowCount = 2;
                 TlpResults.RowStyles[0].SizeType = SizeType.Absolute;
