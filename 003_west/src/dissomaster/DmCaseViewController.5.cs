@@ -214,13 +214,6 @@ namespace dissomaster
                 PrintCase();
         }
 
-        [ExcludeFromCodeCoverage]
-        private void MnuFileClose_Click(object sender, EventArgs e)
-        {
-            if (IsActiveCase)
-                CloseCase(true);
-        }
-
         #endregion 
 
         [ExcludeFromCodeCoverage]

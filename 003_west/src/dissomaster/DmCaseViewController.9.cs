@@ -96,7 +96,6 @@ namespace dissomaster
             MainForm.MnuEditLirHigh.Click += MnuEditLirHigh_Click;
             MainForm.MnuEditLirLow.Click += MnuEditLirLow_Click;
             MainForm.MnuViewReportViewer.Click += MnuViewReportViewer_Click;
-            MainForm.MnuFileClose.Click += MnuFileClose_Click;
             MainForm.MnuReportsDissoMaster.Click += MnuReportsDissoMaster_Click;
             MainForm.MnuReportsFindings.Click += MnuReportsFindings_Click;
             MainForm.MnuReportsFormal.Click += MnuReportsFormal_Click;

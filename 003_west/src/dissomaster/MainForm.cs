@@ -31,6 +31,9 @@ namespace dissomaster
             MnuFileOpen.Click += (s, e) => OpenCase();
             TsbOpenCase.Click += (s, e) => OpenCase();
             MnuFileSaveAsDefault.Click += (s, e) => SaveActiveCaseAsDefault();
+            // One handler for the one item: a handler per case would close, within the same click,
+            // the case whose tab is selected once the first one's tab is gone.
+            MnuFileClose.Click += (s, e) => ActiveController?.CloseCase(true);
             MnuFileExit.Click += (s, e) => Close();
             MnuThemeDefault.Click += (s, e) => DmApp.Global.Theme = DmApp.THEME_DEFAULT;
             MnuThemeClassic.Click += (s, e) => DmApp.Global.Theme = DmApp.THEME_CLASSIC;

@@ -81,6 +81,18 @@ namespace dissomaster
             base.OnEnter(e);
         }
 
+        /// <summary>
+        /// When the selected tab is removed, Mono keeps the selected index, leaves the tab that now has it
+        /// hidden and raises no SelectedIndexChanged.
+        /// </summary>
+        protected override void OnControlRemoved(ControlEventArgs e)
+        {
+            base.OnControlRemoved(e);
+            if (SelectedTab == null || SelectedTab.Visible) return;
+            SelectedTab.Show();
+            OnSelectedIndexChanged(EventArgs.Empty);
+        }
+
         private TabPage TabAt(Point p)
         {
             for (int i = 0; i < TabCount; i++)

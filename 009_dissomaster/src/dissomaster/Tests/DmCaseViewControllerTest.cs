@@ -192,5 +192,17 @@ namespace dissomaster.Tests
 			Assert.AreNotEqual(before, DmApp.Global.PartnerTabsMode);
 			DmApp.Global.PartnerTabsMode = before;
 		}
+
+		[Test]
+		public void FileCloseClosesOnlyTheSelectedCaseTest() {
+			mainForm.NewCase();
+			mainForm.NewCase();
+			mainForm.NewCase();
+			DmCaseViewController first = mainForm.Controllers[0];
+			mainForm.MainTabControl.SelectedTab = first.CaseTab;
+			mainForm.MnuFileClose.PerformClick();
+			Assert.AreEqual(2, mainForm.Controllers.Count);
+			CollectionAssert.DoesNotContain(mainForm.Controllers, first);
+		}
 	}
 }
