@@ -732,6 +732,10 @@ namespace dissomaster
                 UpdateSuperHardshipDeduction[idx] = partnerReport.UsedHardshipDeduction;
                 mMaxHardshipRow.Cells[idx + 3].Value = partnerReport.MaxHardshipDeduction;
                 UpdateCalcMaxDeduction[idx] = partnerReport.MaxHardshipDeduction;
+                // The deduction the tax used is shown without being taken as the party's entry.
+                SuspendChangeEvents();
+                mQbidRow.Cells[idx + 3].Value = partnerReport.QualifiedBusinessIncomeDeduction;
+                ResumeChangeEvents();
             }
         }
 

@@ -248,7 +248,7 @@ namespace dissomaster
             addInputRow("SemiMonthlyHealthInsurancePreTaxWageDed", labelAlignmentLevel2 + "Semi-Monthly", PositiveDecimalRow, "TOC_Health_insurance", hiaPreTaxWageRow);
             addInputRow("HealthInsuranceWageDed", "  Wage deduction", PositiveDecimalRow, "TOC_Health_insurance", healthInsRow);
 
-            addInputRow("QualifiedBusinessIncomeDeduction", "Qualified Business Income Deduction", PositiveDecimalRow, "TOC_QBID");
+            mQbidRow = addInputRow("QualifiedBusinessIncomeDeduction", "Qualified Business Income Deduction", PositiveDecimalRow, "TOC_QBID");
 
             TreeDataRow mfItemizedDeductionsRow = addInputRow("SuperItemizedDeductions", "Itemized deductions", PositiveDecimalRow, "TOC_Itemized_deductions");
             addInputRow("MedicalExpenses", "  Other medical expenses", PositiveDecimalRow, "TOC_Other_medical_expenses", mfItemizedDeductionsRow);

@@ -89,6 +89,7 @@ namespace dissomaster
 
         private TreeDataRow mHardshipRow = null;
         private TreeDataRow mMaxHardshipRow = null;
+        private TreeDataRow mQbidRow;
 
         private TreeDataRow mFilingStatusRow;
         private TreeDataRow mGeneralFilingStatusRow = null;

@@ -107,6 +107,13 @@ namespace west.util
         public abstract ISupportResults Results { get; }
         public abstract IPartnerFinances Psf { get; }
 
+        public override decimal QualifiedBusinessIncomeDeduction
+        {
+            // The worksheets of the partner the results were calculated for hold the taxable income
+            // that limits the deduction; those of the case's own partner do not.
+            get { return display(((PartnerSupportFinances) Psf).Partner.QualifiedBusinessIncomeDeduction); }
+        }
+
         public abstract decimal CsGni { get; }
         public abstract decimal SsGni { get; }
 

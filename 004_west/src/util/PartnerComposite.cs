@@ -231,7 +231,7 @@ namespace west.util {
             get { return this.makeAnnotatedFilingStatus(this.RawFilingStatus, this.MfjType); }
         }
 
-        public decimal QualifiedBusinessIncomeDeduction {
+        public virtual decimal QualifiedBusinessIncomeDeduction {
             get { return this.display(this.mPartner.QualifiedBusinessIncomeDeduction); }
             set { this.mPartner.UserQualifiedBusinessIncomeDeduction = this.normalize(value); }
         }

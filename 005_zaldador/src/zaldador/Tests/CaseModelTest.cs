@@ -40,6 +40,21 @@ namespace zaldador.Tests
 			reportComposite.EffectiveVariationReportSettings = reportSettings;
 			Assert.IsTrue(reportComposite.EffectiveVariationReportSettings.EndValue == 2000.0m);
 		}
+
+		[Test]
+		public void QbiDeductionOfBackgroundCalculationTest()
+		{
+			// The background calculation works on a copy of the case. The deduction shown is that of
+			// the copy's worksheets (20% of 80,000), which hold the taxable income that limits it.
+			caseModel.SupportCase.Year = 2023;
+			caseModel.SupportCase.P1.Wages = 96000m;
+			caseModel.SupportCase.P1.QbidWorksheets.Add(new QualifiedBusinessIncomeDeduction { IsServiceBusiness = false, QualifiedBusinessIncome = 80000m });
+			var calculated = new System.Threading.ManualResetEvent(false);
+			caseModel.AsyncCalculate(() => calculated.Set());
+			calculated.WaitOne();
+			CaseReportComposite reportComposite = new CaseReportComposite(caseModel) { TargetPeriod = TimePeriod.Yearly };
+			Assert.AreEqual(16000m, reportComposite.GdlResultsComposite.P1Composite.QualifiedBusinessIncomeDeduction);
+		}
 	}
 
 	[TestFixture]
