@@ -21,18 +21,11 @@ namespace AutomationTest
 		private static readonly string CurrentBuildDirectory = Path.Combine(RunningPath, "testArtifacts", "currentBuild");
 
 		/// <summary>
-		/// Six years, from two ahead to three back; for example in 2024 this gives 2026 down to
-		/// 2021, so each case file yields six test cases per section.
+		/// The years the previous build's reference holds (2023 to 2028), so each case file yields
+		/// one test case per year and section, whatever today's date.
 		/// </summary>
-		private static List<int> years = new List<int>
-		{
-			DateTime.Now.Year + 2,
-			DateTime.Now.Year + 1,
-			DateTime.Now.Year,
-			DateTime.Now.Year - 1,
-			DateTime.Now.Year - 2,
-			DateTime.Now.Year - 3
-		};
+		private static List<int> years = JObject.Parse(File.ReadAllText(Path.Combine(RunningPath, "..", "..", "src", "Automation", "testArtifacts", "previousBuild", "AlamedaTwoIncomes.json")))["Data"]
+			.Select(e => e.Value<int>("year")).ToList();
 
 		/// <summary>
 		/// Computes the sample case AlamedaTwoIncomes (Alameda; the payor earns 10,000 a month, the
@@ -128,13 +121,11 @@ namespace AutomationTest
 			{
 
 				var fileName = Path.GetFileName(file);
-				// The bound of 6 must match the number of entries in years, or indexing fails or
-				// years are skipped.
-				for(int i=0; i < 6; i++)
+				foreach(int year in years)
 				{
 					// SetName gives each case a readable name with the section, the file name
 					// without extension and the year.
-					yield return new TestCaseData(fileName, $"{years[i]}").SetName($"{testCaseName} Test case ran for file {Path.GetFileNameWithoutExtension(file)} for the year {years[i]}");
+					yield return new TestCaseData(fileName, $"{year}").SetName($"{testCaseName} Test case ran for file {Path.GetFileNameWithoutExtension(file)} for the year {year}");
 				}
 
 			}
