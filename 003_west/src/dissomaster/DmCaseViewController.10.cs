@@ -377,7 +377,8 @@ namespace dissomaster
       if (mTsCalendarManger != null)
       {
         // The selection is saved before Clear. It is restored in this order: the case view combo
-        // selection, then the previous list selection, then the first item.
+        // selection, then the previous list selection, then the first item. An empty list changes
+        // no selection, so the calendar is updated here to show no schedule selected.
         object item = mTsCalendarManger.LstSchedules.SelectedItem;
         mTsCalendarManger.LstSchedules.Items.Clear();
         foreach (TimeshareSchedule sched in CaseComposite.TimeshareSchedules.Values)
@@ -395,6 +396,10 @@ namespace dissomaster
         else if (mTsCalendarManger.LstSchedules.Items.Count > 0)
         {
           mTsCalendarManger.LstSchedules.SelectedIndex = 0;
+        }
+        else
+        {
+          mTsCalendarManger.UpdateCalendar();
         }
       }
     }
