@@ -247,6 +247,7 @@ namespace dissomaster
             StateTaxSettingsGrid = NewGrid();
             GenerelTaxSettingsGrid = NewGrid();
             TlpTaxSettings = new TableLayoutPanel { ColumnCount = 1, RowCount = 6 };
+            TlpTaxSettings.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
             TlpTaxSettings.RowStyles.Add(new RowStyle(SizeType.AutoSize));
             TlpTaxSettings.RowStyles.Add(new RowStyle(SizeType.Percent, 34));
             TlpTaxSettings.RowStyles.Add(new RowStyle(SizeType.AutoSize));

@@ -348,7 +348,9 @@ namespace dissomaster
                     // and set it out into it's own column.
                     tlp.Controls.Add(results, 1, 0);
 
-                    // then remove the tabs
+                    // then remove the tabs. Mono would leave a selected results tab's index on the
+                    // next page without showing it, so the selection first moves on to that page.
+                    mCaseView.TabsResults.DeselectTab(mCaseView.TabResults);
                     mCaseView.TabsResults.TabPages.Remove(mCaseView.TabResults);
                 }
                 finally
