@@ -83,12 +83,13 @@ namespace dissomaster
 
         /// <summary>
         /// When the selected tab is removed, Mono keeps the selected index, leaves the tab that now has it
-        /// hidden and raises no SelectedIndexChanged.
+        /// hidden and raises no SelectedIndexChanged. When the removed tab was the last one, the index is
+        /// past the end until Mono moves it afterwards.
         /// </summary>
         protected override void OnControlRemoved(ControlEventArgs e)
         {
             base.OnControlRemoved(e);
-            if (SelectedTab == null || SelectedTab.Visible) return;
+            if (SelectedIndex >= TabCount || SelectedTab == null || SelectedTab.Visible) return;
             SelectedTab.Show();
             OnSelectedIndexChanged(EventArgs.Empty);
         }

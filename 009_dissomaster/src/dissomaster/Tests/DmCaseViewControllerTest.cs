@@ -203,6 +203,13 @@ namespace dissomaster.Tests
 			mainForm.MnuFileClose.PerformClick();
 			Assert.AreEqual(2, mainForm.Controllers.Count);
 			CollectionAssert.DoesNotContain(mainForm.Controllers, first);
+			// The rightmost, then the only case.
+			DmCaseViewController left = mainForm.Controllers[0];
+			mainForm.MainTabControl.SelectedTab = mainForm.Controllers[1].CaseTab;
+			mainForm.MnuFileClose.PerformClick();
+			Assert.AreSame(left, mainForm.ActiveController);
+			mainForm.MnuFileClose.PerformClick();
+			Assert.AreEqual(0, mainForm.Controllers.Count);
 		}
 	}
 }
