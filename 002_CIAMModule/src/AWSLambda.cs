@@ -103,11 +103,17 @@ namespace CIAM_Module
 
         private async void UpdateCISUserRole(string role, string euid, string emailID)
         {
-            string body_emailID = emailID;
-            string body_euid = euid;
-            string body = JsonConvert.SerializeObject(new { role = role.Trim().ToLower(), emailID = body_emailID, euid = body_euid });
+            try
+            {
+                string body_emailID = emailID;
+                string body_euid = euid;
+                string body = JsonConvert.SerializeObject(new { role = role.Trim().ToLower(), emailID = body_emailID, euid = body_euid });
 
-            string jsonResponse = new HttpUriRequest().PostHttpWithJsonBody(URI_UPDATE_CISROLE, body, new Dictionary<string, string>());
+                string jsonResponse = new HttpUriRequest().PostHttpWithJsonBody(URI_UPDATE_CISROLE, body, new Dictionary<string, string>());
+            }
+            catch (Exception)
+            {
+            }
         }
     }
 }
