@@ -665,7 +665,7 @@ namespace dissomaster
             // When the panel is taller than the client area, the layout is capped at the client
             // height less 50 and the list scrolls; otherwise the cap is removed and scrolling is
             // turned off.
-            if(mCaseView.PnlChangedSettingsPanel.Height > (mCaseView.ClientSize.Height - mCaseView.PnlChangedSettingsPanel.Location.X))
+            if(mCaseView.PnlChangedSettingsPanel.Height > (mCaseView.ClientSize.Height - mCaseView.PnlChangedSettingsPanel.Location.Y))
             {
                 mCaseView.TlpChangedSettingsLayout.MaximumSize = new Size(0, mCaseView.ClientSize.Height - 50);
                 mCaseView.FlpChangedSettingsList.AutoScroll = true;
