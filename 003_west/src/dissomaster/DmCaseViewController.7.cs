@@ -383,9 +383,8 @@ namespace dissomaster
             if (mCaseView.RadTsSantaClaraOption.Tag is ChildComposite cc)
             {
                 cc.NcpSantaClaraOption = opt;
-                // Only the modified flag is raised here, with no recalculation. Choosing the Santa
-                // Clara timeshare mode through RadTsSantaClaraOption_Click is what triggers the
-                // calculation.
+                // Marking the case modified raises CaseModified, whose handler recalculates, so a
+                // child already in the Santa Clara timeshare mode picks up the new option at once.
                 NotifyCaseModified();
             }
         }
