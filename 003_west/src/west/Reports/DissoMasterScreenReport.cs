@@ -358,8 +358,10 @@ namespace west.reports
 				Table overflow = resultsTable.GetOverflowRows();
 				if (overflow != null)
 				{
+					// Only the row just added is left over, so the note goes in the row before it,
+					// the last one shown; that change and the ones from i on are not listed.
 					int extra = changes.Count - i + 1;
-					int eRowto = overflow.Rows.Count - 2;
+					int eRowto = resultsTable.Rows.Count - 2;
 					resultsTable.Rows[eRowto].Cells[0].Text = string.Format("{0} more change{1}...", extra, extra > 1 ? "s" : "");
 					newcell.Text = "";
 					break;
