@@ -294,8 +294,8 @@ namespace west.reports
             var gdlSsPayor = mCaseData.GdlResults?.SsPayor;
             var isPayorSpouse = gdlSsPayor?.Id == partner.Id;
 
-            // When GdlResults is null, isPayorSpouse is false and GdlResults is then dereferenced.
-            return !isPayorSpouse ? west.util.PeriodicFigures.display(mCaseData.GdlResults.NetSpousalSupport, mCaseData.TargetPeriod, true) : 0;
+            // When GdlResults is null, no guideline spousal support is shown.
+            return mCaseData.GdlResults != null && !isPayorSpouse ? west.util.PeriodicFigures.display(mCaseData.GdlResults.NetSpousalSupport, mCaseData.TargetPeriod, true) : 0;
         }
 
         /// <summary>
