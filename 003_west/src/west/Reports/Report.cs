@@ -359,7 +359,7 @@ namespace west.reports
             Row court_r3 = tb2_h_tr2_td1.Rows.Add();
             Cell court_r3_c1 = court_r3.Cells.Add("MAILING ADDRESS:", mDefaultFont, 5);
             court_r3_c1.Align = CellAlign.Right;
-            Cell court_r3_c2 = court_r3.Cells.Add(string.Format("{0} {1}", mCaseData.CourtInfo.Address.Street, mCaseData.CourtInfo.Address.Street2), mDefaultFont, 5);
+            Cell court_r3_c2 = court_r3.Cells.Add(string.Format("{0} {1}", mCaseData.CourtInfo.MailingAddress.Street, mCaseData.CourtInfo.MailingAddress.Street2), mDefaultFont, 5);
             court_r3_c2.Align = CellAlign.Left;
 
             Row court_r4 = tb2_h_tr2_td1.Rows.Add();
