@@ -205,6 +205,7 @@ namespace west.reports
 			foreach ( string reportType in reports )
 			{
 				string[] parts = reportType.Split ( new char[] { '-' } );
+				report = null;
 				// this is a single tax form we want to include
                 if (parts.Length == 3 && !taxFormChecks[parts[0]][parts[1]] )
                 {
@@ -293,8 +294,9 @@ namespace west.reports
                     report = new west.Reports.SmithOstlerBonusReport(mCaseData, mDmVersion, mFilepath);
                 }
 
-                // A key that matches no branch leaves report as the previous report, so that
-                // report gets generated a second time.
+                // A key that matches no branch leaves report null and is skipped.
+                if (report == null)
+                    continue;
                 if (worker != null)
 				{
 					report.WorkerThread = worker;
