@@ -465,9 +465,9 @@ namespace west.forms
             var records = results.FsTaxTable;
             foreach (FsTaxRecord record in records)
             {
-                // All seven cells use placeholder {0}, so every column shows DeductiblePayment.
+                // Each of the seven cells shows its own value, in the order of the header columns.
                 // The format prints negatives in parentheses, so -12 prints as (12).
-                sbTable.AppendFormat("<tr><td>{0:#0;(#0)}</td><td>{0:#0;(#0)}</td><td>{0:#0;(#0)}</td><td>{0:#0;(#0)}</td><td>{0:#0;(#0)}</td><td>{0:#0;(#0)}</td><td>{0:#0;(#0)}</td></tr>",
+                sbTable.AppendFormat("<tr><td>{0:#0;(#0)}</td><td>{1:#0;(#0)}</td><td>{2:#0;(#0)}</td><td>{3:#0;(#0)}</td><td>{4:#0;(#0)}</td><td>{5:#0;(#0)}</td><td>{6:#0;(#0)}</td></tr>",
                     record.DeductiblePayment, record.NondeductiblePayment, record.DeductiblePayment + record.NondeductiblePayment, record.NetSpendable[0], record.NetSpendable[1], record.NetSpendable[0] + record.NetSpendable[1], record.TotalTax);
             }
             sbTable.Append("</tbody></table>");
