@@ -78,8 +78,8 @@ namespace west.forms
         }
 
         /// <summary>
-        /// Checkboxes are driven through the "checked" attribute and everything else through inner
-        /// text; for a checkbox newVal must parse as a bool or bool.Parse throws.
+        /// Checkboxes are driven through the "checked" attribute, other inputs through "value" and
+        /// everything else through inner text; for a checkbox newVal must parse as a bool or bool.Parse throws.
         /// </summary>
         public void SetValue(string newVal)
         {
@@ -95,7 +95,7 @@ namespace west.forms
                         mElement.SetAttribute("checked", "");
                 }
                 else
-                    SetInnerText(newVal); // Handle else, otherwise values will just disappear from screen.
+                    mElement.SetAttribute("value", newVal); // Handle else, otherwise values will just disappear from screen.
             }
             else
                 SetInnerText(newVal);
@@ -144,13 +144,13 @@ namespace west.forms
     class JsonReturnValue : LitJson.JsonWriter
     {
         /// <summary>
-        /// successVal is not read; the "success" property is always written as the string "false".
+        /// The "success" property is written as the string "true" or "false" according to successVal.
         /// </summary>
         public JsonReturnValue(bool successVal)
         {
             this.PrettyPrint = true;
             base.WriteObjectStart();
-            this.WriteProperty("success", "false");
+            this.WriteProperty("success", successVal ? "true" : "false");
         }
         /// <summary>
         /// should be called before ToString()
