@@ -969,8 +969,8 @@ namespace west.forms {
         protected string getPropertyValueStr(object tgtObj, string propertyName, string indexStr, bool useCpDescr) {
             object val = getPropertyValue(tgtObj, propertyName, indexStr, useCpDescr);
             string       valStr = "";
-            if (val != null) {
-                PropertyInfo pi = tgtObj.GetType().GetProperty(propertyName);
+            PropertyInfo pi = tgtObj.GetType().GetProperty(propertyName);
+            if ((val != null) && (pi != null)) {
                 DmFormatAttribute fmt = null;
                 object[] attribs = pi.GetCustomAttributes(typeof(DmFormatAttribute), true);
                 if (attribs.Length != 0) {
@@ -1370,10 +1370,11 @@ namespace west.forms {
                 }
             }
 
-            // Keeps the current directory, replaces the file name and always adds ".dm".
-            // GetDirectoryName throws for an empty path and returns null for a root path.
+            // Keeps the current directory, replaces the file name and always adds ".dm". With no
+            // path yet, or a root path, the bare name is used.
             set {        // if mCaseFilePath has no directory, then creates the filepath in the current directory
-                mCaseFilePath = Path.Combine(Path.GetDirectoryName(mCaseFilePath), value) + DM_FILE_EXTENSION;
+                string dir = string.IsNullOrEmpty(mCaseFilePath) ? "" : Path.GetDirectoryName(mCaseFilePath);
+                mCaseFilePath = Path.Combine(dir ?? "", value) + DM_FILE_EXTENSION;
                 UpdateViewTitles();
             }
         }
