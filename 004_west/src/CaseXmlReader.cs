@@ -274,10 +274,11 @@ namespace west
 			// throws before the check below.
 			PropertyInfo pi = CurObject.GetType().GetProperty(propName);
 
-			if(CurObject == null && pi == null)
+			if(CurObject == null || pi == null)
 			{
 				mXmlRdr.Skip();
 				mLogger.Error($"Could not get property named {propName} from CurObject {CurObject.GetType().Name}.");
+				return;
 			}
 
 			// A self-closed property is left unchanged unless it is marked null, in which case it
