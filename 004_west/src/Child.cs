@@ -110,12 +110,12 @@ namespace west
             if(obj is Child)
             {
                 Child k2 = (Child) obj;
-                // Orders children by birth date, then by name; a null name throws when the birth
-                // dates tie.
+                // Orders children by birth date, then by name; a null name sorts before any other
+                // name when the birth dates tie.
                 int cmp = mDateOfBirth.CompareTo(k2.DateOfBirth);
                 if(cmp == 0)
                 {
-                    return mName.CompareTo(k2.Name);
+                    return string.Compare(mName, k2.Name);
                 }
                 else
                 {
