@@ -259,7 +259,7 @@ namespace west
 			{
 				// Converts the boxed value to the property's value type; a value that cannot be
 				// converted makes Convert.ChangeType throw.
-				cp[target] = (T)Convert.ChangeType(val, cp.ValueType);
+				cp[target] = (T)Convert.ChangeType(val, typeof(T));
 			}
 			else
 			{
