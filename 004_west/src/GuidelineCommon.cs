@@ -127,8 +127,8 @@ namespace west
 	public class EnumHelper
 	{
 		/// <summary>
-		/// The cache is shared by every enum type and keyed only by the string, so the same text
-		/// used in two enums resolves to whichever was cached first. It is also not synchronized.
+		/// The cache is shared by every enum type and keyed by the enum type together with the
+		/// string. It is also not synchronized.
 		/// </summary>
 		private static System.Collections.Generic.Dictionary<string, object> mCache = new System.Collections.Generic.Dictionary<string, object>();
 
@@ -158,7 +158,7 @@ namespace west
 		{
 			// The cache is filled for all of T's members only when s is missing, and the lookup
 			// below throws KeyNotFoundException if s is still not present.
-			if (!mCache.ContainsKey(s))
+			if (!mCache.ContainsKey(typeof(T).AssemblyQualifiedName + "|" + s))
 			{
 				foreach (T tmp in Enum.GetValues(typeof(T)))
 				{
@@ -166,14 +166,14 @@ namespace west
 					if (attrs.Length > 0)
 					{
 						string key = attrs[0].Value.ToString();
-						mCache[key] = tmp;
+						mCache[typeof(T).AssemblyQualifiedName + "|" + key] = tmp;
 					}
 					else
-						mCache[tmp.ToString()] = tmp;
+						mCache[typeof(T).AssemblyQualifiedName + "|" + tmp.ToString()] = tmp;
 				}
 			}
 
-			return (T)mCache[s];
+			return (T)mCache[typeof(T).AssemblyQualifiedName + "|" + s];
 		}
 
 		public static T GetValueFromEnumDescription<T>(string description) where T : Enum
