@@ -52,12 +52,12 @@ namespace west
         /// <returns>The age of the party as of the given date.</returns>
         public short GetAgeAsOf(DateTime date)
         {
-            // Begins one year low and adds one back once the birthday's day of year has passed; a
-            // negative start is never incremented.
+            // Begins one year low and adds one back once the birthday's month and day have been reached; a
+            // start below -1 is never incremented.
             int age = date.Year - mDateOfBirth.Year - 1;
 
             // do we have to add 1 
-            age = (age >= 0 && date.DayOfYear - mDateOfBirth.DayOfYear >= 0) ? ++age : age;
+            age = (age >= -1 && (date.Month > mDateOfBirth.Month || (date.Month == mDateOfBirth.Month && date.Day >= mDateOfBirth.Day))) ? ++age : age;
 
             return (short) age;
         }
