@@ -132,7 +132,7 @@ namespace west
             foreach (string file in Directory.GetFiles(SourcePath.FullName, "*.*", SearchOption.AllDirectories))
             {
                 File.Copy(file, file.Replace(SourcePath.FullName, tempDir.FullName), true);
-                File.SetAttributes(file.Replace(SourcePath.FullName, tempDir.FullName), ~FileAttributes.ReadOnly);
+                File.SetAttributes(file.Replace(SourcePath.FullName, tempDir.FullName), File.GetAttributes(file.Replace(SourcePath.FullName, tempDir.FullName)) & ~FileAttributes.ReadOnly);
             }
 
             tempDir.Attributes &= ~FileAttributes.ReadOnly;
@@ -293,6 +293,10 @@ namespace west
          public SupportCase ToSupportCase(string CaseName)
          {
              string caseID = GetCaseIDFromName(CaseName);
+             if (string.IsNullOrEmpty(caseID))
+             {
+                 return null;
+             }
              List<SupportCase> caseList = CreateSupportCases(new List<SupportTaxRecordInfo>{new SupportTaxRecordInfo{ID=caseID, Title= CaseName }});
              if (caseList.Count != 1)
              {
@@ -355,6 +359,7 @@ namespace west
         SupportCase populateSupportCaseWithData(DataSet ds, string id)
         {
             SupportCase supportCase = new SupportCase();
+            dbImportErrors.Clear();
             
             // Both handlers are replaced on every call. That way notes and warnings raised while
             // mapping go to the SupportCase built in this call.
