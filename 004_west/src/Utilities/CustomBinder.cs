@@ -19,7 +19,8 @@ internal sealed class CustomBinder :SerializationBinder
             "System"
         };
 
-        if (assemblyName.ContainsAny(types))
+        var simpleName = new AssemblyName(assemblyName).Name;
+        if (Array.IndexOf(types, simpleName) >= 0)
             return Assembly.Load(assemblyName).GetType(typeName);
         else
             throw new SerializationException($"Only {string.Join(", ", types)} are allowed");
