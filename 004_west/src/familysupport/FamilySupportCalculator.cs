@@ -102,15 +102,15 @@ namespace west.familysupport
         protected Paycheck computePaycheck(Partner p)
         {
             FsPartnerFinances pf = mResults.Finances.PartnerFinances[ p.Id ];
-            // A new tax calculator is built on the working copy, so the paycheck reflects the
-            // releases and settings left there.
-            return new MasterTaxCalculator(mOptCase).ComputePaycheck(p, pf.TaxLiability.ProratedFedIncomeTax, pf.TaxLiability.ProratedStateIncomeTax, pf.TaxPackage);
+            // A new tax calculator is built on the settings of the chosen run, so the paycheck
+            // reflects the releases and settings of that run.
+            return new MasterTaxCalculator(mResults.OptimizedSupportCase).ComputePaycheck(p, pf.TaxLiability.ProratedFedIncomeTax, pf.TaxLiability.ProratedStateIncomeTax, pf.TaxPackage);
         }
 
         /// <summary>
         /// Joint filers skip the release search. Otherwise the case is first run with no releases,
-        /// then once per custodial child of each partner with only that child released, keeping the
-        /// run whose combined NSI gains most over the guideline.
+        /// then once per custodial child of each partner, releasing that partner's children cumulatively,
+        /// keeping the run whose combined NSI gains most over the guideline.
         /// </summary>
         protected FamilySupportResults CalculateOptimzedFamilySupport()
         {
@@ -126,6 +126,7 @@ namespace west.familysupport
             {
                 results = CalculateMfjFamilySupport();
                 results.OptimizedSupportCase = mOptCase;
+                optSavings = results.CombinedNsi - mGdlResults.GetCombinedNsi(mOptCase.P1Settings, mOptCase.P2Settings);
                 foreach(Partner p in mOptCase.PrimaryRelationship.Partners)
                 {
                     nonReleasedNsis[p.Id] = results.GetNsi( p, (PartnerSettings)mOptCase.PartnerSettings[p] );
@@ -163,8 +164,8 @@ namespace west.familysupport
                     // Now test each parent with the release
                     foreach (Partner p in mOptCase.PrimaryRelationship.Partners)
                     {
-                        // Clearing before each child limits every run to one released child, never
-                        // a combination.
+                        // Cleared once per partner, so that partner's children are released one by
+                        // one, cumulatively.
                         clearUser8332Releases(mOptCase.PrimaryRelationship.ChildArray);
                         IList custodialKids = mOptCase.GetCustodialSupportChildren(p);
                         foreach (Child child in custodialKids)
@@ -193,10 +194,6 @@ namespace west.familysupport
                 mResults = results;
             }
             
-            // Reads the working copy, which holds whatever release was tested last, not the one
-            // that won.
-            calculateOptimalWithholding();
-
             results.CombinedNsiSavings = optSavings;
 
             // Calculate individual values
@@ -214,6 +211,9 @@ namespace west.familysupport
                 // Tax liability is taken from the settings snapshot of the winning run.
                 results.Finances.PartnerFinances[ partner.Id ].TaxLiability = SupportUtility.ComputeGuidelineTaxLiability(partner, partnerSet, results.Finances.PartnerFinances[ partner.Id ].TaxPackage);
             }
+
+            // Runs after tax liability is set above and uses the settings of the winning run.
+            calculateOptimalWithholding();
 
             trace(FsTracePoint.OptimizationEnd);
 
@@ -234,7 +234,7 @@ namespace west.familysupport
             // otherwise earlier details are cleared.
             if (mOptCase.PartnerSettings[p].IncludeFederalTaxes)
             {
-                pf.WithholdingDetails = new west.support.util.MasterTaxCalculator(mOptCase).CalculateOptimalWithholding(p, pf.TaxLiability.ProratedFedIncomeTax, pf.TaxPackage);
+                pf.WithholdingDetails = new west.support.util.MasterTaxCalculator(mResults.OptimizedSupportCase).CalculateOptimalWithholding(p, pf.TaxLiability.ProratedFedIncomeTax, pf.TaxPackage);
             }
             else
             {
