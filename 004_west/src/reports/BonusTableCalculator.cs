@@ -357,6 +357,9 @@ namespace west.reports
         var table = t.Calculate(clonedSupportCase);
 
         Result.Add(new TwoWayBonusSupportDetails(p2bonus, table));
+
+        if (P2BonusReportSettings.getIncrement(p2bonus) == 0)
+        { break; }   // edge case
       }
 
       return Result;
