@@ -92,6 +92,11 @@ namespace west.support
     {
       Jurisdiction = Jurisdiction.CA;
       SupportCase.Year = DateTime.Now.Year;
+      if (!TaxCalculator.TaxCalculatorIsRegistered(Jurisdiction.US, SupportCase.Year))
+      {
+        mLogger.Error("The support case's year, {0}, has no registered tax calculators. Falling back to {1}.", SupportCase.Year, TaxCalculator.FallbackYear);
+        SupportCase.Year = TaxCalculator.FallbackYear;
+      }
     }
 
     // Gets the current directory (including controlling process executable. i.e. nunit-console.exe)
@@ -466,6 +471,7 @@ namespace west.support
     {
       Child child = compareCase.PrimaryRelationship.ChildArray[0];
       PartnerSettings baseP1Settings = compareCase.P1Settings as west.support.PartnerSettings;
+      PartnerSettings baseP2Settings = compareCase.P2Settings as west.support.PartnerSettings;
       ChildSettings baseChildSettings = compareCase.ChildSettings[child] as west.support.ChildSettings;
       List<TrackedSettingChange> changes = new List<TrackedSettingChange>();
 
@@ -473,7 +479,8 @@ namespace west.support
       foreach (Partner partner in this.SupportCase.PrimaryRelationship.Partners)
       {
         PartnerSettings settings = (PartnerSettings)this.SupportCase.PartnerSettings[partner];
-        addSettingsChanges(baseP1Settings, settings, "partner", this.SupportCase.NameOrRole(partner), ref changes);
+        PartnerSettings basePartnerSettings = partner == this.SupportCase.PrimaryRelationship.Partner2 ? baseP2Settings : baseP1Settings;
+        addSettingsChanges(basePartnerSettings, settings, "partner", this.SupportCase.NameOrRole(partner), ref changes);
       }
       foreach (Child relationshipChild in this.SupportCase.PrimaryRelationship.ChildArray)
       {
