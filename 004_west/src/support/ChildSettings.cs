@@ -201,8 +201,7 @@ namespace west.support
 			// TimeWithNcp.
 			if(parent == Custodian)
 			{
-				// CustodialTime is based only on the user value, so in the other modes the two
-				// results need not add up to 1.
+				// CustodialTime is the complement of TimeWithNcp, so the two results add up to 1.
 				return CustodialTime;
 			}
 			else
@@ -404,7 +403,7 @@ namespace west.support
 			{
 				// Worked example: user time with NCP 0.20 gives 0.80. The value is not clamped, so
 				// a user value above 1 gives a negative result.
-				return 1-mUserTimeWithNcp;
+				return 1-TimeWithNcp;
 			}
 			set
 			{
