@@ -5,6 +5,7 @@ namespace west.support
 	/// <summary>
 	/// One month's pay. NetPay is derived on every read and is never stored.
 	/// </summary>
+	[System.Serializable]
 	public class Paycheck
 	
 	{
