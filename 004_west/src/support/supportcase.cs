@@ -361,11 +361,17 @@ namespace west.support
             mPrimaryRelationship.OnAddedChild += OnAddedChild;
             mPrimaryRelationship.OnRemovedChild += OnRemovedChild;
 
-            mPrimaryRelationship.Partner1.NewRelationship.OnAddedChild += OnAddedChild;
-            mPrimaryRelationship.Partner1.NewRelationship.OnRemovedChild += OnRemovedChild;
+            if (mPrimaryRelationship.Partner1.NewRelationship != null)
+            {
+                mPrimaryRelationship.Partner1.NewRelationship.OnAddedChild += OnAddedChild;
+                mPrimaryRelationship.Partner1.NewRelationship.OnRemovedChild += OnRemovedChild;
+            }
 
-            mPrimaryRelationship.Partner2.NewRelationship.OnAddedChild += OnAddedChild;
-            mPrimaryRelationship.Partner2.NewRelationship.OnRemovedChild += OnRemovedChild;
+            if (mPrimaryRelationship.Partner2.NewRelationship != null)
+            {
+                mPrimaryRelationship.Partner2.NewRelationship.OnAddedChild += OnAddedChild;
+                mPrimaryRelationship.Partner2.NewRelationship.OnRemovedChild += OnRemovedChild;
+            }
         }
 
         /// <summary>
