@@ -226,6 +226,10 @@ public class TimeshareSchedule {
 
     public void AddMonthWeekends(DateTime d, int interval)
     {
+        if (interval < 1)
+        {
+            return;
+        }
         AddWeekends(firstEffectiveDOM(d), TimeshareCalendar.LastDayOfMonth(d), interval);
     }
 
