@@ -104,10 +104,13 @@ namespace west.tax
 		public bool IncludesAnyTaxes
 		{
 			get { return IncludesAnyFedTaxes || IncludesAnyStateTaxes; }
-			// These assignments go through this class's own setters. Only IncludeCasdi writes
-			// through, to both partners. The other five setters are empty, so those flags keep the
-			// values the partners hold.
-			set { IncludeFederalTaxes = IncludeSocialSecurity = IncludeMedicare = IncludeSet = IncludeStateTaxes = IncludeCasdi = false; }
+			// These assignments write the six flags straight to both partners' settings, since
+			// this class's own setters for most of them are empty.
+			set
+			{
+				foreach (IPartnerSettings s in new[] { mPrimarySettings, mSpouseSettings })
+					s.IncludeFederalTaxes = s.IncludeSocialSecurity = s.IncludeMedicare = s.IncludeSet = s.IncludeStateTaxes = s.IncludeCasdi = value;
+			}
 		}
 
 		#region IUsTaxSettings Members
