@@ -287,10 +287,10 @@ namespace west.tax {
     [DMSerialization]
     public virtual decimal MaritalSupportOutReceived {
       set {
-        mAlimonyReceived = value;
+        mMaritalSupportOutReceived = value;
       }
       get {
-        return mAlimonyReceived;
+        return mMaritalSupportOutReceived;
       }
     }
 
@@ -1384,8 +1384,8 @@ namespace west.tax {
       decimal result = 0.0M;
       if (settings.MaritalSupportReceivedIsTaxable == TaxabilityMode.Taxable) {
         // Under married-filing-jointly the out-received amount is used instead of the in-household
-        // one. Both getters here read the same backing field as AlimonyReceived, so the two
-        // branches give the same value.
+        // one. The out-received amount has its own backing field, while the in-household getter
+        // reads the same backing field as AlimonyReceived.
         result += settings.IsMfjIn ? MaritalSupportOutReceived : MaritalSupportReceived;
       }
       if (settings.DpSupportReceivedIsTaxable == TaxabilityMode.Taxable) {
