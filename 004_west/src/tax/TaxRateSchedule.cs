@@ -78,7 +78,7 @@ namespace west.tax {
 		/// 0.20*50 = 20. The out parameter receives the bracket where the amount ends.
 		/// </summary>
 		public decimal getTax(decimal amount, out Bracket rate)	{
-			decimal taxOwed = amount;
+			decimal taxOwed = mBrackets.Length > 0 ? System.Math.Max(0M, amount - mBrackets[0].Start) : amount;
 			decimal taxAmount = 0M;
 			Bracket b = null;
 			for (int i=0; i < mBrackets.Length; i++)	{
@@ -87,8 +87,8 @@ namespace west.tax {
 					decimal end = mBrackets[i+1].Start;
 					//less than next bracket? we are in this bracket
 					if (amount <= end)	{
-						// On the first pass taxOwed is the whole amount, so any part of it below
-						// the first bracket's start is taxed at the first rate here.
+						// On the first pass taxOwed is the part of the amount above the first
+						// bracket's start, so nothing below that start is taxed here.
 						taxAmount += b.Rate * taxOwed;
 						break;
 					}
