@@ -254,7 +254,7 @@ namespace west.util
 
         public decimal GetPercentOfCombinedSpendable(Partner p, IPartnerSettings pSettings, IPartnerSettings p2Settings)
         {
-            return display(Results.GetPercentOfCombinedSpendable(p, pSettings, p2Settings));
+            return Results.GetPercentOfCombinedSpendable(p, pSettings, p2Settings);
         }
 
         /// <summary>
