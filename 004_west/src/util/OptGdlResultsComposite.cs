@@ -118,10 +118,10 @@ namespace west.util
                 decimal nonoptNsi = mCaseData.GdlResults.GetCombinedNsi(mCaseData.P1Settings, mCaseData.P2Settings);
                 if (nonoptNsi != 0)
                 {
-                    // Returns a fraction, not a percentage: 500 saved against 10000 gives 0.05.
-                    // FsResultsReportComposite multiplies by 100 instead. The result is 0 when the
+                    // Returns a percentage: 500 saved against 10000 gives 5.
+                    // FsResultsReportComposite also multiplies by 100. The result is 0 when the
                     // baseline NSI is zero.
-                    return OptResults.CombinedNsiSavings / nonoptNsi;
+                    return OptResults.CombinedNsiSavings / nonoptNsi * 100;
                 } else {
                     return 0;
                 }

@@ -296,9 +296,8 @@ namespace west.reports
 			Row proposedPercentChange = cashFlowTable.Rows.Add();
 			proposedPercentChange.Cells.Add("Percent change");
 
-			// P1 gives one decimal place, for example 0.0345 becomes about "3.5 %". The exact form
-			// follows the current culture.
-			Cell proposedPercentChangeCell = proposedPercentChange.Cells.Add(this.mCaseData.OptResultComposite.PercentCombinedSavedNsiOverGuideline.ToString("P1"));
+			// The value is already a percentage, for example 3.45 is shown as "3.5%".
+			Cell proposedPercentChangeCell = proposedPercentChange.Cells.Add(string.Format("{0:0.#}%", this.mCaseData.OptResultComposite.PercentCombinedSavedNsiOverGuideline));
 			proposedPercentChangeCell.Align = CellAlign.Center;
 			proposedPercentChangeCell.ColumnSpan = 2;
 		}
