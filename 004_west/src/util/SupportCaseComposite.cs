@@ -602,10 +602,10 @@ namespace west.util
 		}
 
 		/// <summary>
-		/// Throws when no primary client is set, since a null key is not allowed in a Dictionary,
-		/// so the null check below only covers a missing composite.
+		/// Null when no primary client is set, since a null key is not allowed in a Dictionary,
+		/// so the lookup is skipped then.
 		/// </summary>
-		public PartnerComposite PrimaryClient { get { return mPartnerData[mCase.PrimaryClient]; } }
+		public PartnerComposite PrimaryClient { get { return mCase.PrimaryClient == null ? null : mPartnerData[mCase.PrimaryClient]; } }
 
 
 		public LegalRepresentationType LegalRepresentationType
