@@ -156,8 +156,12 @@ namespace Propertizer.Applications.Controllers
         {
             SplashWithData sp  = new SplashWithData() { DataContext = PropertizerApp.Global };            
             sp.Show();           
-            // Holds the splash for 4000 ms on the calling thread.
-            Thread.Sleep(4000);
+            // Holds the splash for 4000 ms on the calling thread while the dispatcher keeps processing messages.
+            var frame = new System.Windows.Threading.DispatcherFrame();
+            var timer = new System.Windows.Threading.DispatcherTimer { Interval = TimeSpan.FromMilliseconds(4000) };
+            timer.Tick += (s, e) => { timer.Stop(); frame.Continue = false; };
+            timer.Start();
+            System.Windows.Threading.Dispatcher.PushFrame(frame);
             sp.Close();
         }
 
