@@ -243,7 +243,7 @@ namespace Propertizer.Applications.Helpers
             var attorney = model.attorney;
 
             ((PdfTXField)fields["FillTxt390"]).Text = attorney.Firstname + " " + attorney.Surname + " " + attorney.StateBarNumber;
-            ((PdfTXField)fields["FillTxt388"]).Text = attorney.AttorneyAddress.state + ", " + attorney.AttorneyAddress.street2;
+            ((PdfTXField)fields["FillTxt388"]).Text = attorney.AttorneyAddress.street1 + ", " + attorney.AttorneyAddress.street2;
             ((PdfTXField)fields["FillTxt387"]).Text = attorney.AttorneyAddress.city + ", " + attorney.AttorneyAddress.state + " " + attorney.AttorneyAddress.zip;
             ((PdfTXField)fields["FillTxt386"]).Text = attorney.AttorneyAddress.phone;
             ((PdfTXField)fields["FillTxt385"]).Text = attorney.AttorneyAddress.fax;
