@@ -31,7 +31,7 @@ namespace Propertizer.Applications.Helpers
         }
 
         /// <summary>
-        /// Errors while writing are caught and printed to the console. They never reach the caller.
+        /// Errors while writing are printed to the console and then rethrown to the caller.
         /// </summary>
         public void Save()
         {
@@ -43,7 +43,8 @@ namespace Propertizer.Applications.Helpers
             }
             catch (Exception e)
             {
-                Console.WriteLine(e); // this is unlikely to fail - not really important
+                Console.WriteLine(e);
+                throw;
             }
         }
 

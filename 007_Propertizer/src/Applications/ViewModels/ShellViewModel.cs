@@ -107,7 +107,7 @@ namespace Propertizer.Applications.ViewModels
 
         /// <summary>
         /// True when the case may be closed: nothing changed, the user saved it, or the user chose
-        /// not to. Cancel in the question, or in the save dialog, gives false.
+        /// not to. Cancel in the question or in the save dialog, or a failed save, gives false.
         /// </summary>
         public bool ChangesSavedOrNoChanges()
         {
@@ -123,16 +123,31 @@ namespace Propertizer.Applications.ViewModels
         private bool Save()
         {
             if (string.IsNullOrEmpty(model.FileName)) return SaveAs();
-            model.Save(model.FileName);
-            return true;
+            return SaveTo(model.FileName);
         }
 
         private bool SaveAs()
         {
             var dialog = new SaveFileDialog { Filter = FileFilter, DefaultExt = ".prz", InitialDirectory = Properties.Settings.Default.DefaultDirectory };
             if (dialog.ShowDialog() != true) return false;
-            model.Save(dialog.FileName);
-            return true;
+            return SaveTo(dialog.FileName);
+        }
+
+        /// <summary>
+        /// Writes the case; a file that can't be written is reported and gives false.
+        /// </summary>
+        private bool SaveTo(string fileName)
+        {
+            try
+            {
+                model.Save(fileName);
+                return true;
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show("Cannot save " + fileName + ": " + e.Message, "Propertizer", MessageBoxButton.OK, MessageBoxImage.Error);
+                return false;
+            }
         }
         #endregion
 
