@@ -88,6 +88,7 @@ namespace Propertizer.Applications.ViewModels
                 OnPropertyChanged(string.Empty);
                 RemoveItemCommand.RaiseCanExecuteChanged();
                 InsertNewItemCommand.RaiseCanExecuteChanged();
+                MinimizePaymentCommand.RaiseCanExecuteChanged();
             }
         }
 
@@ -189,7 +190,7 @@ namespace Propertizer.Applications.ViewModels
             }
             set {
                 int index = Array.IndexOf<string>(DivisonSchemes, value);
-                if (!SelectedItemNotNull || (index == SelectedItem.DivisionIndex)) return;
+                if (!SelectedItemNotNull || index < 0 || (index == SelectedItem.DivisionIndex)) return;
                 SelectedItem.DivisionIndex = index;
             }
         }
