@@ -12,11 +12,11 @@ namespace Propertizer.Presentation.ReportTemplates
             : base(false)
         {
             mBaseItem = item;
-            // Copies the field values of the item's runtime type so the decorator reports the same
+            // Copies the field values of the PropertyItem type so the decorator reports the same
             // values; reference fields are shared, not cloned, and private fields of base classes
             // are not returned.
             foreach (FieldInfo field in
-                item.GetType().GetFields
+                typeof(PropertyItem).GetFields
                 (BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
             {
                 field.SetValue(this, field.GetValue(item));
