@@ -42,7 +42,7 @@ namespace Propertizer.Presentation.ReportTemplates
             }
         }
 
-        private static Dictionary<Type, FamilyLawFormDelegate> formHandlers;
+        private Dictionary<Type, FamilyLawFormDelegate> formHandlers;
 
 
         public List<FamilyLawFormBase> forms = new List<FamilyLawFormBase>();
@@ -105,6 +105,8 @@ namespace Propertizer.Presentation.ReportTemplates
 
             forms.Clear();
             overFlowItems.Clear();
+            FixedReportDocument = null;
+            counter = 0;
 
             if (Settings.Default.PrintPropertyItems)
             {
@@ -324,7 +326,7 @@ namespace Propertizer.Presentation.ReportTemplates
         private void PopulateFl161_1(FamilyLawFormBase form)
         {
             IEnumerable<PropertyItem> enumerable = null;
-            // Only the first fl161_1 page built by this generator takes every overflow item, debts
+            // Only the first fl161_1 page built in each report takes every overflow item, debts
             // included. Every later one takes only items with a nonzero FMV and leaves the
             // zero-FMV rows in overFlowItems for the next fl161_2 page.
             if (counter == 0)
