@@ -14,8 +14,10 @@ namespace west.support.state.ca
 
 		public override SsCalcStatus Calculate(PersonalRelationship couple, IGdlSupportFinances finances, IChildSupportResult csResult, ISpousalSupportResult ssResult)
 		{
-			// Multipliers are changed on the instance and never restored, so they persist into
-			// later calls on the same object.
+			// Multipliers are set on the instance for each call, according to whether
+			// child support is included.
+			mLoMultiplier = 0.5M;
+			mHiMultiplier = 0.4M;
 			if (couple.ActiveChildren.Count > 0 && mCsIncluded)
 			{
 				mLoMultiplier = 0.4M;
