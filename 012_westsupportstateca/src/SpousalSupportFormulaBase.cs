@@ -88,8 +88,8 @@ namespace west.support.state.ca
 			decimal ssOwed;
 			decimal hiGNI = finances.PartnerFinances[finances.HiEarner.Id].SsGni;
 			decimal loGNI = finances.PartnerFinances[finances.LoEarner.Id].SsGni;
-			decimal hiCSO = csResult.PartnerResults[finances.HiEarner.Id].CSOwed;
-			decimal loCSO = csResult.PartnerResults[finances.LoEarner.Id].CSOwed;
+			decimal hiCSO = csResult != null ? csResult.PartnerResults[finances.HiEarner.Id].CSOwed : 0;
+			decimal loCSO = csResult != null ? csResult.PartnerResults[finances.LoEarner.Id].CSOwed : 0;
 
 			// Without children the child-support figures are read but not used.
 			if (couple.Children.Count == 0)
