@@ -484,8 +484,8 @@ namespace west.support.state.ca
 
 		public Partner GetPresumedChildSupportPayorForChild(Child k)
 		{
-			// The payor comes from child support alone; addons are not counted.
-			decimal net = GetRelativeChildSupportForChild(k);
+			// The payor comes from child support plus addons for that child.
+			decimal net = GetRelativePresumedChildSupportForChild(k);
 			if (net == 0)
 				return null;
 			else
