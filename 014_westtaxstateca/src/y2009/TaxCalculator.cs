@@ -104,7 +104,7 @@ namespace west.tax.state.ca.y2009 {
             }
 
             bool doTaxSpouseAmt = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint;
-            catp.PersonalExemptions = (doTaxSpouseAmt ? 2 : 1);
+            catp.PersonalExemptions = (doTaxSpouseAmt || caSettings.EffectiveStateFilingStatus == FilingStatus.SurvivingSpouse ? 2 : 1);
             // The Single personal exemption amount is used for every filing status and is also the
             // per-person blind and age-65 credit.
             decimal personalExemptionAmt = mData.FilingStatusData[FilingStatus.Single].PersonalExemption;
