@@ -484,7 +484,7 @@ namespace west.tax.state.ca.y2011
                         58377.140692m, .08m
                         ),
                 new Bracket(
-                        67141.152m, .093m
+                        68950.798917m, .093m
                         ),
             });
             FilingStatusData[FilingStatus.HeadOfHousehold] = tempVar4;
