@@ -116,7 +116,7 @@ namespace west.tax.state.ca.y2012
 				};
 
 			// Most joint amounts are double the single ones: 7682 = 2 × 3841, 120 = 2 × 60 and
-			// 73982 = 2 × 36991. The personal exemption is 424, which is four times 106.
+			// 73982 = 2 × 36991. The personal exemption is 212, which is two times 106.
 			FilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData
 				{
 					AmtExemptionPhaseout = 317713.0m,
@@ -125,7 +125,7 @@ namespace west.tax.state.ca.y2012
 					RentersCreditCap = 73982.0M,
 					RentersCredit = 120.0M,
 					StandardDeduction = 7682.0M,
-					PersonalExemption = 424.0M,
+					PersonalExemption = 212.0M,
 					ExemptionPhaseout = 345574.0M,
 					IncomeTaxSchedule = new TaxRateSchedule(new Bracket(0.0M, .01M),
 					                                        new Bracket(15175.0M, .02M),
