@@ -766,7 +766,6 @@ namespace west.tax.state.ca.y2013
  ," "
  ," "
  ," "
- ," "
  ,"Total. Combine line 7 through line 21 in column A..."
  ," "
  ," "
