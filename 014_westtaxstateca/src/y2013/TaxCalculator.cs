@@ -425,7 +425,7 @@ namespace west.tax.state.ca.y2013
       if (sWs.line1 == 0)
         return 0;
 
-      sWs.line2 = Math.Max(2500, payer.StudentLoanInterest);
+      sWs.line2 = Math.Min(2500, payer.StudentLoanInterest);
       sWs.line3 = ustp.F1040.line33 + ustp.F1040.line37;
       sWs.line4 = 0; // NA
       sWs.line5 = sWs.line3 - sWs.line4;
@@ -438,6 +438,7 @@ namespace west.tax.state.ca.y2013
         // 0.5.
         var step = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint ? 30000 : 15000;
         sWs.line8 = Math.Min(1.000m, Math.Round(sWs.line7! / step, 3));
+        sWs.line9 = sWs.line2 * sWs.line8;
       }
       else
       {
