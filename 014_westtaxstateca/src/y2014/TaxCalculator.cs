@@ -476,7 +476,7 @@ namespace west.tax.state.ca.y2014
                 return 0m;
             }
 
-            sLoanWs.line2 = Math.Max(2500, payer.StudentLoanInterest);
+            sLoanWs.line2 = Math.Min(2500, payer.StudentLoanInterest);
             sLoanWs.line3 = ustp.F1040.line33 + ustp.F1040.line37;
             sLoanWs.line4 = 0m;
             sLoanWs.line5 = sLoanWs.line3 - sLoanWs.line4;
@@ -487,6 +487,7 @@ namespace west.tax.state.ca.y2014
                 sLoanWs.line7 = sLoanWs.line5 - sLoanWs.line6;
                 var divisor = caSettings.EffectiveStateFilingStatus == us.FilingStatus.MarriedFilingJoint ? 30000 : 15000;
                 sLoanWs.line8 = Math.Min(1.000m, Math.Round(sLoanWs.line7 / divisor, 3));
+                sLoanWs.line9 = sLoanWs.line2 * sLoanWs.line8;
             }
             else
             {
@@ -511,7 +512,7 @@ namespace west.tax.state.ca.y2014
             var fsData = getFsData();
             var ustp = this.ustp;
 
-            var exemptionPhaseout = fsData.ItemizedDeductionPhaseout;
+            var exemptionPhaseout = fsData.ExemptionPhaseout;
             var amountOver = f540.line13 - exemptionPhaseout;
 
             var divisor = caSettings.FederalTaxSettings.FilingStatus == us.FilingStatus.MarriedFilingSeparate ? 1250 : 2500;
