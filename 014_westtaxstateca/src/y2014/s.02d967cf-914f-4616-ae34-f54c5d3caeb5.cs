@@ -260,8 +260,7 @@ namespace west.tax.state.ca.y2014 {
 				new west.tax.Bracket(83334.0m, 0.1463m)
 			);
 
-			// This table has nine brackets with a top rate of 0.1353, while Single and
-			// HeadOfHouseHold have ten reaching 0.1463.
+			// This table has ten brackets reaching 0.1463, like Single and HeadOfHouseHold.
 			WithholdingTables[west.tax.us.FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(
 				new west.tax.Bracket(0.0m, 0.011m),
 				new west.tax.Bracket(1292.0m, 0.022m),
@@ -271,7 +270,8 @@ namespace west.tax.state.ca.y2014 {
 				new west.tax.Bracket(8480.0m, 0.1023m),
 				new west.tax.Bracket(43308.0m, 0.1133m),
 				new west.tax.Bracket(51968.0m, 0.1243m),
-				new west.tax.Bracket(83334.0m, 0.1353m)
+				new west.tax.Bracket(83334.0m, 0.1353m),
+				new west.tax.Bracket(86616.0m, 0.1463m)
 			);
 
 			// Every FilingStatusData holds its IncomeTaxSchedule brackets in rising order of break
