@@ -128,19 +128,19 @@ namespace west.tax.state.ca.y2017 {
 			,
 			"SSN Child 3"
 			,
-			"Date of birth (mm/dd/yyyy) . If born after 1996 and the child is younger than you (or your spouse/RDP, if filing jointly), skip line 9a and line 9b; go to line 10 "
+			"Date of birth (mm/dd/yyyy) . If born after 1998 and the child is younger than you (or your spouse/RDP, if filing jointly), skip line 9a and line 9b; go to line 10 "
 			,
 			"DOB Child 2"
 			,
 			"DOB Child 3"
 			,
-			"Was the child under age 24 at the end of 2016, a student, and younger than you (or your spouse/RDP, if filing jointly)? If yes, go to line 10 . If no, go to line 9b . See instructions"
+			"Was the child under age 24 at the end of 2017, a student, and younger than you (or your spouse/RDP, if filing jointly)? If yes, go to line 10 . If no, go to line 9b . See instructions"
 			,
 			"Was the... Child 2"
 			,
 			"Was the... Child 3"
 			,
-			"Was the child permanently and totally disabled during any part of 2016? If yes, go to line 10 . If no, stop here . The child is not a qualifying child ."
+			"Was the child permanently and totally disabled during any part of 2017? If yes, go to line 10 . If no, stop here . The child is not a qualifying child ."
 			,
 			"Was the... Child 2"
 			,
@@ -152,17 +152,17 @@ namespace west.tax.state.ca.y2017 {
 			,
 			"Child 3's relationship to you . See instructions"
 			,
-			"Number of days child 1 lived with you in California during 2016 . Do not enter more than 365 days . See instructions"
+			"Number of days child 1 lived with you in California during 2017 . Do not enter more than 365 days . See instructions"
 			,
-			"Number of days child 2 lived with you in California during 2016 . Do not enter more than 365 days . See instructions"
+			"Number of days child 2 lived with you in California during 2017 . Do not enter more than 365 days . See instructions"
 			,
-			"Number of days child 3 lived with you in California during 2016 . Do not enter more than 365 days . See instructions"
+			"Number of days child 3 lived with you in California during 2017 . Do not enter more than 365 days . See instructions"
 			,
-			"Child 1's physical address during 2016 (number, street, and apt . no ./ste . no .) . See instructions"
+			"Child 1's physical address during 2017 (number, street, and apt . no ./ste . no .) . See instructions"
 			,
-			"Child 2's physical address during 2016 (number, street, and apt . no ./ste . no .) . See instructions"
+			"Child 2's physical address during 2017 (number, street, and apt . no ./ste . no .) . See instructions"
 			,
-			"Child 3's physical address during 2016 (number, street, and apt . no ./ste . no .) . See instructions"
+			"Child 3's physical address during 2017 (number, street, and apt . no ./ste . no .) . See instructions"
 			,
 			"Child 1's City"
 			,
