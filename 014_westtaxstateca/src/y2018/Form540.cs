@@ -13,9 +13,9 @@ namespace west.tax.state.ca.y2018
     {
         /// <summary>
         /// FormId is static, so it is already set when it is handed to the base constructor along
-        /// with the year 2020.
+        /// with the year 2018.
         /// </summary>
-        public Form540() : base(FormId, 2020) { }
+        public Form540() : base(FormId, 2018) { }
 
         public static string[] Descr =
         {
