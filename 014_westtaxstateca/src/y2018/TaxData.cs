@@ -251,7 +251,7 @@ namespace west.tax.state.ca.y2018
             mCasdiCap = 114967m;
             mCasdiRate = .01m;
             mDependentDeduction = 1050m;
-            mAmtRate = 0.0665m;
+            mAmtRate = 0.07m;
             mEitcInvestmentCap = 3700m;
             // Worksheet brackets read as percentage by income: 50% from 0, 43% from 40,000, 34%
             // from 70,000 and 0 from 100,000, so incomes of 100,000 or more get nothing.
