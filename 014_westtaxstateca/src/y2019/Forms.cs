@@ -237,7 +237,7 @@ namespace west.tax.state.ca.y2019 {
 			"The remaining amount of my refund (line 115) is authorized for direct deposit...",//(61)
 		};
 
-		public Form540() : base("Form540", 2020) {
+		public Form540() : base("Form540", 2019) {
 		}
 
 		/// <summary>
