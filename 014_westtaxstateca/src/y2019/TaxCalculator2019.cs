@@ -307,10 +307,11 @@ namespace west.tax.state.ca.y2019 {
             this.catp.UpdateDescription(form.Lines[Form540.L72], $"{this.Year} CA estimated tax and other payments. See instructions");
             form.line73 = 0;
             form.line74 = 0;
+            if (w.Used) w.Clear();
             form.line75 = caSettings.IncludeEarnedIncomeCredit ? this.calculateEitc() : 0;
             // This reads the young child credit left on Form 3514. Line 75 must be computed first,
             // because F3514 is cleared and refilled there. When no credit is figured in this run,
-            // line 28 keeps its last value.
+            // line 28 stays cleared.
             form.line76 = w.line28;
             form.line77 = 0;
             form.line78 = form.SumRangeDec((int)Form540.L71, (int)Form540.L77);
@@ -347,7 +348,7 @@ namespace west.tax.state.ca.y2019 {
             form.line114 = form.line111;
 
             // Line 115
-            form.line115 = form.line95 > form.line65 ? form.line65 - form.line95 : 0;
+            form.line115 = form.line95 > form.line65 ? form.line95 - form.line65 : 0;
         }
         /// <summary>
         /// Any status not listed leaves every filing-status box unset.
