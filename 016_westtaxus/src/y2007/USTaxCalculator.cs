@@ -193,10 +193,12 @@ namespace west.tax.us.y2007 {
 
             // ** Age and Blindness **
             int trueCount = 0;
-            DateTime endOfYear = new DateTime(Year, 12, 31);
+            // Age is taken on 1 January of the next year, as the IRS counts a filer as 65 on the
+            // day before the 65th birthday.
+            DateTime nextYear = new DateTime(Year + 1, 1, 1);
 
             // Primary Payer
-            if (payer.GetAgeAsOf(endOfYear) > 65) {
+            if (payer.GetAgeAsOf(nextYear) >= 65) {
                 f1040.line39aBox1 = true;
                 trueCount++;
             }
@@ -209,7 +211,7 @@ namespace west.tax.us.y2007 {
             // Spouse
             if (settings.FilingStatus == FilingStatus.MarriedFilingJoint) {
                 ITaxPayer spouse = payer.TaxSpouse;
-                if (spouse.GetAgeAsOf(endOfYear) > 65) {
+                if (spouse.GetAgeAsOf(nextYear) >= 65) {
                     f1040.line39aBox3 = true;
                     trueCount++;
                 }
@@ -507,9 +509,9 @@ namespace west.tax.us.y2007 {
                 else
                     stateTaxesResult = StateTaxPackage.TaxLiability;
 
-                // The option switch below replaces the result chosen above, so the per-payer
-                // lookup has no effect on the final figure.
-                decimal ssTax = StateTaxPackage.TaxLiability;
+                // The option switch below starts from the result chosen above, so the per-payer
+                // lookup carries into the final figure.
+                decimal ssTax = stateTaxesResult;
                 switch (settings.StateSalesTaxDeductionOption) {
                     case StateSalesTaxDeductionOption.Automatic:
                         stateTaxesResult = Math.Max(ssTax, payer.CaStateSalesTaxPaid); break;
@@ -526,7 +528,7 @@ namespace west.tax.us.y2007 {
             s1040A.line2  = ustp.Agi;  // RFE 3945649 : Jan 2007 - Use pub17 table 21-1 for AGI
             // Medical expenses are deductible above 7.5% of AGI. For example, AGI of 40,000 gives
             // a floor of 3,000.
-            s1040A.line3  = NotLessThanZero(s1040A.line2 * 0.0075m);
+            s1040A.line3  = NotLessThanZero(s1040A.line2 * 0.075m);
             s1040A.line4  = NotLessThanZero(s1040A.line1 - s1040A.line3);
             s1040A.line5  = stateTaxesResult;
             s1040A.line6  = 0; // Sales
@@ -716,7 +718,7 @@ namespace west.tax.us.y2007 {
             sd.line13 =  payer.LongTermCapitalDistributions;
             //      Line 14 (more forms)
             //      Line 15
-            sd.line15 =  payer.LongTermCapitalGain + sd.line11;
+            sd.line15 =  payer.LongTermCapitalGain + sd.line11 + sd.line13;
             //  Line 16 - Sum up the two cap gains or losses to see which is viable, if this is negative, we should enter that line into line 21 as the figure returned.
             sd.line16 = sd.line7 + sd.line15;
             // A net capital loss is deductible only up to the cap for the filing status. For
@@ -1551,7 +1553,7 @@ namespace west.tax.us.y2007 {
                 wsheet.line2_2  = false;
             wsheet.line2_3  = false;        // This is misc area.
             wsheet.line2_4  = false;        // Misc are related to kids age, you know what this means...
-            if( ustp.EffectiveDependentCount == 0 ) {
+            if( ustp.EffectiveEicCount == 0 ) {
                 wsheet.line3_1 = false;
                 //  Not disclosed, but 2005 1040 and 2004 EIC Schd instructed line 3, line 4 together, especially more appropriate for this process.
 
@@ -1583,12 +1585,11 @@ namespace west.tax.us.y2007 {
 
             // Early 2007 Change, Nontaxpayable Combat Pay calc
             wsheet.line5_1 = false;
-            // The line 5_2 snapshot is taken before combat pay is added, so line 7 on Form 1040
-            // changes for the rest of the calculation. Running this twice would add the combat pay
-            // twice.
+            // Combat pay counts toward earned income for the credit only; Form 1040 line 7 is
+            // left as it is.
             wsheet.line5_2  = f1040.line7;
             if (settings.IncludeNonTaxableCombatPayForEic)
-                f1040.line7 += payer.NonTaxableCombatPay;
+                wsheet.line5_2 += payer.NonTaxableCombatPay;
             // Self-employed payers go to worksheet B, which adds SE earnings to the wages from
             // line 5_2.
             if( payer.SelfEmployedIncome > 0 ) {        // Must be selfemployed and eic = 0
