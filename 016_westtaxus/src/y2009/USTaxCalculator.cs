@@ -923,7 +923,7 @@ namespace west.tax.us.y2009
 
                 // Re-Evaluating calculated taxes differently than before 2009.
                 decimal
-                    calculatedStateSalesTaxes = StateTaxPackage.TaxLiability;
+                    calculatedStateSalesTaxes = taxAmount;
 
                 // For 2009 and earlier, the setting chooses between the state figure and the sales
                 // tax entered, and the matching line 5a or 5b box is set. Later years always use
@@ -1263,7 +1263,7 @@ namespace west.tax.us.y2009
             schedD.line13 = payer.LongTermCapitalDistributions;
 
             // Line 15. Long term gains
-            schedD.line15 = payer.LongTermCapitalGain + schedD.line11;
+            schedD.line15 = payer.LongTermCapitalGain + schedD.line13;
 
             // Line 16. Net capital gains/ losses.
             // Income before adjustments should be reported in lines 1-6.
@@ -2525,7 +2525,7 @@ namespace west.tax.us.y2009
             }
 
             // 3.1
-            if (ustp.EffectiveDependentCount == 0)
+            if (ustp.EffectiveEicCount == 0)
             {
                 eicQualW.line3_1 = false;
 
@@ -2579,7 +2579,7 @@ namespace west.tax.us.y2009
             eicQualW.line5_2 = f1040.line7;
             if (settings.IncludeNonTaxableCombatPayForEic)
             {
-                f1040.line7 += payer.NonTaxableCombatPay;
+                eicQualW.line5_2 += payer.NonTaxableCombatPay;
             }
 
             // 5.3
@@ -2917,8 +2917,9 @@ namespace west.tax.us.y2009
                     {
                         // In the phaseout band, the credit drops 2 cents per dollar over the
                         // threshold. For example, a single filer with AGI 85,000 gets 400 − 10,000
-                        // × 0.02 = 200. This branch does not apply the 6.2% earned-income cap.
-                        mwpc = credit - ((agi - threshold) * mult);
+                        // × 0.02 = 200. The credit is first limited to 6.2% of earned income,
+                        // and the result never drops below zero.
+                        mwpc = Math.Max(0m, Math.Min(credit, wages_and_self_emp * .062m) - ((agi - threshold) * mult));
                     }
                     else
                     {
