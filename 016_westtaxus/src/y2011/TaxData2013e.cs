@@ -263,8 +263,8 @@ namespace west.tax.us.y2011 {
                     new Bracket(183473.55m, 0.33m),
                     new Bracket(398835.45m, 0.35m)
                     ),
-                 AdditionalMedicareBracket=new Bracket(250000.00M,.09M),
-                 UnearnedIncomeMedicareContributionBracket=new Bracket(250000.0M,.038M)
+                 AdditionalMedicareBracket=new Bracket(200000.00M,.009M),
+                 UnearnedIncomeMedicareContributionBracket=new Bracket(200000.0M,.038M)
                  
            };
             // Set through the FilingStatusData property, which returns the same dictionary as
@@ -291,8 +291,8 @@ namespace west.tax.us.y2011 {
                     new Bracket(223321.15m, 0.33m),
                     new Bracket(398835.45m, 0.35m)
                     ),
-                AdditionalMedicareBracket = new Bracket(200000.00M, .09M),    // threshold income, rate
-                UnearnedIncomeMedicareContributionBracket=new Bracket(200000.0M,.038M)
+                AdditionalMedicareBracket = new Bracket(250000.00M, .009M),    // threshold income, rate
+                UnearnedIncomeMedicareContributionBracket=new Bracket(250000.0M,.038M)
             };
 
             // Most amounts are half the MarriedFilingJointly values, for example CapitalLossCap
@@ -319,7 +319,7 @@ namespace west.tax.us.y2011 {
                     new Bracket(111660.575m, 0.33m),
                     new Bracket(199417.725m, 0.35m)
                     ),
-                 AdditionalMedicareBracket= new Bracket(125000M, .09M),
+                 AdditionalMedicareBracket= new Bracket(125000M, .009M),
                  UnearnedIncomeMedicareContributionBracket=new Bracket(125000.0M,.038M)
                 };
 
@@ -348,7 +348,7 @@ namespace west.tax.us.y2011 {
                     new Bracket(203397.35m, 0.33m),
                     new Bracket(398835.45m, 0.35m)
                     ),
-                AdditionalMedicareBracket = new Bracket(200000.0M,.09M),    // threshold income, rate
+                AdditionalMedicareBracket = new Bracket(200000.0M,.009M),    // threshold income, rate
                 UnearnedIncomeMedicareContributionBracket=new Bracket(200000.0M,.038M)
               };
             SurvivingSpouseFigures.Add(FilingStatusData);
