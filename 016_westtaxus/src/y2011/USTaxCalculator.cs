@@ -674,7 +674,7 @@ namespace west.tax.us.y2011
                     stateSalesIncomeTax = StateTaxPackage.TaxLiability;
                 }
 
-                decimal stateIncomeTax = StateTaxPackage.TaxLiability;
+                decimal stateIncomeTax = stateSalesIncomeTax;
 
                 // In 2011 and earlier, state sales tax may replace income tax. The recommended
                 // option picks the larger, with ties going to income tax.
@@ -844,7 +844,7 @@ namespace west.tax.us.y2011
 
             // part II: long term gains and losses
             SchedD.line13 = payer.LongTermCapitalDistributions;
-            SchedD.line15 = payer.LongTermCapitalGain + SchedD.line11;
+            SchedD.line15 = payer.LongTermCapitalGain + SchedD.line13;
             // --> line 16
             SchedD.line16 = SchedD.line7 + SchedD.line15;
 
@@ -1803,7 +1803,7 @@ namespace west.tax.us.y2011
             Ws.line2_4 = false;
             // Without qualifying children, the payer (and a joint spouse) must be at least 25 and
             // under 65 at year end.
-            if (ustp.EffectiveDependentCount == 0)
+            if (ustp.EffectiveEicCount == 0)
             {
                 Ws.line3_1 = false;
 
@@ -1877,9 +1877,9 @@ namespace west.tax.us.y2011
             Ws.line5_2 = F1040.line7;
             if (settings.IncludeNonTaxableCombatPayForEic)
             {
-                // This changes Form 1040 line 7 itself, after AGI and tax have already been
-                // computed from it.
-                F1040.line7 += payer.NonTaxableCombatPay;
+                // Combat pay counts toward earned income for the credit only. Form 1040 line 7
+                // is left as it is.
+                Ws.line5_2 += payer.NonTaxableCombatPay;
             }
             // SE income detected, use EIC Ws B
             if (payer.SelfEmployedIncome > 0)
