@@ -625,7 +625,7 @@ namespace west.tax.us.y2012
           {
               stateTaxDeduction = StateTaxPackage.TaxLiability;
           }
-          decimal stateSalesTaxDeduction = StateTaxPackage.TaxLiability;
+          decimal stateSalesTaxDeduction = stateTaxDeduction;
 
           // The choice between income and sales tax applies only in years up to 2011. Later years
           // always take the state liability and mark line 5a.
@@ -831,7 +831,7 @@ namespace west.tax.us.y2012
       schedD.line7 = payer.ShortTermCapitalGain; //input as if from 8949;
       schedD.line13 = payer.LongTermCapitalDistributions;
 
-      schedD.line15 = payer.LongTermCapitalGain + schedD.line11;
+      schedD.line15 = payer.LongTermCapitalGain + schedD.line13;
       schedD.line16 = schedD.line7 + schedD.line15;
 
       if (schedD.line16 < 0)
@@ -1224,9 +1224,9 @@ namespace west.tax.us.y2012
       amt.line27 = payer.AmtOtherAdjustments;
 
       decimal amtDeductionsFactors = amt.SumRangeDec(Form6251.L1, Form6251.L27) + payer.DomesticProductionDed;
-      // The NOL deduction is limited to 9% of the other adjustments plus the domestic production
+      // The NOL deduction is limited to 90% of the other adjustments plus the domestic production
       // deduction. Line 11 is reset to 0 beforehand so it doesn't feed its own base.
-      amt.line11 = -Math.Min(.09m * amtDeductionsFactors, payer.AmtNetOperatingLossDeduction);
+      amt.line11 = -Math.Min(.90m * amtDeductionsFactors, payer.AmtNetOperatingLossDeduction);
       amt.line28 = amt.SumRangeDec(Form6251.L1, Form6251.L27);
       if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate && amt.line28 > fsData.AmtCeiling)
       {
@@ -1788,9 +1788,8 @@ namespace west.tax.us.y2012
       q.line5_2 = f1040.line7;
       if (settings.IncludeNonTaxableCombatPayForEic)
       {
-          // Combat pay is added to line 7 itself, after line5_2 has already captured the wages
-          // without it.
-          f1040.line7 += payer.NonTaxableCombatPay;
+          // Combat pay is added to the earned income on line5_2, and line 7 is left as it is.
+          q.line5_2 += payer.NonTaxableCombatPay;
       }
 
       if (payer.SelfEmployedIncome > 0)
