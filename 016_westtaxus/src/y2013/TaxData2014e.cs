@@ -303,7 +303,7 @@ namespace west.tax.us.y2013 {
 				ExemptionCap = 376700.0M,
 				ExemptionPhaseout = 254200.0M,
 				AmtLine30Cap = 182500.0M,
-				AmtLine30Reduction = 3590.0M,
+				AmtLine30Reduction = 3650.0M,
 				IncomeTaxSchedule = new TaxRateSchedule(new Bracket[] {
 					new Bracket(0.0M, .1M, 0.0M),
 					new Bracket(9075.0M, .15M, 0.0M),
@@ -329,7 +329,7 @@ namespace west.tax.us.y2013 {
 				ExemptionCap = 427550.0M,
 				ExemptionPhaseout = 305050.0M,
 				AmtLine30Cap = 182500.0M,
-				AmtLine30Reduction = 3590.0M,
+				AmtLine30Reduction = 3650.0M,
 				IncomeTaxSchedule = new TaxRateSchedule(new Bracket[] {
 					new Bracket(0.0M, .1M, 0.0M),
 					new Bracket(18150.0M, .15M, 0.0M),
@@ -342,7 +342,7 @@ namespace west.tax.us.y2013 {
 				AdditionalMedicareBracket = new Bracket(250000.0M, .009M),
 				UnearnedIncomeMedicareContributionBracket = new Bracket(250000.0M, .038M),
 			};
-			// Most MarriedSeparate amounts are half the MarriedJoint ones: 78,250, 91,250, 1,795,
+			// Most MarriedSeparate amounts are half the MarriedJoint ones: 78,250, 91,250, 1,825,
 			// 152,525 and 125,000. CapitalLossCap is half of the 3,000 used by the other statuses.
 			FilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData() {
 				AmtPhaseoutStart = 78250.0M,
@@ -357,7 +357,7 @@ namespace west.tax.us.y2013 {
 				ExemptionCap = 213775.0M,
 				ExemptionPhaseout = 152525.0M,
 				AmtLine30Cap = 91250.0M,
-				AmtLine30Reduction = 1795.0M,
+				AmtLine30Reduction = 1825.0M,
 				IncomeTaxSchedule = new TaxRateSchedule(new Bracket[] {
 					new Bracket(0.0M, .1M, 0.0M),
 					new Bracket(9075.0M, .15M, 0.0M),
@@ -385,7 +385,7 @@ namespace west.tax.us.y2013 {
 				ExemptionCap = 402150.0M,
 				ExemptionPhaseout = 279650.0M,
 				AmtLine30Cap = 182500.0M,
-				AmtLine30Reduction = 3590.0M,
+				AmtLine30Reduction = 3650.0M,
 				IncomeTaxSchedule = new TaxRateSchedule(new Bracket[] {
 					new Bracket(0.0M, .1M, 0.0M),
 					new Bracket(12950.0M, .15M, 0.0M),
