@@ -829,7 +829,7 @@ namespace west.tax.us.y2014
                 else
                     stateSalesTaxes = StateTaxPackage.TaxLiability;
 
-                var stateIncomeTax = StateTaxPackage.TaxLiability;
+                var stateIncomeTax = stateSalesTaxes;
                 switch (settings.StateSalesTaxDeductionOption)
                 {
                     case StateSalesTaxDeductionOption.Automatic:
@@ -1758,7 +1758,7 @@ namespace west.tax.us.y2014
 
         /// <summary>
         /// EIC eligibility screening followed by worksheet A or B. Note that when combat pay is
-        /// included it is added to F1040.line7 in place, after line5_2 has already been read.
+        /// included it is added to the earned income on line5_2, and F1040.line7 is left as is.
         /// </summary>
         protected virtual decimal calcSchedEic()
         {
@@ -1834,7 +1834,7 @@ namespace west.tax.us.y2014
             eicQualWs.line5_1 = false;
             eicQualWs.line5_2 = form1040.line7; // Line 64 amount in fact
             if (settings.IncludeNonTaxableCombatPayForEic)
-                form1040.line7 += payer.NonTaxableCombatPay;
+                eicQualWs.line5_2 += payer.NonTaxableCombatPay;
 
             // Any self-employment income sends the calculation to worksheet B.
             if (payer.SelfEmployedIncome > 0.0M)
