@@ -249,7 +249,7 @@ namespace west.tax.us.y2016
             // These overwrite the field initializers ({ 2m } and { }). Each array has two entries,
             // so callers indexing them in pairs see matching lengths.
             gz.mCccRate = new decimal[] { 0.35m, 0.35m };
-            gz.mCccBase = new decimal[] { 30000.0m, 60000.0m };     // 2016
+            gz.mCccBase = new decimal[] { 3000.0m, 6000.0m };     // 2016
 
             // Ranges for child and dependent care credit.
             gz.mCdcc = new TaxRateSchedule(new Bracket[] { new Bracket(    0.0m, 0.35m),
