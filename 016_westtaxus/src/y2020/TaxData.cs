@@ -414,8 +414,8 @@ namespace west.tax.us.y2020
             // For example, 12500 earned gives (12500 - 2500) x 0.15 = 1500.
             mCtcRefundThreshhold = 2500m;
             mCtcRefundRate = 0.15m;
-            mElderlyBlindStdExemptionUnmarried = 1700.0m;
-            mElderlyBlindStdExemptionMarried = 1350.0m;
+            mElderlyBlindStdExemptionUnmarried = 1650.0m;
+            mElderlyBlindStdExemptionMarried = 1300.0m;
             mUrecap1250GainsRate = 0.25m;
             mEicInvestCap = 3650.0m;
             // The two arrays are read in parallel by position, so they must keep the same length.
