@@ -459,7 +459,7 @@ namespace west.tax.us.y2020
             form.line19 = 0;
             form.line20 = form.line1;
             form.line21 = form.line20 * Data.MedicareWageRate;
-            form.line22 = form.line19 - form.line21;
+            form.line22 = NotLessThanZero(form.line19 - form.line21);
             form.line23 = 0;
             form.line24 = form.line22 + form.line23;
 
