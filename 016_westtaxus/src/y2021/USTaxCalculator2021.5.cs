@@ -45,7 +45,7 @@ namespace west.tax.us.y2021 {
                 return 0;
 
             // Difference
-            Form8812Ws.line11 = Form8812Ws.line9 - Form8812Ws.line10;
+            Form8812Ws.line11 = NotLessThanZero(Form8812Ws.line9 - Form8812Ws.line10);
             // The credit is capped at the tax left after the Schedule 3 credits, and the result is
             // also stored on line12.
             return Form8812Ws.line12 = System.Math.Min(Form8812Ws.line8, Form8812Ws.line11);
