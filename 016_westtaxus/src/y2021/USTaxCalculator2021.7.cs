@@ -178,9 +178,9 @@ namespace west.tax.us.y2021
             EicQualWs.line5_1_9 = Form1040.line1;
             if (settings.IncludeNonTaxableCombatPayForEic)
             {
-                // This adds combat pay to the return's own line 1 and changes the form. line5_1_9
-                // was captured just before, so it keeps line 1 as it stood on entry.
-                Form1040.line1 += payer.NonTaxableCombatPay;
+                // This adds combat pay to the EIC earned income in line5_1_9 only. The return's
+                // own line 1 is left as it stood on entry.
+                EicQualWs.line5_1_9 += payer.NonTaxableCombatPay;
             }
             if (payer.SelfEmployedIncome > 0M)
             {
@@ -324,7 +324,7 @@ namespace west.tax.us.y2021
                     dq.Eic = resolveCreditOption(cs.EnableEarnedIncomeCredit, age <= MaxEicAge);
                     // The child tax credit also requires that this taxpayer claims the exemption.
                     // An unclaimed child is marked as released.
-                    dq.Ctc = resolveCreditOption(cs.EnableChildTaxCredit, age <= MaxCtcAge) && isClaimed;
+                    dq.Ctc = resolveCreditOption(cs.EnableChildTaxCredit, age <= (IsPartOfRescuePlan ? MaxCtcAgeForRescuePlan : MaxCtcAge)) && isClaimed;
                     dq.ExemptionRelease = !isClaimed;
                     dq.Dependent = isClaimed;
                 }
@@ -334,7 +334,7 @@ namespace west.tax.us.y2021
                     // child tax credit flag is set.
                     if (isClaimed)
                     {
-                        dq.Ctc = resolveCreditOption(cs.EnableChildTaxCredit, age <= MaxCtcAge);
+                        dq.Ctc = resolveCreditOption(cs.EnableChildTaxCredit, age <= (IsPartOfRescuePlan ? MaxCtcAgeForRescuePlan : MaxCtcAge));
                         dq.Dependent = true;
                         dq.ExemptionRelease = true;
                     }
