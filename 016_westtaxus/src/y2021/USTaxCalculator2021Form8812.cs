@@ -119,7 +119,7 @@ namespace west.tax.us.y2021 {
 			//
 
 			if (form8812.line8 >= form8812.line5) {
-				return form8812.line15 = form8812.line5;
+				return form8812.line15 = settings.IncludeRefundableCtc ? form8812.line5 : decimal.Zero;
 			}
 
 			form8812.line9 = ustp.PayrollSeTaxes.Fica + ustp.SpousePayrollSeTaxes.Fica;
