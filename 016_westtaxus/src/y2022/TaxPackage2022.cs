@@ -258,7 +258,7 @@ namespace west.tax.us.y2022
         /// "TaxableIncome" entry in mFormLineMap reads the same line.
         /// </summary>
         public decimal Agi                   { get { return F1040.line8b;                } }
-        public decimal AgiMinusDeductions    { get { return F1040.line9 - F1040.line8b;  } }
+        public decimal AgiMinusDeductions    { get { return F1040.line8b - F1040.line9;  } }
         public decimal TaxableIncome         { get { return F1040.line11b;  } }
         public decimal Amt                   { get { return Sched2.line1;                } }
         public decimal TaxBeforeCredits      { get { return Sched2.line2;                } }
