@@ -494,7 +494,7 @@ namespace west.tax.us.y2023
 				{
 					AmtPhaseoutStart = new decimal(1156300.00),		// no Qualified dividento + Schedule D
 					FicaWkshtLine10 = new decimal(12000.00),
-					AmtCeiling = new decimal(1670300.00),
+					AmtCeiling = new decimal(1662300.00),
 					AmtExemption = new decimal(126500.00),
 					ItemDedThresh = kItemDedThresh,
 					CtcPhaseout = new decimal(400000.00),
