@@ -228,7 +228,7 @@ namespace west.tax.us.y2023
         ExemptionCap = 449450.0M,
         ExemptionPhaseout = 326950.0M,
         AmtLine30Cap = 232600.0M,
-        AmtLine30Reduction = 4657.0M,
+        AmtLine30Reduction = 4652.0M,
         IncomeTaxSchedule = new TaxRateSchedule(new Bracket[]
         {
           new Bracket(0, 10e-2M),
@@ -255,7 +255,7 @@ namespace west.tax.us.y2023
         ExemptionCap = 514850.0M,
         ExemptionPhaseout = 392350.0M,
         AmtLine30Cap = 232600.0M,
-        AmtLine30Reduction = 4657.0M,
+        AmtLine30Reduction = 4652.0M,
         IncomeTaxSchedule = new TaxRateSchedule(new Bracket[]
         {
           new Bracket(0, 10e-2M),
@@ -285,7 +285,7 @@ namespace west.tax.us.y2023
         ExemptionCap = 257300.0M,
         ExemptionPhaseout = 196050.0M,
         AmtLine30Cap = 116300.0M,
-        AmtLine30Reduction = 2329.0M,
+        AmtLine30Reduction = 2326.0M,
         IncomeTaxSchedule = new TaxRateSchedule(new Bracket[]
         {
           new Bracket(0, 10e-2M),
@@ -315,7 +315,7 @@ namespace west.tax.us.y2023
         ExemptionCap = 482200.0M,
         ExemptionPhaseout = 359700.0M,
         AmtLine30Cap = 232600.0M,
-        AmtLine30Reduction = 4657.0M,
+        AmtLine30Reduction = 4652.0M,
         IncomeTaxSchedule = new TaxRateSchedule(new Bracket[]
         {
           new Bracket(0, 10e-2M),
