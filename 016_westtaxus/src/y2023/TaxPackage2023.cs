@@ -584,7 +584,7 @@ namespace west.tax.us.y2023
 
         public decimal AgiMinusDeductions
         {
-            get { return this.F1040.line9 - this.F1040.line8b; }
+            get { return this.F1040.line8b - this.F1040.line9; }
         }
 
         public decimal TaxableIncome
