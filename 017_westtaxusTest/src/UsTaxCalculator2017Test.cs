@@ -83,9 +83,9 @@ namespace west.tax.us.Test {
       usaTaxCalculator.Calculate();
 
       // The threshold of the 15% bracket keeps income low enough for the credit, so one qualifying
-      // child must yield 500 in total, however it splits between the refundable and non-refundable
-      // parts.
-      Assert.AreEqual(500, usaTaxCalculator.ustp.AdditionalChildTaxCredit + usaTaxCalculator.ustp.CTC);
+      // child yields 15% of earned income over 3000 in whole dollars, up to 1000, however it splits
+      // between the refundable and non-refundable parts.
+      Assert.AreEqual(System.Math.Round(System.Math.Min(1000m, (incomeThreshold - 3000m) * 0.15m)), usaTaxCalculator.ustp.AdditionalChildTaxCredit + usaTaxCalculator.ustp.CTC);
     }
 
     [Test]
