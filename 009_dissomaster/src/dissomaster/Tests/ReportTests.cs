@@ -85,5 +85,36 @@ namespace dissomaster.Tests
 				ReportGenerator.RemoveTempFiles();
 			}
 		}
+
+		[Test]
+		public void DissoMasterScreenNotesChangedSettingsThatDoNotFit()
+		{
+			// Twelve children with all four credits excluded give 48 changed settings, more than
+			// the right-hand column holds.
+			CaseModel model = new CaseModel();
+			SupportCase sc = model.SupportCase;
+			for (int k = 0; k < 12; k++)
+			{
+				Child c = k == 0 ? sc.PrimaryRelationship.ChildArray[0] : sc.PrimaryRelationship.AddChild();
+				ChildSettings cs = (ChildSettings)sc.ChildSettings[c];
+				cs.Custodian = sc.PrimaryRelationship.Partner2;
+				cs.EnableChildCareCredit = cs.EnableChildTaxCredit = CreditQualificationMode.Exclude;
+				cs.EnableEarnedIncomeCredit = cs.EnableJchhCredit = CreditQualificationMode.Exclude;
+			}
+			model.Calculate();
+			string path = new ReportGenerator(model, "case.dm", "forms").GenerateReport(new string[] { ReportsKeys.DissoMasterScreen });
+			try
+			{
+				string text;
+				using (PdfDocument pdf = PdfDocument.Open(path))
+					text = string.Join(" ", pdf.GetPages().SelectMany(p => p.GetWords()).Select(w => w.Text));
+				StringAssert.Contains("48 Settings Changed", text);
+				StringAssert.Contains("more changes...", text);
+			}
+			finally
+			{
+				ReportGenerator.RemoveTempFiles();
+			}
+		}
 	}
 }
