@@ -116,5 +116,20 @@ namespace dissomaster.Tests
 				ReportGenerator.RemoveTempFiles();
 			}
 		}
+
+		[Test]
+		public void IncomeExpensesWorksheetIsWrittenBeforeCalculation()
+		{
+			// A case not calculated yet has no guideline results.
+			string path = new ReportGenerator(new CaseModel(), "case.dm", "forms").GenerateReport(new string[] { ReportsKeys.IncomeExpensesWorksheet });
+			try
+			{
+				Assert.IsTrue(File.Exists(path));
+			}
+			finally
+			{
+				ReportGenerator.RemoveTempFiles();
+			}
+		}
 	}
 }
