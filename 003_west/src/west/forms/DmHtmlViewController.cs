@@ -207,10 +207,10 @@ namespace west.forms
             }
             set
             {
-                // This throws if no case file path is set yet, because GetDirectoryName then
-                // receives null. The extension is appended, so the value given should be a bare
-                // name.
-                mCaseFilePath = Path.Combine(Path.GetDirectoryName(mCaseFilePath), value) + DmControllerBase.DM_FILE_EXTENSION;
+                // With no case file path set yet, the bare name is used. The extension is
+                // appended, so the value given should be a bare name.
+                string dir = string.IsNullOrEmpty(mCaseFilePath) ? "" : Path.GetDirectoryName(mCaseFilePath);
+                mCaseFilePath = Path.Combine(dir ?? "", value) + DmControllerBase.DM_FILE_EXTENSION;
                 UpdateViewTitles();
             }
         }
