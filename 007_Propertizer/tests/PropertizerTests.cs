@@ -130,6 +130,17 @@ namespace Propertizer.Tests
             File.Delete(file);
         }
 
+        [Test]
+        public void SaveToAMissingFolderFailsAndKeepsTheChanges()
+        {
+            Item("House", 500000m);
+            string file = Path.Combine(Path.GetTempPath(), "propertizer-no-such-folder", "case.prz");
+
+            Assert.Throws<DirectoryNotFoundException>(() => model.Save(file));
+            Assert.IsTrue(model.HasChanges);
+            Assert.AreNotEqual(file, model.FileName);
+        }
+
         static string Text(FamilyLawFormBase form, string field) => ((PdfTXField)form.Reader.FieldsByName[field]).Text;
 
         [Test]
@@ -176,6 +187,19 @@ namespace Propertizer.Tests
             Assert.AreEqual("1 Lot 8", Text(form, "DescriptionOne"));
             Assert.AreEqual(4000m.ToString("#,##0"), Text(form, "PetitionerOne"));
             Assert.IsTrue(((PdfCheckBoxField)form.Reader.FieldsByName["CheckBox10"]).Checked);
+        }
+
+        [Test]
+        public void FL160HeaderShowsTheAttorneysStreet()
+        {
+            model.attorney.AttorneyAddress.street1 = "1 Main St";
+            model.attorney.AttorneyAddress.street2 = "Suite 2";
+            model.attorney.AttorneyAddress.state = "CA";
+
+            var form = new FL160();
+            form.Populate();
+
+            Assert.AreEqual("1 Main St, Suite 2", Text(form, "FillTxt388"));
         }
     }
 }
