@@ -169,8 +169,7 @@ namespace west.tax.state.ca.y2016
 
         /// <summary>
         /// Matched to mLines by position only, so the order must follow the L constants. Entries
-        /// for children 2 and 3 are shortened labels of the child 1 text. The child lines refer to
-        /// 2015 even though the form is built for tax year 2016.
+        /// for children 2 and 3 are shortened labels of the child 1 text.
         /// </summary>
         public static string[] Descr = new string[] {
             "Has the IRS previously disallowed your federal Earned Income Credit (EIC)?",
@@ -186,24 +185,24 @@ namespace west.tax.state.ca.y2016
             "SSN Child 1",
             "SSN Child 2",
             "SSN Child 3",
-            "Date of birth (mm/dd/yyyy) . If born after 1996 and the child is younger than you (or your spouse/RDP, if filing jointly), skip line 9a and line 9b; go to line 10 ",
+            "Date of birth (mm/dd/yyyy) . If born after 1997 and the child is younger than you (or your spouse/RDP, if filing jointly), skip line 9a and line 9b; go to line 10 ",
             "DOB Child 2",
             "DOB Child 3",
-            "Was the child under age 24 at the end of 2015, a student, and younger than you (or your spouse/RDP, if filing jointly)? If yes, go to line 10 . If no, go to line 9b . See instructions",
+            "Was the child under age 24 at the end of 2016, a student, and younger than you (or your spouse/RDP, if filing jointly)? If yes, go to line 10 . If no, go to line 9b . See instructions",
             "Was the... Child 2",
             "Was the... Child 3",
-            "Was the child permanently and totally disabled during any part of 2015? If yes, go to line 10 . If no, stop here . The child is not a qualifying child .",
+            "Was the child permanently and totally disabled during any part of 2016? If yes, go to line 10 . If no, stop here . The child is not a qualifying child .",
             "Was the... Child 2",
             "Was the... Child 3",
             "Child 1's relationship to you . See instructions",
             "Child 2's relationship to you . See instructions",
             "Child 3's relationship to you . See instructions",
-            "Number of days child 1 lived with you in California during 2015 . Do not enter more than 365 days . See instructions",
-            "Number of days child 2 lived with you in California during 2015 . Do not enter more than 365 days . See instructions",
-            "Number of days child 3 lived with you in California during 2015 . Do not enter more than 365 days . See instructions",
-            "Child 1's physical address during 2015 (number, street, and apt . no ./ste . no .) . See instructions",
-            "Child 2's physical address during 2015 (number, street, and apt . no ./ste . no .) . See instructions",
-            "Child 3's physical address during 2015 (number, street, and apt . no ./ste . no .) . See instructions",
+            "Number of days child 1 lived with you in California during 2016 . Do not enter more than 365 days . See instructions",
+            "Number of days child 2 lived with you in California during 2016 . Do not enter more than 365 days . See instructions",
+            "Number of days child 3 lived with you in California during 2016 . Do not enter more than 365 days . See instructions",
+            "Child 1's physical address during 2016 (number, street, and apt . no ./ste . no .) . See instructions",
+            "Child 2's physical address during 2016 (number, street, and apt . no ./ste . no .) . See instructions",
+            "Child 3's physical address during 2016 (number, street, and apt . no ./ste . no .) . See instructions",
             "Child 1's City",
             "Child 2's City",
             "Child 3's City",
