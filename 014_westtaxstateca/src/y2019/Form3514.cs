@@ -49,13 +49,13 @@ namespace west.tax.state.ca.y2019
 		/// Dates of birth are held as free text in mm/dd/yyyy form, so nothing here parses or
 		/// checks them.
 		/// </summary>
-		public static readonly ushort L8_1 = 13;	// Date of birth (mm/dd/yyyy) . If born after 1996 and the child is younger than you (or your spouse/RDP, if filing jointly), skip line 9a and line 9b; go to line 10 
+		public static readonly ushort L8_1 = 13;	// Date of birth (mm/dd/yyyy) . If born after 2000 and the child is younger than you (or your spouse/RDP, if filing jointly), skip line 9a and line 9b; go to line 10 
 		public static readonly ushort L8_2 = 14;	// DOB Child 2
 		public static readonly ushort L8_3 = 15;	// DOB Child 3
-		public static readonly ushort L9a_1 = 16;	// Was the child under age 24 at the end of 2018, a student, and younger than you (or your spouse/RDP, if filing jointly)? If yes, go to line 10 . If no, go to line 9b . See instructions
+		public static readonly ushort L9a_1 = 16;	// Was the child under age 24 at the end of 2019, a student, and younger than you (or your spouse/RDP, if filing jointly)? If yes, go to line 10 . If no, go to line 9b . See instructions
 		public static readonly ushort L9a_2 = 17;	// Was the... Child 2
 		public static readonly ushort L9a_3 = 18;	// Was the... Child 3
-		public static readonly ushort L9b_1 = 19;	// Was the child permanently and totally disabled during any part of 2018? If yes, go to line 10 . If no, stop here . The child is not a qualifying child .
+		public static readonly ushort L9b_1 = 19;	// Was the child permanently and totally disabled during any part of 2019? If yes, go to line 10 . If no, stop here . The child is not a qualifying child .
 		public static readonly ushort L9b_2 = 20;	// Was the... Child 2
 		public static readonly ushort L9b_3 = 21;	// Was the... Child 3
 		public static readonly ushort L10_1 = 22;	// Child 1's relationship to you . See instructions
@@ -64,12 +64,12 @@ namespace west.tax.state.ca.y2019
 		/// <summary>
 		/// Days are held as decimal values, and the form caps each child's days at 365.
 		/// </summary>
-		public static readonly ushort L11_1 = 25;	// Number of days child 1 lived with you in California during 2018 . Do not enter more than 365 days . See instructions
-		public static readonly ushort L11_2 = 26;	// Number of days child 2 lived with you in California during 2018 . Do not enter more than 365 days . See instructions
-		public static readonly ushort L11_3 = 27;	// Number of days child 3 lived with you in California during 2018 . Do not enter more than 365 days . See instructions
-		public static readonly ushort L12a_1 = 28;	// Child 1's physical address during 2018 (number, street, and apt . no ./ste . no .) . See instructions
-		public static readonly ushort L12a_2 = 29;	// Child 2's physical address during 2018 (number, street, and apt . no ./ste . no .) . See instructions
-		public static readonly ushort L12a_3 = 30;	// Child 3's physical address during 2018 (number, street, and apt . no ./ste . no .) . See instructions
+		public static readonly ushort L11_1 = 25;	// Number of days child 1 lived with you in California during 2019 . Do not enter more than 365 days . See instructions
+		public static readonly ushort L11_2 = 26;	// Number of days child 2 lived with you in California during 2019 . Do not enter more than 365 days . See instructions
+		public static readonly ushort L11_3 = 27;	// Number of days child 3 lived with you in California during 2019 . Do not enter more than 365 days . See instructions
+		public static readonly ushort L12a_1 = 28;	// Child 1's physical address during 2019 (number, street, and apt . no ./ste . no .) . See instructions
+		public static readonly ushort L12a_2 = 29;	// Child 2's physical address during 2019 (number, street, and apt . no ./ste . no .) . See instructions
+		public static readonly ushort L12a_3 = 30;	// Child 3's physical address during 2019 (number, street, and apt . no ./ste . no .) . See instructions
 		public static readonly ushort L12b_1 = 31;	// Child 1's City
 		public static readonly ushort L12b_2 = 32;	// Child 2's City
 		public static readonly ushort L12b_3 = 33;	// Child 3's City
@@ -227,24 +227,24 @@ namespace west.tax.state.ca.y2019
 			 "SSN Child 1",
 			 "SSN Child 2",
 			 "SSN Child 3",
-			 "Date of birth (mm/dd/yyyy) . If born after 1996 and the child is younger than you (or your spouse/RDP, if filing jointly), skip line 9a and line 9b; go to line 10 ",
+			 "Date of birth (mm/dd/yyyy) . If born after 2000 and the child is younger than you (or your spouse/RDP, if filing jointly), skip line 9a and line 9b; go to line 10 ",
 			 "DOB Child 2",
 			 "DOB Child 3",
-			 "Was the child under age 24 at the end of 2018, a student, and younger than you (or your spouse/RDP, if filing jointly)? If yes, go to line 10 . If no, go to line 9b . See instructions",
+			 "Was the child under age 24 at the end of 2019, a student, and younger than you (or your spouse/RDP, if filing jointly)? If yes, go to line 10 . If no, go to line 9b . See instructions",
 			 "Was the... Child 2",
 			 "Was the... Child 3",
-			 "Was the child permanently and totally disabled during any part of 2018? If yes, go to line 10 . If no, stop here . The child is not a qualifying child .",
+			 "Was the child permanently and totally disabled during any part of 2019? If yes, go to line 10 . If no, stop here . The child is not a qualifying child .",
 			 "Was the... Child 2",
 			 "Was the... Child 3",
 			 "Child 1's relationship to you . See instructions",
 			 "Child 2's relationship to you . See instructions",
 			 "Child 3's relationship to you . See instructions",
-			 "Number of days child 1 lived with you in California during 2018 . Do not enter more than 365 days . See instructions",
-			 "Number of days child 2 lived with you in California during 2018 . Do not enter more than 365 days . See instructions",
-			 "Number of days child 3 lived with you in California during 2018 . Do not enter more than 365 days . See instructions",
-			 "Child 1's physical address during 2018 (number, street, and apt . no ./ste . no .) . See instructions",
-			 "Child 2's physical address during 2018 (number, street, and apt . no ./ste . no .) . See instructions",
-			 "Child 3's physical address during 2018 (number, street, and apt . no ./ste . no .) . See instructions",
+			 "Number of days child 1 lived with you in California during 2019 . Do not enter more than 365 days . See instructions",
+			 "Number of days child 2 lived with you in California during 2019 . Do not enter more than 365 days . See instructions",
+			 "Number of days child 3 lived with you in California during 2019 . Do not enter more than 365 days . See instructions",
+			 "Child 1's physical address during 2019 (number, street, and apt . no ./ste . no .) . See instructions",
+			 "Child 2's physical address during 2019 (number, street, and apt . no ./ste . no .) . See instructions",
+			 "Child 3's physical address during 2019 (number, street, and apt . no ./ste . no .) . See instructions",
 			 "Child 1's City",
 			 "Child 2's City",
 			 "Child 3's City",
