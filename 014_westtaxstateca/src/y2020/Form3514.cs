@@ -92,24 +92,24 @@ namespace west.tax.state.ca.y2020 {
         "SSN Child 1",        // parent: F27_3514    12/1/2020 10:51:45 AM       
         "SSN Child 2",        // parent: F27_3514    12/1/2020 10:51:45 AM       
         "SSN Child 3",        // parent: F27_3514    12/1/2020 10:51:45 AM       
-        "Date of birth (mm/dd/yyyy) . If born after 1996 and the child is younger than you (or your spouse/RDP, if filing jointly), skip line 9a and line 9b; go to line 10 ",        // parent: F27_3514    12/1/2020 10:51:45 AM       
+        "Date of birth (mm/dd/yyyy) . If born after 2001 and the child is younger than you (or your spouse/RDP, if filing jointly), skip line 9a and line 9b; go to line 10 ",        // parent: F27_3514    12/1/2020 10:51:45 AM       
         "DOB Child 2",        // parent: F27_3514    12/1/2020 10:51:45 AM       
         "DOB Child 3",        // parent: F27_3514    12/1/2020 10:51:45 AM       
-        "Was the child under age 24 at the end of 2019, a student, and younger than you (or your spouse/RDP, if filing jointly)? If yes, go to line 10 . If no, go to line 9b . See instructions",        // parent: F27_3514    12/1/2020 10:51:45 AM       
+        "Was the child under age 24 at the end of 2020, a student, and younger than you (or your spouse/RDP, if filing jointly)? If yes, go to line 10 . If no, go to line 9b . See instructions",        // parent: F27_3514    12/1/2020 10:51:45 AM       
         "Was the... Child 2",        // parent: F27_3514    12/1/2020 10:51:45 AM       
         "Was the... Child 3",        // parent: F27_3514    12/1/2020 10:51:45 AM       
-        "Was the child permanently and totally disabled during any part of 2019? If yes, go to line 10 . If no, stop here . The child is not a qualifying child .",        // parent: F27_3514    12/1/2020 10:51:45 AM       
+        "Was the child permanently and totally disabled during any part of 2020? If yes, go to line 10 . If no, stop here . The child is not a qualifying child .",        // parent: F27_3514    12/1/2020 10:51:45 AM       
         "Was the... Child 2",        // parent: F27_3514    12/1/2020 10:51:45 AM       
         "Was the... Child 3",        // parent: F27_3514    12/1/2020 10:51:45 AM       
         "Child 1's relationship to you . See instructions",        // parent: F27_3514    12/1/2020 10:51:45 AM       
         "Child 2's relationship to you . See instructions",        // parent: F27_3514    12/1/2020 10:51:45 AM       
         "Child 3's relationship to you . See instructions",        // parent: F27_3514    12/1/2020 10:51:45 AM       
-        "Number of days child 1 lived with you in California during 2019 . Do not enter more than 365 days . See instructions",        // parent: F27_3514    12/1/2020 10:51:45 AM       
-        "Number of days child 2 lived with you in California during 2019 . Do not enter more than 365 days . See instructions",        // parent: F27_3514    12/1/2020 10:51:45 AM       
-        "Number of days child 3 lived with you in California during 2019 . Do not enter more than 365 days . See instructions",        // parent: F27_3514    12/1/2020 10:51:45 AM       
-        "Child 1's physical address during 2019 (number, street, and apt . no ./ste . no .) . See instructions",        // parent: F27_3514    12/1/2020 10:51:45 AM       
-        "Child 2's physical address during 2019 (number, street, and apt . no ./ste . no .) . See instructions",        // parent: F27_3514    12/1/2020 10:51:45 AM       
-        "Child 3's physical address during 2019 (number, street, and apt . no ./ste . no .) . See instructions",        // parent: F27_3514    12/1/2020 10:51:45 AM       
+        "Number of days child 1 lived with you in California during 2020 . Do not enter more than 365 days . See instructions",        // parent: F27_3514    12/1/2020 10:51:45 AM       
+        "Number of days child 2 lived with you in California during 2020 . Do not enter more than 365 days . See instructions",        // parent: F27_3514    12/1/2020 10:51:45 AM       
+        "Number of days child 3 lived with you in California during 2020 . Do not enter more than 365 days . See instructions",        // parent: F27_3514    12/1/2020 10:51:45 AM       
+        "Child 1's physical address during 2020 (number, street, and apt . no ./ste . no .) . See instructions",        // parent: F27_3514    12/1/2020 10:51:45 AM       
+        "Child 2's physical address during 2020 (number, street, and apt . no ./ste . no .) . See instructions",        // parent: F27_3514    12/1/2020 10:51:45 AM       
+        "Child 3's physical address during 2020 (number, street, and apt . no ./ste . no .) . See instructions",        // parent: F27_3514    12/1/2020 10:51:45 AM       
         "Child 1's City",        // parent: F27_3514    12/1/2020 10:51:45 AM       
         "Child 2's City",        // parent: F27_3514    12/1/2020 10:51:45 AM       
         "Child 3's City",        // parent: F27_3514    12/1/2020 10:51:45 AM       
