@@ -160,7 +160,7 @@ namespace west.tax.state.ca.y2007
 			bool ismarried = caSettings.EffectiveStateFilingStatus == west.tax.us.FilingStatus.MarriedFilingJoint;
 
 			// Exemptions are effectively personal deductions
-			catp.PersonalExemptions = ismarried ? 2 : 1; // Figure out the personal first for readability.
+			catp.PersonalExemptions = ismarried || caSettings.EffectiveStateFilingStatus == west.tax.us.FilingStatus.SurvivingSpouse ? 2 : 1; // Figure out the personal first for readability.
 			// One exemption amount serves personal, blind and over-65 lines, so the Single row is
 			// read whatever the filing status.
 			decimal exemptionAmount = mData.FilingStatusData[FilingStatus.Single].PersonalExemption; // Will produce the same result regardless as mfs and mfj from the same data source
