@@ -144,9 +144,9 @@ namespace west.tax.state.ca.y2008
 			}
 
 			bool mfj = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint;
-			// Only MFJ counts two personal exemptions; the Single per-exemption amount is used for
-			// every status.
-			catp.PersonalExemptions = mfj ? 2 : 1;
+			// MFJ and qualifying widow(er) count two personal exemptions; the Single per-exemption
+			// amount is used for every status.
+			catp.PersonalExemptions = mfj || caSettings.EffectiveStateFilingStatus == FilingStatus.SurvivingSpouse ? 2 : 1;
 			decimal pExemption = mData.FilingStatusData[FilingStatus.Single].PersonalExemption;
 			f540.line7 = catp.PersonalExemptions * pExemption;
 			decimal exCt = 0;
