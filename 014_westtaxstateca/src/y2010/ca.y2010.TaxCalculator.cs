@@ -136,7 +136,7 @@ namespace west.tax.state.ca.y2010
 		#region Personal Exemptions (Lines 6-9)
         // Line 6 - Exemptions
 		bool isMarried = caSettings.EffectiveStateFilingStatus==FilingStatus.MarriedFilingJoint;
-        this.catp.PersonalExemptions = isMarried ? 2 : 1;
+        this.catp.PersonalExemptions = isMarried || caSettings.EffectiveStateFilingStatus == FilingStatus.SurvivingSpouse ? 2 : 1;
 		// The SINGLE row's exemption amount is used for every filing status, so this one amount is
 		// the basis for lines 7, 8 and 9.
 		decimal personalExemption = mData.FilingStatusData[FilingStatus.Single].PersonalExemption;
