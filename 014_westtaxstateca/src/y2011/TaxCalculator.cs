@@ -139,7 +139,7 @@ namespace west.tax
 
         bool joint = caSettings.EffectiveStateFilingStatus == us.FilingStatus.MarriedFilingJoint;
 
-        catp.PersonalExemptions = joint ? 2 : 1;
+        catp.PersonalExemptions = joint || caSettings.EffectiveStateFilingStatus == us.FilingStatus.SurvivingSpouse ? 2 : 1;
         // Every exemption credit uses the single-status amount, regardless of the actual filing
         // status.
         decimal exemption = mData.FilingStatusData[us.FilingStatus.Single].PersonalExemption;
