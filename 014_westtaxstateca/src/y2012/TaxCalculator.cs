@@ -161,11 +161,11 @@ public class TaxCalculator<TaxDataType> : west.tax.state.StateTaxCalculator
 
     bool lMarriedFilingJointly = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint;
 
-    // Only a joint return counts two personal exemptions, and only when the federal exemption
-    // counting method is not AutomaticForDependents.
+    // Only a joint or qualifying widow(er) return counts two personal exemptions, and only when
+    // the federal exemption counting method is not AutomaticForDependents.
     catp.PersonalExemptions = 1;
     if (fedSettings.ExemptionCountMethod != ExemptionCountMethod.AutomaticForDependents
-        && lMarriedFilingJointly) {
+        && (lMarriedFilingJointly || caSettings.EffectiveStateFilingStatus == FilingStatus.SurvivingSpouse)) {
       catp.PersonalExemptions = 2;
     }
 
