@@ -124,9 +124,9 @@ namespace west.tax.state.ca.y2013
 
       bool heQualifiesForSpousalPersonalExemption = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint;
 
-      // Joint filers get two personal exemptions unless the federal count method is AutomaticForDependents.
+      // Joint and qualifying widow(er) filers get two personal exemptions unless the federal count method is AutomaticForDependents.
       catp.PersonalExemptions = 1;
-      if (fedSettings.ExemptionCountMethod != ExemptionCountMethod.AutomaticForDependents && heQualifiesForSpousalPersonalExemption)
+      if (fedSettings.ExemptionCountMethod != ExemptionCountMethod.AutomaticForDependents && (heQualifiesForSpousalPersonalExemption || caSettings.EffectiveStateFilingStatus == FilingStatus.SurvivingSpouse))
       {
         catp.PersonalExemptions = 2;
       }
