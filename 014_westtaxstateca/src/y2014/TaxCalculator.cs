@@ -123,9 +123,9 @@ namespace west.tax.state.ca.y2014
             var isMfj = caSettings.EffectiveStateFilingStatus == us.FilingStatus.MarriedFilingJoint;
 
             catp.PersonalExemptions = 1;
-            // Two personal exemptions are claimed for joint filers only when the federal exemption
-            // method is not AutomaticForDependents; otherwise one is used.
-            if ((fedSettings.ExemptionCountMethod != us.ExemptionCountMethod.AutomaticForDependents) && isMfj)
+            // Two personal exemptions are claimed for joint and qualifying widow(er) filers only when
+            // the federal exemption method is not AutomaticForDependents; otherwise one is used.
+            if ((fedSettings.ExemptionCountMethod != us.ExemptionCountMethod.AutomaticForDependents) && (isMfj || caSettings.EffectiveStateFilingStatus == us.FilingStatus.SurvivingSpouse))
             {
                 catp.PersonalExemptions = 2;
             }
