@@ -177,9 +177,9 @@ namespace west.tax.state.ca.y2015
             SetFilingStatus(f540);
             var MFJ = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint;
             catp.PersonalExemptions = 1;
-            // The second personal exemption is given only on an MFJ state return, and only when
-            // the federal exemption method is not AutomaticForDependents.
-            if (fedSettings.ExemptionCountMethod != ExemptionCountMethod.AutomaticForDependents && MFJ)
+            // The second personal exemption is given only on an MFJ or qualifying widow(er) state
+            // return, and only when the federal exemption method is not AutomaticForDependents.
+            if (fedSettings.ExemptionCountMethod != ExemptionCountMethod.AutomaticForDependents && (MFJ || caSettings.EffectiveStateFilingStatus == FilingStatus.SurvivingSpouse))
             {
                 catp.PersonalExemptions = 2;
             }
