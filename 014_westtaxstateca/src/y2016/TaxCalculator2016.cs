@@ -131,10 +131,10 @@ namespace west.tax.state.ca.y2016
 			bool isMfj = (caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint);
 
 			catp.PersonalExemptions = 1;
-			if (fedSettings.ExemptionCountMethod != ExemptionCountMethod.AutomaticForDependents && isMfj)
+			if (fedSettings.ExemptionCountMethod != ExemptionCountMethod.AutomaticForDependents && (isMfj || caSettings.EffectiveStateFilingStatus == FilingStatus.SurvivingSpouse))
 				catp.PersonalExemptions = 2;
 
-			// Every status uses the Single per-exemption amount. Joint filers get twice as much
+			// Every status uses the Single per-exemption amount. Joint and qualifying widow(er) filers get twice as much
 			// through PersonalExemptions = 2, not through a larger amount.
 			decimal personalExemption = Data.FilingStatusData[FilingStatus.Single].PersonalExemption;
 
