@@ -178,8 +178,8 @@ namespace west.tax.state.ca.y2017
             bool mfjin = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint;
             catp.PersonalExemptions = 1;
             // Two personal exemptions are given only when the count method is not AutomaticForDependents and the
-            // state status is Mfj; every other case gets one.
-            if (fedSettings.ExemptionCountMethod != ExemptionCountMethod.AutomaticForDependents && mfjin) catp.PersonalExemptions = 2;
+            // state status is Mfj or qualifying widow(er); every other case gets one.
+            if (fedSettings.ExemptionCountMethod != ExemptionCountMethod.AutomaticForDependents && (mfjin || caSettings.EffectiveStateFilingStatus == FilingStatus.SurvivingSpouse)) catp.PersonalExemptions = 2;
 
             // The Single personal exemption amount is used for every filing status, and for blind
             // and senior exemptions as well.
