@@ -150,13 +150,12 @@ namespace west.tax.state.ca.y2018
             // Determine the appropriate tax status flags
             SetFilingStatus(f);
 
-            // This flag is true only for MFJ. Spouse exemptions, the blind and 65+ checks, all
-            // depend on it.
+            // This flag is true only for MFJ. The spouse's blind and 65+ checks depend on it.
             var qsw = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint;
 
             // Personal and cedit exemptions
             catp.PersonalExemptions = 1;
-            if (qsw) catp.PersonalExemptions = 2;
+            if (qsw || caSettings.EffectiveStateFilingStatus == FilingStatus.SurvivingSpouse) catp.PersonalExemptions = 2;
 
             var pe = Data.FilingStatusData[FilingStatus.Single].PersonalExemption;
             f.line7 = this.catp.PersonalExemptions * pe;
