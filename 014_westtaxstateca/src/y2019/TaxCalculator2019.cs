@@ -168,10 +168,10 @@ namespace west.tax.state.ca.y2019 {
             SetFilingStatus(form);
 
             bool isMfj = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint;
-            // One personal credit per filer, or two on a joint return.
+            // One personal credit per filer, or two on a joint or qualifying widow(er) return.
             catp.PersonalExemptions = 1;
 
-            if (isMfj) {
+            if (isMfj || caSettings.EffectiveStateFilingStatus == FilingStatus.SurvivingSpouse) {
                 catp.PersonalExemptions = 2;
             }
 
