@@ -150,7 +150,7 @@ public class TaxCalculator2020 : StateTaxCalculator {
 
     bool isMfj = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint;
     catp.PersonalExemptions = 1;
-    if (isMfj) catp.PersonalExemptions = 2;
+    if (isMfj || caSettings.EffectiveStateFilingStatus == FilingStatus.SurvivingSpouse) catp.PersonalExemptions = 2;
     // Every exemption credit, blind and senior included, uses the single filer's personal
     // exemption amount, whatever the actual filing status.
     decimal personalExemption = Data.FilingStatusData[FilingStatus.Single].PersonalExemption;
