@@ -134,7 +134,7 @@ namespace west.tax.state.ca.y2021
             SetFilingStatus(f540);
             var isMfj = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint;
             catp.PersonalExemptions = 1;
-            if (isMfj)
+            if (isMfj || caSettings.EffectiveStateFilingStatus == FilingStatus.SurvivingSpouse)
                 catp.PersonalExemptions = 2;
             var persExempt = Data.FilingStatusData[FilingStatus.Single].PersonalExemption;
             f540.line7 = catp.PersonalExemptions * persExempt; // Part A
