@@ -186,7 +186,7 @@ namespace west.tax.state.ca.y2022
             var mfj = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint;
 
             catp.PersonalExemptions = 1;
-            if (mfj)
+            if (mfj || caSettings.EffectiveStateFilingStatus == FilingStatus.SurvivingSpouse)
                 catp.PersonalExemptions = 2;
 
             // Every exemption credit uses the single-status personal exemption amount, whatever
