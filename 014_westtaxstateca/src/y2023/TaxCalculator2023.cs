@@ -160,7 +160,7 @@ namespace west.tax.state.ca.y2023
 
             var mfj = caSettings.EffectiveStateFilingStatus == FilingStatus.MarriedFilingJoint;
             catp.PersonalExemptions = 1;
-            if (mfj)
+            if (mfj || caSettings.EffectiveStateFilingStatus == FilingStatus.SurvivingSpouse)
                 catp.PersonalExemptions = 2;
 
             // Every personal, blind and elderly exemption uses the single-filer amount, whatever
