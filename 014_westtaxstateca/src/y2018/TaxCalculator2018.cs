@@ -351,7 +351,7 @@ namespace west.tax.state.ca.y2018
                 f.line100 = f.line65 - f.line78;
             f.line111 = f.line100;
             f.line114 = f.line111;
-            f.line115 = f.line95 > f.line65 ? f.line65 - f.line95 : 0;
+            f.line115 = f.line95 > f.line65 ? f.line95 - f.line65 : 0;
         }
 
         private void SetFilingStatus(Form540 f540)
