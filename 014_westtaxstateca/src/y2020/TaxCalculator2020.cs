@@ -302,7 +302,7 @@ public class TaxCalculator2020 : StateTaxCalculator {
     else { f540.line100 = f540.line65 - f540.line78; }
     f540.line111 = f540.line100;
     f540.line114 = f540.line111;
-    f540.line115 = f540.line95 > f540.line65 ? f540.line65 - f540.line95 : 0;
+    f540.line115 = f540.line95 > f540.line65 ? f540.line95 - f540.line65 : 0;
     }
 
   void SetFilingStatus(Form540 f540) {
