@@ -312,7 +312,7 @@ namespace west.tax.state.ca.y2021
                 f540.line100 = f540.line65 - f540.line78;
             f540.line111 = f540.line100;
             f540.line114 = f540.line111;
-            f540.line115 = f540.line95 > f540.line65 ? f540.line65 - f540.line95 : 0.0M;
+            f540.line115 = f540.line95 > f540.line65 ? f540.line95 - f540.line65 : 0.0M;
         }
 
 
