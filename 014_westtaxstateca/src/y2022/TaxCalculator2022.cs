@@ -410,7 +410,7 @@ namespace west.tax.state.ca.y2022
             }
             f540.line111 = f540.line100;
             f540.line114 = f540.line111;
-            f540.line115 = f540.line95 > f540.line65 ? f540.line65 - f540.line95 : 0;
+            f540.line115 = f540.line95 > f540.line65 ? f540.line95 - f540.line65 : 0;
         }
         private decimal GetCDCCExpensesForCa(dynamic form2441)
         {
