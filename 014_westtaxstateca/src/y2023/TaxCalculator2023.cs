@@ -405,7 +405,7 @@ namespace west.tax.state.ca.y2023
             f540.line111 = f540.line100;
             f540.line114 = f540.line111;
 
-            f540.line115 = f540.line95 > f540.line65 ? f540.line65 - f540.line95 : 0.00m;
+            f540.line115 = f540.line95 > f540.line65 ? f540.line95 - f540.line65 : 0.00m;
 
         }
 
