@@ -278,6 +278,7 @@ public class TaxCalculator2020 : StateTaxCalculator {
 
     // The EITC is worked out before line 76 is read, because calculateEitc fills Form 3514 line 28
     // through ComputeYCTC.
+    if (f3514.Used) f3514.Clear();
     f540.line75 = caSettings.IncludeEarnedIncomeCredit ? calculateEitc() : 0m;
     f540.line76 = f3514.line28;
     f540.line77 = 0;
