@@ -285,6 +285,7 @@ namespace west.tax.state.ca.y2021
             catp.UpdateDescription(f540.Lines[Form540.L72], string.Format("{0} CA estimated tax and other payments. See instructions", Year));
             f540.line73 = 0.0M;
             f540.line74 = 0.0M;
+            if (f3514.Used) f3514.Clear();
             f540.line75 = caSettings.IncludeEarnedIncomeCredit ? calculateEitc() : 0.0M;
             f540.line76 = f3514.line28;
             f540.line77 = 0.0M;
