@@ -374,6 +374,7 @@ namespace west.tax.state.ca.y2022
 
             f540.line74 = 0;
 
+            if (f3514.Used) f3514.Clear();
             f540.line75 = caSettings.IncludeEarnedIncomeCredit ? calculateEitc() : 0;
 
 
