@@ -359,6 +359,7 @@ namespace west.tax.state.ca.y2023
 
             f540.line74 = 0.00m;
 
+            if (f3514.Used) f3514.Clear();
             f540.line75 = caSettings.IncludeEarnedIncomeCredit ? calculateEitc() : 0.00m;
 
             f540.line76 = f3514.line28;
@@ -461,7 +462,7 @@ namespace west.tax.state.ca.y2023
         protected decimal calculateEitc()
         {
             // Form 3514 is cleared and filled only when the payer qualifies. Otherwise the form
-            // keeps what the earlier run left, and zero is returned.
+            // is left as the caller cleared it, and zero is returned.
             if (!qualifiesForEitc())
                 return 0.00m;
 
