@@ -81,7 +81,7 @@ namespace west.tax.state.ca.y2018
             /* 52 */ "Overpaid tax available this year. Subtract line 98 from line 97",
             /* 53 */ "Tax due. If line 95 is less than line 65, subtract line 95 from line 65",
             /* 54 */ "Add code 400 through code 429. This is your total contribution",
-            /* 55 */ "AMOUNT YOU OWE. Add line 94, line 95, and line 110. See instructions. Do not send cash",
+            /* 55 */ "AMOUNT YOU OWE. Add line 94, line 100, and line 110. See instructions. Do not send cash",
             /* 56 */ "Interest, late return penalties, and late payment penalties",
             /* 57 */ "Underpayment of estimated tax. Fill in circle: ()FTB 5805 attached ()FTB 5805F attached",
             /* 58 */ "Total amount due (see instructions). Enclose, but do not staple, any payment",
