@@ -89,7 +89,7 @@ namespace west.tax.state.ca
       public static readonly UInt16 L99 = 52;  // Overpaid tax available this year. Subtract line 98 from line 97 
       public static readonly UInt16 L100 = 53;  // Tax due. If line 95 is less than line 65, subtract line 95 from line 65 
       public static readonly UInt16 L110 = 54;  // Add code 400 through code 429. This is your total contribution 
-      public static readonly UInt16 L111 = 55;  // AMOUNT YOU OWE. Add line 94, line 95, and line 110. See instructions. Do not send cash 
+      public static readonly UInt16 L111 = 55;  // AMOUNT YOU OWE. Add line 94, line 100, and line 110. See instructions. Do not send cash 
       public static readonly UInt16 L112 = 56;  // Interest, late return penalties, and late payment penalties 
       public static readonly UInt16 L113 = 57;  // Underpayment of estimated tax. Fill in circle: ()FTB 5805 attached ()FTB 5805F attached 
       public static readonly UInt16 L114 = 58;  // Total amount due (see instructions). Enclose, but do not staple, any payment 
@@ -153,7 +153,7 @@ namespace west.tax.state.ca
 "Overpaid tax available this year. Subtract line 98 from line 97",
 "Tax due. If line 95 is less than line 65, subtract line 95 from line 65",
 "Add code 400 through code 429. This is your total contribution",
-"AMOUNT YOU OWE. Add line 94, line 95, and line 110. See instructions. Do not send cash",
+"AMOUNT YOU OWE. Add line 94, line 100, and line 110. See instructions. Do not send cash",
 "Interest, late return penalties, and late payment penalties",
 "Underpayment of estimated tax. Fill in circle: ()FTB 5805 attached ()FTB 5805F attached",
 "Total amount due (see instructions). Enclose, but do not staple, any payment",
