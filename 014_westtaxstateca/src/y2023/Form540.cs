@@ -227,7 +227,7 @@ namespace west.tax.state.ca.y2023
             "Overpaid tax available this year. Subtract line 98 from line 97",
             "Tax due. If line 95 is less than line 65, subtract line 95 from line 65",
             "Add code 400 through code 429. This is your total contribution",
-            "AMOUNT YOU OWE. Add line 94, line 95, and line 110. See instructions. Do not send cash",
+            "AMOUNT YOU OWE. Add line 94, line 100, and line 110. See instructions. Do not send cash",
             "Interest, late return penalties, and late payment penalties",
             "Underpayment of estimated tax. Fill in circle: ()FTB 5805 attached ()FTB 5805F attached",
             "Total amount due (see instructions). Enclose, but do not staple, any payment",
