@@ -266,7 +266,7 @@ namespace west.tax.state.ca.y2012
             FilingStatusData[FilingStatus.MarriedFilingJoint].RentersCreditCap = 75388.00m;
             FilingStatusData[FilingStatus.MarriedFilingJoint].RentersCredit = 120.00m;
             FilingStatusData[FilingStatus.MarriedFilingJoint].StandardDeduction = 7828.00m;
-            FilingStatusData[FilingStatus.MarriedFilingJoint].PersonalExemption = 432.00m;
+            FilingStatusData[FilingStatus.MarriedFilingJoint].PersonalExemption = 216.00m;
             FilingStatusData[FilingStatus.MarriedFilingJoint].ExemptionPhaseout = 352140.00m;
 
             FilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData();
