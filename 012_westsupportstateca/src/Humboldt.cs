@@ -22,8 +22,9 @@ namespace west.support.state.ca
 		public override SsCalcStatus Calculate(PersonalRelationship couple, IGdlSupportFinances finances, IChildSupportResult csResult, ISpousalSupportResult ssResult)
 		{
 
-			// With active children only the hi multiplier changes, from 0.35 to 0.30; the change
-			// is kept on the instance.
+			// With active children only the hi multiplier changes, from 0.35 to 0.30; it is set
+			// again on each call.
+			mHiMultiplier = 0.35M;
 			if (couple.ActiveChildren.Count > 0 && mCsIncluded)
 			{
 				mLoMultiplier = 0.50M;
