@@ -18,8 +18,10 @@ namespace west.support.state.ca
 
 		public override SsCalcStatus Calculate(PersonalRelationship couple, IGdlSupportFinances finances, IChildSupportResult csResult, ISpousalSupportResult ssResult)
 		{
-			// Like Alameda, the with-children multipliers stay set for later calls on this
-			// instance.
+			// Like Alameda, the multipliers are set on each call, according to whether child
+			// support is included.
+			mLoMultiplier = 0.50M;
+			mHiMultiplier = 0.40M;
 			if (couple.ActiveChildren.Count > 0 && mCsIncluded)
 			{
 				mLoMultiplier = 0.45M;
