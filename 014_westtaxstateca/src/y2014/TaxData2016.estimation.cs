@@ -191,8 +191,7 @@ namespace west.tax.state.ca.y2014
                 new Bracket(601940m, .1353m),
                 new Bracket(851670m, .1463m)
             );
-            // This table stops at nine brackets and tops out at .1353, while the Single
-            // and HeadOfHousehold tables go on to a tenth bracket at .1463.
+            // This table has ten brackets reaching .1463, like Single and HeadOfHousehold.
             WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(
                 new Bracket(0m, .011m),
                 new Bracket(13200m, .022m),
@@ -202,7 +201,8 @@ namespace west.tax.state.ca.y2014
                 new Bracket(86670m, .1023m),
                 new Bracket(442610m, .1133m),
                 new Bracket(531110m, .1243m),
-                new Bracket(851670m, .1353m)
+                new Bracket(851670m, .1353m),
+                new Bracket(885220m, .1463m)
             );
 
             fsd = new FilingStatusData()
