@@ -298,8 +298,8 @@ namespace west.tax.state.ca.y2015
 					new Bracket(58898.0M, 0.1353M),
 					new Bracket(83334.0M, 0.1463M)
 				});
-			// This table has nine brackets and tops out at 0.1353, while the single and
-			// head-of-household tables have ten and reach 0.1463.
+			// This table has ten brackets reaching 0.1463, like the single and
+			// head-of-household tables.
 			this.WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket[] {
 					new Bracket(0.0M, 0.011M),
 					new Bracket(1292.0M, 0.022M),
@@ -309,7 +309,8 @@ namespace west.tax.state.ca.y2015
 					new Bracket(8480.0M, 0.1023M),
 					new Bracket(43308.0M, 0.1133M),
 					new Bracket(51968.0M, 0.1243M),
-					new Bracket(83334.0M, 0.1353M)
+					new Bracket(83334.0M, 0.1353M),
+					new Bracket(86616.0M, 0.1463M)
 				});
 			// The single and separate entries hold equal values except for the two AMT figures,
 			// yet each builds its own schedule object.
