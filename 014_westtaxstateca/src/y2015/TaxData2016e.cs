@@ -209,8 +209,7 @@ namespace west.tax.state.ca.y2015
                 new Bracket(43870.0M, 0.1353M),
                 new Bracket(83334.0M, 0.1463M));
 
-            // This table has nine brackets and ends at 13.53%, with no 14.63% step like Single and
-            // HeadOfHousehold.
+            // This table has ten brackets reaching 14.63%, like Single and HeadOfHousehold.
             WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(
                 new Bracket(  0.0M, 0.011M),
                 new Bracket(1308.0M, 0.022M),
@@ -220,7 +219,8 @@ namespace west.tax.state.ca.y2015
                 new Bracket(8588.0M, 0.1023M),
                 new Bracket(43872.0M, 0.1133M),
                 new Bracket(52644.0M, 0.1243M),
-                new Bracket(83334.0M, 0.1353M));
+                new Bracket(83334.0M, 0.1353M),
+                new Bracket(87740.0M, 0.1463M));
 
             // No table is set for MarriedFilingSeparate or SurvivingSpouse, so looking up those statuses in
             // WithholdingTables throws.
