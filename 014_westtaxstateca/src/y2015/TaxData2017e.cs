@@ -192,9 +192,9 @@ namespace west.tax.state.ca.y2015
             // one; the Single and Head tables start their top rate at 854260.
             WithholdingTables[us.FilingStatus.Single] = new TaxRateSchedule(new Bracket[] { new Bracket(0.0M, 0.011M), new Bracket(6700.0M, 0.022M), new Bracket(15890.0M, 0.044M), new Bracket(25090.0M, 0.066M), new Bracket(34830.0M, 0.088M), new Bracket(44020.0M, 0.1023M), new Bracket(224870.0M, 0.1133M), new Bracket(269830.0M, 0.1243M), new Bracket(449710.0M, 0.1353M), new Bracket(854260.0M, 0.1463M) });
             WithholdingTables[us.FilingStatus.HeadOfHousehold] = new TaxRateSchedule(new Bracket[] { new Bracket(0.0M, 0.011M), new Bracket(13430.0M, 0.022M), new Bracket(31800.0M, 0.044M), new Bracket(40980.0M, 0.066M), new Bracket(50720.0M, 0.088M), new Bracket(59930.0M, 0.1023M), new Bracket(305810.0M, 0.1133M), new Bracket(366970.0M, 0.1243M), new Bracket(611620.0M, 0.1353M), new Bracket(854260.0M, 0.1463M) });
-            // This table has nine brackets, one fewer than Single and Head, and its top rate of
-            // 0.1353 starts at 854260.
-            WithholdingTables[us.FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket[] { new Bracket(0.0M, 0.011M), new Bracket(13410.0M, 0.022M), new Bracket(31780.0M, 0.044M), new Bracket(50190.0M, 0.066M), new Bracket(69670.0M, 0.088M), new Bracket(88040.0M, 0.1023M), new Bracket(449730.0M, 0.1133M), new Bracket(539650.0M, 0.1243M), new Bracket(854260.0M, 0.1353M) });
+            // This table has ten brackets, like Single and Head, and its rate of 0.1353 starts at
+            // 854260.
+            WithholdingTables[us.FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket[] { new Bracket(0.0M, 0.011M), new Bracket(13410.0M, 0.022M), new Bracket(31780.0M, 0.044M), new Bracket(50190.0M, 0.066M), new Bracket(69670.0M, 0.088M), new Bracket(88040.0M, 0.1023M), new Bracket(449730.0M, 0.1133M), new Bracket(539650.0M, 0.1243M), new Bracket(854260.0M, 0.1353M), new Bracket(899420.0M, 0.1463M) });
 
             //Instructions – California Resident Income Tax Returns & 540 Booklet
             FilingStatusData[us.FilingStatus.Single] = new FilingStatusData {
