@@ -124,9 +124,9 @@ namespace west.tax.state.ca.y2016
 			// three.
 			WithholdingTables[FilingStatus.Single] = new TaxRateSchedule(new Bracket(0,0.011M),new Bracket(654.0M,0.022M),new Bracket(1550.0M,0.044M),new Bracket(2448.0M,0.066M),new Bracket(3398.0M,0.088M),new Bracket(4294.0M,0.1023M),new Bracket(21936.0M,0.1133M),new Bracket(26322.0M,0.1243M),new Bracket(43870.0M,0.1353M),new Bracket(83334.0M,0.1463M));
 			WithholdingTables[FilingStatus.HeadOfHousehold] = new TaxRateSchedule(new Bracket(0,0.011M),new Bracket(1310.0M,0.022M),new Bracket(3102.0M,0.044M),new Bracket(3998.0M,0.066M),new Bracket(4948.0M,0.088M),new Bracket(5846.0M,0.1023M),new Bracket(29832.0M,0.1133M),new Bracket(35798.0M,0.1243M),new Bracket(59664.0M,0.1353M),new Bracket(83334.0M,0.1463M));
-			// The joint table stops at a 0.1353 top bracket starting at 83334, which is the bound
-			// where the other two tables begin 0.1463.
-			WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket(0,0.011M),new Bracket(1308.0M,0.022M),new Bracket(3100.0M,0.044M),new Bracket(4896.0M,0.066M),new Bracket(6796.0M,0.088M),new Bracket(8588.0M,0.1023M),new Bracket(43872.0M,0.1133M),new Bracket(52644.0M,0.1243M),new Bracket(83334.0M,0.1353M));
+			// The joint table's 0.1353 bracket starts at 83334, which is the bound where the other
+			// two tables begin 0.1463.
+			WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket(0,0.011M),new Bracket(1308.0M,0.022M),new Bracket(3100.0M,0.044M),new Bracket(4896.0M,0.066M),new Bracket(6796.0M,0.088M),new Bracket(8588.0M,0.1023M),new Bracket(43872.0M,0.1133M),new Bracket(52644.0M,0.1243M),new Bracket(83334.0M,0.1353M),new Bracket(87740.0M,0.1463M));
 
 			// Single and MarrFilSep are the same except for the AMT exemption and its phaseout.
 			// The itemized-deduction and exemption phaseouts use the same threshold in every
