@@ -238,8 +238,7 @@ namespace west.tax.state.ca.y2016
                 new Bracket(60916, 0.1353M),
                 new Bracket(83334, 0.1463M)
             });
-            // This table has nine brackets, and its top rate of 0.1353 is lower than the 0.1463
-            // top rate in the other two tables.
+            // This table has ten brackets and reaches 0.1463, like the other two tables.
             WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket[] {
                 new Bracket(0M, 0.011M),
                 new Bracket(1336, 0.022M),
@@ -249,7 +248,8 @@ namespace west.tax.state.ca.y2016
                 new Bracket(8768, 0.1023M),
                 new Bracket(44792, 0.1133M),
                 new Bracket(53748, 0.1243M),
-                new Bracket(83334, 0.1353M)
+                new Bracket(83334, 0.1353M),
+                new Bracket(89584, 0.1463M)
             });
             // AmtExemptionPhaseout and AmtExemption are typed with M here, and the same fields on
             // other statuses are plain integers. Both convert to decimal without any loss of
