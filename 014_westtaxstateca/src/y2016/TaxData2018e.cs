@@ -203,10 +203,10 @@ namespace west.tax.state.ca.y2016 {
 			// starts must rise strictly from one bracket to the next.
 			this.WithholdingTables[FilingStatus.Single] = new TaxRateSchedule(new Bracket(0.0M, 0.011M), new Bracket(685.0M, 0.022M), new Bracket(1624.0M, 0.044M), new Bracket(2563.0M, 0.066M), new Bracket(3557.0M, 0.088M), new Bracket(4494.0M, 0.1023M), new Bracket(22958.0M, 0.1133M), new Bracket(27549.0M, 0.1243M), new Bracket(45916.0M, 0.1353M), new Bracket(85426.0M, 0.1463M));
 			this.WithholdingTables[FilingStatus.HeadOfHousehold] = new TaxRateSchedule(new Bracket(0.0M, 0.011M), new Bracket(1370.0M, 0.022M), new Bracket(3245.0M, 0.044M), new Bracket(4184.0M, 0.066M), new Bracket(5179.0M, 0.088M), new Bracket(6118.0M, 0.1023M), new Bracket(31222.0M, 0.1133M), new Bracket(37467.0M, 0.1243M), new Bracket(62445.0M, 0.1353M), new Bracket(85426.0M, 0.1463M));
-			// The MARRIED table has nine brackets and tops out at 0.1353, while SINGLE and
-			// HEAD_OF_HOUSEHOLD have ten and reach 0.1463. No withholding table is added for
+			// The MARRIED table has ten brackets and reaches 0.1463, like SINGLE and
+			// HEAD_OF_HOUSEHOLD. No withholding table is added for
 			// MARRIED_SEPARATE or QUALIFYING_WIDOW_W_CHILD.
-			this.WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket(0.0M, 0.011M), new Bracket(1370.0M, 0.022M), new Bracket(3248.0M, 0.044M), new Bracket(5126.0M, 0.066M), new Bracket(7114.0M, 0.088M), new Bracket(8988.0M, 0.1023M), new Bracket(45916.0M, 0.1133M), new Bracket(55097.0M, 0.1243M), new Bracket(85426.0M, 0.1353M));
+			this.WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket(0.0M, 0.011M), new Bracket(1370.0M, 0.022M), new Bracket(3248.0M, 0.044M), new Bracket(5126.0M, 0.066M), new Bracket(7114.0M, 0.088M), new Bracket(8988.0M, 0.1023M), new Bracket(45916.0M, 0.1133M), new Bracket(55097.0M, 0.1243M), new Bracket(85426.0M, 0.1353M), new Bracket(91832.0M, 0.1463M));
 
 			// The MARRIED_SEPARATE block below repeats the SINGLE figures except for the two AMT
 			// fields, so a change to one of these shared values has to be made in both.
