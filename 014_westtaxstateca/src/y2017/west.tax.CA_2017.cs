@@ -230,8 +230,8 @@ namespace west.tax.state.ca.y2017
 			new Bracket (36550.0m, .1243m), 
 			new Bracket (60916.0m, .1353m), 
 			new Bracket (83334.0m, .1463m));
-			// The married-joint table has nine brackets and tops out at .1353 from 83334, while
-			// the other two tables have ten brackets ending at .1463 from 83334.
+			// The married-joint table has ten brackets, with .1353 from 83334 and .1463 from
+			// 89584, while the other two tables end at .1463 from 83334.
 			WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(
 			new Bracket (0.0m, .011m), 
 			new Bracket (1336.0m, .022m), 
@@ -241,7 +241,8 @@ namespace west.tax.state.ca.y2017
 			new Bracket (8768.0m, .1023m), 
 			new Bracket (44792.0m, .1133m), 
 			new Bracket (53748.0m, .1243m), 
-			new Bracket (83334.0m, .1353m));
+			new Bracket (83334.0m, .1353m), 
+			new Bracket (89584.0m, .1463m));
 			// In each status the itemized-deduction and exemption phase-out thresholds hold the
 			// same value. The married-joint figures are exactly double the single ones, for
 			// example 187203 becomes 374411 after rounding, and 4236 becomes 8472.
