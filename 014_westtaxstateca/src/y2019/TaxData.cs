@@ -292,8 +292,8 @@ namespace west.tax.state.ca.y2019
 					new Bracket (38962M,0.1243M),
 					new Bracket (64938M,0.1353M),
 					new Bracket (83334M,0.1463M)});
-			// This table has nine brackets where the other two have ten, and its top rate of
-			// 0.1353 starts at 83334.
+			// This table has ten brackets like the other two, and its rate of 0.1353 starts at
+			// 83334.
 			mWithholdingTables[FilingStatus.MarriedFilingJoint] =  new TaxRateSchedule(new Bracket []{ 
 					new Bracket (0M,0.011M),
 					new Bracket (1424M,0.022M),
@@ -303,7 +303,8 @@ namespace west.tax.state.ca.y2019
 					new Bracket (9348M,0.1023M),
 					new Bracket (47748M,0.1133M),
 					new Bracket (57300M,0.1243M),
-					new Bracket (83334M,0.1353M)});
+					new Bracket (83334M,0.1353M),
+					new Bracket (95496M,0.1463M)});
 			// Single and MarriedFilingSeparate have identical brackets and deductions but different AMT
 			// exemption figures: 73748 against 49163.
 			FilingStatusData[FilingStatus.Single] = new FilingStatusData{
