@@ -242,9 +242,9 @@ namespace west.tax.state.ca.y2020
 			// starts its top rate of .1463 at 83334.
 			WithholdingTables[FilingStatus.Single] = new TaxRateSchedule(new Bracket[]{new Bracket(0m, .011m), new Bracket(734.0m, .022m), new Bracket(1740.0m, .044m), new Bracket(2746.0m, .066m), new Bracket(3812.0m, .088m), new Bracket(4818.0m, .1023m), new Bracket(24614.0m, .1133m), new Bracket(29538.0m, .1243m), new Bracket(49228.0m, .1353m), new Bracket(83334.0m, .1463m)});
 			WithholdingTables[FilingStatus.HeadOfHousehold] = new TaxRateSchedule(new Bracket[]{new Bracket(0m, .011m), new Bracket(1470.0m, .022m), new Bracket(3480.0m, .044m), new Bracket(4486.0m, .066m), new Bracket(5554.0m, .088m), new Bracket(6560.0m, .1023m), new Bracket(33476.0m, .1133m), new Bracket(40170.0m, .1243m), new Bracket(66950.0m, .1353m), new Bracket(83334.0m, .1463m)});
-			// This table has nine brackets and ends at .1353, while the Single and HeadOfHousehold
-			// tables have ten and end at .1463.
-			WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket[]{new Bracket(0m, .011m), new Bracket(1468.0m, .022m), new Bracket(3480.0m, .044m), new Bracket(5492.0m, .066m), new Bracket(7624.0m, .088m), new Bracket(9636.0m, .1023m), new Bracket(49228.0m, .1133m), new Bracket(59076.0m, .1243m), new Bracket(83334.0m, .1353m)});
+			// This table has ten brackets and ends at .1463, like the Single and HeadOfHousehold
+			// tables.
+			WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket[]{new Bracket(0m, .011m), new Bracket(1468.0m, .022m), new Bracket(3480.0m, .044m), new Bracket(5492.0m, .066m), new Bracket(7624.0m, .088m), new Bracket(9636.0m, .1023m), new Bracket(49228.0m, .1133m), new Bracket(59076.0m, .1243m), new Bracket(83334.0m, .1353m), new Bracket(98456.0m, .1463m)});
 			// Each IncomeTaxSchedule here is its own object, so the identical Single and MarriedS
 			// schedules do not share state. The MarriedJ thresholds are exactly twice the Single
 			// ones, for example 8932 becomes 17864.
