@@ -251,8 +251,8 @@ namespace west.tax.state.ca.y2021
                 }));
 
 
-            // This table has nine brackets and stops at 0.1353, while the Single and HeadOfHouse
-            // tables have ten brackets and end at 0.1463.
+            // This table has ten brackets and ends at 0.1463, like the Single and HeadOfHouse
+            // tables.
             WithholdingTables.Add(FilingStatus.MarriedFilingJoint,
                             new TaxRateSchedule(new Bracket[] {
                     new Bracket(0.00m, 0.0110m)
@@ -264,6 +264,7 @@ namespace west.tax.state.ca.y2021
                     ,new Bracket(49920.00m,0.1133m)
                     ,new Bracket(59900.00m,0.1243m)
                     ,new Bracket(83334.00m,0.1353m)
+                    ,new Bracket(99836.00m,0.1463m)
                 }));
 
             // Single and MarriedFilingSeparately use the same brackets and deduction figures but
