@@ -99,6 +99,7 @@ namespace west.tax.state.ca.y2021
                 ,new Bracket(56440.00m,0.1133m)
                 ,new Bracket(67728.00m,0.1243m)
                 ,new Bracket(83334.00m,0.1353m)
+                ,new Bracket(112880.00m,0.1463m)
             });
 
             FilingStatusData[FilingStatus.Single] = new FilingStatusData()
