@@ -401,8 +401,8 @@ new Bracket(new decimal(425260, 0, 0, false, 1), new decimal(1243, 0, 0, false, 
 new Bracket(new decimal(708760, 0, 0, false, 1), new decimal(1353, 0, 0, false, 4)), 
 new Bracket(new decimal(833340, 0, 0, false, 1), new decimal(1463, 0, 0, false, 4))
             });
-            // MarriedJoint has nine brackets and tops out at 0.1353. The other two tables have ten
-            // and reach 0.1463, all with the same last threshold of 83334.0.
+            // All three tables have ten brackets and reach 0.1463. Single and HeadOfHousehold
+            // start it at 83334.0, MarriedJoint at 104228.0.
             WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket[]
             {
                 new Bracket(new decimal(0, 0, 0, false, 1), new decimal(11, 0, 0, false, 3)), 
@@ -413,7 +413,8 @@ new Bracket(new decimal(80720, 0, 0, false, 1), new decimal(88, 0, 0, false, 3))
 new Bracket(new decimal(102040, 0, 0, false, 1), new decimal(1023, 0, 0, false, 4)), 
 new Bracket(new decimal(521160, 0, 0, false, 1), new decimal(1133, 0, 0, false, 4)), 
 new Bracket(new decimal(625360, 0, 0, false, 1), new decimal(1243, 0, 0, false, 4)), 
-new Bracket(new decimal(833340, 0, 0, false, 1), new decimal(1353, 0, 0, false, 4))
+new Bracket(new decimal(833340, 0, 0, false, 1), new decimal(1353, 0, 0, false, 4)), 
+new Bracket(new decimal(1042280, 0, 0, false, 1), new decimal(1463, 0, 0, false, 4))
             });
             // The values are scale 1, so StandardDeduction here is 5202.0 and PersonalExemption is
             // 140.0.
