@@ -234,7 +234,7 @@ namespace west.tax.state.ca.y2023 {
       WhStandardDeduction[WitholdingCategory.HeadOfHousehold] = 867.0m;
       LowIncExempt[WitholdingCategory.HeadOfHousehold] = 2875m;
       // Each bracket pairs a lower income bound with its rate, and the bounds rise in order. The
-      // single schedule has ten brackets, the married-jointly schedule nine.
+      // single and married-jointly schedules have ten brackets each.
       WithholdingTables[FilingStatus.Single] = new TaxRateSchedule(
         new Bracket[] {
           new Bracket(0.0m,      0.011m),
@@ -274,6 +274,7 @@ namespace west.tax.state.ca.y2023 {
           new Bracket(56440.0m, 0.1133m),
           new Bracket(67728.0m, 0.1243m),
           new Bracket(83334.0m, 0.1353m),
+          new Bracket(112880.0m, 0.1463m),
       });
       // The single and married-filing-separately entries hold the same schedule and deductions and
       // differ only in the two AMT values.
