@@ -453,9 +453,8 @@ namespace west.tax.state.ca.y2023
             new Bracket(47482.0M, .1243M),
             new Bracket(79138.0M, .1353M),
             new Bracket(83334.0M, .1463M)});
-            // This table has nine brackets against ten for the other two statuses. Its last
-            // threshold, 83334, is the same as the top threshold in the Single and HeadOfHousehold
-            // tables.
+            // This table has ten brackets like the other two statuses. Its 83334 threshold is the
+            // same as the top threshold in the Single and HeadOfHousehold tables.
             WithholdingTables[FilingStatus.MarriedFilingJoint] = new TaxRateSchedule(new Bracket[] { 
             new Bracket(0.0M, .0110M),
             new Bracket(1736.0M, .0220M),
@@ -465,7 +464,8 @@ namespace west.tax.state.ca.y2023
             new Bracket(11392.0M, .1023M),
             new Bracket(58188.0M, .1133M),
             new Bracket(69828.0M, .1243M),
-            new Bracket(83334.0M, .1353M)});
+            new Bracket(83334.0M, .1353M),
+            new Bracket(116380.0M, .1463M)});
             // Single and MarriedFilingSeparately share the same deduction, exemption, renters
             // credit and bracket values, and differ only in the two AMT figures. Each still gets
             // its own TaxRateSchedule object, so editing one schedule does not affect the other.
