@@ -57,5 +57,32 @@ namespace west.tax.CA.UnitTests
                 Assert.AreEqual((double)sExpected[i, 2], (double)jointTax, 0.01, "married filing jointly " + year);
             }
         }
+
+        [Test]
+        public void QualifyingWidowerTaxMatchesOneEarnerJointReturn()
+        {
+            // A qualifying widow(er) uses the joint rates and deduction and, like a joint return,
+            // two personal exemption credits (Form 540 line 7).
+            for (int year = 2007; year <= 2023; year++)
+            {
+                decimal[] tax = new decimal[2];
+                FilingStatus[] status = { FilingStatus.SurvivingSpouse, FilingStatus.MarriedFilingJoint };
+                for (int s = 0; s < 2; s++)
+                {
+                    var m = new MasterTaxCalculator();
+                    m.SupportCase.Year = year;
+                    m.SupportCase.P1Settings.FilingStatus = m.SupportCase.P2Settings.FilingStatus = status[s];
+                    m.SupportCase.P1.DateOfBirth = m.SupportCase.P2.DateOfBirth = new DateTime(1970, 1, 1);
+                    m.SupportCase.P1.Wages = 80000;
+                    Child child = m.SupportCase.PrimaryRelationship.AddChild();
+                    child.DateOfBirth = new DateTime(year - 8, 1, 1);
+                    IChildSettings settings;
+                    m.SupportCase.ChildSettings.TryGetValue(child, out settings);
+                    settings.Custodian = m.SupportCase.P1;
+                    tax[s] = m.Calculate()[m.SupportCase.P1].StateTaxPackage.IncomeTax;
+                }
+                Assert.AreEqual((double)tax[1], (double)tax[0], 0.01, "qualifying widow(er) " + year);
+            }
+        }
     }
 }
