@@ -39,6 +39,22 @@ namespace west.tax.CA.UnitTests
         }
 
         [Test]
+        public void StudentLoanInterestAdjustmentIsCappedAt2500()
+        {
+            var m = new MasterTaxCalculator();
+            m.SupportCase.Year = 2013;
+            m.SupportCase.P1.Wages = 50000;
+            m.SupportCase.P1.StudentLoanInterest = 5000;
+
+            // The federal deduction is already capped at 2500, and California allows the same
+            // 2500, so no further adjustment goes to Schedule CA line 33 column C.
+            var mtp = m.Calculate()[m.SupportCase.P1];
+            var schedCa = mtp.StateTaxPackage.Forms[SchedCa540.FormName];
+            Assert.AreEqual(2500m, (decimal)schedCa.Lines[(int)SchedCa540.L33A].Value);
+            Assert.AreEqual(0m, (decimal)schedCa.Lines[(int)SchedCa540.L33C].Value);
+        }
+
+        [Test]
         public void TaxCalculator2013ConstructorTest1()
         {
             // Arrange
