@@ -320,6 +320,23 @@ namespace west.tax.CA.UnitTests
 
         }
 
+        // A 2019 filer with 10000 of wages and a child under six gets refundable credits larger
+        // than the tax, so the refund on line 115 is the overpayment on line 97.
+        [Test]
+        public void RefundLineIsPositiveOverpayment2019()
+        {
+            var m = new MasterTaxCalculator();
+            m.SupportCase.Year = 2019;
+            m.SupportCase.P1.Wages = 10000;
+            Child p1Child1 = m.SupportCase.PrimaryRelationship.AddChild();
+            p1Child1.DateOfBirth = Convert.ToDateTime("2016-04-01");
+            m.SupportCase.ChildSettings.TryGetValue(p1Child1, out var child);
+            child.Custodian = m.SupportCase.P1;
+            var f540 = (west.tax.state.ca.y2019.Form540)m.Calculate()[m.SupportCase.P1].StateTaxPackage.Forms["California Resident Income Tax Return"];
+            Assert.Greater(f540.line97, 0m);
+            Assert.AreEqual(f540.line97, f540.line115);
+        }
+
         /* Test cases for checking 2020 YCTC calculation */
         //Young child tax credit for just one child, when it was younger than 6 years. 
         [Test]
