@@ -446,7 +446,7 @@ namespace west.tax.us.y2008 {
         else {
           stateTax = StateTaxPackage.TaxLiability;
         }
-        decimal stateStax = StateTaxPackage.TaxLiability;
+        decimal stateStax = stateTax;
         switch (settings.StateSalesTaxDeductionOption) {
           case StateSalesTaxDeductionOption.Automatic :
             if (stateStax >= payer.CaStateSalesTaxPaid) {
@@ -636,7 +636,7 @@ namespace west.tax.us.y2008 {
       schedD.line7 = payer.ShortTermCapitalGain;
       schedD.line11 = payer.UnrecapturedSec1250Gain;
       schedD.line13 = payer.LongTermCapitalDistributions;
-      schedD.line15 = payer.LongTermCapitalGain + schedD.line11;
+      schedD.line15 = payer.LongTermCapitalGain + schedD.line11 + schedD.line13;
       schedD.line16 = schedD.line7 + schedD.line15;
 
       if (schedD.line16 < 0m) {
@@ -1383,7 +1383,7 @@ namespace west.tax.us.y2008 {
       eicQw.line2_3 = false;
       eicQw.line2_4 = false;
       // Without children, EIC also needs AGI below the limit and neither spouse 65 or older.
-      if (ustp.EffectiveDependentCount == 0) {
+      if (ustp.EffectiveEicCount == 0) {
         eicQw.line3_1 = false;
         if (f1040.line38 < amount) {
           eicQw.line4_1 = true;
