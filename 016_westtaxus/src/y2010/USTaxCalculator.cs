@@ -744,7 +744,7 @@ namespace west.tax.us.y2010
 						line5 = this.StateTaxPackage.TaxLiability;
 					}
 
-					decimal stateLiability = this.StateTaxPackage.TaxLiability;
+					decimal stateLiability = line5;
 
 					// Through 2011, the user chooses between state income tax and sales tax.
 					// Maximum takes the larger, and ties go to income tax. From 2012 on, income
@@ -966,9 +966,7 @@ namespace west.tax.us.y2010
 			sd.line13 = payer.LongTermCapitalDistributions;
 
 
-			// sd.line11 is never assigned in this method, so it carries whatever value the
-			// schedule has after Clear().
-			sd.line15 = payer.LongTermCapitalGain + sd.line11;
+			sd.line15 = payer.LongTermCapitalGain + sd.line13;
 
 
 			sd.line16 = sd.line7 + sd.line15;
@@ -2129,7 +2127,7 @@ namespace west.tax.us.y2010
 			// State c
 			qual.line2_4 = false;
 
-			if (ustp.EffectiveDependentCount == 0)
+			if (ustp.EffectiveEicCount == 0)
 			{
 				qual.line3_1 = false;
 
