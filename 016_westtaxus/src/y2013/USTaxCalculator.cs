@@ -792,7 +792,7 @@ namespace west.tax.us.y2013
                 {
                     stateTaxPayment = StateTaxPackage.TaxLiability;
                 }
-                var calculatedSalesTax = (StateTaxPackage.TaxLiability);
+                var calculatedSalesTax = stateTaxPayment;
                 switch (settings.StateSalesTaxDeductionOption)
                 {
                     // Automatic takes whichever is larger, the computed state amount or the sales
@@ -1899,8 +1899,8 @@ namespace west.tax.us.y2013
             //Subtotal of lines 1040.7 for the main worksheet
             worksheet2.line5_2 = form1040.line7;
 
-            // Line 5_2 has already captured wages before combat pay is added here.
-            if (settings.IncludeNonTaxableCombatPayForEic) form1040.line7 += payer.NonTaxableCombatPay; // add here only if settings say so
+            // Combat pay counts toward earned income for the credit only; line 7 is left as it is.
+            if (settings.IncludeNonTaxableCombatPayForEic) worksheet2.line5_2 += payer.NonTaxableCombatPay; // add here only if settings say so
 
             //If the client is self-employed in some manner, take worksheet B branch
             if (payer.SelfEmployedIncome > 0)
