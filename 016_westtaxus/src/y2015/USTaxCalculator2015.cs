@@ -933,8 +933,7 @@ namespace west.tax.us.y2015
 			{
 				string pId = ((ObjId)mPayer).Id;
 				// Any status other than joint uses this payer's own state liability when one
-				// exists. The switch below then overwrites line 5 in every case, so the value
-				// picked here is never kept.
+				// exists. The switch below starts from the value picked here.
 				if (settings.FilingStatus != FilingStatus.MarriedFilingJoint && StateTaxPackage.PayerLiability.ContainsKey(pId))
 				{
 					line5 =  StateTaxPackage.PayerLiability[pId];
@@ -943,7 +942,7 @@ namespace west.tax.us.y2015
 				{
 					line5 = StateTaxPackage.TaxLiability;
 				}
-				decimal stLiability = StateTaxPackage.TaxLiability;
+				decimal stLiability = line5;
 				switch (settings.StateSalesTaxDeductionOption)
 				{
 					case StateSalesTaxDeductionOption.Automatic:
@@ -1993,12 +1992,12 @@ namespace west.tax.us.y2015
 			}
 
 			eicWS.line5_1 = false;
-			// Earned income is taken before combat pay is added. Adding it changes 1040 line 7
-			// itself, so running this twice adds it twice.
+			// Combat pay counts toward earned income for the credit only; 1040 line 7 is left as
+			// it is.
 			eicWS.line5_1_9 = f1040.line7;
 			if (settings.IncludeNonTaxableCombatPayForEic)
 			{
-				f1040.line7 += payer.NonTaxableCombatPay;
+				eicWS.line5_1_9 += payer.NonTaxableCombatPay;
 			}
 			if (payer.SelfEmployedIncome > 0)
 			{
