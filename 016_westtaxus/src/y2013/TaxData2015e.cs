@@ -291,7 +291,7 @@ namespace west.tax.us.y2013 {
 				ExemptionCap = 378400.0m,
 				ExemptionPhaseout = 255900.0m,
 				AmtLine30Cap = 183700.0m,
-				AmtLine30Reduction = 3590.0m,
+				AmtLine30Reduction = 3674.0m,
 				IncomeTaxSchedule = new TaxRateSchedule ( new Bracket[] {
 					new Bracket(0.0m, 0.1m, 0.0m),
 					new Bracket(9125.0m, 0.15m, 0.0m),
@@ -319,7 +319,7 @@ namespace west.tax.us.y2013 {
 				ExemptionCap = 429600.0m,
 				ExemptionPhaseout = 307100.0m,
 				AmtLine30Cap = 183700.0m,
-				AmtLine30Reduction = 3590.0m,
+				AmtLine30Reduction = 3674.0m,
 				IncomeTaxSchedule = new TaxRateSchedule ( new Bracket[] {
 					new Bracket(0.0m, 0.1m, 0.0m),
 					new Bracket(18250.0m, 0.15m, 0.0m),
@@ -333,7 +333,7 @@ namespace west.tax.us.y2013 {
 				UnearnedIncomeMedicareContributionBracket = new Bracket(250000.0m, 0.038m)
 			};
 			// This entry uses half the unmarried figures in several places: CapitalLossCap is
-			// 1500, AmtLine30Cap is 91850 and AmtLine30Reduction is 1795.
+			// 1500, AmtLine30Cap is 91850 and AmtLine30Reduction is 1837.
 			FilingStatusData [FilingStatus.MarriedFilingSeparate] = new FilingStatusData {
 				AmtPhaseoutStart = 78775.0m,
 				FicaWkshtLine10 = 9000.0m,
@@ -347,7 +347,7 @@ namespace west.tax.us.y2013 {
 				ExemptionCap = 214800.0m,
 				ExemptionPhaseout = 153550.0m,
 				AmtLine30Cap = 91850.0m,
-				AmtLine30Reduction = 1795.0m,
+				AmtLine30Reduction = 1837.0m,
 				IncomeTaxSchedule = new TaxRateSchedule ( new Bracket[] {
 					new Bracket(0.0m, 0.1m, 0.0m),
 					new Bracket(9125.0m, 0.15m, 0.0m),
@@ -373,7 +373,7 @@ namespace west.tax.us.y2013 {
 				ExemptionCap = 404000.0m,
 				ExemptionPhaseout = 281500.0m,
 				AmtLine30Cap = 183700.0m,
-				AmtLine30Reduction = 3590.0m,
+				AmtLine30Reduction = 3674.0m,
 				IncomeTaxSchedule = new TaxRateSchedule ( new Bracket[] {
 					new Bracket(0.0m, 0.1m, 0.0m),
 					new Bracket(13025.0m, 0.15m, 0.0m),
