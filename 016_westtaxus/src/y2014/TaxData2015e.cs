@@ -491,7 +491,7 @@ namespace west.tax.us.y2014
                                                                        ExemptionCap        =  380750.0M,
                                                                        ExemptionPhaseout   =  258250.0M,
                                                                        AmtLine30Cap        =  185400.0M,
-                                                                       AmtLine30Reduction  =   3590.0M,
+                                                                       AmtLine30Reduction  =   3708.0M,
                                                                         IncomeTaxSchedule  =   new TaxRateSchedule(new Bracket[]
                                                                                                                    {
                                                                                                                        new Bracket(     0.0M,      0.10M ),
@@ -518,7 +518,7 @@ namespace west.tax.us.y2014
                                                                         ExemptionCap        =  432400.0M,
                                                                         ExemptionPhaseout   =  309900.0M,
                                                                         AmtLine30Cap        =  185400.0M,
-                                                                        AmtLine30Reduction  =   3590.0M,
+                                                                        AmtLine30Reduction  =   3708.0M,
                                                                         IncomeTaxSchedule   =   new TaxRateSchedule(  new Bracket[]
                                                                                                                       {
                                                                                                                            new Bracket(     0.0M,  0.10M  ),
@@ -547,7 +547,7 @@ namespace west.tax.us.y2014
                                                                        ExemptionCap        =  216200.0M,
                                                                        ExemptionPhaseout   =  154950.0M,
                                                                        AmtLine30Cap        =   92700.0M,
-                                                                       AmtLine30Reduction  =   1795.0M,
+                                                                       AmtLine30Reduction  =   1854.0M,
                                                                        IncomeTaxSchedule   =   new TaxRateSchedule(  new Bracket[]
                                                                                                                      {
                                                                                                                           new Bracket(     0.0M,  0.10M  ),
@@ -574,7 +574,7 @@ namespace west.tax.us.y2014
                                                                         ExemptionCap        =  406550.0M,
                                                                         ExemptionPhaseout   =  284050.0M,
                                                                         AmtLine30Cap        =  185400.0M,
-                                                                        AmtLine30Reduction  =    3590M,
+                                                                        AmtLine30Reduction  =    3708M,
                                                                         IncomeTaxSchedule   =  new TaxRateSchedule (
                                                                                                                    new Bracket[]
                                                                                                                    {
