@@ -48,5 +48,62 @@ namespace west.tax.us.Test
             cm.Calculate();
             Assert.AreEqual(joint, cm.Results.Finances.P1Finances.TaxPackage.UsTaxPackage.IncomeTaxDue, "married filing jointly");
         }
+
+        /// <summary>
+        /// Capital gain distributions are long-term gains, so they are taxed like the same amount
+        /// of other long-term gain.
+        /// </summary>
+        [TestCase(2007)]
+        [TestCase(2008)]
+        [TestCase(2009)]
+        [TestCase(2010)]
+        [TestCase(2011)]
+        [TestCase(2012)]
+        public void CapitalGainDistributionsAreTaxed(int year)
+        {
+            var cm = CaseModel.GetTaxesOnlyModel();
+            cm.SupportCase.Year = year;
+            cm.SupportCase.P1.Wages = 50000m;
+            cm.SupportCase.P1.LongTermCapitalGain = 3000m;
+            cm.Calculate();
+            decimal expected = cm.Results.Finances.P1Finances.TaxPackage.UsTaxPackage.IncomeTaxDue;
+
+            cm = CaseModel.GetTaxesOnlyModel();
+            cm.SupportCase.Year = year;
+            cm.SupportCase.P1.Wages = 50000m;
+            cm.SupportCase.P1.LongTermCapitalGain = 1000m;
+            cm.SupportCase.P1.LongTermCapitalDistributions = 2000m;
+            cm.Calculate();
+            Assert.AreEqual(expected, cm.Results.Finances.P1Finances.TaxPackage.UsTaxPackage.IncomeTaxDue);
+        }
+
+        /// <summary>
+        /// 2007 medical expenses count only above 7.5% of AGI: 10,000 - 3,750 = 6,250.
+        /// </summary>
+        [Test]
+        public void MedicalFloor2007()
+        {
+            var cm = CaseModel.GetTaxesOnlyModel();
+            cm.SupportCase.Year = 2007;
+            cm.SupportCase.P1.Wages = 50000m;
+            cm.SupportCase.P1.MedicalExpenses = 10000m;
+            cm.Calculate();
+            Assert.AreEqual(6250m, ((y2007.TaxPackage)cm.Results.Finances.P1Finances.TaxPackage.UsTaxPackage).S1040A.line4);
+        }
+
+        /// <summary>
+        /// A filer born on 1 January 1943 is 65 for 2007, so the standard deduction grows by 1,300
+        /// and the tax falls by 1,300 x 25% from the 6,736.25 above.
+        /// </summary>
+        [Test]
+        public void AgeSixtyFive2007()
+        {
+            var cm = CaseModel.GetTaxesOnlyModel();
+            cm.SupportCase.Year = 2007;
+            cm.SupportCase.P1.Wages = 50000m;
+            cm.SupportCase.P1.DateOfBirth = new DateTime(1943, 1, 1);
+            cm.Calculate();
+            Assert.AreEqual(6411.25m, cm.Results.Finances.P1Finances.TaxPackage.UsTaxPackage.IncomeTaxDue);
+        }
     }
 }
