@@ -33,6 +33,22 @@ namespace west.support.state.ca.UnitTests
         }
 
         [Test()]
+        public void timeWithBothParentsAddsUpToOneTest()
+        {
+            // With the time taken from a Santa Clara option (D: 13% with the other parent), the
+            // custodian has the rest.
+            SupportCase sc = new SupportCase();
+            Child child = sc.PrimaryRelationship.AddChild();
+            ChildSettings cs = (ChildSettings)sc.ChildSettings[child];
+            cs.Custodian = sc.P2;
+            cs.TimeWithNcpMode = TimeWithNcpMode.SantaClaraOption;
+            cs.NcpSantaClaraOption = west.support.timeshare.SantaClaraTimeshareOption.D;
+
+            Assert.AreEqual(0.13m, cs.GetTimeWithParent(sc.P1));
+            Assert.AreEqual(0.87m, cs.GetTimeWithParent(sc.P2));
+        }
+
+        [Test()]
         public void getSpousalSupportMethodAsStringTest()
         {
             string ssMethod = "User-specified Formula";

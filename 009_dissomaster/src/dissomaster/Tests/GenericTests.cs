@@ -229,5 +229,26 @@ namespace dissomaster.Tests
             Assert.AreEqual(62500, Math.Round(partnersWithNetAmount[caseModel.SupportCase.P1]));
             Assert.AreEqual(79167, Math.Round(partnersWithNetAmount[caseModel.SupportCase.P2]));
         }
+
+        [Test]
+        public void FamilySupportWithholdingUsesTaxOfChosenRun()
+        {
+            // The optimal withholding and the paycheck are both worked out from the federal tax
+            // of the chosen run, so the two agree.
+            Child kid = supportCase.PrimaryRelationship.AddChild();
+            supportCase.ChildSettings[kid].Custodian = supportCase.PrimaryRelationship.Partner2;
+            supportCase.P1.Wages = 120000;
+            supportCase.P2.Wages = 30000;
+            supportCase.FamilySupportSettings.Tactic = FamilySupportCalculator.Tactic.T2;
+            caseModel.Calculate();
+            FamilySupportResults fsResults = new FamilySupportCalculator(supportCase, caseModel.Results).Calculate();
+
+            foreach (Partner partner in supportCase.PrimaryRelationship.Partners)
+            {
+                FsPartnerFinances pf = fsResults.Finances.PartnerFinances[partner.Id];
+                Assert.AreEqual(pf.Paycheck.FedWhDetails.Withholding, pf.WithholdingDetails.Withholding);
+                Assert.AreEqual(pf.Paycheck.FedWhDetails.EstimatedTaxes, pf.WithholdingDetails.EstimatedTaxes);
+            }
+        }
     }
 }
