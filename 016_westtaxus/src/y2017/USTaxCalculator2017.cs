@@ -2600,8 +2600,9 @@ namespace west.tax.us.y2017
                 return 0.0M;
             }
 
-            // The refundable part is capped at 500 per qualifying child.
-            f8812.line4 = this.ustp.EffectiveCtcCount * 500.00M;
+            // 2017 puts no separate per-child cap on the refundable part; the full credit per
+            // child leaves line 5 at line 3.
+            f8812.line4 = this.ustp.EffectiveCtcCount * this.Data.CtcCredit;
             if (f8812.line4 <= 0.0M)
             {
                 return 0.0M;
