@@ -1698,7 +1698,7 @@ namespace west.tax.us.y2018 {
             f8812.line2 = this.ustp.CTC;
             f8812.line3 = f8812.line1 - f8812.line2;
             if (f8812.line3 <= 0) { f8812.line3 = 0; return 0; }
-            f8812.line4 = this.ustp.EffectiveCtcCount * 500.0m;
+            f8812.line4 = this.ustp.EffectiveCtcCount * 1400.0m;
             if (f8812.line4 <= 0) { return 0; }
             f8812.line5 = Math.Min(f8812.line3, f8812.line4);
             decimal nonTaxableCombatPay = this.payer.NonTaxableCombatPay;
