@@ -99,9 +99,9 @@ namespace west.tax.us.Test
 
             calculator.Calculate();
 
-            // With one qualifying child at this income, the two credit parts together are expected
-            // to total 500.
-            Assert.AreEqual(500m, calculator.ustp.AdditionalChildTaxCredit + calculator.ustp.CTC);
+            // With one qualifying child at this income, the two credit parts together are 15% of
+            // the wages over 2500 in whole dollars: (9525 - 2500) x 0.15 = 1053.75, so 1054.
+            Assert.AreEqual(1054m, calculator.ustp.AdditionalChildTaxCredit + calculator.ustp.CTC);
         }
 
         [Test]
