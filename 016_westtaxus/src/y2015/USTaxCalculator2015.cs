@@ -326,7 +326,7 @@ namespace west.tax.us.y2015
 			f8959.line19 = 0;			//	Employer-provided vehicle value			= KNA
 			f8959.line20 = f8959.line1; //	Form W-2, box 5, OR if applicable,		= 1
 			f8959.line21 = f8959.line20 * Data.MedicareWageRate;	//	Multiply by 1.45%					= 20 * .0145
-			f8959.line22 = f8959.line19 - f8959.line21;			//		= 19-21
+			f8959.line22 = NotLessThanZero(f8959.line19 - f8959.line21);			//		= 19-21
 			f8959.line23 = 0;			//	Withholding reported on Form W-2, box 6	= KNA
 			f8959.line24 = f8959.line22 + f8959.line23;			//		= 22+23
 			// The form counts as used if there is tax due or a line 24 amount.
