@@ -303,7 +303,7 @@ namespace west.tax.us.y2016
             f8959.line19 = 0;
             f8959.line20 = f8959.line1;
             f8959.line21 = f8959.line20 * Data.MedicareWageRate;
-            f8959.line22 = f8959.line19 - f8959.line21;
+            f8959.line22 = NotLessThanZero(f8959.line19 - f8959.line21);
             f8959.line23 = 0;
             f8959.line24 = f8959.line22 + f8959.line23;
             // The form counts as used when there is additional tax or a withholding difference,
@@ -2234,9 +2234,9 @@ namespace west.tax.us.y2016
 			ws.line5_1_9 = f1040.line7;
 			if( settings.IncludeNonTaxableCombatPayForEic )
             { 
-                // The nontaxable combat pay choice changes line 7 itself, after line5_1_9 has
-                // already been captured.
-                f1040.line7 += payer.NonTaxableCombatPay;
+                // Elected nontaxable combat pay counts as EIC earned income only; line 7 is left
+                // as it is.
+                ws.line5_1_9 += payer.NonTaxableCombatPay;
 			}
 
 			// With self-employment, worksheet B is used. It returns early, so line6_1 is not set.
