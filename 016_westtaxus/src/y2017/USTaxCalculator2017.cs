@@ -628,8 +628,8 @@ namespace west.tax.us.y2017
             f8959.line19 = 0.0M;
             f8959.line20 = f8959.line1;
             f8959.line21 = f8959.line20 * Data.MedicareWageRate;
-            // Line 22 is zero minus the regular Medicare on wages, so it is zero or negative here.
-            f8959.line22 = f8959.line19 - f8959.line21;
+            // Line 19 is zero here, so line 22 is floored at zero rather than going negative.
+            f8959.line22 = this.NotLessThanZero(f8959.line19 - f8959.line21);
             f8959.line23 = 0.0M;
             f8959.line24 = f8959.line22 + f8959.line23;
             // The form counts as used when either the tax or the withholding line is positive.
@@ -2679,7 +2679,7 @@ namespace west.tax.us.y2017
 
             if (f8812.line8 >= f8812.line5)
             {
-                return f8812.line15 = f8812.line5;
+                return f8812.line15 = settings.IncludeRefundableCtc ? f8812.line5 : 0.0M;
             }
 
             // With three or more children, the excess of payroll and self-employment taxes over
@@ -2842,9 +2842,9 @@ protected virtual decimal calcSchedEic()
     eicQualWs.line5_1_9 = f1040.line1;
     if (settings.IncludeNonTaxableCombatPayForEic)
     {
-        // This changes Form 1040 line 1 itself, so wages on the return include nontaxable combat
-        // pay when it is elected for EIC. line5_1_9 was copied just before and excludes it.
-        f1040.line1 += payer.NonTaxableCombatPay;
+        // Elected nontaxable combat pay counts as EIC earned income only; Form 1040 line 1 is
+        // left as it is.
+        eicQualWs.line5_1_9 += payer.NonTaxableCombatPay;
     }
 
 
