@@ -400,7 +400,7 @@ namespace west.tax.us.y2018 {
             f.line19 = 0;
             f.line20 = f.line1;
             f.line21 = f.line20 * this.Data.MedicareWageRate;
-            f.line22 = f.line19 - f.line21;
+            f.line22 = this.NotLessThanZero(f.line19 - f.line21);
             f.line23 = 0;
             f.line24 = f.line22 + f.line23;
             f.Used = f.line18 > 0 || f.line24 > 0;
@@ -1743,7 +1743,7 @@ namespace west.tax.us.y2018 {
                 return f8812.line15 = Math.Min(f8812.line8, f8812.line5);
             } else {
                 /*For clients having three or more children*/
-                if (f8812.line8 >= f8812.line5) { return f8812.line15 = f8812.line5; }
+                if (f8812.line8 >= f8812.line5) { return f8812.line15 = this.settings.IncludeRefundableCtc ? f8812.line5 : 0; }
                 f8812.line9 = this.ustp.PayrollSeTaxes.Fica + this.ustp.SpousePayrollSeTaxes.Fica;
                 f8812.line10 = s1.line14 + s2.line5;
                 f8812.line11 = f8812.line9 + f8812.line10;
@@ -1851,9 +1851,9 @@ namespace west.tax.us.y2018 {
                     eicQ.line5_1 = false;
                     eicQ.line5_1_9 = f1040.line1;
                     if (this.settings.IncludeNonTaxableCombatPayForEic) {
-                        // This changes Form 1040 line 1 itself. The EIC line above has already
-                        // been read before the change.
-                        f1040.line1 += this.payer.NonTaxableCombatPay;
+                        // Elected nontaxable combat pay counts as EIC earned income only; Form 1040
+                        // line 1 is left as it is.
+                        eicQ.line5_1_9 += this.payer.NonTaxableCombatPay;
                     }
                     if (this.payer.SelfEmployedIncome > 0) {
                         eicQ.line5_2 = true;
