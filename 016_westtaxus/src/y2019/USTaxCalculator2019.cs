@@ -428,9 +428,8 @@ namespace west.tax.us.y2019
             f.line19 = decimal.Zero;
             f.line20 = f.line1;
             f.line21 = f.line20 * Data.MedicareWageRate;
-            // Line 22 is the negative of regular Medicare on wages, because line 19 is fixed at
-            // zero.
-            f.line22 = f.line19 - f.line21;
+            // Line 19 is fixed at zero, so line 22 is floored at zero rather than going negative.
+            f.line22 = NotLessThanZero(f.line19 - f.line21);
             f.line23 = decimal.Zero;
             f.line24 = f.line22 + f.line23;
             f.Used = f.line18 > decimal.Zero || f.line24 > decimal.Zero;
@@ -2018,7 +2017,7 @@ namespace west.tax.us.y2019
                 // the refundable amount above the 15% figure.
                 if (f.line8 >= f.line5)
                 {
-                    return f.line15 = f.line5;
+                    return f.line15 = settings.IncludeRefundableCtc ? f.line5 : decimal.Zero;
                 }
                 // Payroll taxes on line 9 are Social Security plus Medicare for both spouses.
                 f.line9 = ustp.PayrollSeTaxes.Fica + ustp.SpousePayrollSeTaxes.Fica;
@@ -2164,13 +2163,13 @@ namespace west.tax.us.y2019
                 eicQualWs.line3_2 = false;
             }
             eicQualWs.line5_1 = false;
-            // Earned income is captured before combat pay is added to line 1, so the EIC
-            // worksheets use wages without it.
+            // Elected nontaxable combat pay counts as EIC earned income only; line 1 is left as
+            // it is.
             eicQualWs.line5_1_9 = f1040.line1;
 
             if (settings.IncludeNonTaxableCombatPayForEic)
             {
-                f1040.line1 += payer.NonTaxableCombatPay;
+                eicQualWs.line5_1_9 += payer.NonTaxableCombatPay;
             }
             // Any self-employment income sends the calculation to Worksheet B, which subtracts
             // half of self-employment tax.
