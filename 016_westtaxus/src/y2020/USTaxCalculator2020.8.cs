@@ -230,14 +230,11 @@ namespace west.tax.us.y2020 {
             // RESCUE: Include NonTaxable Combat Pay in Worksheet as line 6
             // https://www.irs.gov/pub/irs-schedules/f1040sea.pdf
             ws.line5_1_9 = f1040.line1;  // earned income
-            // line5_1_9 was captured just above, so it excludes combat pay. The addition stays on
-            // the form for every later reader of line1.
+            // Elected nontaxable combat pay counts as EIC earned income only; line 1 is left as
+            // it is.
             if (settings.IncludeNonTaxableCombatPayForEic)
             {
-                // adds combat pay to earned income . 
-                // may not be proper to change external line 1 sum. 
-                // but this was original state in the US taxes.
-                f1040.line1 += payer.NonTaxableCombatPay;
+                ws.line5_1_9 += payer.NonTaxableCombatPay;
             }
 
             // Any self-employment income routes to worksheet B and returns at once, so line6_1 is
