@@ -92,7 +92,7 @@ namespace west.tax.us.y2020 {
                     return scheds.line15 = Math.Min(scheds.line8, scheds.line5);
                 }
             } else if (scheds.line8 >= scheds.line5) {
-                return scheds.line15 = scheds.line5;
+                return scheds.line15 = this.settings.IncludeRefundableCtc ? scheds.line5 : 0m;
             } else {
                 scheds.line9 = ustp.PayrollSeTaxes.Fica + ustp.SpousePayrollSeTaxes.Fica;
                 scheds.line10 = ustp.Sched1.line14 + sched2.line5;
