@@ -416,7 +416,7 @@ namespace west.tax.us.y2021
             F8959.line19 = 0.0M;
             F8959.line20 = F8959.line1;
             F8959.line21 = F8959.line20 * Data.MedicareWageRate;
-            F8959.line22 = F8959.line19 - F8959.line21;
+            F8959.line22 = NotLessThanZero(F8959.line19 - F8959.line21);
             F8959.line23 = 0.0M;
             F8959.line24 = F8959.line22 + F8959.line23;
            
