@@ -445,7 +445,7 @@ namespace west.tax.us.y2022
             f.line21 = f.line20 * Data.MedicareWageRate;
 
             //line 22
-            f.line22 = f.line19 - f.line21;
+            f.line22 = NotLessThanZero(f.line19 - f.line21);
 
             //line 23
             f.line23 = 0.0m;
@@ -2790,7 +2790,7 @@ namespace west.tax.us.y2022
 
             if (f.line8 >= f.line5)
             {
-                return f.line15 = f.line5;
+                return f.line15 = settings.IncludeRefundableCtc ? f.line5 : 0.0m;
             }
 
             // line 9
@@ -3003,10 +3003,10 @@ namespace west.tax.us.y2022
             s.line5_1 = false;
             s.line5_1_9 = f.line1;
 
-            // This changes 1040 line 1 itself, after line 5_1_9 has already taken the value
-            // without combat pay.
+            // Elected nontaxable combat pay counts as EIC earned income only; 1040 line 1 is
+            // left as it is.
             if (settings.IncludeNonTaxableCombatPayForEic)
-                f.line1 += payer.NonTaxableCombatPay;
+                s.line5_1_9 += payer.NonTaxableCombatPay;
 
             if ( payer.SelfEmployedIncome > 0.0m )
             {
