@@ -416,7 +416,7 @@ namespace west.tax.us.y2023
             f8959.line19 = 0m;
             f8959.line20 = f8959.line1;
             f8959.line21 = f8959.line20 * Data.MedicareWageRate;
-            f8959.line22 = f8959.line19 - f8959.line21;
+            f8959.line22 = NotLessThanZero(f8959.line19 - f8959.line21);
             f8959.line23 = 0m;
             f8959.line24 = f8959.line22 + f8959.line23;
 
@@ -2523,7 +2523,7 @@ namespace west.tax.us.y2023
             }
 
             if (frm.line8 >= frm.line5)
-                return frm.line15 = frm.line5;
+                return frm.line15 = settings.IncludeRefundableCtc ? frm.line5 : 0;
 
             frm.line9 = (ustp.PayrollSeTaxes.Fica + ustp.SpousePayrollSeTaxes.Fica);
 
@@ -2533,8 +2533,8 @@ namespace west.tax.us.y2023
             frm.line12 = f1040.line18a + s3.line11;
             frm.line13 = NotLessThanZero(frm.line11 - frm.line12);
             frm.line14 = Math.Max(frm.line8, frm.line13);
-            // Even for three or more children, the refundable credit is 0 unless
-            // IncludeRefundableCtc is set. The earlier returns do not check this setting.
+            // For three or more children, the refundable credit is 0 unless IncludeRefundableCtc
+            // is set. The return for fewer children above does not check this setting.
             frm.line15 = settings.IncludeRefundableCtc ? Math.Min(frm.line5, frm.line14) : 0;
 
             #endregion Form8812
