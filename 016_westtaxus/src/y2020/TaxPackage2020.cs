@@ -660,10 +660,10 @@ namespace west.tax.us.y2020
 		public decimal Agi => F1040.line8b;
 
 		/// <summary>
-		/// Computed as line 9 minus line 8b, so with a 24,800 deduction and 60,000 of AGI the
-		/// result is -35,200. Callers rely on this sign.
+		/// Computed as line 8b minus line 9, so with 60,000 of AGI and a 24,800 deduction the
+		/// result is 35,200.
 		/// </summary>
-		public decimal AgiMinusDeductions => F1040.line9 - F1040.line8b;
+		public decimal AgiMinusDeductions => F1040.line8b - F1040.line9;
 
 		public decimal TaxableIncome => F1040.line11b;
 
