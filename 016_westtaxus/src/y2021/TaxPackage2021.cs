@@ -243,10 +243,10 @@ namespace west.tax.us.y2021
 		public int PersonalExemptionsCount => F1040.lineNumDependent_hide;
 		public decimal Agi => F1040.line8b;
 		/// <summary>
-		/// Line 9 minus line 8b, not AGI minus deductions: with AGI 50,000 and deduction 12,550
-		/// this yields -37,450. Callers that depend on the sign must allow for this.
+		/// Line 8b minus line 9, AGI minus deductions: with AGI 50,000 and deduction 12,550
+		/// this yields 37,450.
 		/// </summary>
-		public decimal AgiMinusDeductions => (F1040.line9 - F1040.line8b);
+		public decimal AgiMinusDeductions => (F1040.line8b - F1040.line9);
 		public decimal TaxableIncome => F1040.line11b;
 		public decimal Amt => Sched2.line1;
 		public decimal TaxBeforeCredits => Sched2.line2;
