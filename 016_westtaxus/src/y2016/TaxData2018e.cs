@@ -357,7 +357,7 @@ namespace west.tax.us.y2016
                 ExemptionCap = (decimal)389750.00,
                 ExemptionPhaseout = (decimal)267250.00,
                 AmtLine30Cap = (decimal)191900.00,
-                AmtLine30Reduction = (decimal)3839.00,
+                AmtLine30Reduction = (decimal)3838.00,
                 IncomeTaxSchedule = new TaxRateSchedule(new[] {
                     new Bracket((decimal)0.00,(decimal)0.100),
                     new Bracket((decimal)9525.00,(decimal)0.150),
@@ -386,7 +386,7 @@ namespace west.tax.us.y2016
                 ExemptionCap = (decimal)443200.00,
                 ExemptionPhaseout = (decimal)320700.00,
                 AmtLine30Cap = (decimal)191900.00,
-                AmtLine30Reduction = (decimal)3839.00,
+                AmtLine30Reduction = (decimal)3838.00,
                 IncomeTaxSchedule = new TaxRateSchedule(new[] {
                     new Bracket((decimal)0.00,(decimal)0.100),
                     new Bracket((decimal)19050.00, (decimal)0.150),
@@ -447,7 +447,7 @@ namespace west.tax.us.y2016
                 ExemptionCap = (decimal)416450.00,
                 ExemptionPhaseout = (decimal)293950.00,
                 AmtLine30Cap = (decimal)191900.00,
-                AmtLine30Reduction = (decimal)3839.00,
+                AmtLine30Reduction = (decimal)3838.00,
                 IncomeTaxSchedule = new TaxRateSchedule(new[] {
                     new Bracket((decimal)0.00,(decimal)0.100),
                     new Bracket((decimal)13625.00, (decimal)0.150),
