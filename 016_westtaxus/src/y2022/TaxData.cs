@@ -389,7 +389,7 @@ namespace west.tax.us.y2022 {
                 ExemptionCap = 411900.0m,
                 ExemptionPhaseout = 289400.0m,
                 AmtLine30Cap = 206100.0m,
-                AmtLine30Reduction = 4121.0m,
+                AmtLine30Reduction = 4122.0m,
                 IncomeTaxSchedule = new TaxRateSchedule(new Bracket[] {
                     new Bracket(0m, 0.10m),
                     new Bracket(10275.0m, 0.12m),
@@ -416,7 +416,7 @@ namespace west.tax.us.y2022 {
                 ExemptionCap = 469750.0m,
                 ExemptionPhaseout = 347250.0m,
                 AmtLine30Cap = 206100.0m,
-                AmtLine30Reduction = 4121.0m,
+                AmtLine30Reduction = 4122.0m,
                 IncomeTaxSchedule = new TaxRateSchedule(new Bracket[] {
                     new Bracket(0m, 0.10m),
                     new Bracket(20550.0m, 0.12m),
@@ -430,7 +430,7 @@ namespace west.tax.us.y2022 {
                  UnearnedIncomeMedicareContributionBracket = new Bracket(250000.0m, 0.038m)
             };
             // CapitalLossCap (1,500) and AmtLine30Cap (103,050) are half of the amounts for the
-            // other statuses. AmtLine30Reduction of 2,061 is half of 4,121, rounded up.
+            // other statuses. AmtLine30Reduction of 2,061 is half of 4,122.
             this.mFilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData {
                 AmtPhaseoutStart = 539900m,
                 FicaWkshtLine10 = 9000m,
@@ -472,7 +472,7 @@ namespace west.tax.us.y2022 {
                 ExemptionCap = 440850.0m,
                 ExemptionPhaseout = 318350.0m,
                 AmtLine30Cap = 206100.0m,
-                AmtLine30Reduction = 4121.0m,
+                AmtLine30Reduction = 4122.0m,
                 IncomeTaxSchedule = new TaxRateSchedule(new Bracket[] {
                     new Bracket(0m, 0.10m),
                     new Bracket(14650.0m, 0.12m),
