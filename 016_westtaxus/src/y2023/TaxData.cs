@@ -473,7 +473,7 @@ namespace west.tax.us.y2023
 					ExemptionCap = new decimal(432800.00),			// per Rev. Proc. 2022-38
 					ExemptionPhaseout = new decimal(310300.00),		// per Rev. Proc. 2022-38
 					AmtLine30Cap = new decimal(220700.00),
-					AmtLine30Reduction = new decimal(4419.00),		// 25% * (line 29 - line 30 ) added back in
+					AmtLine30Reduction = new decimal(4414.00),		// 25% * (line 29 - line 30 ) added back in
 					IncomeTaxSchedule = new TaxRateSchedule(new Bracket[]{
 						// per Rev. Proc. 2023-15
 						new Bracket(new decimal(0.0), new decimal(0.10)),
@@ -504,7 +504,7 @@ namespace west.tax.us.y2023
 					ExemptionCap = new decimal(494850.00),			// per Rev. Proc. 2022-38
 					ExemptionPhaseout = new decimal(372350.00),		// per Rev. Proc. 2022-38
 					AmtLine30Cap = new decimal(220700.00),
-					AmtLine30Reduction = new decimal(4419.00),		// 25% * (line 29 - line 30 ) added back in
+					AmtLine30Reduction = new decimal(4414.00),		// 25% * (line 29 - line 30 ) added back in
 					IncomeTaxSchedule = new TaxRateSchedule(new Bracket[]{
 						// per Rev. Proc. 2023-15
 						new Bracket(new decimal(0.0), new decimal(0.10)),
@@ -535,7 +535,7 @@ namespace west.tax.us.y2023
 					ExemptionCap = new decimal(247300.00),			// per Rev. Proc. 2022-38
 					ExemptionPhaseout = new decimal(186050.00),		// per Rev. Proc. 2022-38
 					AmtLine30Cap = new decimal(110350.00),
-					AmtLine30Reduction = new decimal(2210.00),		// 25% * (line 29 - line 30 ) added back in
+					AmtLine30Reduction = new decimal(2207.00),		// 25% * (line 29 - line 30 ) added back in
 					IncomeTaxSchedule = new TaxRateSchedule(new Bracket[]{
 						// per Rev. Proc. 2023-15
 						new Bracket(new decimal(0.0), new decimal(0.10)),
@@ -567,7 +567,7 @@ namespace west.tax.us.y2023
 					ExemptionCap = new decimal(463850.00),			// per Rev. Proc. 2022-38
 					ExemptionPhaseout = new decimal(341350.00),		// per Rev. Proc. 2022-38
 					AmtLine30Cap = new decimal(220700.00),
-					AmtLine30Reduction = new decimal(4419.00),		// 25% * (line 29 - line 30 ) added back in
+					AmtLine30Reduction = new decimal(4414.00),		// 25% * (line 29 - line 30 ) added back in
 					IncomeTaxSchedule = new TaxRateSchedule(new Bracket[]{
 						// per Rev. Proc. 2023-15
 						new Bracket(new decimal(0.0), new decimal(0.10)),
