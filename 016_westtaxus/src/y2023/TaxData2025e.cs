@@ -286,7 +286,7 @@ namespace west.tax.us.y2023
 		            	ExemptionCap = 463750.0m,
 		            	ExemptionPhaseout = 341250.0m,
 		            	AmtLine30Cap = 242750.0m,
-		            	AmtLine30Reduction = 4861.0m,
+		            	AmtLine30Reduction = 4855.0m,
 		            	IncomeTaxSchedule = new TaxRateSchedule(
 							new Bracket(0, 0.10m),
 							new Bracket(12100.0m, 0.12m),
@@ -312,7 +312,7 @@ namespace west.tax.us.y2023
 		            	ExemptionCap = 532000.0m,
 		            	ExemptionPhaseout = 409500.0m,
 		            	AmtLine30Cap = 242750.0m,
-		            	AmtLine30Reduction = 4861.0m,
+		            	AmtLine30Reduction = 4855.0m,
 		            	IncomeTaxSchedule = new TaxRateSchedule(
 							new Bracket(0, 0.10m),
 							new Bracket(24200.0m, 0.12m),
@@ -338,7 +338,7 @@ namespace west.tax.us.y2023
 		            	ExemptionCap = 265850.0m,
 		            	ExemptionPhaseout = 204600.0m,
 		            	AmtLine30Cap = 121350.0m,
-		            	AmtLine30Reduction = 2431.0m,
+		            	AmtLine30Reduction = 2427.0m,
 		            	IncomeTaxSchedule = new TaxRateSchedule(
 							new Bracket(0, 0.10m),
 							new Bracket(12100.0m, 0.12m),
@@ -364,7 +364,7 @@ namespace west.tax.us.y2023
 		            	ExemptionCap = 497900.0m,
 		            	ExemptionPhaseout = 375400.0m,
 		            	AmtLine30Cap = 242750.0m,
-		            	AmtLine30Reduction = 4861.0m,
+		            	AmtLine30Reduction = 4855.0m,
 		            	IncomeTaxSchedule = new TaxRateSchedule(
 							new Bracket(0, 0.10m),
 							new Bracket(17250.0m, 0.12m),
