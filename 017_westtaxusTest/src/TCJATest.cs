@@ -210,6 +210,23 @@ namespace west.tax.us.Test
         }
 
         [NUnit.Framework.Test]
+        public void RescuePlanCtcAtSeventeenTest()
+        {
+            CaseModel cm = CaseModel.GetTaxesOnlyModel();
+            cm.SupportCase.Year = 2021;
+            cm.SupportCase.P1.Wages = 60000;
+            Child kid = cm.SupportCase.PrimaryRelationship.AddChild();
+            // 17 on the last day of 2021, within the rescue plan's age limit.
+            kid.DateOfBirth = new System.DateTime(2004, 6, 1);
+            cm.SupportCase.ChildSettings[kid].Custodian = cm.SupportCase.PrimaryRelationship.Partner1;
+            cm.Calculate();
+            TaxPackage2021 tp = (TaxPackage2021)cm.Results.Finances.P1Finances.TaxPackage.UsTaxPackage;
+            // 2,000 plus the rescue plan's 1,000 for a child aged 6 to 17, however it splits
+            // between the refundable and non-refundable parts.
+            Assert.AreEqual(3000m, tp.CTC + tp.AdditionalChildTaxCredit);
+        }
+
+        [NUnit.Framework.Test]
         public void GetAvailableChildCareCreditTest()
         {
             var calc = CaseWithChild();
