@@ -101,6 +101,27 @@ namespace west.tax.us.Test
             // however the 1080 is split between them.
             Assert.AreEqual(1080m, calculator.ustp.AdditionalChildTaxCredit + calculator.ustp.CTC);
         }
+
+        [Test]
+        public void ActcTurnedOffThreeChildren2019Test()
+        {
+            west.support.SupportCase supportCase = new west.support.SupportCase(2019);
+            west.support.PartnerSettings partnerSettings = new west.support.PartnerSettings { SupportCase = supportCase };
+            USTaxCalculator2019 calculator = new USTaxCalculator2019(new MasterTaxPackage(), new west.tax.TaxPayerBase(), partnerSettings, new Dictionary<Child, west.support.IChildSettings>(), null);
+            calculator.payer.Wages = 30000m;
+            Child child = partnerSettings.SupportCase.PrimaryRelationship.AddChild();
+            partnerSettings.SupportCase.ChildSettings[child].Custodian = partnerSettings.SupportCase.PrimaryRelationship.Partner1;
+            partnerSettings.IncludeCtc = true;
+            partnerSettings.IncludeRefundableCtc = false;
+            partnerSettings.ExemptionCountMethod = ExemptionCountMethod.User;
+            partnerSettings.UserExemptions.Dependent = 3;
+            partnerSettings.UserExemptions.CtcKids = 3;
+
+            calculator.Calculate();
+            // The 15% amount covers the unused credit of three children, yet with the refundable
+            // credit turned off none of it is refundable.
+            Assert.AreEqual(0m, calculator.ustp.AdditionalChildTaxCredit);
+        }
         [Test]
         public void QbidTest10()
         {
