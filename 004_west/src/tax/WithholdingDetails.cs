@@ -4,6 +4,7 @@ namespace west.tax
 	/// Captures Income Tax withholding  at the Partner Level (monthly or annually) supporting
 	/// Monthly withholding or Optimal Withholding during a given year
 	/// </summary>
+	[System.Serializable]
 	public class WithholdingDetails 
 	{
 		/// <summary>
