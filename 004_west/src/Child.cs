@@ -87,13 +87,12 @@ namespace west
 
         public int GetAgeAsOf(DateTime date)
         {
-            // Starts a year short and adds one once the birthday's day of the year is reached.
-            // Example: born on day 100 of 2010, checked on day 99 of 2020, gives 9; on day 100,
-            // gives 10. Around February 29, the day of the year shifts by one in leap years.
+            // Starts a year short and adds one once the birthday's month and day are reached.
+            // Example: born 10 April 2010, checked on 9 April 2020, gives 9; on 10 April, gives
+            // 10.
             int age = date.Year - mDateOfBirth.Year - 1;
 
-            int yearAgo = (date.DayOfYear - mDateOfBirth.DayOfYear);
-            if (yearAgo < 0)
+            if (date.Month < mDateOfBirth.Month || (date.Month == mDateOfBirth.Month && date.Day < mDateOfBirth.Day))
                 return age;
             return ++age;
         }
