@@ -140,6 +140,18 @@ namespace zaldador.Tests
         }
 
         [Test]
+        public void DeserializeSkipsUnknownObjectPropertyTest()
+        {
+            supportCase.CourtInfo.CaseNumber = "FL-1";
+            writeCase();
+            // An object property this version does not know is skipped, and the rest still loads.
+            string xml = getXmlString().Replace("<p name=\"CourtInfo\">",
+                "<p name=\"FormerCourtInfo\"><o type=\"west.CourtInfo\"><p name=\"CaseNumber\"><t>X</t></p></o></p><p name=\"CourtInfo\">");
+            SupportCase read = reader.Read(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(xml)));
+            Assert.AreEqual("FL-1", read.CourtInfo.CaseNumber);
+        }
+
+        [Test]
         public void SerializePersonalRelationshipTest()
         {
             // This test has no assertion. It passes as long as writing does not throw.
