@@ -49,6 +49,20 @@ namespace dissomaster.Tests
         }
 
         [Test]
+        public void AgeCountsBirthdayByMonthAndDay()
+        {
+            // Born 31 December of a leap year (day 366): 65 on 31 December 2021 (day 365).
+            caseModel.SupportCase.P1.DateOfBirth = new DateTime(1956, 12, 31);
+            Assert.AreEqual(65, caseModel.SupportCase.P1.GetAgeAsOf(new DateTime(2021, 12, 31)));
+            // Born earlier in the same year: 0, not -1.
+            caseModel.SupportCase.P1.DateOfBirth = new DateTime(2021, 3, 1);
+            Assert.AreEqual(0, caseModel.SupportCase.P1.GetAgeAsOf(new DateTime(2021, 12, 31)));
+            // A child born 31 December 2008 is 17 on 31 December 2025.
+            Child kid = new Child { DateOfBirth = new DateTime(2008, 12, 31) };
+            Assert.AreEqual(17, kid.GetAgeAsOf(new DateTime(2025, 12, 31)));
+        }
+
+        [Test]
         public void CheckAgeAndNotBlindImpactsItemizedDeductionAmountPositiveScenario()
         {
             caseModel.SupportCase.P1.DateOfBirth = new DateTime(1945, 1, 1);
