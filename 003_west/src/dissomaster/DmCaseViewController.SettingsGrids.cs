@@ -348,7 +348,7 @@ namespace dissomaster
         [ExcludeFromCodeCoverage]
         private void valueChanged(string dmid, object value, bool undoable)
         {
-            bool brupDatatypeChanged = false;
+            bool recalcNeeded = false;
 
             // A non-undoable change is applied with undo recording suspended. The finally block
             // below always resumes it, including on the early return and when setProperty throws.
@@ -364,7 +364,7 @@ namespace dissomaster
                     return;
                 }
 
-                setProperty(dmid, value, out brupDatatypeChanged);
+                setProperty(dmid, value, out recalcNeeded);
             }
             finally
             {

@@ -417,13 +417,13 @@ namespace dissomaster
             // Only visible rows are counted, so collapsed or hidden rows do not break the
             // alternation. The first visible row gets the light blue colour.
             int rowNum = 0;
-            Color eveny = Color.FromArgb(235, 248, 254);
+            Color even = Color.FromArgb(235, 248, 254);
             Color odd = Color.White;
             foreach (DataRow r in grid.GetSortedDataRows(true))
             {
                 if (r.Visible)
                 {
-                    r.BackColor = ((rowNum = rowNum + 1) % 2 == 0) ? odd : eveny;
+                    r.BackColor = ((rowNum = rowNum + 1) % 2 == 0) ? odd : even;
                 }   
             }
         }

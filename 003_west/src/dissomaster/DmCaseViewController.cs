@@ -280,8 +280,8 @@ namespace dissomaster
                         genericComBoBoxEditorType, cb);
 
                     Type comBoBoxTextViewerType = typeof(EnumTextViewer<>);
-                    Type[] eitherComBoboxTextViewerTypeParam = new Type[] { rowInfo.DataType };
-                    Type genericComBoBoxTextViewerType = comBoBoxTextViewerType.MakeGenericType(eitherComBoboxTextViewerTypeParam);
+                    Type[] comBoBoxTextViewerTypeParam = new Type[] { rowInfo.DataType };
+                    Type genericComBoBoxTextViewerType = comBoBoxTextViewerType.MakeGenericType(comBoBoxTextViewerTypeParam);
                     c.CellViewerManager = (TextViewer)Activator.CreateInstance(
                         genericComBoBoxTextViewerType);
 
@@ -315,17 +315,17 @@ namespace dissomaster
                     }
                     else
                     {
-                        WinComboBox watch = new WinComboBox();
-                        watch.AllowFreeText = false;
-                        watch.DropDownSize = new System.Drawing.Size(
-                            watch.DropDownSize.Width, (dmidOptions.Length + 1) * watch.ItemHeight);
-                        watch.DropDownResizable = false;
-                        watch.IntegralHeight = true;
-                        c.CellEditorManager = new StringOptionsComboBoxEditor(watch);
+                        WinComboBox cb = new WinComboBox();
+                        cb.AllowFreeText = false;
+                        cb.DropDownSize = new System.Drawing.Size(
+                            cb.DropDownSize.Width, (dmidOptions.Length + 1) * cb.ItemHeight);
+                        cb.DropDownResizable = false;
+                        cb.IntegralHeight = true;
+                        c.CellEditorManager = new StringOptionsComboBoxEditor(cb);
                         var viewer = new CustomComboBoxTextViewer();
                         c.CellViewerManager = viewer;
                         foreach (var dmidOption in dmidOptions)
-                            watch.Items.Add(new object[] { dmidOption });
+                            cb.Items.Add(new object[] { dmidOption });
                         c.ValueChanged += cell_ValueChanged;
                     }
                 }
