@@ -24,7 +24,7 @@ namespace dissomaster
     public partial class DmCaseViewController : DmControllerBase
     {
 
-        #region Html Browser helper methods
+        #region Settings and grid updates
 
         [ExcludeFromCodeCoverage]
         private void updateTacticsSettings()
@@ -667,7 +667,7 @@ namespace dissomaster
             }
         }
 
-        #region DirectoryScanner.IConfigurable Overrides
+        #region Results views
 
          [ExcludeFromCodeCoverage]
         protected override void UpdateResultsViews()
