@@ -238,7 +238,6 @@ namespace west.reports
         protected virtual Table addCourtFormHeader(Page pg, string title, string subtitle)
         {            
             west.util.BasePartnerReportComposite petitioner = mCaseData.PetitionerComposite;
-            var pman = mCaseData.P1Settings;
             float padding = 4F;
             float leftColWidth = 348.84F;
 
@@ -456,7 +455,6 @@ namespace west.reports
         protected virtual Table addDissomasterCourtFormHeader(Page pg, string title, string subtitle)
         {
             var petitioner = mCaseData.PetitionerComposite;
-            var pman = mCaseData.P1Settings;
             var padding = 0.5F;
             float leftColWidth = 288F;
 
@@ -690,7 +688,6 @@ namespace west.reports
         protected virtual Table addContinuationHeader(Page pg)
         {
             var petitioner = mCaseData.PetitionerComposite;
-            var pman = mCaseData.P1Settings;
             var padding = 4F;
 
             //============================= Header ==========================================
