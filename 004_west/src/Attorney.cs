@@ -23,12 +23,12 @@ namespace west
 			set { mAgency = value; }
 		}
 
-		private string mPone = "";
+		private string mPhone = "";
 		[DMSerialization(Recurse = true)]
 		public string Phone
 		{
-			get { return mPone; }
-			set { mPone = value; }
+			get { return mPhone; }
+			set { mPhone = value; }
 		}
 
 		private string mBarNumber = "";

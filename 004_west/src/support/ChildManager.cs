@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Xml;
 
 using west.support;
-using system = west.support.state;
+using state = west.support.state;
 using util = west.support.util;
 using west.tax;
 using west.support.timeshare;
@@ -137,7 +137,7 @@ namespace west.support {
     Partner mParent;
     PartnerSettings mSettings;
     ChildManager mCm;
-    PersonalRelationship mPimeRelationship;
+    PersonalRelationship mPrimeRelationship;
     Dictionary<Child, IChildSettings> mKidsSettings;
 
 
@@ -147,7 +147,7 @@ namespace west.support {
       // The partner settings and child settings are captured once, so a SupportCase that later
       // replaces those collections leaves this wrapper out of date.
       mSettings = (PartnerSettings) mCm.mSuppCase.PartnerSettings[mParent];
-      mPimeRelationship = mCm.mSuppCase.PrimaryRelationship;
+      mPrimeRelationship = mCm.mSuppCase.PrimaryRelationship;
       mKidsSettings = mCm.mSuppCase.ChildSettings;
     }
 
@@ -198,7 +198,7 @@ namespace west.support {
       List<Child> children;
       children = new List<Child>();
 
-      foreach (Child kid in mPimeRelationship.Children.Values) {
+      foreach (Child kid in mPrimeRelationship.Children.Values) {
         // Custodians are matched by Id, so a different Partner instance with the same Id still
         // counts as a match.
         if (mKidsSettings[kid].Custodian.Id == mParent.Id) {
@@ -223,7 +223,7 @@ namespace west.support {
         limit = newCount - currentCount;
         for (int i = 0; i < limit; i++) {
           Child kid;
-          kid = mPimeRelationship.AddChild();
+          kid = mPrimeRelationship.AddChild();
           // Each new child is assigned to this parent. This assumes AddChild has already created
           // an entry in ChildSettings for the child.
           mKidsSettings[kid].Custodian = mParent;
@@ -257,7 +257,7 @@ namespace west.support {
         while (q.Count > targetSize) {
           Child kid;
           kid = q.Dequeue();
-          mPimeRelationship.RemoveChild(kid);
+          mPrimeRelationship.RemoveChild(kid);
         }
         mCm.fireChildrenChangedEvent();
       }
@@ -272,7 +272,7 @@ namespace west.support {
         // A fresh list is iterated, so RemoveChild can change the relationship's children without
         // breaking the loop.
         foreach (Child child in GetCustodialChildren()) {
-          mPimeRelationship.RemoveChild(child);
+          mPrimeRelationship.RemoveChild(child);
         }
         mCm.fireChildrenChangedEvent();
       }
@@ -291,11 +291,11 @@ namespace west.support {
       int countCounted;
       countCounted = 0;
 
-      if ((mPimeRelationship.Children == null) || (mPimeRelationship.Children.Count == 0)) {
+      if ((mPrimeRelationship.Children == null) || (mPrimeRelationship.Children.Count == 0)) {
         return 0.0M;
       }
 
-      foreach (Child kid in mPimeRelationship.Children.Values) {
+      foreach (Child kid in mPrimeRelationship.Children.Values) {
         IChildSettings settings;
         settings = mKidsSettings[kid];
         // This compares references, unlike the Id check in GetCustodialChildren. Omitted children
@@ -317,14 +317,14 @@ namespace west.support {
 
     //----------------------------------
     public void SetCustodialTimeForNcKids(decimal pct) {
-      if ((mPimeRelationship.Children == null) || (mPimeRelationship.Children.Count == 0)) {
+      if ((mPrimeRelationship.Children == null) || (mPrimeRelationship.Children.Count == 0)) {
         return;
       }
 
 
       decimal targetPct;
       targetPct = (decimal) pct;
-      foreach (Child kid in mPimeRelationship.Children.Values) {
+      foreach (Child kid in mPrimeRelationship.Children.Values) {
         IChildSettings settings;
         settings = mKidsSettings[kid];
         if (((object) settings.Custodian) != mParent) {
@@ -556,12 +556,12 @@ namespace west.support {
     }
 
     //-------------------------------------
-    public system.TimeUnit NcpTimeUnit {
+    public state.TimeUnit NcpTimeUnit {
       get { return (mSettings.NcpTimeUnit); }
       set { mSettings.NcpTimeUnit = value; }
     }
 
-    public system.TimeUnit NcpPeriodUnit {
+    public state.TimeUnit NcpPeriodUnit {
       get { return (mSettings.NcpPeriodUnit); }
       set { mSettings.NcpPeriodUnit = value; }
     }
