@@ -39,7 +39,7 @@ namespace west.support
 		/// <summary>
 		/// Starts at 0.20, matching DefaultTimeWithNcp, so a new child gets CustodialTime 0.80.
 		/// </summary>
-		protected decimal mUserTimeWithNcp = 0.20m;
+		protected decimal mUserTimeWithNcp = DefaultTimeWithNcp;
 		protected Partner mCustodian = null;
 		protected ThreeWayOption mUser8332Release = ThreeWayOption.No;
 		protected TimeWithNcpMode mTimeWithNcpMode = TimeWithNcpMode.User;
