@@ -202,8 +202,8 @@ namespace west.support.util
                                 // make the tax spouse the partner receiving support
                                 // so it genererates a support adjustment for MFS
 
-                                // Bug [#2093]: Received bug when both spouses are X w/2-5 Kids and Mom has
-                                // all custody t/m date of dissolution. Mom filed as Married Filing Sep.
+                                // Needed when both spouses are X w/2-5 Kids and Mom has all custody
+                                // t/m date of dissolution and files as Married Filing Sep.
                                 p2Settings.MfsInDeductionOption = p1Settings.MfsInDeductionOption;
 
                                 // Under MFS the tax spouse is the support partner, so the
