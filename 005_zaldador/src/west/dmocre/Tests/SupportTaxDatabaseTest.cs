@@ -313,13 +313,13 @@ namespace west.dmocre.Tests
         }
         #endregion //BadDbPathTest
 
-        #region BZ3121Test
+        #region HardshipSumsWagesAndSelfEmploymentTest
         /// <summary>
-        ///BZ-3121 test failed to sum sef + wages so he qualified for
+        ///Checks that sef + wages are summed; when they were not, he qualified for
         ///hardship deduction.
         ///</summary>
         [Test]
-        public void BZ3121Test()
+        public void HardshipSumsWagesAndSelfEmploymentTest()
         {
             const string testCaseTitle = "BZ-3121";
             // The database is disposable here, and one open instance is reused to import more than
@@ -354,7 +354,7 @@ namespace west.dmocre.Tests
             }
         }
 
-        #endregion //BZ-3121Test
+        #endregion //HardshipSumsWagesAndSelfEmploymentTest
 
         #region UserCsTest
 
@@ -446,12 +446,12 @@ namespace west.dmocre.Tests
         }
         #endregion //65 and Blind Test
 
-        #region BZ3124Test
+        #region NewlySupportedFieldsTest
         /// <summary>
         /// Imports a case with several never-before supported fields.
         /// </summary>
         [Test]
-        public void BZ3124Test()
+        public void NewlySupportedFieldsTest()
         {
             const string testCaseTitle = "BZ3124";
             using (var taxDatabase = new SupportTaxDatabase(dbPath))
@@ -468,7 +468,7 @@ namespace west.dmocre.Tests
                 var primaryChildren = new Child[primary.Children.Count];
             }
         }
-        #endregion //BZ3124Test
+        #endregion //NewlySupportedFieldsTest
 
         #region BigTicketTest
         /// <summary>
@@ -534,14 +534,14 @@ namespace west.dmocre.Tests
         }
         #endregion //NewSpouseAddonTest
 
-        #region BZ3144Test
+        #region InactiveRelationshipExemptionCountTest
 
         /// <summary>
         /// Bug where exemption count from an inactive relationship "ignores" the
         /// exemption count setting(max step) while the active relationship uses the default 3
         /// </summary>
         [Test]
-        public void BZ3144Test()
+        public void InactiveRelationshipExemptionCountTest()
         {
             const string testCaseTitle = "BZ3144";
             using (var taxDatabase = new SupportTaxDatabase(dbPath))
@@ -555,9 +555,9 @@ namespace west.dmocre.Tests
                 Assert.AreEqual(ExemptionCountMethod.Automatic, pCase.P2Settings.ExemptionCountMethod);
             }
         }
-        #endregion //BZ3144Test
+        #endregion //InactiveRelationshipExemptionCountTest
 
-        #region BZ3143Test
+        #region CustodyOfMoreThanThreeKidsTest
 
         /// <summary>
         /// Custody agreement does not seem to be affected by more than 3 kids,
@@ -566,7 +566,7 @@ namespace west.dmocre.Tests
         /// child support reflects the physical split times total child support.
         /// </summary>
         [Test]
-        public void BZ3143Test()
+        public void CustodyOfMoreThanThreeKidsTest()
         {
             const string testCaseTitle = "BZ3143";
             using (var taxDatabase = new SupportTaxDatabase(dbPath))
@@ -577,9 +577,9 @@ namespace west.dmocre.Tests
                 Assert.AreEqual(1.0,pCase.P1Settings.StateTaxMultiplier);
             }
         }
-        #endregion //BZ3143Test
+        #endregion //CustodyOfMoreThanThreeKidsTest
 
-        #region BZ3142Test
+        #region UnsupportedVersionValueTest
 
         /// <summary>
         /// Verifies fix if a version value is not supported in the import.
@@ -589,7 +589,7 @@ namespace west.dmocre.Tests
         ///"Gross income" to 6.0% (C18) without the variable lookups which use the multiplier.
         /// </remarks>
         [Test]
-        public void BZ3142Test()
+        public void UnsupportedVersionValueTest()
         {
             const string testCaseTitle = "BZ3142";
             using (var taxDatabase = new SupportTaxDatabase(dbPath))
@@ -604,15 +604,15 @@ namespace west.dmocre.Tests
                 Assert.IsTrue(pCase.P1Settings.IncludeStateTaxes);
             }
         }
-        #endregion //BZ3142Test
+        #endregion //UnsupportedVersionValueTest
 
-        #region BZ3141Test
+        #region UnsupportedUserExemptionTreatmentTest
 
         /// <summary>
         /// Verifies warning occurs with unsupported value for treatment of user exemptions
         /// </summary>
         [Test]
-        public void BZ3141Test()
+        public void UnsupportedUserExemptionTreatmentTest()
         {
             const string testCaseTitle = "BZ3141";
             using (var taxDatabase = new SupportTaxDatabase(dbPath))
@@ -622,15 +622,15 @@ namespace west.dmocre.Tests
                 Assert.IsTrue(pCase.Messages.Count > 0);
             }
         }
-        #endregion //BZ3141Test
+        #endregion //UnsupportedUserExemptionTreatmentTest
 
-        #region BZ3139Test
+        #region CustomSsMultiplesTest
 
         /// <summary>
         /// Verifies import of custom(user-specified) SS he and le multiples
         /// </summary>
         [Test]
-        public void BZ3139Test()
+        public void CustomSsMultiplesTest()
         {
             const string testCaseTitle = "BZ3139";
             using (var taxDatabase = new SupportTaxDatabase(dbPath))
@@ -643,9 +643,9 @@ namespace west.dmocre.Tests
                 Assert.AreEqual(0.60m, pCase.CustomSsLeMultiple);
             }
         }
-        #endregion //BZ3139Test
+        #endregion //CustomSsMultiplesTest
 
-        #region BZ3130Test
+        #region ConvertedCaseChildCountTest
 
         /// <summary>
         /// Verifies import of a test cae convereted from Excel to database
@@ -657,7 +657,7 @@ namespace west.dmocre.Tests
         /// to the current input form,1a_...
         /// </remarks>
         [Test]
-        public void BZ3130Test()
+        public void ConvertedCaseChildCountTest()
         {
             const string testCaseTitle = "Wife_One_Kid";
             using (var taxDatabase = new SupportTaxDatabase(dbPath))
@@ -666,9 +666,9 @@ namespace west.dmocre.Tests
                 Assert.AreEqual(1, pCase.AllChildren.Count);
             }
         }
-        #endregion //BZ3130Test
+        #endregion //ConvertedCaseChildCountTest
 
-        #region BZ3134Test
+        #region ConvertedCaseEmployerWagesTest
 
         /// <summary>
         /// Verifies import of a test case converted from Excel to database
@@ -676,7 +676,7 @@ namespace west.dmocre.Tests
         /// wages in adjusted hardship income.
         /// </summary>
         [Test]
-        public void BZ3134Test()
+        public void ConvertedCaseEmployerWagesTest()
         {
             const string testCaseTitle = "BZ3134";
             using (var taxDatabase = new SupportTaxDatabase(dbPath))
@@ -685,9 +685,9 @@ namespace west.dmocre.Tests
                 Assert.AreEqual(4992,pCase.P1.Wages);
             }
         }
-        #endregion //BZ3134Test
+        #endregion //ConvertedCaseEmployerWagesTest
 
-        #region BZ3136Test
+        #region ConvertedCaseMiscIncomeAndNolTest
 
         /// <summary>
         /// Verifies import of a test cae convereted from Excel to database
@@ -700,7 +700,7 @@ namespace west.dmocre.Tests
         /// b) Carryover NOL should be negative - 20
         /// </remarks>
         [Test]
-        public void BZ3136Test()
+        public void ConvertedCaseMiscIncomeAndNolTest()
         {
             const string testCaseTitle = "BZ3136";
 
@@ -712,19 +712,19 @@ namespace west.dmocre.Tests
                 Assert.AreEqual(-20, pCase.P1.CaNetOperatingLoss);
             }
         }
-        #endregion //BZ3136Test
+        #endregion //ConvertedCaseMiscIncomeAndNolTest
 
-        #region BZ3162Test
+        #region LegacyTermFbi69Test
 
         /// <summary>
         /// Verifies import of a case with a legacy term FBI69 
         /// Converted from legacy Visual Basic form
         /// </summary>
         /// <remarks>
-        /// BZ3162 case seems to substitute OL6 for OL5 and fails
+        /// This case seems to substitute OL6 for OL5 and fails
         /// </remarks>
         [Test]
-        public void BZ3162Test()
+        public void LegacyTermFbi69Test()
         {
             const string testCaseTitle = "BZ-3162";
             using (var taxDatabase = new SupportTaxDatabase(dbPath))
@@ -746,6 +746,6 @@ namespace west.dmocre.Tests
                 Assert.AreEqual(othersImputation, pCase.P2.ImputedIncomeForCs);
             }
         }
-        #endregion //BZ3162Test
+        #endregion //LegacyTermFbi69Test
     }
 }
