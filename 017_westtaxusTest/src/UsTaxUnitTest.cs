@@ -24,7 +24,7 @@ namespace west.tax.us.Test
 		}
 
 		[Test]
-		public void BZ2859()
+		public void TestSpouseSeTaxZeroWhenOnlyPartner1SelfEmployed()
 		{
 			// The master calculator builds its own case, so the year and partners are set on that
 			// case directly.
@@ -117,7 +117,7 @@ namespace west.tax.us.Test
         }
 
         [Test]
-        public void BZ3206Test()
+        public void TestMedicalExpenseFloor2016And2017()
         {
             var cm = support.CaseModel.GetTaxesOnlyModel();
             var p1 = cm.SupportCase.PrimaryRelationship.Partner1;
@@ -145,7 +145,7 @@ namespace west.tax.us.Test
             Assert.AreEqual(result(), expected(), "Should be 7.5% deduction in 2017");
         }
         [Test]
-        public void BZ2240()
+        public void TestElectToItemizeWithNothingToItemize()
         {
             var cm = support.CaseModel.GetTaxesOnlyModel();
             // A new case takes the current year; the Schedule A checkbox (line 18, elect to itemize)
