@@ -2,10 +2,6 @@ using west.tax;
 
 namespace west.tax.us.y2021
 {
-  public partial class USTaxCalculator2021 : USTaxCalculatorBase
-  {
-  }
-
   /// <summary>
   /// Holds one filing status's figures. Every setter stores the value as given, with no range, sign
   /// or ordering check, so callers must keep related figures consistent. A new instance reports
