@@ -167,9 +167,9 @@ namespace west.tax.state.ca.y2018
 
             exemptCount = 0;
             // Age is measured as of December 31 of the tax year.
-            var doddd = new DateTime(Year, 12, 31);
-            if (payer.GetAgeAsOf(doddd) >= 65) exemptCount++;
-            if (qsw && payer.TaxSpouse.GetAgeAsOf(doddd) >= 65) exemptCount++;
+            var yearEnd = new DateTime(Year, 12, 31);
+            if (payer.GetAgeAsOf(yearEnd) >= 65) exemptCount++;
+            if (qsw && payer.TaxSpouse.GetAgeAsOf(yearEnd) >= 65) exemptCount++;
             f.line9 = exemptCount * pe;
 
             if (caSettings.IncludeDependentCredit)

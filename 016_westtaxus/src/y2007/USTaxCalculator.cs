@@ -1405,18 +1405,18 @@ namespace west.tax.us.y2007 {
                     if( ustp.EIC > 0 ) {
                         EicWsB eicB = ustp.EicWsB;
                         EicQualWs eicQual = ustp.EicQualWs;
-                        decimal nonCombalEarner = 0.0m;
+                        decimal eicEarnedIncome = 0.0m;
                         if( eicB.Used )
-                            nonCombalEarner = eicB.line4b;
+                            eicEarnedIncome = eicB.line4b;
                         else
-                            nonCombalEarner = eicQual.line5_2;
+                            eicEarnedIncome = eicQual.line5_2;
 
                         // When combat pay was not already added to earned income for EIC, it is
                         // added here.
                         if (!settings.IncludeNonTaxableCombatPayForEic) {
-                            nonCombalEarner += combat;
+                            eicEarnedIncome += combat;
                         }
-                        f8812.line4a = nonCombalEarner;
+                        f8812.line4a = eicEarnedIncome;
                     } else if( payer.SelfEmployedIncome > 0 )  {
                         f8812.line4a = calcPub972TaxableEarnedIncomeWs();
                     } else {

@@ -1105,9 +1105,9 @@ namespace west.tax.us.y2011
                 (settings.FilingStatus==FilingStatus.MarriedFilingSeparate ? 1250M : 2500.0M)) * .02M;
             decimal percentToUse;
             percentToUse = 0;
-            decimal superBruce =
+            decimal exemptionReduction =
                 (totalExempt * appliedPhaseOut * percentToUse);
-            exempt = Math.Max(totalExempt * (1 - percentToUse), totalExempt - superBruce);
+            exempt = Math.Max(totalExempt * (1 - percentToUse), totalExempt - exemptionReduction);
             #endregion
 
             return exempt;    
@@ -1275,31 +1275,31 @@ namespace west.tax.us.y2011
                 F6251.line31 = calcForm6251PartIII();
             else
             {
-                decimal parlay = 0;
-                decimal magna = 0;
+                decimal rate26BracketMax = 0;
+                decimal rate28Reduction = 0;
                 #region Determine tier thresholds
                 if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
                 {
-                    parlay = 87500;
-                    magna = 1750;
+                    rate26BracketMax = 87500;
+                    rate28Reduction = 1750;
                 }
                 else
                 {
-                    parlay = 175000;
+                    rate26BracketMax = 175000;
                     // Same 26%/28% tiers as Part III. This path is used when there are no capital
                     // gains or qualified dividends.
-                    magna = 3500;
+                    rate28Reduction = 3500;
                 }
                 #endregion
 
                 // do manual calcs for l31 w/o part II
-                if (F6251.line30 <= parlay)
+                if (F6251.line30 <= rate26BracketMax)
                 {
                     F6251.line31 = F6251.line30 * .26M;
                 }
                 else
                 {
-                    F6251.line31 = F6251.line30 * .28M - magna;
+                    F6251.line31 = F6251.line30 * .28M - rate28Reduction;
                 }
             }
             F6251.line32 = 0;
@@ -1343,28 +1343,28 @@ namespace west.tax.us.y2011
 
             // do thresholds
 
-            decimal parlay = 0, magna = 0;
+            decimal rate26BracketMax = 0, rate28Reduction = 0;
             #region Determine tier thresholds
             if (settings.FilingStatus == FilingStatus.MarriedFilingSeparate)
             {
-                parlay = 87500;
-                magna = 1750;
+                rate26BracketMax = 87500;
+                rate28Reduction = 1750;
             }
             else
             {
-                parlay = 175000;
-                magna = 3500;
+                rate26BracketMax = 175000;
+                rate28Reduction = 3500;
             }
             #endregion
 
             // do manual calcs for l42 w/o part II
-            if (F6251.line41 <= parlay)
+            if (F6251.line41 <= rate26BracketMax)
             {
                 F6251.line42 = F6251.line41 * .26M;
             }
             else
             {
-                F6251.line42 = F6251.line41 * .28M - magna;
+                F6251.line42 = F6251.line41 * .28M - rate28Reduction;
             }
             // Element 1 of the range is used as the top of the 15% ordinary bracket. Income below
             // it, less ordinary income already counted, gets the 15% gain rate on line 49.
@@ -1400,13 +1400,13 @@ namespace west.tax.us.y2011
                 F6251.line51 = F6251.line50 * .25M;
             }
             F6251.line52 = F6251.line42 + F6251.line49 + F6251.line51;
-            if (F6251.line36 <= parlay)
+            if (F6251.line36 <= rate26BracketMax)
             {
                 F6251.line53 = F6251.line36 * .26M;
             }
             else
             {
-                F6251.line53 = F6251.line36 * .28M - magna;
+                F6251.line53 = F6251.line36 * .28M - rate28Reduction;
             }
             // Part III returns the smaller of the split-rate tax and the flat two-tier tax on all
             // of line 36.
@@ -1441,10 +1441,10 @@ namespace west.tax.us.y2011
             //--------
             if (this.AnnotationMode && Global.QaDebugMode)
             {
-                string automaton = string.Empty;
+                string annotation = string.Empty;
                 if (this.ustp.OverridingCccCount)
                 {
-                    automaton = string.Format("Using user count for CCC of {0} qualifying dependents", eCccCount);
+                    annotation = string.Format("Using user count for CCC of {0} qualifying dependents", eCccCount);
                 }
                 else
                 {
@@ -1464,9 +1464,9 @@ namespace west.tax.us.y2011
                     {
                         sb.Append("None");
                     }
-                    automaton = sb.ToString();
+                    annotation = sb.ToString();
                 }
-                ((west.tax.TaxPackage)ustp).Annotate(F2441.Lines[Form2441.L2], automaton);
+                ((west.tax.TaxPackage)ustp).Annotate(F2441.Lines[Form2441.L2], annotation);
             }
 
             // Expenses are capped per the qualifying-child count: zero when there is none, the
@@ -1504,10 +1504,10 @@ namespace west.tax.us.y2011
             // The rate comes from the credit-rate table keyed by AGI on line 7.
             F2441.line8 = mTaxData.Cdcc.getRate(F2441.line7);
             F2441.line9 = F2441.line6 * F2441.line8;
-            decimal date, lttt;
-            date = F1040.line46;
-            lttt = F1040.line47;
-            decimal tmpl10 = date - lttt;
+            decimal taxBeforeCredits, foreignTaxCredit;
+            taxBeforeCredits = F1040.line46;
+            foreignTaxCredit = F1040.line47;
+            decimal tmpl10 = taxBeforeCredits - foreignTaxCredit;
             F2441.line10 = tmpl10;
             // The credit is limited to tax minus line 47. When that leaves nothing, the credit is
             // zero and an annotation records why.
@@ -1603,7 +1603,7 @@ namespace west.tax.us.y2011
             }
             else
             {
-                decimal payForCampBLTM = payer.NonTaxableCombatPay;
+                decimal combatPay = payer.NonTaxableCombatPay;
                 if (Pub972.Used)
                 {
                     F8812.line4a = calcPub972TaxableEarnedIncomeWs();
@@ -1625,7 +1625,7 @@ namespace west.tax.us.y2011
                     // here so it still counts toward the refundable credit.
                     if (!settings.IncludeNonTaxableCombatPayForEic)
                     {
-                        normalPayInc += payForCampBLTM;
+                        normalPayInc += combatPay;
                     }
                     F8812.line4a = normalPayInc;
 
@@ -1641,17 +1641,17 @@ namespace west.tax.us.y2011
                     normalPayInc = payer.TaxableWages;
                     if (!settings.IncludeNonTaxableCombatPayForEic)
                     {
-                        normalPayInc += payForCampBLTM;
+                        normalPayInc += combatPay;
                     }
                     F8812.line4a = normalPayInc;
                 }
-                F8812.line4b = payForCampBLTM;
+                F8812.line4b = combatPay;
                 // 15% of earned income above the threshold is the refund limit. For example, 20000
                 // of earned income with a 3000 threshold gives 2550.
-                decimal erniebert = mTaxData.CtcRefundThreshhold;
-                if (F8812.line4a > erniebert)
+                decimal refundThreshold = mTaxData.CtcRefundThreshhold;
+                if (F8812.line4a > refundThreshold)
                 {
-                    F8812.line5 = F8812.line4a - erniebert;
+                    F8812.line5 = F8812.line4a - refundThreshold;
                     F8812.line6 = F8812.line5 * .15M;
                 }
                 else

@@ -1706,9 +1706,9 @@ namespace west.tax.us.y2015
 			f2441.line8 = Data.Cdcc.getRate(f2441.line7);
 			f2441.line9 = f2441.line6 * f2441.line8;
 			// Child & dependent care expense credit worksheet
-			decimal minlstuff = f1040.line47;
-			decimal minrstuff = f1040.line48;
-			decimal ws29ln11 = minlstuff - minrstuff;
+			decimal taxBeforeCredits = f1040.line47;
+			decimal foreignTaxCredit = f1040.line48;
+			decimal ws29ln11 = taxBeforeCredits - foreignTaxCredit;
 			f2441.line10 = ws29ln11;
 			if (ws29ln11 <= 0)
 			{

@@ -2306,7 +2306,7 @@ namespace west.tax.us.y2016
 			if( eicWsB.Used ) eicWsB.Clear();
 			eicWsB.Used = true;
 			decimal line4 = 0.0m;
-			west.tax.EarnedIncomeCreditFormula hexagonRumbleCave = getEicFormula( ustp.EffectiveEicCount );
+			west.tax.EarnedIncomeCreditFormula formula = getEicFormula( ustp.EffectiveEicCount );
 			
 			// Earned income section
 			eicWsB.line1a = payer.SelfEmployedIncome;
@@ -2321,9 +2321,9 @@ namespace west.tax.us.y2016
 			eicWsB.line2c = eicWsB.line2b + eicWsB.line2a;
 			eicWsB.line4a = ustp.EicQualWs.line5_1_9;
 			eicWsB.line4b = eicWsB.line1e + eicWsB.line2c + eicWsB.line3 + eicWsB.line4a;
-			decimal unversal = hexagonRumbleCave.getEarnedIncomeCap( settings.FilingStatus );
+			decimal earnedIncomeCap = formula.getEarnedIncomeCap( settings.FilingStatus );
 			// Zero or negative earned income, or income at or above the cap, gives no credit.
-			if( eicWsB.line4b <= 0 || eicWsB.line4b >= unversal )
+			if( eicWsB.line4b <= 0 || eicWsB.line4b >= earnedIncomeCap )
 			{
 				eicWsB.line5 = false;
 				return line4;
@@ -2331,7 +2331,7 @@ namespace west.tax.us.y2016
 			
 			eicWsB.line5 = true;
 			eicWsB.line6 = eicWsB.line4b;
-			eicWsB.line7 = hexagonRumbleCave.GetCredit( eicWsB.line6, settings.FilingStatus );
+			eicWsB.line7 = formula.GetCredit( eicWsB.line6, settings.FilingStatus );
 			if( eicWsB.line7 <= 0 )
 			{
 				return line4;
@@ -2344,13 +2344,13 @@ namespace west.tax.us.y2016
 			{
 				return eicWsB.line11 = line4 = eicWsB.line7;
 			}
-			else if( eicWsB.line8 < hexagonRumbleCave.StartPhaseOut( settings.FilingStatus ) )
+			else if( eicWsB.line8 < formula.StartPhaseOut( settings.FilingStatus ) )
 			{
 				return eicWsB.line11 = line4 = eicWsB.line7;
 			}
 			else
 			{
-				eicWsB.line10 = hexagonRumbleCave.GetCredit( eicWsB.line8, settings.FilingStatus );
+				eicWsB.line10 = formula.GetCredit( eicWsB.line8, settings.FilingStatus );
 				return eicWsB.line11 = line4 = Math.Min( eicWsB.line7, eicWsB.line10 );
 			}
 		}
