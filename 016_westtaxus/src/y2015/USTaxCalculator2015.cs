@@ -1477,12 +1477,10 @@ namespace west.tax.us.y2015
 			f6251.line29 = (f6251.line28 <= fsData.AmtPhaseoutStart) ? fsData.AmtExemption
 				: calculateAmtExemptionWorkSheet();
 			f6251.line30 = NotLessThanZero(f6251.line28 - f6251.line29);
-			decimal fubar;
 			if (f6251.line30 <= 0)
 			{
 				// Zero AMTI zeros the tax lines and returns before Part III.
-				f6251.line31 = fubar = f6251.line33 = f6251.line35 = 0;
-				return fubar;
+				return f6251.line31 = f6251.line33 = f6251.line35 = 0;
 			}
 			// Any gain or qualified dividend uses the Part III rate split instead of the flat
 			// 26/28% tax.
@@ -1497,8 +1495,7 @@ namespace west.tax.us.y2015
 			f6251.line32 = payer.AmtForeignTaxCredit;
 			f6251.line33 = f6251.line31 - f6251.line32;
 			f6251.line34 = f1040.line44;
-			f6251.line35 = fubar = NotLessThanZero(f6251.line33 - f6251.line34);
-			return fubar;
+			return f6251.line35 = NotLessThanZero(f6251.line33 - f6251.line34);
 		}
 
 
