@@ -323,7 +323,7 @@ namespace west.tax.us.y2007 {
             f1040.line64  = 0;	//FEDERAL WITHHOLDING
             f1040.line65  = 0;	//ESTIMATED
 
-            // Updated for 2007 calcs, had to change this to factor in combat pay disallowance, bug 1820.
+            // Updated for 2007 calcs, had to change this to factor in combat pay disallowance.
             if (settings.IncludeEic) {
                 // EIC must be computed before Form 8812, which reads EIC and the EIC worksheets.
                 // calcSchedEic may also add combat pay to line 7.
