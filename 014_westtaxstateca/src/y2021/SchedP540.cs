@@ -207,80 +207,80 @@ namespace west.tax.state.ca.y2021
     /// </summary>
     public Decimal line1
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L1].Value;
-      set => this.mLines[(int) SchedP540.L1].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L1].Value;
+      set => this.mLines[SchedP540.L1].Value = value;
     }
 
     public Decimal line2
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L2].Value;
-      set => this.mLines[(int) SchedP540.L2].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L2].Value;
+      set => this.mLines[SchedP540.L2].Value = value;
     }
 
     public Decimal line3
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L3].Value;
-      set => this.mLines[(int) SchedP540.L3].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L3].Value;
+      set => this.mLines[SchedP540.L3].Value = value;
     }
 
     public Decimal line4
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L4].Value;
-      set => this.mLines[(int) SchedP540.L4].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L4].Value;
+      set => this.mLines[SchedP540.L4].Value = value;
     }
 
     public Decimal line5
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L5].Value;
-      set => this.mLines[(int) SchedP540.L5].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L5].Value;
+      set => this.mLines[SchedP540.L5].Value = value;
     }
 
     public Decimal line6
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L6].Value;
-      set => this.mLines[(int) SchedP540.L6].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L6].Value;
+      set => this.mLines[SchedP540.L6].Value = value;
     }
 
     public Decimal line7
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L7].Value;
-      set => this.mLines[(int) SchedP540.L7].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L7].Value;
+      set => this.mLines[SchedP540.L7].Value = value;
     }
 
     public Decimal line8
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L8].Value;
-      set => this.mLines[(int) SchedP540.L8].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L8].Value;
+      set => this.mLines[SchedP540.L8].Value = value;
     }
 
     public Decimal line9
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L9].Value;
-      set => this.mLines[(int) SchedP540.L9].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L9].Value;
+      set => this.mLines[SchedP540.L9].Value = value;
     }
 
     public Decimal line10
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L10].Value;
-      set => this.mLines[(int) SchedP540.L10].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L10].Value;
+      set => this.mLines[SchedP540.L10].Value = value;
     }
 
     public Decimal line11
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L11].Value;
-      set => this.mLines[(int) SchedP540.L11].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L11].Value;
+      set => this.mLines[SchedP540.L11].Value = value;
     }
 
     public Decimal line12
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L12].Value;
-      set => this.mLines[(int) SchedP540.L12].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L12].Value;
+      set => this.mLines[SchedP540.L12].Value = value;
     }
 
     public Decimal line13
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L13].Value;
-      set => this.mLines[(int) SchedP540.L13].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L13].Value;
+      set => this.mLines[SchedP540.L13].Value = value;
     }
 
     /// <summary>
@@ -289,116 +289,116 @@ namespace west.tax.state.ca.y2021
     /// </summary>
     public Decimal line13a
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L13a].Value;
-      set => this.mLines[(int) SchedP540.L13a].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L13a].Value;
+      set => this.mLines[SchedP540.L13a].Value = value;
     }
 
     public Decimal line13b
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L13b].Value;
-      set => this.mLines[(int) SchedP540.L13b].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L13b].Value;
+      set => this.mLines[SchedP540.L13b].Value = value;
     }
 
     public Decimal line13c
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L13c].Value;
-      set => this.mLines[(int) SchedP540.L13c].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L13c].Value;
+      set => this.mLines[SchedP540.L13c].Value = value;
     }
 
     public Decimal line13d
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L13d].Value;
-      set => this.mLines[(int) SchedP540.L13d].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L13d].Value;
+      set => this.mLines[SchedP540.L13d].Value = value;
     }
 
     public Decimal line13e
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L13e].Value;
-      set => this.mLines[(int) SchedP540.L13e].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L13e].Value;
+      set => this.mLines[SchedP540.L13e].Value = value;
     }
 
     public Decimal line13f
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L13f].Value;
-      set => this.mLines[(int) SchedP540.L13f].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L13f].Value;
+      set => this.mLines[SchedP540.L13f].Value = value;
     }
 
     public Decimal line13g
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L13g].Value;
-      set => this.mLines[(int) SchedP540.L13g].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L13g].Value;
+      set => this.mLines[SchedP540.L13g].Value = value;
     }
 
     public Decimal line13h
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L13h].Value;
-      set => this.mLines[(int) SchedP540.L13h].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L13h].Value;
+      set => this.mLines[SchedP540.L13h].Value = value;
     }
 
     public Decimal line13i
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L13i].Value;
-      set => this.mLines[(int) SchedP540.L13i].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L13i].Value;
+      set => this.mLines[SchedP540.L13i].Value = value;
     }
 
     public Decimal line13j
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L13j].Value;
-      set => this.mLines[(int) SchedP540.L13j].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L13j].Value;
+      set => this.mLines[SchedP540.L13j].Value = value;
     }
 
     public Decimal line13k
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L13k].Value;
-      set => this.mLines[(int) SchedP540.L13k].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L13k].Value;
+      set => this.mLines[SchedP540.L13k].Value = value;
     }
 
     public Decimal line13l
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L13l].Value;
-      set => this.mLines[(int) SchedP540.L13l].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L13l].Value;
+      set => this.mLines[SchedP540.L13l].Value = value;
     }
 
     public Decimal line14
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L14].Value;
-      set => this.mLines[(int) SchedP540.L14].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L14].Value;
+      set => this.mLines[SchedP540.L14].Value = value;
     }
 
     public Decimal line15
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L15].Value;
-      set => this.mLines[(int) SchedP540.L15].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L15].Value;
+      set => this.mLines[SchedP540.L15].Value = value;
     }
 
     public Decimal line16
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L16].Value;
-      set => this.mLines[(int) SchedP540.L16].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L16].Value;
+      set => this.mLines[SchedP540.L16].Value = value;
     }
 
     public Decimal line17
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L17].Value;
-      set => this.mLines[(int) SchedP540.L17].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L17].Value;
+      set => this.mLines[SchedP540.L17].Value = value;
     }
 
     public Decimal line18
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L18].Value;
-      set => this.mLines[(int) SchedP540.L18].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L18].Value;
+      set => this.mLines[SchedP540.L18].Value = value;
     }
 
     public Decimal line19
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L19].Value;
-      set => this.mLines[(int) SchedP540.L19].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L19].Value;
+      set => this.mLines[SchedP540.L19].Value = value;
     }
 
     public Decimal line20
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L20].Value;
-      set => this.mLines[(int) SchedP540.L20].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L20].Value;
+      set => this.mLines[SchedP540.L20].Value = value;
     }
 
     /// <summary>
@@ -408,14 +408,14 @@ namespace west.tax.state.ca.y2021
     /// </summary>
     public Decimal line21
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L21].Value;
-      set => this.mLines[(int) SchedP540.L21].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L21].Value;
+      set => this.mLines[SchedP540.L21].Value = value;
     }
 
     public Decimal line22
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L22].Value;
-      set => this.mLines[(int) SchedP540.L22].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L22].Value;
+      set => this.mLines[SchedP540.L22].Value = value;
     }
 
     /// <summary>
@@ -424,8 +424,8 @@ namespace west.tax.state.ca.y2021
     /// </summary>
     public Decimal line23
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L23].Value;
-      set => this.mLines[(int) SchedP540.L23].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L23].Value;
+      set => this.mLines[SchedP540.L23].Value = value;
     }
 
     /// <summary>
@@ -434,14 +434,14 @@ namespace west.tax.state.ca.y2021
     /// </summary>
     public Decimal line24
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L24].Value;
-      set => this.mLines[(int) SchedP540.L24].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L24].Value;
+      set => this.mLines[SchedP540.L24].Value = value;
     }
 
     public Decimal line25
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L25].Value;
-      set => this.mLines[(int) SchedP540.L25].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L25].Value;
+      set => this.mLines[SchedP540.L25].Value = value;
     }
 
     /// <summary>
@@ -450,8 +450,8 @@ namespace west.tax.state.ca.y2021
     /// </summary>
     public Decimal line26
     {
-      get => (Decimal) this.mLines[(int) SchedP540.L26].Value;
-      set => this.mLines[(int) SchedP540.L26].Value = (object) value;
+      get => (Decimal) this.mLines[SchedP540.L26].Value;
+      set => this.mLines[SchedP540.L26].Value = value;
     }
   }
 }
