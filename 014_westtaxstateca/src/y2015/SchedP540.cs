@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using LitJson;
-using dbg = System.Diagnostics.Debug;
 
 using static System.Math;
 

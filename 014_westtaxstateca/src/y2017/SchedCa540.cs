@@ -1,8 +1,6 @@
 using System;
 using System.Xml.Serialization;
 
-using IO = System.IO;
-
 using west.tax;
 
 namespace west.tax.state.ca.y2017

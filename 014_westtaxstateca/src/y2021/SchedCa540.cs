@@ -6,8 +6,6 @@ namespace west.tax.state.ca.y2021
 
     using west.support.state.ca;
 
-    using Value = System.Object;
-
     using west.tax;
     using west.tax.state.ca;
 

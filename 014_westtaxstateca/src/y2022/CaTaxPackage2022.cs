@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using LitJson;
 
-using f = west.support.state.ca;
 using west.tax;
 using west.tax.state;
 using west.util;

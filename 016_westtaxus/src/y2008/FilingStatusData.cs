@@ -1,8 +1,3 @@
-using dmNumber = System.Decimal;
-using dmData = System.Decimal;
-using dmName = System.String;
-using dmDesc = System.String;
-
 namespace west.tax.us.y2008
 {
 

@@ -1,7 +1,3 @@
-using dmNumber = System.Decimal;
-using dmData = System.Decimal;
-using dmName = System.String;
-using dmDesc = System.String;
 using System;
 using System.Collections.Generic;
 using west.tax;
