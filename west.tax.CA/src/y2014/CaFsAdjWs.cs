@@ -1,0 +1,879 @@
+using System;
+using System.Linq;
+using west.tax;
+using west.tax.state.ca;
+
+
+namespace west.tax.state.ca.y2014
+{
+    /// <summary>
+    /// Worksheet holding the CA filing-status adjustment lines 7 through 38. Each line number has
+    /// five slots: the line itself, then columns A, B, C and D. Column A is Taxpayer One, B is
+    /// Taxpayer Two, C is Adjustments and D is Adjusted Federal Amounts. This class stores the
+    /// values and performs no arithmetic. Totals such as line 22, 36 and 37 are whatever a caller
+    /// writes into them. Being [Serializable], an instance carries mLines with it. The static Descr
+    /// table is not part of the serialized state.
+    /// </summary>
+    [Serializable]
+    public class CaFsAdjWs : CTaxForm
+    {
+        /// <summary>
+        /// Keep this equal to the literal passed to the base constructor. The constructor does not
+        /// read FormId, so changing one does not change the other.
+        /// </summary>
+        public static readonly string FormId = "CaFsAdjWs";
+        public static readonly string FormType = @"worksheet";
+        public static readonly string FormName = @"California Filing Status Adjustments Worksheet";
+        public static readonly string FormNumber = @"540";
+        /// <summary>
+        /// Left empty on purpose; Description returns it unchanged.
+        /// </summary>
+        public static readonly string FormDescr = @"";
+        /// <summary>
+        /// Must equal the size of mLines and the length of Descr. There are 37 line groups of 5
+        /// slots each, and 37 * 5 = 185. Adding a group means updating this, the array size, the
+        /// index constants, the accessors and Descr together.
+        /// </summary>
+        public const int LineCount = 185;
+        public static readonly string FormParent = @"";
+        /// <summary>
+        /// Held as a string, not a number. Any ordering done on it follows string rules unless the
+        /// reader parses it.
+        /// </summary>
+        public static readonly string CollationOrder = @"32";
+        /// <summary>
+        /// Every index follows group * 5 + column. The base line is offset 0, and A through D are
+        /// offsets 1 through 4. For example, L20bC is group 18 (counting from L7 = 0) plus column C
+        /// (3): 18 * 5 + 3 = 93. These are static readonly rather than const, so they cannot be
+        /// used as switch case labels or attribute arguments.
+        /// </summary>
+        public static readonly ushort L7 = 0;
+        public static readonly ushort L7A = 1;
+        public static readonly ushort L7B = 2;
+        public static readonly ushort L7C = 3;
+        public static readonly ushort L7D = 4;
+        public static readonly ushort L8 = 5;
+        public static readonly ushort L8A = 6;
+        public static readonly ushort L8B = 7;
+        public static readonly ushort L8C = 8;
+        public static readonly ushort L8D = 9;
+        /// <summary>
+        /// Lowercase "a" and "b" suffixes (8a, 9a, 15b, 16b, 20b) are separate groups of five with
+        /// their own indices. Do not confuse L8a (10) with L8A (6); the names differ only by case.
+        /// </summary>
+        public static readonly ushort L8a = 10;
+        public static readonly ushort L8aA = 11;
+        public static readonly ushort L8aB = 12;
+        public static readonly ushort L8aC = 13;
+        public static readonly ushort L8aD = 14;
+        public static readonly ushort L9 = 15;
+        public static readonly ushort L9A = 16;
+        public static readonly ushort L9B = 17;
+        public static readonly ushort L9C = 18;
+        public static readonly ushort L9D = 19;
+        public static readonly ushort L9a = 20;
+        public static readonly ushort L9aA = 21;
+        public static readonly ushort L9aB = 22;
+        public static readonly ushort L9aC = 23;
+        public static readonly ushort L9aD = 24;
+        public static readonly ushort L10 = 25;
+        public static readonly ushort L10A = 26;
+        public static readonly ushort L10B = 27;
+        public static readonly ushort L10C = 28;
+        public static readonly ushort L10D = 29;
+        public static readonly ushort L11 = 30;
+        public static readonly ushort L11A = 31;
+        public static readonly ushort L11B = 32;
+        public static readonly ushort L11C = 33;
+        public static readonly ushort L11D = 34;
+        public static readonly ushort L12 = 35;
+        public static readonly ushort L12A = 36;
+        public static readonly ushort L12B = 37;
+        public static readonly ushort L12C = 38;
+        public static readonly ushort L12D = 39;
+        public static readonly ushort L13 = 40;
+        public static readonly ushort L13A = 41;
+        public static readonly ushort L13B = 42;
+        public static readonly ushort L13C = 43;
+        public static readonly ushort L13D = 44;
+        public static readonly ushort L14 = 45;
+        public static readonly ushort L14A = 46;
+        public static readonly ushort L14B = 47;
+        public static readonly ushort L14C = 48;
+        public static readonly ushort L14D = 49;
+        public static readonly ushort L15 = 50;
+        public static readonly ushort L15A = 51;
+        public static readonly ushort L15B = 52;
+        public static readonly ushort L15C = 53;
+        public static readonly ushort L15D = 54;
+        /// <summary>
+        /// 15b follows 15 directly. Inserting any group here shifts every later index, and every
+        /// later constant must move with it.
+        /// </summary>
+        public static readonly ushort L15b = 55;
+        public static readonly ushort L15bA = 56;
+        public static readonly ushort L15bB = 57;
+        public static readonly ushort L15bC = 58;
+        public static readonly ushort L15bD = 59;
+        public static readonly ushort L16 = 60;
+        public static readonly ushort L16A = 61;
+        public static readonly ushort L16B = 62;
+        public static readonly ushort L16C = 63;
+        public static readonly ushort L16D = 64;
+        public static readonly ushort L16b = 65;
+        public static readonly ushort L16bA = 66;
+        public static readonly ushort L16bB = 67;
+        public static readonly ushort L16bC = 68;
+        public static readonly ushort L16bD = 69;
+        public static readonly ushort L17 = 70;
+        public static readonly ushort L17A = 71;
+        public static readonly ushort L17B = 72;
+        public static readonly ushort L17C = 73;
+        public static readonly ushort L17D = 74;
+        public static readonly ushort L18 = 75;
+        public static readonly ushort L18A = 76;
+        public static readonly ushort L18B = 77;
+        public static readonly ushort L18C = 78;
+        public static readonly ushort L18D = 79;
+        public static readonly ushort L19 = 80;
+        public static readonly ushort L19A = 81;
+        public static readonly ushort L19B = 82;
+        public static readonly ushort L19C = 83;
+        public static readonly ushort L19D = 84;
+        public static readonly ushort L20 = 85;
+        public static readonly ushort L20A = 86;
+        public static readonly ushort L20B = 87;
+        public static readonly ushort L20C = 88;
+        public static readonly ushort L20D = 89;
+        /// <summary>
+        /// Group 20b is the last sub-line; from L21 on, each number has exactly one group.
+        /// </summary>
+        public static readonly ushort L20b = 90;
+        public static readonly ushort L20bA = 91;
+        public static readonly ushort L20bB = 92;
+        public static readonly ushort L20bC = 93;
+        public static readonly ushort L20bD = 94;
+        public static readonly ushort L21 = 95;
+        public static readonly ushort L21A = 96;
+        public static readonly ushort L21B = 97;
+        public static readonly ushort L21C = 98;
+        public static readonly ushort L21D = 99;
+        public static readonly ushort L22 = 100;
+        public static readonly ushort L22A = 101;
+        public static readonly ushort L22B = 102;
+        public static readonly ushort L22C = 103;
+        public static readonly ushort L22D = 104;
+        public static readonly ushort L23 = 105;
+        public static readonly ushort L23A = 106;
+        public static readonly ushort L23B = 107;
+        public static readonly ushort L23C = 108;
+        public static readonly ushort L23D = 109;
+        public static readonly ushort L24 = 110;
+        public static readonly ushort L24A = 111;
+        public static readonly ushort L24B = 112;
+        public static readonly ushort L24C = 113;
+        public static readonly ushort L24D = 114;
+        public static readonly ushort L25 = 115;
+        public static readonly ushort L25A = 116;
+        public static readonly ushort L25B = 117;
+        public static readonly ushort L25C = 118;
+        public static readonly ushort L25D = 119;
+        public static readonly ushort L26 = 120;
+        public static readonly ushort L26A = 121;
+        public static readonly ushort L26B = 122;
+        public static readonly ushort L26C = 123;
+        public static readonly ushort L26D = 124;
+        public static readonly ushort L27 = 125;
+        public static readonly ushort L27A = 126;
+        public static readonly ushort L27B = 127;
+        public static readonly ushort L27C = 128;
+        public static readonly ushort L27D = 129;
+        public static readonly ushort L28 = 130;
+        public static readonly ushort L28A = 131;
+        public static readonly ushort L28B = 132;
+        public static readonly ushort L28C = 133;
+        public static readonly ushort L28D = 134;
+        public static readonly ushort L29 = 135;
+        public static readonly ushort L29A = 136;
+        public static readonly ushort L29B = 137;
+        public static readonly ushort L29C = 138;
+        public static readonly ushort L29D = 139;
+        public static readonly ushort L30 = 140;
+        public static readonly ushort L30A = 141;
+        public static readonly ushort L30B = 142;
+        public static readonly ushort L30C = 143;
+        public static readonly ushort L30D = 144;
+        public static readonly ushort L31 = 145;
+        public static readonly ushort L31A = 146;
+        public static readonly ushort L31B = 147;
+        public static readonly ushort L31C = 148;
+        public static readonly ushort L31D = 149;
+        public static readonly ushort L32 = 150;
+        public static readonly ushort L32A = 151;
+        public static readonly ushort L32B = 152;
+        public static readonly ushort L32C = 153;
+        public static readonly ushort L32D = 154;
+        public static readonly ushort L33 = 155;
+        public static readonly ushort L33A = 156;
+        public static readonly ushort L33B = 157;
+        public static readonly ushort L33C = 158;
+        public static readonly ushort L33D = 159;
+        public static readonly ushort L34 = 160;
+        public static readonly ushort L34A = 161;
+        public static readonly ushort L34B = 162;
+        public static readonly ushort L34C = 163;
+        public static readonly ushort L34D = 164;
+        public static readonly ushort L35 = 165;
+        public static readonly ushort L35A = 166;
+        public static readonly ushort L35B = 167;
+        public static readonly ushort L35C = 168;
+        public static readonly ushort L35D = 169;
+        public static readonly ushort L36 = 170;
+        public static readonly ushort L36A = 171;
+        public static readonly ushort L36B = 172;
+        public static readonly ushort L36C = 173;
+        public static readonly ushort L36D = 174;
+        public static readonly ushort L37 = 175;
+        public static readonly ushort L37A = 176;
+        public static readonly ushort L37B = 177;
+        public static readonly ushort L37C = 178;
+        public static readonly ushort L37D = 179;
+        /// <summary>
+        /// Last slot is 184, which is LineCount - 1. An index of LineCount or more would be out of
+        /// range for mLines.
+        /// </summary>
+        public static readonly ushort L38 = 180;
+        public static readonly ushort L38A = 181;
+        public static readonly ushort L38B = 182;
+        public static readonly ushort L38C = 183;
+        public static readonly ushort L38D = 184;
+
+        /// <summary>
+        /// The position in this array is the line's identity. Entry i must use the label and
+        /// Descr[i] that match the constant whose value is i. Reordering entries without
+        /// renumbering the constants would silently attach values to the wrong line. Descr is
+        /// static, so it is fully built before any instance field initializer runs. That is why it
+        /// can be read here even though it is declared further down. Every line starts at 0.00M, so
+        /// a new form reads as zero on every line until something sets it.
+        /// </summary>
+        private FormLine[] mLines = new FormLine[185]{
+            new FormLine(@"7", Descr[0], 0.00M),     // L7   0
+            new FormLine(@"7A", Descr[1], 0.00M),     // L7A   1
+            new FormLine(@"7B", Descr[2], 0.00M),     // L7B   2
+            new FormLine(@"7C", Descr[3], 0.00M),     // L7C   3
+            new FormLine(@"7D", Descr[4], 0.00M),     // L7D   4
+            new FormLine(@"8", Descr[5], 0.00M),     // L8   5
+            new FormLine(@"8A", Descr[6], 0.00M),     // L8A   6
+            new FormLine(@"8B", Descr[7], 0.00M),     // L8B   7
+            new FormLine(@"8C", Descr[8], 0.00M),     // L8C   8
+            new FormLine(@"8D", Descr[9], 0.00M),     // L8D   9
+            new FormLine(@"8a", Descr[10], 0.00M),     // L8a   10
+            new FormLine(@"8aA", Descr[11], 0.00M),     // L8aA   11
+            new FormLine(@"8aB", Descr[12], 0.00M),     // L8aB   12
+            new FormLine(@"8aC", Descr[13], 0.00M),     // L8aC   13
+            new FormLine(@"8aD", Descr[14], 0.00M),     // L8aD   14
+            new FormLine(@"9", Descr[15], 0.00M),     // L9   15
+            new FormLine(@"9A", Descr[16], 0.00M),     // L9A   16
+            new FormLine(@"9B", Descr[17], 0.00M),     // L9B   17
+            new FormLine(@"9C", Descr[18], 0.00M),     // L9C   18
+            new FormLine(@"9D", Descr[19], 0.00M),     // L9D   19
+            new FormLine(@"9a", Descr[20], 0.00M),     // L9a   20
+            new FormLine(@"9aA", Descr[21], 0.00M),     // L9aA   21
+            new FormLine(@"9aB", Descr[22], 0.00M),     // L9aB   22
+            new FormLine(@"9aC", Descr[23], 0.00M),     // L9aC   23
+            new FormLine(@"9aD", Descr[24], 0.00M),     // L9aD   24
+            new FormLine(@"10", Descr[25], 0.00M),     // L10   25
+            new FormLine(@"10A", Descr[26], 0.00M),     // L10A   26
+            new FormLine(@"10B", Descr[27], 0.00M),     // L10B   27
+            new FormLine(@"10C", Descr[28], 0.00M),     // L10C   28
+            new FormLine(@"10D", Descr[29], 0.00M),     // L10D   29
+            new FormLine(@"11", Descr[30], 0.00M),     // L11   30
+            new FormLine(@"11A", Descr[31], 0.00M),     // L11A   31
+            new FormLine(@"11B", Descr[32], 0.00M),     // L11B   32
+            new FormLine(@"11C", Descr[33], 0.00M),     // L11C   33
+            new FormLine(@"11D", Descr[34], 0.00M),     // L11D   34
+            new FormLine(@"12", Descr[35], 0.00M),     // L12   35
+            new FormLine(@"12A", Descr[36], 0.00M),     // L12A   36
+            new FormLine(@"12B", Descr[37], 0.00M),     // L12B   37
+            new FormLine(@"12C", Descr[38], 0.00M),     // L12C   38
+            new FormLine(@"12D", Descr[39], 0.00M),     // L12D   39
+            new FormLine(@"13", Descr[40], 0.00M),     // L13   40
+            new FormLine(@"13A", Descr[41], 0.00M),     // L13A   41
+            new FormLine(@"13B", Descr[42], 0.00M),     // L13B   42
+            new FormLine(@"13C", Descr[43], 0.00M),     // L13C   43
+            new FormLine(@"13D", Descr[44], 0.00M),     // L13D   44
+            new FormLine(@"14", Descr[45], 0.00M),     // L14   45
+            new FormLine(@"14A", Descr[46], 0.00M),     // L14A   46
+            new FormLine(@"14B", Descr[47], 0.00M),     // L14B   47
+            new FormLine(@"14C", Descr[48], 0.00M),     // L14C   48
+            new FormLine(@"14D", Descr[49], 0.00M),     // L14D   49
+            new FormLine(@"15", Descr[50], 0.00M),     // L15   50
+            new FormLine(@"15A", Descr[51], 0.00M),     // L15A   51
+            new FormLine(@"15B", Descr[52], 0.00M),     // L15B   52
+            new FormLine(@"15C", Descr[53], 0.00M),     // L15C   53
+            new FormLine(@"15D", Descr[54], 0.00M),     // L15D   54
+            new FormLine(@"15b", Descr[55], 0.00M),     // L15b   55
+            new FormLine(@"15bA", Descr[56], 0.00M),     // L15bA   56
+            new FormLine(@"15bB", Descr[57], 0.00M),     // L15bB   57
+            new FormLine(@"15bC", Descr[58], 0.00M),     // L15bC   58
+            new FormLine(@"15bD", Descr[59], 0.00M),     // L15bD   59
+            new FormLine(@"16", Descr[60], 0.00M),     // L16   60
+            new FormLine(@"16A", Descr[61], 0.00M),     // L16A   61
+            new FormLine(@"16B", Descr[62], 0.00M),     // L16B   62
+            new FormLine(@"16C", Descr[63], 0.00M),     // L16C   63
+            new FormLine(@"16D", Descr[64], 0.00M),     // L16D   64
+            new FormLine(@"16b", Descr[65], 0.00M),     // L16b   65
+            new FormLine(@"16bA", Descr[66], 0.00M),     // L16bA   66
+            new FormLine(@"16bB", Descr[67], 0.00M),     // L16bB   67
+            new FormLine(@"16bC", Descr[68], 0.00M),     // L16bC   68
+            new FormLine(@"16bD", Descr[69], 0.00M),     // L16bD   69
+            new FormLine(@"17", Descr[70], 0.00M),     // L17   70
+            new FormLine(@"17A", Descr[71], 0.00M),     // L17A   71
+            new FormLine(@"17B", Descr[72], 0.00M),     // L17B   72
+            new FormLine(@"17C", Descr[73], 0.00M),     // L17C   73
+            new FormLine(@"17D", Descr[74], 0.00M),     // L17D   74
+            new FormLine(@"18", Descr[75], 0.00M),     // L18   75
+            new FormLine(@"18A", Descr[76], 0.00M),     // L18A   76
+            new FormLine(@"18B", Descr[77], 0.00M),     // L18B   77
+            new FormLine(@"18C", Descr[78], 0.00M),     // L18C   78
+            new FormLine(@"18D", Descr[79], 0.00M),     // L18D   79
+            new FormLine(@"19", Descr[80], 0.00M),     // L19   80
+            new FormLine(@"19A", Descr[81], 0.00M),     // L19A   81
+            new FormLine(@"19B", Descr[82], 0.00M),     // L19B   82
+            new FormLine(@"19C", Descr[83], 0.00M),     // L19C   83
+            new FormLine(@"19D", Descr[84], 0.00M),     // L19D   84
+            new FormLine(@"20", Descr[85], 0.00M),     // L20   85
+            new FormLine(@"20A", Descr[86], 0.00M),     // L20A   86
+            new FormLine(@"20B", Descr[87], 0.00M),     // L20B   87
+            new FormLine(@"20C", Descr[88], 0.00M),     // L20C   88
+            new FormLine(@"20D", Descr[89], 0.00M),     // L20D   89
+            new FormLine(@"20b", Descr[90], 0.00M),     // L20b   90
+            new FormLine(@"20bA", Descr[91], 0.00M),     // L20bA   91
+            new FormLine(@"20bB", Descr[92], 0.00M),     // L20bB   92
+            new FormLine(@"20bC", Descr[93], 0.00M),     // L20bC   93
+            new FormLine(@"20bD", Descr[94], 0.00M),     // L20bD   94
+            new FormLine(@"21", Descr[95], 0.00M),     // L21   95
+            new FormLine(@"21A", Descr[96], 0.00M),     // L21A   96
+            new FormLine(@"21B", Descr[97], 0.00M),     // L21B   97
+            new FormLine(@"21C", Descr[98], 0.00M),     // L21C   98
+            new FormLine(@"21D", Descr[99], 0.00M),     // L21D   99
+            new FormLine(@"22", Descr[100], 0.00M),     // L22   100
+            new FormLine(@"22A", Descr[101], 0.00M),     // L22A   101
+            new FormLine(@"22B", Descr[102], 0.00M),     // L22B   102
+            new FormLine(@"22C", Descr[103], 0.00M),     // L22C   103
+            new FormLine(@"22D", Descr[104], 0.00M),     // L22D   104
+            new FormLine(@"23", Descr[105], 0.00M),     // L23   105
+            new FormLine(@"23A", Descr[106], 0.00M),     // L23A   106
+            new FormLine(@"23B", Descr[107], 0.00M),     // L23B   107
+            new FormLine(@"23C", Descr[108], 0.00M),     // L23C   108
+            new FormLine(@"23D", Descr[109], 0.00M),     // L23D   109
+            new FormLine(@"24", Descr[110], 0.00M),     // L24   110
+            new FormLine(@"24A", Descr[111], 0.00M),     // L24A   111
+            new FormLine(@"24B", Descr[112], 0.00M),     // L24B   112
+            new FormLine(@"24C", Descr[113], 0.00M),     // L24C   113
+            new FormLine(@"24D", Descr[114], 0.00M),     // L24D   114
+            new FormLine(@"25", Descr[115], 0.00M),     // L25   115
+            new FormLine(@"25A", Descr[116], 0.00M),     // L25A   116
+            new FormLine(@"25B", Descr[117], 0.00M),     // L25B   117
+            new FormLine(@"25C", Descr[118], 0.00M),     // L25C   118
+            new FormLine(@"25D", Descr[119], 0.00M),     // L25D   119
+            new FormLine(@"26", Descr[120], 0.00M),     // L26   120
+            new FormLine(@"26A", Descr[121], 0.00M),     // L26A   121
+            new FormLine(@"26B", Descr[122], 0.00M),     // L26B   122
+            new FormLine(@"26C", Descr[123], 0.00M),     // L26C   123
+            new FormLine(@"26D", Descr[124], 0.00M),     // L26D   124
+            new FormLine(@"27", Descr[125], 0.00M),     // L27   125
+            new FormLine(@"27A", Descr[126], 0.00M),     // L27A   126
+            new FormLine(@"27B", Descr[127], 0.00M),     // L27B   127
+            new FormLine(@"27C", Descr[128], 0.00M),     // L27C   128
+            new FormLine(@"27D", Descr[129], 0.00M),     // L27D   129
+            new FormLine(@"28", Descr[130], 0.00M),     // L28   130
+            new FormLine(@"28A", Descr[131], 0.00M),     // L28A   131
+            new FormLine(@"28B", Descr[132], 0.00M),     // L28B   132
+            new FormLine(@"28C", Descr[133], 0.00M),     // L28C   133
+            new FormLine(@"28D", Descr[134], 0.00M),     // L28D   134
+            new FormLine(@"29", Descr[135], 0.00M),     // L29   135
+            new FormLine(@"29A", Descr[136], 0.00M),     // L29A   136
+            new FormLine(@"29B", Descr[137], 0.00M),     // L29B   137
+            new FormLine(@"29C", Descr[138], 0.00M),     // L29C   138
+            new FormLine(@"29D", Descr[139], 0.00M),     // L29D   139
+            new FormLine(@"30", Descr[140], 0.00M),     // L30   140
+            new FormLine(@"30A", Descr[141], 0.00M),     // L30A   141
+            new FormLine(@"30B", Descr[142], 0.00M),     // L30B   142
+            new FormLine(@"30C", Descr[143], 0.00M),     // L30C   143
+            new FormLine(@"30D", Descr[144], 0.00M),     // L30D   144
+            new FormLine(@"31", Descr[145], 0.00M),     // L31   145
+            new FormLine(@"31A", Descr[146], 0.00M),     // L31A   146
+            new FormLine(@"31B", Descr[147], 0.00M),     // L31B   147
+            new FormLine(@"31C", Descr[148], 0.00M),     // L31C   148
+            new FormLine(@"31D", Descr[149], 0.00M),     // L31D   149
+            new FormLine(@"32", Descr[150], 0.00M),     // L32   150
+            new FormLine(@"32A", Descr[151], 0.00M),     // L32A   151
+            new FormLine(@"32B", Descr[152], 0.00M),     // L32B   152
+            new FormLine(@"32C", Descr[153], 0.00M),     // L32C   153
+            new FormLine(@"32D", Descr[154], 0.00M),     // L32D   154
+            new FormLine(@"33", Descr[155], 0.00M),     // L33   155
+            new FormLine(@"33A", Descr[156], 0.00M),     // L33A   156
+            new FormLine(@"33B", Descr[157], 0.00M),     // L33B   157
+            new FormLine(@"33C", Descr[158], 0.00M),     // L33C   158
+            new FormLine(@"33D", Descr[159], 0.00M),     // L33D   159
+            new FormLine(@"34", Descr[160], 0.00M),     // L34   160
+            new FormLine(@"34A", Descr[161], 0.00M),     // L34A   161
+            new FormLine(@"34B", Descr[162], 0.00M),     // L34B   162
+            new FormLine(@"34C", Descr[163], 0.00M),     // L34C   163
+            new FormLine(@"34D", Descr[164], 0.00M),     // L34D   164
+            new FormLine(@"35", Descr[165], 0.00M),     // L35   165
+            new FormLine(@"35A", Descr[166], 0.00M),     // L35A   166
+            new FormLine(@"35B", Descr[167], 0.00M),     // L35B   167
+            new FormLine(@"35C", Descr[168], 0.00M),     // L35C   168
+            new FormLine(@"35D", Descr[169], 0.00M),     // L35D   169
+            new FormLine(@"36", Descr[170], 0.00M),     // L36   170
+            new FormLine(@"36A", Descr[171], 0.00M),     // L36A   171
+            new FormLine(@"36B", Descr[172], 0.00M),     // L36B   172
+            new FormLine(@"36C", Descr[173], 0.00M),     // L36C   173
+            new FormLine(@"36D", Descr[174], 0.00M),     // L36D   174
+            new FormLine(@"37", Descr[175], 0.00M),     // L37   175
+            new FormLine(@"37A", Descr[176], 0.00M),     // L37A   176
+            new FormLine(@"37B", Descr[177], 0.00M),     // L37B   177
+            new FormLine(@"37C", Descr[178], 0.00M),     // L37C   178
+            new FormLine(@"37D", Descr[179], 0.00M),     // L37D   179
+            new FormLine(@"38", Descr[180], 0.00M),     // L38   180
+            new FormLine(@"38A", Descr[181], 0.00M),     // L38A   181
+            new FormLine(@"38B", Descr[182], 0.00M),     // L38B   182
+            new FormLine(@"38C", Descr[183], 0.00M),     // L38C   183
+            new FormLine(@"38D", Descr[184], 0.00M),     // L38D   184
+            };
+        /// <summary>
+        /// Returns the live array, not a copy. A caller that writes into an element changes this
+        /// form's values directly, the same as going through the lineN properties.
+        /// </summary>
+        public override FormLine[] Lines { get { return mLines; } }
+        public override string Name { get { return FormName; } }
+        public override string Type { get { return FormType; } }
+        public override string Id { get { return FormId; } }
+        /// <summary>
+        /// These four are plain properties, not overrides. They are reached only through a
+        /// CaFsAdjWs reference, not through a CTaxForm reference.
+        /// </summary>
+        public string Parent { get { return FormParent; } }
+        public string Description { get { return FormDescr; } }
+        public string Number { get { return FormNumber; } }
+        public string Order { get { return CollationOrder; } }
+
+        /// <summary>
+        /// The year 2014 matches the y2014 namespace. A worksheet copied for another year needs
+        /// both changed together.
+        /// </summary>
+        public CaFsAdjWs()
+            : base("CaFsAdjWs", 2014)
+        { 
+        }
+
+        /// <summary>
+        /// Each accessor reads and writes the slot at its index constant. The getter casts Value to
+        /// decimal, and the setter stores a decimal. Storing a value of another type through Lines
+        /// would make the matching getter's cast fail at runtime.
+        /// </summary>
+        public decimal line7 { get { return (decimal)mLines[L7].Value; } set { mLines[L7].Value = value; } }
+        public decimal line7A { get { return (decimal)mLines[L7A].Value; } set { mLines[L7A].Value = value; } }
+        public decimal line7B { get { return (decimal)mLines[L7B].Value; } set { mLines[L7B].Value = value; } }
+        public decimal line7C { get { return (decimal)mLines[L7C].Value; } set { mLines[L7C].Value = value; } }
+        public decimal line7D { get { return (decimal)mLines[L7D].Value; } set { mLines[L7D].Value = value; } }
+        public decimal line8 { get { return (decimal)mLines[L8].Value; } set { mLines[L8].Value = value; } }
+        public decimal line8A { get { return (decimal)mLines[L8A].Value; } set { mLines[L8A].Value = value; } }
+        public decimal line8B { get { return (decimal)mLines[L8B].Value; } set { mLines[L8B].Value = value; } }
+        public decimal line8C { get { return (decimal)mLines[L8C].Value; } set { mLines[L8C].Value = value; } }
+        public decimal line8D { get { return (decimal)mLines[L8D].Value; } set { mLines[L8D].Value = value; } }
+        /// <summary>
+        /// The lowercase-suffix properties (line8a, line8aA, and so on) are distinct from line8A,
+        /// line8B and the others. C# names are case-sensitive, so line8a and line8A are different
+        /// lines.
+        /// </summary>
+        public decimal line8a { get { return (decimal)mLines[L8a].Value; } set { mLines[L8a].Value = value; } }
+        public decimal line8aA { get { return (decimal)mLines[L8aA].Value; } set { mLines[L8aA].Value = value; } }
+        public decimal line8aB { get { return (decimal)mLines[L8aB].Value; } set { mLines[L8aB].Value = value; } }
+        public decimal line8aC { get { return (decimal)mLines[L8aC].Value; } set { mLines[L8aC].Value = value; } }
+        public decimal line8aD { get { return (decimal)mLines[L8aD].Value; } set { mLines[L8aD].Value = value; } }
+        public decimal line9 { get { return (decimal)mLines[L9].Value; } set { mLines[L9].Value = value; } }
+        public decimal line9A { get { return (decimal)mLines[L9A].Value; } set { mLines[L9A].Value = value; } }
+        public decimal line9B { get { return (decimal)mLines[L9B].Value; } set { mLines[L9B].Value = value; } }
+        public decimal line9C { get { return (decimal)mLines[L9C].Value; } set { mLines[L9C].Value = value; } }
+        public decimal line9D { get { return (decimal)mLines[L9D].Value; } set { mLines[L9D].Value = value; } }
+        public decimal line9a { get { return (decimal)mLines[L9a].Value; } set { mLines[L9a].Value = value; } }
+        public decimal line9aA { get { return (decimal)mLines[L9aA].Value; } set { mLines[L9aA].Value = value; } }
+        public decimal line9aB { get { return (decimal)mLines[L9aB].Value; } set { mLines[L9aB].Value = value; } }
+        public decimal line9aC { get { return (decimal)mLines[L9aC].Value; } set { mLines[L9aC].Value = value; } }
+        public decimal line9aD { get { return (decimal)mLines[L9aD].Value; } set { mLines[L9aD].Value = value; } }
+        public decimal line10 { get { return (decimal)mLines[L10].Value; } set { mLines[L10].Value = value; } }
+        public decimal line10A { get { return (decimal)mLines[L10A].Value; } set { mLines[L10A].Value = value; } }
+        public decimal line10B { get { return (decimal)mLines[L10B].Value; } set { mLines[L10B].Value = value; } }
+        public decimal line10C { get { return (decimal)mLines[L10C].Value; } set { mLines[L10C].Value = value; } }
+        public decimal line10D { get { return (decimal)mLines[L10D].Value; } set { mLines[L10D].Value = value; } }
+        public decimal line11 { get { return (decimal)mLines[L11].Value; } set { mLines[L11].Value = value; } }
+        public decimal line11A { get { return (decimal)mLines[L11A].Value; } set { mLines[L11A].Value = value; } }
+        public decimal line11B { get { return (decimal)mLines[L11B].Value; } set { mLines[L11B].Value = value; } }
+        public decimal line11C { get { return (decimal)mLines[L11C].Value; } set { mLines[L11C].Value = value; } }
+        public decimal line11D { get { return (decimal)mLines[L11D].Value; } set { mLines[L11D].Value = value; } }
+        public decimal line12 { get { return (decimal)mLines[L12].Value; } set { mLines[L12].Value = value; } }
+        public decimal line12A { get { return (decimal)mLines[L12A].Value; } set { mLines[L12A].Value = value; } }
+        public decimal line12B { get { return (decimal)mLines[L12B].Value; } set { mLines[L12B].Value = value; } }
+        public decimal line12C { get { return (decimal)mLines[L12C].Value; } set { mLines[L12C].Value = value; } }
+        public decimal line12D { get { return (decimal)mLines[L12D].Value; } set { mLines[L12D].Value = value; } }
+        public decimal line13 { get { return (decimal)mLines[L13].Value; } set { mLines[L13].Value = value; } }
+        public decimal line13A { get { return (decimal)mLines[L13A].Value; } set { mLines[L13A].Value = value; } }
+        public decimal line13B { get { return (decimal)mLines[L13B].Value; } set { mLines[L13B].Value = value; } }
+        public decimal line13C { get { return (decimal)mLines[L13C].Value; } set { mLines[L13C].Value = value; } }
+        public decimal line13D { get { return (decimal)mLines[L13D].Value; } set { mLines[L13D].Value = value; } }
+        public decimal line14 { get { return (decimal)mLines[L14].Value; } set { mLines[L14].Value = value; } }
+        public decimal line14A { get { return (decimal)mLines[L14A].Value; } set { mLines[L14A].Value = value; } }
+        public decimal line14B { get { return (decimal)mLines[L14B].Value; } set { mLines[L14B].Value = value; } }
+        public decimal line14C { get { return (decimal)mLines[L14C].Value; } set { mLines[L14C].Value = value; } }
+        public decimal line14D { get { return (decimal)mLines[L14D].Value; } set { mLines[L14D].Value = value; } }
+        public decimal line15 { get { return (decimal)mLines[L15].Value; } set { mLines[L15].Value = value; } }
+        public decimal line15A { get { return (decimal)mLines[L15A].Value; } set { mLines[L15A].Value = value; } }
+        public decimal line15B { get { return (decimal)mLines[L15B].Value; } set { mLines[L15B].Value = value; } }
+        public decimal line15C { get { return (decimal)mLines[L15C].Value; } set { mLines[L15C].Value = value; } }
+        public decimal line15D { get { return (decimal)mLines[L15D].Value; } set { mLines[L15D].Value = value; } }
+        public decimal line15b { get { return (decimal)mLines[L15b].Value; } set { mLines[L15b].Value = value; } }
+        public decimal line15bA { get { return (decimal)mLines[L15bA].Value; } set { mLines[L15bA].Value = value; } }
+        public decimal line15bB { get { return (decimal)mLines[L15bB].Value; } set { mLines[L15bB].Value = value; } }
+        public decimal line15bC { get { return (decimal)mLines[L15bC].Value; } set { mLines[L15bC].Value = value; } }
+        public decimal line15bD { get { return (decimal)mLines[L15bD].Value; } set { mLines[L15bD].Value = value; } }
+        public decimal line16 { get { return (decimal)mLines[L16].Value; } set { mLines[L16].Value = value; } }
+        public decimal line16A { get { return (decimal)mLines[L16A].Value; } set { mLines[L16A].Value = value; } }
+        public decimal line16B { get { return (decimal)mLines[L16B].Value; } set { mLines[L16B].Value = value; } }
+        public decimal line16C { get { return (decimal)mLines[L16C].Value; } set { mLines[L16C].Value = value; } }
+        public decimal line16D { get { return (decimal)mLines[L16D].Value; } set { mLines[L16D].Value = value; } }
+        public decimal line16b { get { return (decimal)mLines[L16b].Value; } set { mLines[L16b].Value = value; } }
+        public decimal line16bA { get { return (decimal)mLines[L16bA].Value; } set { mLines[L16bA].Value = value; } }
+        public decimal line16bB { get { return (decimal)mLines[L16bB].Value; } set { mLines[L16bB].Value = value; } }
+        public decimal line16bC { get { return (decimal)mLines[L16bC].Value; } set { mLines[L16bC].Value = value; } }
+        public decimal line16bD { get { return (decimal)mLines[L16bD].Value; } set { mLines[L16bD].Value = value; } }
+        public decimal line17 { get { return (decimal)mLines[L17].Value; } set { mLines[L17].Value = value; } }
+        public decimal line17A { get { return (decimal)mLines[L17A].Value; } set { mLines[L17A].Value = value; } }
+        public decimal line17B { get { return (decimal)mLines[L17B].Value; } set { mLines[L17B].Value = value; } }
+        public decimal line17C { get { return (decimal)mLines[L17C].Value; } set { mLines[L17C].Value = value; } }
+        public decimal line17D { get { return (decimal)mLines[L17D].Value; } set { mLines[L17D].Value = value; } }
+        public decimal line18 { get { return (decimal)mLines[L18].Value; } set { mLines[L18].Value = value; } }
+        public decimal line18A { get { return (decimal)mLines[L18A].Value; } set { mLines[L18A].Value = value; } }
+        public decimal line18B { get { return (decimal)mLines[L18B].Value; } set { mLines[L18B].Value = value; } }
+        public decimal line18C { get { return (decimal)mLines[L18C].Value; } set { mLines[L18C].Value = value; } }
+        public decimal line18D { get { return (decimal)mLines[L18D].Value; } set { mLines[L18D].Value = value; } }
+        public decimal line19 { get { return (decimal)mLines[L19].Value; } set { mLines[L19].Value = value; } }
+        public decimal line19A { get { return (decimal)mLines[L19A].Value; } set { mLines[L19A].Value = value; } }
+        public decimal line19B { get { return (decimal)mLines[L19B].Value; } set { mLines[L19B].Value = value; } }
+        public decimal line19C { get { return (decimal)mLines[L19C].Value; } set { mLines[L19C].Value = value; } }
+        public decimal line19D { get { return (decimal)mLines[L19D].Value; } set { mLines[L19D].Value = value; } }
+        public decimal line20 { get { return (decimal)mLines[L20].Value; } set { mLines[L20].Value = value; } }
+        public decimal line20A { get { return (decimal)mLines[L20A].Value; } set { mLines[L20A].Value = value; } }
+        public decimal line20B { get { return (decimal)mLines[L20B].Value; } set { mLines[L20B].Value = value; } }
+        public decimal line20C { get { return (decimal)mLines[L20C].Value; } set { mLines[L20C].Value = value; } }
+        public decimal line20D { get { return (decimal)mLines[L20D].Value; } set { mLines[L20D].Value = value; } }
+        /// <summary>
+        /// line20b through line20bD map to indices 90 to 94, not to the line20 group at 85 to 89.
+        /// </summary>
+        public decimal line20b { get { return (decimal)mLines[L20b].Value; } set { mLines[L20b].Value = value; } }
+        public decimal line20bA { get { return (decimal)mLines[L20bA].Value; } set { mLines[L20bA].Value = value; } }
+        public decimal line20bB { get { return (decimal)mLines[L20bB].Value; } set { mLines[L20bB].Value = value; } }
+        public decimal line20bC { get { return (decimal)mLines[L20bC].Value; } set { mLines[L20bC].Value = value; } }
+        public decimal line20bD { get { return (decimal)mLines[L20bD].Value; } set { mLines[L20bD].Value = value; } }
+        public decimal line21 { get { return (decimal)mLines[L21].Value; } set { mLines[L21].Value = value; } }
+        public decimal line21A { get { return (decimal)mLines[L21A].Value; } set { mLines[L21A].Value = value; } }
+        public decimal line21B { get { return (decimal)mLines[L21B].Value; } set { mLines[L21B].Value = value; } }
+        public decimal line21C { get { return (decimal)mLines[L21C].Value; } set { mLines[L21C].Value = value; } }
+        public decimal line21D { get { return (decimal)mLines[L21D].Value; } set { mLines[L21D].Value = value; } }
+        /// <summary>
+        /// line22 is described as the column D total of lines 7 to 21. No code in this class
+        /// computes it, so it keeps whatever was last assigned.
+        /// </summary>
+        public decimal line22 { get { return (decimal)mLines[L22].Value; } set { mLines[L22].Value = value; } }
+        public decimal line22A { get { return (decimal)mLines[L22A].Value; } set { mLines[L22A].Value = value; } }
+        public decimal line22B { get { return (decimal)mLines[L22B].Value; } set { mLines[L22B].Value = value; } }
+        public decimal line22C { get { return (decimal)mLines[L22C].Value; } set { mLines[L22C].Value = value; } }
+        public decimal line22D { get { return (decimal)mLines[L22D].Value; } set { mLines[L22D].Value = value; } }
+        public decimal line23 { get { return (decimal)mLines[L23].Value; } set { mLines[L23].Value = value; } }
+        public decimal line23A { get { return (decimal)mLines[L23A].Value; } set { mLines[L23A].Value = value; } }
+        public decimal line23B { get { return (decimal)mLines[L23B].Value; } set { mLines[L23B].Value = value; } }
+        public decimal line23C { get { return (decimal)mLines[L23C].Value; } set { mLines[L23C].Value = value; } }
+        public decimal line23D { get { return (decimal)mLines[L23D].Value; } set { mLines[L23D].Value = value; } }
+        public decimal line24 { get { return (decimal)mLines[L24].Value; } set { mLines[L24].Value = value; } }
+        public decimal line24A { get { return (decimal)mLines[L24A].Value; } set { mLines[L24A].Value = value; } }
+        public decimal line24B { get { return (decimal)mLines[L24B].Value; } set { mLines[L24B].Value = value; } }
+        public decimal line24C { get { return (decimal)mLines[L24C].Value; } set { mLines[L24C].Value = value; } }
+        public decimal line24D { get { return (decimal)mLines[L24D].Value; } set { mLines[L24D].Value = value; } }
+        public decimal line25 { get { return (decimal)mLines[L25].Value; } set { mLines[L25].Value = value; } }
+        public decimal line25A { get { return (decimal)mLines[L25A].Value; } set { mLines[L25A].Value = value; } }
+        public decimal line25B { get { return (decimal)mLines[L25B].Value; } set { mLines[L25B].Value = value; } }
+        public decimal line25C { get { return (decimal)mLines[L25C].Value; } set { mLines[L25C].Value = value; } }
+        public decimal line25D { get { return (decimal)mLines[L25D].Value; } set { mLines[L25D].Value = value; } }
+        public decimal line26 { get { return (decimal)mLines[L26].Value; } set { mLines[L26].Value = value; } }
+        public decimal line26A { get { return (decimal)mLines[L26A].Value; } set { mLines[L26A].Value = value; } }
+        public decimal line26B { get { return (decimal)mLines[L26B].Value; } set { mLines[L26B].Value = value; } }
+        public decimal line26C { get { return (decimal)mLines[L26C].Value; } set { mLines[L26C].Value = value; } }
+        public decimal line26D { get { return (decimal)mLines[L26D].Value; } set { mLines[L26D].Value = value; } }
+        public decimal line27 { get { return (decimal)mLines[L27].Value; } set { mLines[L27].Value = value; } }
+        public decimal line27A { get { return (decimal)mLines[L27A].Value; } set { mLines[L27A].Value = value; } }
+        public decimal line27B { get { return (decimal)mLines[L27B].Value; } set { mLines[L27B].Value = value; } }
+        public decimal line27C { get { return (decimal)mLines[L27C].Value; } set { mLines[L27C].Value = value; } }
+        public decimal line27D { get { return (decimal)mLines[L27D].Value; } set { mLines[L27D].Value = value; } }
+        public decimal line28 { get { return (decimal)mLines[L28].Value; } set { mLines[L28].Value = value; } }
+        public decimal line28A { get { return (decimal)mLines[L28A].Value; } set { mLines[L28A].Value = value; } }
+        public decimal line28B { get { return (decimal)mLines[L28B].Value; } set { mLines[L28B].Value = value; } }
+        public decimal line28C { get { return (decimal)mLines[L28C].Value; } set { mLines[L28C].Value = value; } }
+        public decimal line28D { get { return (decimal)mLines[L28D].Value; } set { mLines[L28D].Value = value; } }
+        public decimal line29 { get { return (decimal)mLines[L29].Value; } set { mLines[L29].Value = value; } }
+        public decimal line29A { get { return (decimal)mLines[L29A].Value; } set { mLines[L29A].Value = value; } }
+        public decimal line29B { get { return (decimal)mLines[L29B].Value; } set { mLines[L29B].Value = value; } }
+        public decimal line29C { get { return (decimal)mLines[L29C].Value; } set { mLines[L29C].Value = value; } }
+        public decimal line29D { get { return (decimal)mLines[L29D].Value; } set { mLines[L29D].Value = value; } }
+        public decimal line30 { get { return (decimal)mLines[L30].Value; } set { mLines[L30].Value = value; } }
+        public decimal line30A { get { return (decimal)mLines[L30A].Value; } set { mLines[L30A].Value = value; } }
+        public decimal line30B { get { return (decimal)mLines[L30B].Value; } set { mLines[L30B].Value = value; } }
+        public decimal line30C { get { return (decimal)mLines[L30C].Value; } set { mLines[L30C].Value = value; } }
+        public decimal line30D { get { return (decimal)mLines[L30D].Value; } set { mLines[L30D].Value = value; } }
+        public decimal line31 { get { return (decimal)mLines[L31].Value; } set { mLines[L31].Value = value; } }
+        public decimal line31A { get { return (decimal)mLines[L31A].Value; } set { mLines[L31A].Value = value; } }
+        public decimal line31B { get { return (decimal)mLines[L31B].Value; } set { mLines[L31B].Value = value; } }
+        public decimal line31C { get { return (decimal)mLines[L31C].Value; } set { mLines[L31C].Value = value; } }
+        public decimal line31D { get { return (decimal)mLines[L31D].Value; } set { mLines[L31D].Value = value; } }
+        public decimal line32 { get { return (decimal)mLines[L32].Value; } set { mLines[L32].Value = value; } }
+        public decimal line32A { get { return (decimal)mLines[L32A].Value; } set { mLines[L32A].Value = value; } }
+        public decimal line32B { get { return (decimal)mLines[L32B].Value; } set { mLines[L32B].Value = value; } }
+        public decimal line32C { get { return (decimal)mLines[L32C].Value; } set { mLines[L32C].Value = value; } }
+        public decimal line32D { get { return (decimal)mLines[L32D].Value; } set { mLines[L32D].Value = value; } }
+        public decimal line33 { get { return (decimal)mLines[L33].Value; } set { mLines[L33].Value = value; } }
+        public decimal line33A { get { return (decimal)mLines[L33A].Value; } set { mLines[L33A].Value = value; } }
+        public decimal line33B { get { return (decimal)mLines[L33B].Value; } set { mLines[L33B].Value = value; } }
+        public decimal line33C { get { return (decimal)mLines[L33C].Value; } set { mLines[L33C].Value = value; } }
+        public decimal line33D { get { return (decimal)mLines[L33D].Value; } set { mLines[L33D].Value = value; } }
+        public decimal line34 { get { return (decimal)mLines[L34].Value; } set { mLines[L34].Value = value; } }
+        public decimal line34A { get { return (decimal)mLines[L34A].Value; } set { mLines[L34A].Value = value; } }
+        public decimal line34B { get { return (decimal)mLines[L34B].Value; } set { mLines[L34B].Value = value; } }
+        public decimal line34C { get { return (decimal)mLines[L34C].Value; } set { mLines[L34C].Value = value; } }
+        public decimal line34D { get { return (decimal)mLines[L34D].Value; } set { mLines[L34D].Value = value; } }
+        public decimal line35 { get { return (decimal)mLines[L35].Value; } set { mLines[L35].Value = value; } }
+        public decimal line35A { get { return (decimal)mLines[L35A].Value; } set { mLines[L35A].Value = value; } }
+        public decimal line35B { get { return (decimal)mLines[L35B].Value; } set { mLines[L35B].Value = value; } }
+        public decimal line35C { get { return (decimal)mLines[L35C].Value; } set { mLines[L35C].Value = value; } }
+        public decimal line35D { get { return (decimal)mLines[L35D].Value; } set { mLines[L35D].Value = value; } }
+        /// <summary>
+        /// line36 (deductions total) and line37 (line 22 minus line 36) are stored like any other
+        /// line. Nothing here keeps them consistent with the lines they summarize.
+        /// </summary>
+        public decimal line36 { get { return (decimal)mLines[L36].Value; } set { mLines[L36].Value = value; } }
+        public decimal line36A { get { return (decimal)mLines[L36A].Value; } set { mLines[L36A].Value = value; } }
+        public decimal line36B { get { return (decimal)mLines[L36B].Value; } set { mLines[L36B].Value = value; } }
+        public decimal line36C { get { return (decimal)mLines[L36C].Value; } set { mLines[L36C].Value = value; } }
+        public decimal line36D { get { return (decimal)mLines[L36D].Value; } set { mLines[L36D].Value = value; } }
+        public decimal line37 { get { return (decimal)mLines[L37].Value; } set { mLines[L37].Value = value; } }
+        public decimal line37A { get { return (decimal)mLines[L37A].Value; } set { mLines[L37A].Value = value; } }
+        public decimal line37B { get { return (decimal)mLines[L37B].Value; } set { mLines[L37B].Value = value; } }
+        public decimal line37C { get { return (decimal)mLines[L37C].Value; } set { mLines[L37C].Value = value; } }
+        public decimal line37D { get { return (decimal)mLines[L37D].Value; } set { mLines[L37D].Value = value; } }
+        /// <summary>
+        /// Line 38 is the last group; line38D is index 184.
+        /// </summary>
+        public decimal line38 { get { return (decimal)mLines[L38].Value; } set { mLines[L38].Value = value; } }
+        public decimal line38A { get { return (decimal)mLines[L38A].Value; } set { mLines[L38A].Value = value; } }
+        public decimal line38B { get { return (decimal)mLines[L38B].Value; } set { mLines[L38B].Value = value; } }
+        public decimal line38C { get { return (decimal)mLines[L38C].Value; } set { mLines[L38C].Value = value; } }
+        public decimal line38D { get { return (decimal)mLines[L38D].Value; } set { mLines[L38D].Value = value; } }
+
+        /// <summary>
+        /// Text for each slot, in the same order as the index constants: Descr[i] belongs to the
+        /// line at index i. The array is built from this literal, so its length is the number of
+        /// entries written here. It must stay at LineCount, because mLines reads Descr[0] through
+        /// Descr[184] during construction. If the array is shorter, creating any instance throws
+        /// IndexOutOfRangeException. Sub-line groups 8a, 9a, 15b, 16b and 20b have an empty base
+        /// description, while their A to D columns still carry the column names. Because the field
+        /// is static, edits to it at runtime affect every form created afterwards.
+        /// </summary>
+        public static string[] Descr = new string[]{
+			"Wages, salaries, tips, etc...",    // line 7
+			"Taxpayer One",    // line 7A
+			"Taxpayer Two",    // line 7B
+			"Adjustments",    // line 7C
+			"Adjusted Federal Amounts",    // line 7D
+			"Taxable interest",    // line 8
+			"Taxpayer One",    // line 8A
+			"Taxpayer Two",    // line 8B
+			"Adjustments",    // line 8C
+			"Adjusted Federal Amounts",    // line 8D
+			"",    // line 8a
+			"Taxpayer One",    // line 8aA
+			"Taxpayer Two",    // line 8aB
+			"Adjustments",    // line 8aC
+			"Adjusted Federal Amounts",    // line 8aD
+			"Ordinary dividends.",    // line 9
+			"Taxpayer One",    // line 9A
+			"Taxpayer Two",    // line 9B
+			"Adjustments",    // line 9C
+			"Adjusted Federal Amounts",    // line 9D
+			"",    // line 9a
+			"Taxpayer One",    // line 9aA
+			"Taxpayer Two",    // line 9aB
+			"Adjustments",    // line 9aC
+			"Adjusted Federal Amounts",    // line 9aD
+			"Taxable refunds, credits, offsets of state and local income taxes",    // line 10
+			"Taxpayer One",    // line 10A
+			"Taxpayer Two",    // line 10B
+			"Adjustments",    // line 10C
+			"Adjusted Federal Amounts",    // line 10D
+			"Alimony received",    // line 11
+			"Taxpayer One",    // line 11A
+			"Taxpayer Two",    // line 11B
+			"Adjustments",    // line 11C
+			"Adjusted Federal Amounts",    // line 11D
+			"Business income or (loss)",    // line 12
+			"Taxpayer One",    // line 12A
+			"Taxpayer Two",    // line 12B
+			"Adjustments",    // line 12C
+			"Adjusted Federal Amounts",    // line 12D
+			"Capital gain or (loss)",    // line 13
+			"Taxpayer One",    // line 13A
+			"Taxpayer Two",    // line 13B
+			"Adjustments",    // line 13C
+			"Adjusted Federal Amounts",    // line 13D
+			"Other gains or (losses)",    // line 14
+			"Taxpayer One",    // line 14A
+			"Taxpayer Two",    // line 14B
+			"Adjustments",    // line 14C
+			"Adjusted Federal Amounts",    // line 14D
+			"IRA distributions.",    // line 15
+			"Taxpayer One",    // line 15A
+			"Taxpayer Two",    // line 15B
+			"Adjustments",    // line 15C
+			"Adjusted Federal Amounts",    // line 15D
+			"",    // line 15b
+			"Taxpayer One",    // line 15bA
+			"Taxpayer Two",    // line 15bB
+			"Adjustments",    // line 15bC
+			"Adjusted Federal Amounts",    // line 15bD
+			"Pensions and annuities.",    // line 16
+			"Taxpayer One",    // line 16A
+			"Taxpayer Two",    // line 16B
+			"Adjustments",    // line 16C
+			"Adjusted Federal Amounts",    // line 16D
+			"",    // line 16b
+			"Taxpayer One",    // line 16bA
+			"Taxpayer Two",    // line 16bB
+			"Adjustments",    // line 16bC
+			"Adjusted Federal Amounts",    // line 16bD
+			"Rental real estate, royalties, partnerships, S corporations, trusts, etc",    // line 17
+			"Taxpayer One",    // line 17A
+			"Taxpayer Two",    // line 17B
+			"Adjustments",    // line 17C
+			"Adjusted Federal Amounts",    // line 17D
+			"Farm income or (loss)",    // line 18
+			"Taxpayer One",    // line 18A
+			"Taxpayer Two",    // line 18B
+			"Adjustments",    // line 18C
+			"Adjusted Federal Amounts",    // line 18D
+			"Unemployment compensation",    // line 19
+			"Taxpayer One",    // line 19A
+			"Taxpayer Two",    // line 19B
+			"Adjustments",    // line 19C
+			"Adjusted Federal Amounts",    // line 19D
+			"Social security benefits.",    // line 20
+			"Taxpayer One",    // line 20A
+			"Taxpayer Two",    // line 20B
+			"Adjustments",    // line 20C
+			"Adjusted Federal Amounts",    // line 20D
+			"",    // line 20b
+			"Taxpayer One",    // line 20bA
+			"Taxpayer Two",    // line 20bB
+			"Adjustments",    // line 20bC
+			"Adjusted Federal Amounts",    // line 20bD
+			"Other income",    // line 21
+			"Taxpayer One",    // line 21A
+			"Taxpayer Two",    // line 21B
+			"Adjustments",    // line 21C
+			"Adjusted Federal Amounts",    // line 21D
+			"Total. Combine line 7 through line 21 in column D.",    // line 22
+			"Taxpayer One",    // line 22A
+			"Taxpayer Two",    // line 22B
+			"Adjustments",    // line 22C
+			"Adjusted Federal Amounts",    // line 22D
+			"Educator expenses. CAUTION: See instructions",    // line 23
+			"Taxpayer One",    // line 23A
+			"Taxpayer Two",    // line 23B
+			"Adjustments",    // line 23C
+			"Adjusted Federal Amounts",    // line 23D
+			"Certain business expenses of reservists, performing artists, and fee-basis government officials",    // line 24
+			"Taxpayer One",    // line 24A
+			"Taxpayer Two",    // line 24B
+			"Adjustments",    // line 24C
+			"Adjusted Federal Amounts",    // line 24D
+			"Health savings account deduction",    // line 25
+			"Taxpayer One",    // line 25A
+			"Taxpayer Two",    // line 25B
+			"Adjustments",    // line 25C
+			"Adjusted Federal Amounts",    // line 25D
+			"Moving expenses",    // line 26
+			"Taxpayer One",    // line 26A
+			"Taxpayer Two",    // line 26B
+			"Adjustments",    // line 26C
+			"Adjusted Federal Amounts",    // line 26D
+			"One-half of self-employment tax",    // line 27
+			"Taxpayer One",    // line 27A
+			"Taxpayer Two",    // line 27B
+			"Adjustments",    // line 27C
+			"Adjusted Federal Amounts",    // line 27D
+			"Self-employed SEP, SIMPLE, and qualified plans",    // line 28
+			"Taxpayer One",    // line 28A
+			"Taxpayer Two",    // line 28B
+			"Adjustments",    // line 28C
+			"Adjusted Federal Amounts",    // line 28D
+			"Self-employed health insurance deduction",    // line 29
+			"Taxpayer One",    // line 29A
+			"Taxpayer Two",    // line 29B
+			"Adjustments",    // line 29C
+			"Adjusted Federal Amounts",    // line 29D
+			"Penalty on early withdrawal of savings",    // line 30
+			"Taxpayer One",    // line 30A
+			"Taxpayer Two",    // line 30B
+			"Adjustments",    // line 30C
+			"Adjusted Federal Amounts",    // line 30D
+			"Alimony paid",    // line 31
+			"Taxpayer One",    // line 31A
+			"Taxpayer Two",    // line 31B
+			"Adjustments",    // line 31C
+			"Adjusted Federal Amounts",    // line 31D
+			"IRA deduction",    // line 32
+			"Taxpayer One",    // line 32A
+			"Taxpayer Two",    // line 32B
+			"Adjustments",    // line 32C
+			"Adjusted Federal Amounts",    // line 32D
+			"Student loan interest deduction",    // line 33
+			"Taxpayer One",    // line 33A
+			"Taxpayer Two",    // line 33B
+			"Adjustments",    // line 33C
+			"Adjusted Federal Amounts",    // line 33D
+			"Tuition and fees deduction. CAUTION: See instructions",    // line 34
+			"Taxpayer One",    // line 34A
+			"Taxpayer Two",    // line 34B
+			"Adjustments",    // line 34C
+			"Adjusted Federal Amounts",    // line 34D
+			"Domestic production activities deduction",    // line 35
+			"Taxpayer One",    // line 35A
+			"Taxpayer Two",    // line 35B
+			"Adjustments",    // line 35C
+			"Adjusted Federal Amounts",    // line 35D
+			"Add line 23 through line 35 in column D",    // line 36
+			"Taxpayer One",    // line 36A
+			"Taxpayer Two",    // line 36B
+			"Adjustments",    // line 36C
+			"Adjusted Federal Amounts",    // line 36D
+			"Total. Subtract line 36 from line 22 in column D. Enter the amount here and on Form 540, 540A, or 540NR (Long and Short), line 13",    // line 37
+			"Taxpayer One",    // line 37A
+			"Taxpayer Two",    // line 37B
+			"Adjustments",    // line 37C
+			"Adjusted Federal Amounts",    // line 37D
+			"Federal itemized deductions. Add the amounts on each taxpayer's federal Schedule A (Form 1040), lines 4, 9, 15, 19, 20, 27, and 28. Enter the amount here and on line 38, Schedule CA (540)",    // line 38
+			"Taxpayer One",    // line 38A
+			"Taxpayer Two",    // line 38B
+			"Adjustments",    // line 38C
+			"Adjusted Federal Amounts",    // line 38D
+		};
+    }
+}
