@@ -49,6 +49,19 @@ namespace west.support.state.ca.UnitTests
         }
 
         [Test()]
+        public void SpousalSupportStaysUndefinedWhenChildSupportIsUndefinedTest()
+        {
+            // Guideline deductions above income make the total guideline net income negative.
+            GdlSupportCalculator target = new GdlSupportCalculator();
+            target.SupportCase = new SupportCase();
+            target.SupportCase.PrimaryRelationship.AddChild();
+            target.SupportCase.P1.OtherGdlDeductions = 50000;
+            target.DisableTaxes();
+
+            Assert.AreEqual(SsCalcStatus.InvalidCs, target.CalculateSupportResults().SpousalSupportCalcStatus);
+        }
+
+        [Test()]
         public void getSpousalSupportMethodAsStringTest()
         {
             string ssMethod = "User-specified Formula";

@@ -425,13 +425,12 @@ namespace west.support.state.ca
                 return;
             }
 
-            // This check does not return; county SS is still computed, and the status is
-            // overwritten with Calculated.
             if (mSupportResults.ChildSupportStatus == CsStatus.Invalid)
             {
                 mSupportResults.AddMessage(GdlMessage.SsContext, MsgSeverity.Message, "Spousal support is undefined because child support is undefined");
                 mSupportResults.SaveSnapshot(GlCalcStage.Unadjusted);
                 mSupportResults.SpousalSupportCalcStatus = SsCalcStatus.InvalidCs;
+                return;
             }
 
             CalculateCountySs();
