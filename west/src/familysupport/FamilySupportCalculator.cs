@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 
 using west.support;
+using west.support.state;
 using west.support.util;
 
 namespace west.familysupport
@@ -33,7 +34,7 @@ namespace west.familysupport
         protected FsTracer mTracer;
         /// <summary>
         /// Guideline results used as the baseline for all savings and for tactics 6 to 8;
-        /// Calculate() with the one-argument constructor passes null here.
+        /// Calculate() with the one-argument constructor works them out from the case.
         /// </summary>
         protected IGdlSupportResults mGdlResults;
         #endregion fields
@@ -67,7 +68,7 @@ namespace west.familysupport
 
         public FamilySupportResults Calculate()
         {
-            return Calculate(mBaseCase, mGdlResults);
+            return Calculate(mBaseCase, mGdlResults ?? ((GdlSupportCalculatorBase)GdlSupportCalculatorFactory.Create(mBaseCase.Jurisdiction)).CalculateSupportResults(mBaseCase));
         }
 
         /// <summary>

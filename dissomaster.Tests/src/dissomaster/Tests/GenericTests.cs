@@ -245,6 +245,22 @@ namespace dissomaster.Tests
         }
 
         [Test]
+        public void FamilySupportFromTheCaseAloneWorksOutTheGuideline()
+        {
+            Child kid = supportCase.PrimaryRelationship.AddChild();
+            supportCase.ChildSettings[kid].Custodian = supportCase.PrimaryRelationship.Partner2;
+            supportCase.FamilySupportSettings.Tactic = FamilySupportCalculator.Tactic.T2;
+            supportCase.P1.Wages = 120000;
+            supportCase.P2.Wages = 30000;
+            caseModel.Calculate();
+            FamilySupportResults expected = new FamilySupportCalculator(supportCase, caseModel.Results).Calculate();
+
+            FamilySupportResults actual = new FamilySupportCalculator(supportCase).Calculate();
+
+            Assert.AreEqual(expected.CombinedNsiSavings, actual.CombinedNsiSavings);
+        }
+
+        [Test]
         public void FamilySupportWithholdingUsesTaxOfChosenRun()
         {
             // The optimal withholding and the paycheck are both worked out from the federal tax
