@@ -152,8 +152,8 @@ namespace west.tax.state.ca.y2013 {
 					                 new Bracket(57918.0M, 0.1353M),
 					                 new Bracket(83751.0M, 0.1463M) ) ;
 
-            // Married has nine brackets against ten for the other two tables, and its top rate
-            // starts at 83751, the same amount where the other tables begin 0.1463.
+            // Married reaches 0.1353 at 83751, where the other tables begin 0.1463, and 0.1463 at
+            // twice the single start of 0.1353.
             WithholdingTables[FilingStatus.MarriedFilingJoint] =
                 new TaxRateSchedule( new Bracket(0.0M, 0.011M),
 					                 new Bracket(1270.0M, 0.022M),
@@ -163,7 +163,8 @@ namespace west.tax.state.ca.y2013 {
 					                 new Bracket(8337.0M, 0.1023M),
 					                 new Bracket(42588.0M, 0.1133M),
 					                 new Bracket(51106.0M, 0.1243M),
-					                 new Bracket(83751.0M, 0.1353M) ) ;
+					                 new Bracket(83751.0M, 0.1353M),
+					                 new Bracket(85176.0M, 0.1463M) ) ;
 
             // Single and married filing separately hold identical figures except for the smaller
             // AMT exemption and phase-out for married filing separately.
@@ -177,14 +178,14 @@ namespace west.tax.state.ca.y2013 {
                     PersonalExemption = 109.0M,
                     ExemptionPhaseout = 177295.0M,
                     IncomeTaxSchedule = new TaxRateSchedule( new Bracket(0.0M,    0.01M),
-                                                             new Bracket(77750.0M, 0.02M),
-                                                             new Bracket(184500.0M, 0.04M),
-                                                             new Bracket(291250.0M, 0.06M),
-                                                             new Bracket(404500.0M, 0.08M),
-                                                             new Bracket(511000.0M, 0.093M),
-                                                             new Bracket(2611250.0M, 0.103M),
-                                                             new Bracket(3133500.0M, 0.113M),
-                                                             new Bracket(5222750.0M, 0.123M) )
+                                                             new Bracket(7775.0M, 0.02M),
+                                                             new Bracket(18450.0M, 0.04M),
+                                                             new Bracket(29125.0M, 0.06M),
+                                                             new Bracket(40450.0M, 0.08M),
+                                                             new Bracket(51100.0M, 0.093M),
+                                                             new Bracket(261125.0M, 0.103M),
+                                                             new Bracket(313350.0M, 0.113M),
+                                                             new Bracket(522275.0M, 0.123M) )
                                             } ;
 
             // AMT exemption and phase-out here are two-thirds of the single figures (43466 against
@@ -199,18 +200,18 @@ namespace west.tax.state.ca.y2013 {
                     PersonalExemption = 109.0M,
                     ExemptionPhaseout = 177295.0M,
                     IncomeTaxSchedule = new TaxRateSchedule( new Bracket(0.0M,    0.01M),
-                                                             new Bracket(77750.0M, 0.02M),
-                                                             new Bracket(184500.0M, 0.04M),
-                                                             new Bracket(291250.0M, 0.06M),
-                                                             new Bracket(404500.0M, 0.08M),
-                                                             new Bracket(511000.0M, 0.093M),
-                                                             new Bracket(2611250.0M, 0.103M),
-                                                             new Bracket(3133500.0M, 0.113M),
-                                                             new Bracket(5222750.0M, 0.123M) )
+                                                             new Bracket(7775.0M, 0.02M),
+                                                             new Bracket(18450.0M, 0.04M),
+                                                             new Bracket(29125.0M, 0.06M),
+                                                             new Bracket(40450.0M, 0.08M),
+                                                             new Bracket(51100.0M, 0.093M),
+                                                             new Bracket(261125.0M, 0.103M),
+                                                             new Bracket(313350.0M, 0.113M),
+                                                             new Bracket(522275.0M, 0.123M) )
                                             } ;
 
-            // Married starting amounts are about twice the single ones (155750 against 77750,
-            // 10445500 against 5222750), as are the standard deduction, renters credit and its
+            // Married starting amounts are about twice the single ones (15575 against 7775,
+            // 1044550 against 522275), as are the standard deduction, renters credit and its
             // income cap.
             mFilingStatusData[FilingStatus.MarriedFilingJoint] = new FilingStatusData {
                     AmtExemptionPhaseout = 326006.0M,
@@ -222,19 +223,19 @@ namespace west.tax.state.ca.y2013 {
                     PersonalExemption = 217.0M,
                     ExemptionPhaseout = 354594.0M,
                     IncomeTaxSchedule = new TaxRateSchedule( new Bracket(0.0M,    0.01M),
-                                                             new Bracket(155750.0M, 0.02M),
-                                                             new Bracket(369250.0M, 0.04M),
-                                                             new Bracket(582750.0M, 0.06M),
-                                                             new Bracket(809000.0M, 0.08M),
-                                                             new Bracket(1022250.0M, 0.093M),
-                                                             new Bracket(5222750.0M, 0.103M),
-                                                             new Bracket(6267250.0M, 0.113M),
-                                                             new Bracket(10445500.0M, 0.123M) )
+                                                             new Bracket(15575.0M, 0.02M),
+                                                             new Bracket(36925.0M, 0.04M),
+                                                             new Bracket(58275.0M, 0.06M),
+                                                             new Bracket(80900.0M, 0.08M),
+                                                             new Bracket(102225.0M, 0.093M),
+                                                             new Bracket(522275.0M, 0.103M),
+                                                             new Bracket(626725.0M, 0.113M),
+                                                             new Bracket(1044550.0M, 0.123M) )
                                             } ;
 
             // Head of household takes the married standard deduction and renters credit but the
             // single AMT exemption and personal exemption; its brackets start wider and close more
-            // slowly above 369250.
+            // slowly above 36925.
             mFilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData {
                     AmtExemptionPhaseout = 244504.0M,
                     AmtExemption = 65202.0M,
@@ -245,14 +246,14 @@ namespace west.tax.state.ca.y2013 {
                     PersonalExemption = 109.0M,
                     ExemptionPhaseout = 265946.0M,
                     IncomeTaxSchedule = new TaxRateSchedule( new Bracket(0.0M,    0.01M),
-                                                             new Bracket(155750.0M, 0.02M),
-                                                             new Bracket(369250.0M, 0.04M),
-                                                             new Bracket(476000.0M, 0.06M),
-                                                             new Bracket(589000.0M, 0.08M),
-                                                             new Bracket(695750.0M, 0.093M),
-                                                             new Bracket(3551500.0M, 0.103M),
-                                                             new Bracket(4261750.0M, 0.113M),
-                                                             new Bracket(7103000.0M, 0.123M) )
+                                                             new Bracket(15575.0M, 0.02M),
+                                                             new Bracket(36925.0M, 0.04M),
+                                                             new Bracket(47600.0M, 0.06M),
+                                                             new Bracket(58900.0M, 0.08M),
+                                                             new Bracket(69575.0M, 0.093M),
+                                                             new Bracket(355150.0M, 0.103M),
+                                                             new Bracket(426175.0M, 0.113M),
+                                                             new Bracket(710300.0M, 0.123M) )
                                             } ;
 
             // Dependent shares the married object itself rather than a copy, so a later change to
