@@ -168,7 +168,7 @@ namespace west.tax.state.ca.y2015
             new FormLine("9b_1", Descr[19], false),
             new FormLine("9b_2", Descr[20], (object)""),
             new FormLine("9b_3", Descr[21], (object)""),
-            new FormLine("10_1", Descr[22], false),
+            new FormLine("10_1", Descr[22], ""),
             new FormLine("10_2", Descr[23], (object)""),
             new FormLine("10_3", Descr[24], (object)""),
             new FormLine("11_1", Descr[25], Decimal.Zero),
@@ -357,11 +357,11 @@ namespace west.tax.state.ca.y2015
             set { mLines[L9b_3].Value = value; }
         }
         /// <summary>
-        /// Same type split as line 9a: bool for child 1, String for children 2 and 3.
+        /// Child 1's relationship, text like children 2 and 3.
         /// </summary>
-        public bool line10_1
+        public string line10_1
         {
-            get { return (bool)mLines[L10_1].Value; }
+            get { return (string)mLines[L10_1].Value; }
             set { mLines[L10_1].Value = value; }
         }
         public String line10_2

@@ -67,9 +67,9 @@ namespace west.tax.state.ca.y2016
         public static readonly ushort L8_2 = 14;
         public static readonly ushort L8_3 = 15;
         /// <summary>
-        /// Lines 9a, 9b and 10 are runs where the _1 slot holds a bool and the _2 and _3 slots hold
+        /// Lines 9a and 9b are runs where the _1 slot holds a bool and the _2 and _3 slots hold
         /// strings. A property reads each slot with the matching cast, so the same question asked
-        /// for different children needs different property types.
+        /// for different children needs different property types. Line 10 is text for all three.
         /// </summary>
         public static readonly ushort L9a_1 = 16;
         public static readonly ushort L9a_2 = 17;
@@ -143,7 +143,7 @@ namespace west.tax.state.ca.y2016
             new FormLine("9b_1", Descr[19], false),    // 9b_1
             new FormLine("9b_2", Descr[20], ""),    // 9b_2
             new FormLine("9b_3", Descr[21], ""),    // 9b_3
-            new FormLine("10_1", Descr[22], false),    // 10_1
+            new FormLine("10_1", Descr[22], ""),    // 10_1
             new FormLine("10_2", Descr[23], ""),    // 10_2
             new FormLine("10_3", Descr[24], ""),    // 10_3
             new FormLine("11_1", Descr[25], decimal.Zero),    // 11_1
@@ -444,9 +444,9 @@ namespace west.tax.state.ca.y2016
         /// <summary>
         ///     line10_1 Property
         /// </summary>
-        public bool line10_1
+        public string line10_1
         {
-            get { return (bool) (mLines[L10_1].Value); }
+            get { return (string) (mLines[L10_1].Value); }
             set { mLines[L10_1].Value = value; }
         }
 

@@ -702,13 +702,13 @@ namespace west.tax.state.ca.y2017 {
 
 					
 		/// <summary>
-		/// Line 10 follows the same pattern: a bool for child 1 and strings for children 2 and 3.
+		/// Line 10 holds each child's relationship as text.
 		/// </summary>
-		public bool line10_1 {
+		public string line10_1 {
 
 			get {
 
-				return (bool)this.mLines[L10_1].Value;
+				return (string)this.mLines[L10_1].Value;
 			
 			}
 			
@@ -1303,7 +1303,7 @@ namespace west.tax.state.ca.y2017 {
 			new FormLine("9b_1", Form3514.Descr[19], false),
 			new FormLine("9b_2", Form3514.Descr[20], ""),
 			new FormLine("9b_3", Form3514.Descr[21], ""),
-			new FormLine("10_1", Form3514.Descr[22], false),
+			new FormLine("10_1", Form3514.Descr[22], ""),
 			new FormLine("10_2", Form3514.Descr[23], ""),
 			new FormLine("10_3", Form3514.Descr[24], ""),
 			new FormLine("11_1", Form3514.Descr[25], 0m),

@@ -48,7 +48,7 @@ namespace west.tax.state.ca.y2018
     public  static readonly ushort L8_2 = 14;        // DOB Child 2
     public  static readonly ushort L8_3 = 15;        // DOB Child 3
     /// <summary>
-    /// Only child 1 has a bool default for lines 9a, 9b and 10. Children 2 and 3 default to an
+    /// Only child 1 has a bool default for lines 9a and 9b. Children 2 and 3 default to an
     /// empty string and are exposed as string properties, so the same question takes a different
     /// type depending on which child it is for.
     /// </summary>
@@ -143,7 +143,7 @@ namespace west.tax.state.ca.y2018
      new FormLine("9b_1", Descr[L9b_1],false),
      new FormLine("9b_2", Descr[L9b_2],""),
      new FormLine("9b_3", Descr[L9b_3],""),
-     new FormLine("10_1", Descr[L10_1],false),
+     new FormLine("10_1", Descr[L10_1],""),
      new FormLine("10_2", Descr[L10_2],""),
      new FormLine("10_3", Descr[L10_3],""),
      new FormLine("11_1", Descr[L11_1],0M),
@@ -222,7 +222,7 @@ namespace west.tax.state.ca.y2018
     public bool line9b_1 { get { return (bool)mLines[L9b_1].Value; } set { mLines[L9b_1].Value = value; } }
     public string line9b_2 { get { return (string)mLines[L9b_2].Value; } set { mLines[L9b_2].Value = value; } }
     public string line9b_3 { get { return (string)mLines[L9b_3].Value; } set { mLines[L9b_3].Value = value; } }
-    public bool line10_1 { get { return (bool)mLines[L10_1].Value; } set { mLines[L10_1].Value = value; } }
+    public string line10_1 { get { return (string)mLines[L10_1].Value; } set { mLines[L10_1].Value = value; } }
     public string line10_2 { get { return (string)mLines[L10_2].Value; } set { mLines[L10_2].Value = value; } }
     public string line10_3 { get { return (string)mLines[L10_3].Value; } set { mLines[L10_3].Value = value; } }
     /// <summary>

@@ -70,7 +70,7 @@ namespace west.tax.state.ca.y2022
 			new FormLine ("9b_1", Descr[19], false),
 			new FormLine ("9b_2", Descr[20], ""),
 			new FormLine ("9b_3", Descr[21], ""),
-			new FormLine ("10_1", Descr[22], false),
+			new FormLine ("10_1", Descr[22], ""),
 			new FormLine ("10_2", Descr[23], ""),
 			new FormLine ("10_3", Descr[24], ""),
 			new FormLine ("11_1", Descr[25], (decimal)0),
@@ -285,9 +285,9 @@ namespace west.tax.state.ca.y2022
 		}
 
 		public static readonly ushort L10_1 = 22;
-		public bool line10_1
+		public string line10_1
 		{
-			get { return (bool) mLines[L10_1].Value; }
+			get { return (string) mLines[L10_1].Value; }
 			set { mLines[L10_1].Value = value; }
 		}
 

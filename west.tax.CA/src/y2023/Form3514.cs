@@ -46,7 +46,7 @@ namespace west.tax.state.ca.y2023 {
       new FormLine("9b_1", Descr[19], false),
       new FormLine("9b_2", Descr[20], (object)""),
       new FormLine("9b_3", Descr[21], (object)""),
-      new FormLine("10_1", Descr[22], false),
+      new FormLine("10_1", Descr[22], ""),
       new FormLine("10_2", Descr[23], (object)""),
       new FormLine("10_3", Descr[24], (object)""),
       new FormLine("11_1", Descr[25], decimal.Zero),
@@ -143,7 +143,7 @@ namespace west.tax.state.ca.y2023 {
     public bool line9b_1 { get { return (bool)mLines[L9b_1].Value; } set { mLines[L9b_1].Value = value; } }
     public string line9b_2 { get { return (string)mLines[L9b_2].Value; } set { mLines[L9b_2].Value = value; } }
     public string line9b_3 { get { return (string)mLines[L9b_3].Value; } set { mLines[L9b_3].Value = value; } }
-    public bool line10_1 { get { return (bool)mLines[L10_1].Value; } set { mLines[L10_1].Value = value; } }
+    public string line10_1 { get { return (string)mLines[L10_1].Value; } set { mLines[L10_1].Value = value; } }
     public string line10_2 { get { return (string)mLines[L10_2].Value; } set { mLines[L10_2].Value = value; } }
     public string line10_3 { get { return (string)mLines[L10_3].Value; } set { mLines[L10_3].Value = value; } }
     /// <summary>
