@@ -39,7 +39,7 @@ namespace west.tax.state.ca.y2016
         /// </summary>
         public static string[] Descr = new string[] {
         "Enter the total amount from Schedule CA (540), line 33, column A. If the amount on line 1 is zero, STOP. You are not allowed a deduction for California",
-        "Enter the total interest you paid in 2015 on qualified student loans but not more than $2,500 here",
+        "Enter the total interest you paid in 2016 on qualified student loans but not more than $2,500 here",
         "From Form 1040, add line 33 (student loan interest deduction) to line 37 (AGI). Enter the result here",
         "Enter the total military income included in federal adjusted gross income (get FTB Pub. 1032)",
         "Subtract line 4 from line 3",

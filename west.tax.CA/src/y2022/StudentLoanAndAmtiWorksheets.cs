@@ -56,7 +56,7 @@ namespace west.tax.state.ca.y2022
 		/// </summary>
 		public static String[] Descr = new string[]{
 			"Enter the total amount from Schedule CA (540), line 33, column A. If the amount on line 1 is zero, STOP. You are not allowed a deduction for California",
-			"Enter the total interest you paid in 2019 on qualified student loans but not more than $2,500 here",
+			"Enter the total interest you paid in 2022 on qualified student loans but not more than $2,500 here",
 			"Add federal Schedule 1 (Form 1040 or 1040-SR), line 20 (student loan interest deduction) to federal Form 1040 or 1040-SR, line 8b (AGI). Enter the result here",
 			"Enter the total military income included in federal adjusted gross income (get FTB Pub. 1032)",
 			"Subtract line 4 from line 3",
