@@ -84,5 +84,39 @@ namespace west.tax.CA.UnitTests
                 Assert.AreEqual((double)tax[1], (double)tax[0], 0.01, "qualifying widow(er) " + year);
             }
         }
+
+        [Test]
+        public void EstimatedBracketsStartNearThePriorYear()
+        {
+            // The 2015 schedule estimated from 2013 grows the 2014 brackets by a fraction of a percent.
+            Bracket bracket;
+            decimal estimated = west.tax.state.ca.y2013.TaxData2015e.GetInstance().FilingStatusData[FilingStatus.Single].IncomeTaxSchedule.getTax(80000m, out bracket);
+            decimal prior = west.tax.state.ca.y2013.TaxData2014e.GetInstance().FilingStatusData[FilingStatus.Single].IncomeTaxSchedule.getTax(80000m, out bracket);
+            Assert.AreEqual((double)prior, (double)estimated, (double)prior * 0.02);
+        }
+
+        [Test]
+        public void DomesticPartnerSupportDeductibleForTheStateOnlyIsSubtractedOnce()
+        {
+            // 80,000 of wages less 12,000 of support that only California deducts is taxed by the
+            // state like 68,000 of wages.
+            for (int year = 2022; year <= 2023; year++)
+            {
+                decimal[] tax = new decimal[2];
+                for (int s = 0; s < 2; s++)
+                {
+                    var m = new MasterTaxCalculator();
+                    m.SupportCase.Year = year;
+                    m.SupportCase.P1.DateOfBirth = new DateTime(1970, 1, 1);
+                    m.SupportCase.P1.Wages = s == 0 ? 80000 : 68000;
+                    m.SupportCase.P1.RDPSupportOutPaid = s == 0 ? 12000 : 0;
+                    m.SupportCase.P1Settings.UseDomesticPartnerRules = true;
+                    m.SupportCase.P1Settings.DpSupportPaidIsDeductible = DeductibilityMode.Nondeductible;
+                    m.SupportCase.P1Settings.DpSupportPaidIsStateDeductible = DeductibilityMode.Deductible;
+                    tax[s] = m.Calculate()[m.SupportCase.P1].StateTaxPackage.IncomeTax;
+                }
+                Assert.AreEqual((double)tax[1], (double)tax[0], 0.01, "domestic partner support " + year);
+            }
+        }
     }
 }

@@ -257,6 +257,7 @@ namespace west.tax.state.ca.y2021
                 catp.QualifiesForRentCredit = false;
                 f540.line46 = 0.0M;
             }
+            f540.line61 = calcScheduleP540();
             if (f540.line44 > f540.line35 + f540.line61 && Year == 2021)
             {
                 f540.line46 = 0;
@@ -267,7 +268,6 @@ namespace west.tax.state.ca.y2021
             }
             f540.line47 = f540.line40 + f540.SumRangeDec(Form540.L43, Form540.L46);
             f540.line48 = NotLessThanZero(f540.line35 - f540.line47);
-            f540.line61 = calcScheduleP540();
             if (f540.line19 > OnePercentSurchargeThreshhold && caSettings.IncludeMentalHealthTax)
             {
                 // Only the excess over 1,000,000 is taxed at 1%. For example, taxable income of

@@ -335,8 +335,8 @@ namespace west.tax.state.ca.y2022
                 f540.line46 = 0;
             }
 
-            // These checks read line 61 before calcScheduleP540 sets it below, so they see the
-            // value left from clearing the form.
+            f540.line61 = calcScheduleP540();
+
             if (f540.line44 > f540.line35 + f540.line61 && Year == 2021)
             {
                 f540.line46 = 0;
@@ -349,8 +349,6 @@ namespace west.tax.state.ca.y2022
             f540.line47 = f540.line40 + f540.line43 + f540.line45 + f540.line46;
 
             f540.line48 = NotLessThanZero(f540.line35 - f540.line47);
-
-            f540.line61 = calcScheduleP540();
 
             // Surcharge of 1% on taxable income above 1,000,000; e.g. 1,200,000 gives 2,000.
             if (f540.line19 > OnePercentSurchargeThreshhold && caSettings.IncludeMentalHealthTax)
@@ -965,8 +963,7 @@ namespace west.tax.state.ca.y2022
             if (caSettings.StateSupportIsDeductible == DeductibilityMode.Deductible && !fedSettings.IsMfjIn)
                 total += payer.MaritalSupportPaidCurrentMarriage - payer.MaritalSupportOutPaid;
 
-            if ((fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Deductible && fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Nondeductible) ||
-                (fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Nondeductible && fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Deductible))
+            if (fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Deductible && fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Nondeductible)
                 total += (fedSettings.IsMfjIn ? payer.RDPSupportOutPaid : payer.RDPSupportPaid) + payer.PartnerSupportPaidOther;
 
             if (fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Nondeductible && fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Deductible)

@@ -313,6 +313,10 @@ namespace west.tax.state.ca.y2023
                 f540.line46 = 0.00m;
             }
 
+            // Schedule P depends on line 31 and on the deduction choice made earlier in this
+            // method, so it can only run after them.
+            f540.line61 = calcScheduleP540();
+
             if (f540.line44 > (f540.line35 + f540.line61) && Year == 2021)
             {
                 f540.line46 = 0.00m;
@@ -326,10 +330,6 @@ namespace west.tax.state.ca.y2023
             f540.line47 = f540.line40 + f540.line43 + f540.line45 + f540.line46;
 
             f540.line48 = NotLessThanZero (f540.line35 - f540.line47);
-
-            // Schedule P depends on line 31 and on the deduction choice made earlier in this
-            // method, so it can only run after them.
-            f540.line61 = calcScheduleP540();
 
             if (f540.line19 > OnePercentSurchargeThreshhold && caSettings.IncludeMentalHealthTax)
             {
@@ -1018,8 +1018,7 @@ namespace west.tax.state.ca.y2023
             //  N           N      N/A             No one          nothing
             //  L           L      No limit        Both            add deduction on both sides record only one
             // States rules to handle prior marriage support nondeductible but allow current spouse deductions
-            if ((fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Deductible && fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Nondeductible) ||
-                (fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Nondeductible && fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Deductible))
+            if (fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Deductible && fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Nondeductible)
             {
                 // Marital separation
                 // Registered Domestic Partnership separation
@@ -1028,7 +1027,6 @@ namespace west.tax.state.ca.y2023
                 spousalSupportDeduction += payer.PartnerSupportPaidOther;
             }
 
-            // In the never/limited case, both this block and the one above add the same amounts.
             if (fedSettings.DpSupportPaidIsDeductible == DeductibilityMode.Nondeductible && fedSettings.DpSupportPaidIsStateDeductible == DeductibilityMode.Deductible)
             {
                 spousalSupportDeduction += fedSettings.IsMfjIn ? payer.RDPSupportOutPaid : payer.RDPSupportPaid;
