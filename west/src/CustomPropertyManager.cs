@@ -302,9 +302,7 @@ namespace west
 			CustomProperty<T> cp = getProperty(id);
 			if (cp == null && create)
 			{
-				// The id string is passed as the new property's name; the new property gets its
-				// own id, so a later lookup by this same string will not find it.
-				cp = Add(id);
+				cp = Add(new CustomProperty<T>(this, String.Empty) { Id = new Guid(id) });
 			}
 
 			if (cp != null)

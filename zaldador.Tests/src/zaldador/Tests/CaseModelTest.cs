@@ -55,6 +55,17 @@ namespace zaldador.Tests
 			CaseReportComposite reportComposite = new CaseReportComposite(caseModel) { TargetPeriod = TimePeriod.Yearly };
 			Assert.AreEqual(16000m, reportComposite.GdlResultsComposite.P1Composite.QualifiedBusinessIncomeDeduction);
 		}
+
+		[Test]
+		public void CustomPropertyCreatedUnderAnIdIsFoundByIt()
+		{
+			var props = new CustomPropertyManager<decimal>();
+			string id = System.Guid.NewGuid().ToString();
+			props.setPropertyValue("P1", id, 100m, true);
+			props.setPropertyValue("P1", id, 250m, true);
+			Assert.AreEqual(1, props.Properties.Count);
+			Assert.AreEqual(250m, props.getPropertyValue("P1", id));
+		}
 	}
 
 	[TestFixture]
