@@ -58,5 +58,30 @@ namespace west.tax.us.Test
             // + 4,239 SE tax = 9,421.
             Assert.AreEqual(9421m, Line(cm, y2023.Form1040.FormName, y2023.Form1040.L16));
         }
+
+        [Test]
+        public void SpouseWhoTurnsSixtyFiveOnTheDayAfterTheYearGetsTheExtraDeduction()
+        {
+            // A spouse who turns 65 on January 1 of the next year counts as 65 for the tax year,
+            // like one who is a year older.
+            foreach (int year in new[] { 2017, 2019, 2022, 2023 })
+            {
+                decimal[] tax = new decimal[2];
+                for (int older = 0; older < 2; older++)
+                {
+                    var cm = CaseModel.GetTaxesOnlyModel();
+                    SupportCase sc = cm.SupportCase;
+                    sc.Year = year;
+                    sc.P1.Wages = 80000m;
+                    sc.P1.DateOfBirth = new DateTime(1970, 1, 1);
+                    sc.P2.DateOfBirth = new DateTime(year - 64 - older, 1, 1);
+                    ((IUsTaxSettings)sc.P1Settings).FilingStatus = FilingStatus.MarriedFilingJoint;
+                    ((IUsTaxSettings)sc.P2Settings).FilingStatus = FilingStatus.MarriedFilingJoint;
+                    cm.Calculate();
+                    tax[older] = cm.Results.Finances.P1Finances.TaxPackage.UsTaxPackage.IncomeTaxDue;
+                }
+                Assert.AreEqual(tax[1], tax[0], "spouse 65 in " + year);
+            }
+        }
     }
 }

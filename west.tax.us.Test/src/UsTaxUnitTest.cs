@@ -44,6 +44,27 @@ namespace west.tax.us.Test
 			Assert.IsTrue (taxpackage.SpousePayrollSeTaxes.SelfEmploymentTaxes == 0, "Spouse SE not zero, {0}", taxpackage.SpousePayrollSeTaxes.SelfEmploymentTaxes);
 		}
 
+		[Test]
+		public void W4ChildAllowanceIsOnePerChildBetweenTheTwoIncomeLimits()
+		{
+			// A single parent with 75,000 of income, between 70,000 and 84,000, enters 1 for each
+			// child on line G of the W-4 personal allowances worksheet.
+			for (int year = 2016; year <= 2023; year++)
+			{
+				var mtc = new MasterTaxCalculator();
+				mtc.SupportCase.Year = year;
+				mtc.SupportCase.P1.DateOfBirth = new DateTime(1970, 1, 1);
+				mtc.SupportCase.P1.Wages = 75000;
+				var child = mtc.SupportCase.PrimaryRelationship.AddChild();
+				child.DateOfBirth = new DateTime(year - 8, 1, 1);
+				mtc.SupportCase.ChildSettings[child].Custodian = mtc.SupportCase.P1;
+				var mtp = mtc.Calculate()[mtc.SupportCase.P1];
+				mtc.CalculateOptimalWithholding(mtc.SupportCase.P1, 0m, mtp);
+				object worksheet = mtp.UsTaxPackage.GetType().GetProperty("AllowancesWs").GetValue(mtp.UsTaxPackage, null);
+				Assert.AreEqual(1, worksheet.GetType().GetProperty("lineG").GetValue(worksheet, null), "line G " + year);
+			}
+		}
+
 		/// <summary>
 		/// Reads a form line and rounds it to a whole number so that cent-level differences do not
 		/// affect a comparison.

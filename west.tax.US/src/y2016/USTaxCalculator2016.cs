@@ -2576,9 +2576,8 @@ namespace west.tax.us.y2016
             */
             
             decimal result = settings.IsFilingAsMarried ? 100000 : 70000;
-		    decimal result2 = settings.IsFilingAsMarried ? 100000 : 70000;
+		    decimal result2 = settings.IsFilingAsMarried ? 119000 : 84000;
 		    int lineCredit = 0;
-            // Both thresholds are equal, so only 2 or 0 per child is ever given.
             if( payer.GrossNonsupportTaxableIncome < result )
             {
                 lineCredit = 2;

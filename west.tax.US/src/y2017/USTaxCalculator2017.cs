@@ -957,7 +957,7 @@ namespace west.tax.us.y2017
             if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 ITaxPayer spouse = payer.TaxSpouse;
-                if (spouse.GetAgeAsOf(calDate) > 65)
+                if (spouse.GetAgeAsOf(calDate) >= 65)
                 {
                     f1040.line39aBox3_hide = true;
                 }
@@ -3200,7 +3200,7 @@ public override WithholdingDetails CalculateOptimalWithholding(Partner p, ITaxSe
     allowancesWorksheet.lineF = ((this.ustp.F2441.line3 > 2000M) ? 1 : 0);
 
     decimal lowerIncome = (settings.IsFilingAsMarried) ? 100000.0M : 70000.0M;
-    decimal higherIncome = (settings.IsFilingAsMarried) ? 100000.0M : 70000.0M;
+    decimal higherIncome = (settings.IsFilingAsMarried) ? 119000.0M : 84000.0M;
     int creditMultiplier = 0;
     /** Adjusted Condition of AGI Based on income not filing status */
     if (this.payer.GrossNonsupportTaxableIncome < lowerIncome)

@@ -2086,9 +2086,8 @@ namespace west.tax.us.y2018 {
             aws.lineE = this.settings.FilingStatus == FilingStatus.HeadOfHousehold ? 1 : 0;
             aws.lineF = this.ustp.F2441.line3 > 2000 ? 1 : 0;
             decimal eicInc = this.settings.IsFilingAsMarried ? 100000 : 70000;
-            decimal nonEicInc = this.settings.IsFilingAsMarried ? 100000 : 70000;
+            decimal nonEicInc = this.settings.IsFilingAsMarried ? 119000 : 84000;
             int tsn = 0;
-            // Both limits are the same, so tsn is only ever 2 or 0.
             if (this.payer.GrossNonsupportTaxableIncome < eicInc) { tsn = 2; } else if (this.payer.GrossNonsupportTaxableIncome < nonEicInc) { tsn = 1; }
             aws.lineG = this.ustp.QualifiedCtcCount * tsn;
             aws.lineH = aws.SumRangeInt((int)AllowancesWs.LA, (int)AllowancesWs.LG, true);

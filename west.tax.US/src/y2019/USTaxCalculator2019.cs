@@ -612,7 +612,7 @@ namespace west.tax.us.y2019
             if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 var spouse = payer.TaxSpouse;
-                if (spouse.GetAgeAsOf(transitionDate) > 65)
+                if (spouse.GetAgeAsOf(transitionDate) >= 65)
                 {
                     f.line39aBox3_hide = true;
                 }
@@ -2458,7 +2458,7 @@ namespace west.tax.us.y2019
             wsA.lineF = ustp.F2441.line3 > 2000 ? 1 : 0;
 
             decimal marriedIncomeMax = settings.IsFilingAsMarried ? 100000 : 70000;
-            decimal singleIncomeMax = settings.IsFilingAsMarried ? 100000 : 70000;
+            decimal singleIncomeMax = settings.IsFilingAsMarried ? 119000 : 84000;
 
             int lineG = 0;
             if (payer.GrossNonsupportTaxableIncome < marriedIncomeMax)

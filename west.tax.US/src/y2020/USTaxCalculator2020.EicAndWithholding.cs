@@ -594,7 +594,7 @@ namespace west.tax.us.y2020 {
             //  G
             decimal threshA, threshB;
             threshA = settings.IsFilingAsMarried ? 100000.00m : 70000.00m;
-            threshB = settings.IsFilingAsMarried ? 100000.00m : 70000.00m;
+            threshB = settings.IsFilingAsMarried ? 119000.00m : 84000.00m;
             int claims = 0;
             if(payer.GrossNonsupportTaxableIncome < threshA)
             {

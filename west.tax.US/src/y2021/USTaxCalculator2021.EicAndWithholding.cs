@@ -474,7 +474,7 @@ namespace west.tax.us.y2021
             AllowancesWs.lineE = settings.FilingStatus == FilingStatus.HeadOfHousehold ? 1 : 0;
             AllowancesWs.lineF = f2441.line3 > 2000M ? 1 : 0;
             decimal singleLimit = settings.IsFilingAsMarried ? 100000M : 70000M;
-            decimal marriedLimit = settings.IsFilingAsMarried ? 100000M : 70000M;
+            decimal marriedLimit = settings.IsFilingAsMarried ? 119000M : 84000M;
             int multiplyFactor = 0;
             if (payer.GrossNonsupportTaxableIncome < singleLimit)
             {

@@ -780,8 +780,6 @@ namespace west.tax.us.y2022
             // 65-or-older check boxes use the age as of the first day after the tax year
             DateTime bDateAnchor = new DateTime((Year + 1), 1, 1);
 
-            // The primary payer's box is set at 65 or older, but the spouse's box below needs
-            // strictly over 65, so a spouse who is exactly 65 on the anchor date gets no box.
             if (payer.GetAgeAsOf(bDateAnchor) >= 65)
             {
                 f1040.line39aBox1_hide = true;
@@ -795,7 +793,7 @@ namespace west.tax.us.y2022
             if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 ITaxPayer spouse = payer.TaxSpouse;
-                if (spouse.GetAgeAsOf(bDateAnchor) > 65)
+                if (spouse.GetAgeAsOf(bDateAnchor) >= 65)
                 {
                     f1040.line39aBox3_hide = true;
                 }
@@ -3327,7 +3325,7 @@ namespace west.tax.us.y2022
             var cccCount = ustp.QualifiedCtcCount;
 
             var fullRateAgi = (((ITaxSettings)settings).IsFilingAsMarried ? 100000 : 70000);
-            var partialRateAgi = (((ITaxSettings)settings).IsFilingAsMarried ? 100000 : 70000);
+            var partialRateAgi = (((ITaxSettings)settings).IsFilingAsMarried ? 119000 : 84000);
             var agiCccMultiplier = 0;
 
             if (payer.GrossNonsupportTaxableIncome < fullRateAgi)

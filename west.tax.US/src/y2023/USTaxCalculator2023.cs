@@ -692,9 +692,7 @@ namespace west.tax.us.y2023
             if (settings.FilingStatus == FilingStatus.MarriedFilingJoint)
             {
                 var Spouse = payer.TaxSpouse;
-                // The spouse must be older than 65 here, while the primary payer qualifies at 65
-                // or older.
-                if (Spouse.GetAgeAsOf(new DateTime(Year + 1, 1, 1)) > 65)
+                if (Spouse.GetAgeAsOf(new DateTime(Year + 1, 1, 1)) >= 65)
                     f1040.line39aBox3_hide = true;
 
                 if (Spouse.Blind)
@@ -3028,12 +3026,10 @@ namespace west.tax.us.y2023
 
           
             decimal iPhaseOut = settings.IsFilingAsMarried ?  100000 : 70000,
-                ePhaseOut = settings.IsFilingAsMarried ?  100000 : 70000;
+                ePhaseOut = settings.IsFilingAsMarried ?  119000 : 84000;
 
             int lineG = 0;
 
-            // Both phase-out limits are equal, so the 1-per-child tier never triggers: income
-            // below the limit gives 2 per child, and 0 otherwise.
             if (payer.GrossNonsupportTaxableIncome < iPhaseOut)
             {
                 lineG = 2;
