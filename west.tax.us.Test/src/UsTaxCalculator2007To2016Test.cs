@@ -105,5 +105,18 @@ namespace west.tax.us.Test
             cm.Calculate();
             Assert.AreEqual(6411.25m, cm.Results.Finances.P1Finances.TaxPackage.UsTaxPackage.IncomeTaxDue);
         }
+
+        [Test]
+        public void EstimateFor2014FromTwoYearsBackKeepsEachFilingStatusFigures()
+        {
+            // The 2014 standard deduction estimated from 2012 stands near the one estimated from
+            // 2013, for each filing status.
+            foreach (FilingStatus status in new[] { FilingStatus.HeadOfHousehold, FilingStatus.MarriedFilingSeparate })
+            {
+                decimal fromTwelve = y2012.TaxData2014e.GetInstance().FilingStatusData[status].StandardDeduction;
+                decimal fromThirteen = y2013.TaxData2014e.GetInstance().FilingStatusData[status].StandardDeduction;
+                Assert.AreEqual((double)fromThirteen, (double)fromTwelve, 100, status.ToString());
+            }
+        }
     }
 }

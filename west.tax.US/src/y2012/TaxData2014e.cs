@@ -354,7 +354,7 @@ namespace west.tax.us.y2012
 					UnearnedIncomeMedicareContributionBracket = new Bracket(250000.0m, .038m)
 				};	
 
-			mFilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData()
+			mFilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData()
 				{ 
 					AmtPhaseoutStart = (decimal)77760.0,
 					FicaWkshtLine10 = (decimal)9000.0,
@@ -380,7 +380,7 @@ namespace west.tax.us.y2012
 					AdditionalMedicareBracket = new Bracket(125000.0m, .009m),
 					UnearnedIncomeMedicareContributionBracket = new Bracket(125000.0m, .038m)
 				};	
-			mFilingStatusData[FilingStatus.MarriedFilingSeparate] = new FilingStatusData()
+			mFilingStatusData[FilingStatus.HeadOfHousehold] = new FilingStatusData()
 				{ 
 					AmtPhaseoutStart = (decimal)116620.0,
 					FicaWkshtLine10 = (decimal)9000.0,
