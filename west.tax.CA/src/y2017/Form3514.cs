@@ -1116,11 +1116,11 @@ namespace west.tax.state.ca.y2017 {
 		}
 
 					
-		public decimal line18_a {
+		public string line18_a {
 
 			get {
 
-				return (decimal)this.mLines[L18_a].Value;
+				return (string)this.mLines[L18_a].Value;
 			
 			}
 			
@@ -1133,11 +1133,11 @@ namespace west.tax.state.ca.y2017 {
 		}
 
 					
-		public decimal line18_b {
+		public string line18_b {
 
 			get {
 
-				return (decimal)this.mLines[L18_b].Value;
+				return (string)this.mLines[L18_b].Value;
 			
 			}
 			
@@ -1327,8 +1327,8 @@ namespace west.tax.state.ca.y2017 {
 			new FormLine("16", Form3514.Descr[43], 0m),
 			new FormLine("17", Form3514.Descr[44], 0m),
 			new FormLine("18", Form3514.Descr[45], 0m),
-			new FormLine("18_a", Form3514.Descr[46], 0m),
-			new FormLine("18_b", Form3514.Descr[47], 0m),
+			new FormLine("18_a", Form3514.Descr[46], ""),
+			new FormLine("18_b", Form3514.Descr[47], ""),
 			new FormLine("15_c", Form3514.Descr[48], 0m),
 			new FormLine("18_d", Form3514.Descr[49], 0m),
 			new FormLine("18_e", Form3514.Descr[50], 0m),

@@ -87,9 +87,8 @@ namespace west.tax.state.ca.y2018
     public  static readonly ushort L17 = 44;        // Nontaxable combat pay. See instructions
     public  static readonly ushort L18 = 45;        // Business income or (loss). Enter amount from Worksheet 3, line 5. See instructions
     /// <summary>
-    /// Lines 18_a through 18_e describe text such as a name, an address and codes, but they default
-    /// to 0M and are read back as decimal. Whatever is stored there has to be a boxed decimal, or
-    /// the getter cast throws.
+    /// Lines 18_a and 18_b hold the business name and address as text; 15_c through 18_e default
+    /// to 0M and are read back as decimal.
     /// </summary>
     public  static readonly ushort L18_a = 46;        // Business name
     public  static readonly ushort L18_b = 47;        // Business address / City, state, and zip code
@@ -167,8 +166,8 @@ namespace west.tax.state.ca.y2018
      new FormLine("16", Descr[L16],0M),
      new FormLine("17", Descr[L17],0M),
      new FormLine("18", Descr[L18],0M),
-     new FormLine("18_a", Descr[L18_a],0M),
-     new FormLine("18_b", Descr[L18_b],0M),
+     new FormLine("18_a", Descr[L18_a],""),
+     new FormLine("18_b", Descr[L18_b],""),
      new FormLine("15_c", Descr[L15_c],0M),
      new FormLine("18_d", Descr[L18_d],0M),
      new FormLine("18_e", Descr[L18_e],0M),
@@ -249,8 +248,8 @@ namespace west.tax.state.ca.y2018
     public decimal line16 { get { return (decimal)mLines[L16].Value; } set { mLines[L16].Value = value; } }
     public decimal line17 { get { return (decimal)mLines[L17].Value; } set { mLines[L17].Value = value; } }
     public decimal line18 { get { return (decimal)mLines[L18].Value; } set { mLines[L18].Value = value; } }
-    public decimal line18_a { get { return (decimal)mLines[L18_a].Value; } set { mLines[L18_a].Value = value; } }
-    public decimal line18_b { get { return (decimal)mLines[L18_b].Value; } set { mLines[L18_b].Value = value; } }
+    public string line18_a { get { return (string)mLines[L18_a].Value; } set { mLines[L18_a].Value = value; } }
+    public string line18_b { get { return (string)mLines[L18_b].Value; } set { mLines[L18_b].Value = value; } }
     public decimal line15_c { get { return (decimal)mLines[L15_c].Value; } set { mLines[L15_c].Value = value; } }
     public decimal line18_d { get { return (decimal)mLines[L18_d].Value; } set { mLines[L18_d].Value = value; } }
     public decimal line18_e { get { return (decimal)mLines[L18_e].Value; } set { mLines[L18_e].Value = value; } }

@@ -358,12 +358,12 @@ namespace west.tax.state.ca.y2020 {
       get { return (decimal) mLines[L18  ].Value; }
       set { mLines[L18  ].Value = value; }
     }
-    public decimal line18_a {
-      get { return (decimal) mLines[L18_a  ].Value; }
+    public string line18_a {
+      get { return (string) mLines[L18_a  ].Value; }
       set { mLines[L18_a  ].Value = value; }
     }
-    public decimal line18_b {
-      get { return (decimal) mLines[L18_b  ].Value; }
+    public string line18_b {
+      get { return (string) mLines[L18_b  ].Value; }
       set { mLines[L18_b  ].Value = value; }
     }
     public decimal line15_c {
@@ -474,8 +474,8 @@ namespace west.tax.state.ca.y2020 {
       , new FormLine("16", Descr[43], decimal.Zero)
       , new FormLine("17", Descr[44], decimal.Zero)
       , new FormLine("18", Descr[45], decimal.Zero)
-      , new FormLine("18_a", Descr[46], decimal.Zero)
-      , new FormLine("18_b", Descr[47], decimal.Zero)
+      , new FormLine("18_a", Descr[46], "")
+      , new FormLine("18_b", Descr[47], "")
       , new FormLine("15_c", Descr[48], decimal.Zero)
       , new FormLine("18_d", Descr[49], decimal.Zero)
       , new FormLine("18_e", Descr[50], decimal.Zero)

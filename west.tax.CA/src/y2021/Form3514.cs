@@ -230,8 +230,8 @@ namespace west.tax.state.ca.y2021
 			new FormLine("16",  Descr[43],  Decimal.Zero),
 			new FormLine("17",  Descr[44],  Decimal.Zero),
 			new FormLine("18",  Descr[45],  Decimal.Zero),
-			new FormLine("18_a",  Descr[46],  Decimal.Zero),
-			new FormLine("18_b",  Descr[47],  Decimal.Zero),
+			new FormLine("18_a",  Descr[46],  ""),
+			new FormLine("18_b",  Descr[47],  ""),
 			new FormLine("15_c",  Descr[48],  Decimal.Zero),
 			new FormLine("18_d",  Descr[49],  Decimal.Zero),
 			new FormLine("18_e",  Descr[50],  Decimal.Zero),
@@ -531,14 +531,14 @@ namespace west.tax.state.ca.y2021
 			get { return (decimal) mLines[L18].Value; }
 			set { mLines[L18].Value = value; }
 		}
-		public decimal line18_a
+		public string line18_a
 		{
-			get { return (decimal) mLines[L18_a].Value; }
+			get { return (string) mLines[L18_a].Value; }
 			set { mLines[L18_a].Value = value; }
 		}
-		public decimal line18_b
+		public string line18_b
 		{
-			get { return (decimal) mLines[L18_b].Value; }
+			get { return (string) mLines[L18_b].Value; }
 			set { mLines[L18_b].Value = value; }
 		}
 		public decimal line15_c

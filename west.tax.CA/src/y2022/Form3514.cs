@@ -94,8 +94,8 @@ namespace west.tax.state.ca.y2022
 			new FormLine ("16", Descr[43], (decimal)0),
 			new FormLine ("17", Descr[44], (decimal)0),
 			new FormLine ("18", Descr[45], (decimal)0),
-			new FormLine ("18_a", Descr[46], (decimal)0),
-			new FormLine ("18_b", Descr[47], (decimal)0),
+			new FormLine ("18_a", Descr[46], ""),
+			new FormLine ("18_b", Descr[47], ""),
 			new FormLine ("15_c", Descr[48], (decimal)0),
 			new FormLine ("18_d", Descr[49], (decimal)0),
 			new FormLine ("18_e", Descr[50], (decimal)0),
@@ -457,21 +457,20 @@ namespace west.tax.state.ca.y2022
 		}
 
 		/// <summary>
-		/// Lines 18_a through 18_e hold business details under the line 18 label, but they are
-		/// decimal slots. Entering a business name or address as text would make their getters
-		/// throw.
+		/// Lines 18_a through 18_e hold business details under the line 18 label: the name and
+		/// address as text, the rest as decimal slots.
 		/// </summary>
 		public static readonly ushort L18_a = 46;
-		public decimal line18_a
+		public string line18_a
 		{
-			get { return (decimal) mLines[L18_a].Value; }
+			get { return (string) mLines[L18_a].Value; }
 			set { mLines[L18_a].Value = value; }
 		}
 
 		public static readonly ushort L18_b = 47;
-		public decimal line18_b
+		public string line18_b
 		{
-			get { return (decimal) mLines[L18_b].Value; }
+			get { return (string) mLines[L18_b].Value; }
 			set { mLines[L18_b].Value = value; }
 		}
 

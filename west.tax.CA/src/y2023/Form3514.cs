@@ -70,8 +70,8 @@ namespace west.tax.state.ca.y2023 {
       new FormLine("16", Descr[43], decimal.Zero),
       new FormLine("17", Descr[44], decimal.Zero),
       new FormLine("18", Descr[45], decimal.Zero),
-      new FormLine("18_a", Descr[46], decimal.Zero),
-      new FormLine("18_b", Descr[47], decimal.Zero),
+      new FormLine("18_a", Descr[46], ""),
+      new FormLine("18_b", Descr[47], ""),
       new FormLine("15_c", Descr[48], decimal.Zero),
       new FormLine("18_d", Descr[49], decimal.Zero),
       new FormLine("18_e", Descr[50], decimal.Zero),
@@ -175,8 +175,8 @@ namespace west.tax.state.ca.y2023 {
     /// The accessors run in index order, so line15_c reads index 48, which falls between 18_b and
     /// 18_d. Its name is used as it stands by anything that refers to it.
     /// </summary>
-    public decimal line18_a { get { return (decimal)mLines[L18_a].Value; } set { mLines[L18_a].Value = value; } }
-    public decimal line18_b { get { return (decimal)mLines[L18_b].Value; } set { mLines[L18_b].Value = value; } }
+    public string line18_a { get { return (string)mLines[L18_a].Value; } set { mLines[L18_a].Value = value; } }
+    public string line18_b { get { return (string)mLines[L18_b].Value; } set { mLines[L18_b].Value = value; } }
     /// <summary>
     /// The Descr entry at index 48 is the business license number, although the line is stored as a
     /// decimal.
@@ -184,8 +184,8 @@ namespace west.tax.state.ca.y2023 {
     public decimal line15_c { get { return (decimal)mLines[L15_c].Value; } set { mLines[L15_c].Value = value; } }
     public decimal line18_d { get { return (decimal)mLines[L18_d].Value; } set { mLines[L18_d].Value = value; } }
     /// <summary>
-    /// Lines 18_a to 18_e start as decimal.Zero, so reading them as text fails even though their
-    /// descriptions name a business name, address and code.
+    /// Lines 18_a and 18_b hold the business name and address as text; 15_c to 18_e start as
+    /// decimal.Zero.
     /// </summary>
     public decimal line18_e { get { return (decimal)mLines[L18_e].Value; } set { mLines[L18_e].Value = value; } }
     public decimal line19 { get { return (decimal)mLines[L19].Value; } set { mLines[L19].Value = value; } }
