@@ -118,5 +118,41 @@ namespace west.tax.CA.UnitTests
                 Assert.AreEqual((double)tax[1], (double)tax[0], 0.01, "domestic partner support " + year);
             }
         }
+
+        // Year and single filer exemption phaseout (Form 540 line 13 above which the exemption
+        // credits are reduced).
+        private static readonly decimal[,] sExemptionPhaseout = {
+            {2007, 155416m}, {2008, 163187m}, {2009, 160739m}, {2010, 162186m}, {2011, 166565m},
+            {2012, 169730m}, {2013, 172615m}, {2014, 176413m}, {2015, 178706m}, {2016, 182459m},
+            {2017, 187203m}, {2018, 194504m}, {2019, 200534m}, {2020, 203341m}, {2021, 212288m},
+        };
+
+        [Test]
+        public void BlindCreditIsPhasedOutAboveTheExemptionPhaseout()
+        {
+            // Above the phaseout every exemption credit on lines 7 to 9 loses 6 per 2,500 step, so
+            // the blind credit (line 8) saves less tax there than it does well below the phaseout.
+            for (int i = 0; i < sExemptionPhaseout.GetLength(0); i++)
+            {
+                int year = (int)sExemptionPhaseout[i, 0];
+                decimal[] saving = new decimal[2];
+                decimal[] wages = { 80000, sExemptionPhaseout[i, 1] + 10000 };
+                for (int w = 0; w < 2; w++)
+                {
+                    decimal[] tax = new decimal[2];
+                    for (int b = 0; b < 2; b++)
+                    {
+                        var m = new MasterTaxCalculator();
+                        m.SupportCase.Year = year;
+                        m.SupportCase.P1.DateOfBirth = new DateTime(1970, 1, 1);
+                        m.SupportCase.P1.Wages = wages[w];
+                        m.SupportCase.P1.Blind = b == 1;
+                        tax[b] = m.Calculate()[m.SupportCase.P1].StateTaxPackage.IncomeTax;
+                    }
+                    saving[w] = tax[0] - tax[1];
+                }
+                Assert.Less((double)saving[1], (double)saving[0], "blind credit above the phaseout " + year);
+            }
+        }
     }
 }

@@ -470,7 +470,7 @@ namespace west.tax.state.ca.y2007
 			reductionFactor *= 6; //3
 
 			// Reduction factors are applied to the product of the multiplied total number
-			decimal peReduction = catp.PersonalExemptions * reductionFactor;
+			decimal peReduction = (f540.line7 + f540.line8 + f540.line9) / mData.FilingStatusData[FilingStatus.Single].PersonalExemption * reductionFactor;
 			decimal peTotal = f540.line7 + f540.line8 + f540.line9;
 			decimal peResult = NotLessThanZero(peTotal - peReduction);
 

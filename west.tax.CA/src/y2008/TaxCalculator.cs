@@ -427,7 +427,7 @@ namespace west.tax.state.ca.y2008
 					== FilingStatus.MarriedFilingSeparate ? 1250m :
 						2500m ), 1m ) * 6;
 
-			decimal exemptPhase = (decimal) catp.PersonalExemptions * amt;
+			decimal exemptPhase = ( f540.line7 + f540.line8 + f540.line9 ) / mData.FilingStatusData[FilingStatus.Single].PersonalExemption * amt;
 			decimal pExemption = f540.line7 + f540.line8 + f540.line9;
 			decimal exemptAmt1 = NotLessThanZero( pExemption - exemptPhase );
 			decimal exemptAmt2 = (decimal) ustp.EffectiveDependentCount * amt;

@@ -389,7 +389,7 @@ namespace west.tax.state.ca.y2009 {
 			// or each 1,250 when filing separately. Partial steps round up. For example, AGI 5,001
 			// over the phaseout gives 3 steps, so 18 per exemption.
 			decimal limPerExemption = west.util.Math.RoundUp((mF540.line13 - phaseout) / (caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MarriedFilingSeparate ? 1250M : 2500M), 1M) * 6M; //lines 1-7
-			decimal exemptPhaseout = catp.PersonalExemptions * limPerExemption; //line 8
+			decimal exemptPhaseout = (mF540.line7 + mF540.line8 + mF540.line9) / mData.FilingStatusData[FilingStatus.Single].PersonalExemption * limPerExemption; //line 8
 			decimal persExemp = mF540.line7 + mF540.line8 + mF540.line9;
 			decimal persExempFinal = NotLessThanZero(persExemp - exemptPhaseout);//line 9				
 

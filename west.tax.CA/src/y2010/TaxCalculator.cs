@@ -472,7 +472,7 @@ namespace west.tax.state.ca.y2010
         // steps, giving 12 off per exemption.
         decimal phaseOutAmt = excessUnits * perUnit;
 
-        decimal exemptions = this.catp.PersonalExemptions * phaseOutAmt;
+        decimal exemptions = (F540.line7 + F540.line8 + F540.line9) / mData.FilingStatusData[FilingStatus.Single].PersonalExemption * phaseOutAmt;
         decimal exemptionTotals = F540.line7 + F540.line8 + F540.line9;
 
 

@@ -427,7 +427,7 @@ namespace west.tax
         // status is MFS) costs 6 per exemption. Example: AGI 10,001 over the phaseout gives 10,001
         // / 2,500 = 4.0004, rounded up to 5, so the amount is 30.
         decimal amount = west.util.Math.RoundUp((f.line13 - phaseout) / (caSettings.FederalTaxSettings.FilingStatus == us.FilingStatus.MarriedFilingSeparate ? 1250 : 2500), 1) * 6;
-        decimal amtPersonalExemptions = catp.PersonalExemptions * amount;
+        decimal amtPersonalExemptions = (f.line7 + f.line8 + f.line9) / mData.FilingStatusData[us.FilingStatus.Single].PersonalExemption * amount;
         decimal sumAgi = f.line7 + f.line8 + f.line9;
         decimal ws1 = NotLessThanZero(sumAgi - amtPersonalExemptions);
 

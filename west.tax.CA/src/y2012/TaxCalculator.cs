@@ -486,7 +486,7 @@ public class TaxCalculator<TaxDataType> : west.tax.state.StateTaxCalculator
             ? 1250M : 2500M)),
         1M) * 6;
     decimal lPhasedOutPersonalExemptionAmount = 
-        catp.PersonalExemptions * lPhasedOutAmount;
+        (lF540.line7 + lF540.line8 + lF540.line9) / mData.FilingStatusData[FilingStatus.Single].PersonalExemption * lPhasedOutAmount;
 
     decimal lStandardPersonalExemptionAmount = lF540.line7 + lF540.line8 + lF540.line9; 
     decimal lPersonalExemptionTotal = NotLessThanZero(

@@ -463,7 +463,7 @@ namespace west.tax.state.ca.y2013
       var divisor = caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MarriedFilingSeparate ? 1250.0m : 2500.0m;
       // Rounded up to one place before scaling by 6.
       var exceedFactor = west.util.Math.RoundUp((f540.line13! - ded) / divisor, 1) * 6;
-      var personalExempt = catp.PersonalExemptions * exceedFactor;
+      var personalExempt = (f540.line7! + f540.line8! + f540.line9!) / mData.FilingStatusData[FilingStatus.Single].PersonalExemption * exceedFactor;
       var line1 = f540.line7! + f540.line8! + f540.line9!;
       var line2 = NotLessThanZero(line1 - personalExempt);
       var dependentExempt = ustp.EffectiveDependentCount * exceedFactor;

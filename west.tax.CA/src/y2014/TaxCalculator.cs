@@ -519,10 +519,10 @@ namespace west.tax.state.ca.y2014
 
             var result = (west.util.Math.RoundUp(amountOver / divisor, 1.0m)) * 6m;
 
-            // Personal and blind/senior credits are reduced by the personal exemption count times
-            // the step reduction, dependents by the dependent count; each remainder floors at
-            // zero.
-            var exemptionsPhasedOut = catp.PersonalExemptions * result;
+            // Personal and blind/senior credits are reduced by the count of personal, blind and
+            // senior exemptions times the step reduction, dependents by the dependent count; each
+            // remainder floors at zero.
+            var exemptionsPhasedOut = (f540.line7 + f540.line8 + f540.line9) / mData.FilingStatusData[us.FilingStatus.Single].PersonalExemption * result;
 
             var totalAllTypes = f540.line7 + f540.line8 + f540.line9;
             var exemptionsRemaining = NotLessThanZero(totalAllTypes - exemptionsPhasedOut);

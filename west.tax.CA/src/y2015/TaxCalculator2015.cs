@@ -753,7 +753,7 @@ namespace west.tax.state.ca.y2015
             var div = west.util.Math.RoundUp((f540.line13 - itemized) /
                 (caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MarriedFilingSeparate ? 1250M : 2500M), 1M);
             var rate = div * 6M;
-            var peExemption = catp.PersonalExemptions * rate;
+            var peExemption = (f540.line7 + f540.line8 + f540.line9) / Data.FilingStatusData[FilingStatus.Single].PersonalExemption * rate;
 
             var peSum = f540.line7 + f540.line8 + f540.line9;
             var peNet = this.NotLessThanZero(peSum - peExemption);

@@ -566,7 +566,7 @@ namespace west.tax.state.ca.y2016
 			// Personal, blind and senior credits are reduced as one pool, and dependent credits as
 			// a separate pool. Each pool is floored at zero on its own, so one pool cannot absorb
 			// the other's excess reduction.
-			decimal personal_deduction = catp.PersonalExemptions * a_amt;
+			decimal personal_deduction = (h.line7 + h.line8 + h.line9) / Data.FilingStatusData[FilingStatus.Single].PersonalExemption * a_amt;
 			decimal a = h.line7 + h.line8 + h.line9;
 			decimal b = NotLessThanZero(a - personal_deduction);
 			decimal child_deduction = ustp.EffectiveDependentCount * a_amt;

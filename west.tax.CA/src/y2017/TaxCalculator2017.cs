@@ -764,7 +764,7 @@ namespace west.tax.state.ca.y2017
             decimal diff = (form540.line13 - threshhold) / ((caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MarriedFilingSeparate) ? 1250 : 2500);
             decimal limit = west.util.Math.RoundUp(diff, 1) * 6;
 
-            decimal personalLimit = catp.PersonalExemptions * limit;
+            decimal personalLimit = (form540.line7 + form540.line8 + form540.line9) / Data.FilingStatusData[FilingStatus.Single].PersonalExemption * limit;
 
             decimal addups1 = form540.line7 + form540.line8 + form540.line9;
             decimal diff1 = NotLessThanZero(addups1 - personalLimit);

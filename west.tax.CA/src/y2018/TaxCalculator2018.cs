@@ -777,7 +777,7 @@ namespace west.tax.state.ca.y2018
             // example, with 6,000 over the phaseout: 6000/2500 = 2.4, rounded up to 3, gives a
             // rate of 18, and two personal exemptions lose 36.
             var rate = west.util.Math.RoundUp((f540.line13 - fd.ItemizedDeductionPhaseout) / denom, 1) * 6;
-            var rateAmount = this.catp.PersonalExemptions * rate;
+            var rateAmount = (f540.line7 + f540.line8 + f540.line9) / Data.FilingStatusData[FilingStatus.Single].PersonalExemption * rate;
 
             var exemptions = f540.line7 + f540.line8 + f540.line9;
             var line1 = NotLessThanZero(exemptions - rateAmount);

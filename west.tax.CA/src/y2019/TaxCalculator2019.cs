@@ -781,7 +781,7 @@ namespace west.tax.state.ca.y2019 {
             // step gives 4 × 6 = 24 per exemption.
             var dep_size = west.util.Math.RoundUp((sm.line13 - itemized_phaseout) /
                 (this.caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MarriedFilingSeparate ? 1250 : 2500), 1) * 6;
-            var step1_15 = this.catp.PersonalExemptions * dep_size;
+            var step1_15 = (sm.line7 + sm.line8 + sm.line9) / this.Data.FilingStatusData[FilingStatus.Single].PersonalExemption * dep_size;
             var step1_16 = sm.line7 + sm.line8 + sm.line9;
             var step1_17 = this.NotLessThanZero(step1_16 - step1_15);
             var step1_18 = this.ustp.EffectiveDependentCount * dep_size;

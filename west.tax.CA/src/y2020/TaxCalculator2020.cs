@@ -734,7 +734,7 @@ public class TaxCalculator2020 : StateTaxCalculator {
     decimal phaseout = getFsData().ItemizedDeductionPhaseout;
     decimal fieldValue =
         west.util.Math.RoundUp((f540.line13 - phaseout)/(caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MarriedFilingSeparate ? 1250 : 2500), 1) * 6;
-    decimal personal = catp.PersonalExemptions * fieldValue;
+    decimal personal = (f540.line7 + f540.line8 + f540.line9) / Data.FilingStatusData[FilingStatus.Single].PersonalExemption * fieldValue;
     decimal value1 = (f540.line7 + f540.line8 + f540.line9);
     decimal value2 = NotLessThanZero(value1 - personal);
     decimal dependent = ustp.EffectiveDependentCount * fieldValue;

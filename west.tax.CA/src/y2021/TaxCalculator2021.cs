@@ -821,7 +821,7 @@ namespace west.tax.state.ca.y2021
             decimal divisor = caSettings.FederalTaxSettings.FilingStatus == FilingStatus.MarriedFilingSeparate ? 1250M : 2500M;
             var mult = west.util.Math.RoundUp((f540.line13 - limit) / divisor, 1) * 6M;
 
-            var personalAmt = catp.PersonalExemptions * mult;
+            var personalAmt = (f540.line7 + f540.line8 + f540.line9) / Data.FilingStatusData[FilingStatus.Single].PersonalExemption * mult;
             var simAmtSubtotal = f540.line7 + f540.line8 + f540.line9;
             // The personal/blind/senior group and the dependent group are each floored at zero
             // separately.
