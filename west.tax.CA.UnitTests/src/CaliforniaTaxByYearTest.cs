@@ -118,5 +118,31 @@ namespace west.tax.CA.UnitTests
                 Assert.AreEqual((double)tax[1], (double)tax[0], 0.01, "domestic partner support " + year);
             }
         }
+
+        [Test]
+        public void StateTaxRefundTaxedFederallyIsSubtractedForTheState()
+        {
+            // 80,000 of wages and 2,000 of state tax refunds that the federal return taxes are
+            // taxed by the state like 80,000 of wages alone.
+            for (int year = 2015; year <= 2023; year++)
+            {
+                decimal[] tax = new decimal[2];
+                decimal[] fedAgi = new decimal[2];
+                for (int s = 0; s < 2; s++)
+                {
+                    var m = new MasterTaxCalculator();
+                    m.SupportCase.Year = year;
+                    m.SupportCase.P1.DateOfBirth = new DateTime(1970, 1, 1);
+                    m.SupportCase.P1.Wages = 80000;
+                    m.SupportCase.P1.TaxableRefunds = s == 0 ? 2000 : 0;
+                    var tp = m.Calculate()[m.SupportCase.P1];
+                    tax[s] = tp.StateTaxPackage.IncomeTax;
+                    // Each year's federal package declares its own Agi, so it is read by name.
+                    fedAgi[s] = (decimal)tp.UsTaxPackage.GetType().GetProperty("Agi").GetValue(tp.UsTaxPackage, null);
+                }
+                Assert.Greater(fedAgi[0], fedAgi[1], "federal AGI " + year);
+                Assert.AreEqual((double)tax[1], (double)tax[0], 0.01, "state tax refund " + year);
+            }
+        }
     }
 }

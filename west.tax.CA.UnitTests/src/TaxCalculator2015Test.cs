@@ -136,7 +136,7 @@ namespace west.tax.CA.UnitTests
             Assert.AreEqual(calCa.line7A + calCa.line8A + calCa.line9aA + calCa.line10A + calCa.line11A + calCa.line12A +
                 calCa.line13A + calCa.line14A + calCa.line15bA + calCa.line16bA + calCa.line17A + calCa.line18A + calCa.line19A +
                 calCa.line20bA + calCa.line21A, calCa.line22A);
-            // No state subtraction is expected for taxable refunds, so column B of line 10 must
+            // The whole taxable refund is subtracted for the state, so column B of line 10 must
             // equal column A.
             Assert.AreEqual(calCa.line10A, calCa.line10B);
             Assert.AreEqual(calCa.line23A, calCa.line23B);

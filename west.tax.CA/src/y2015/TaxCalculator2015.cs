@@ -613,7 +613,7 @@ namespace west.tax.state.ca.y2015
                 ca540.line16bA + ca540.line17A + ca540.line18A + ca540.line19A + ca540.line20bA +
                 ca540.line21A;
 
-            ca540.line22B = ca540.line7B + ca540.line19B + ca540.line20bB + ca540.line21dB;
+            ca540.line22B = ca540.line7B + ca540.line10B + ca540.line19B + ca540.line20bB + ca540.line21dB;
             ca540.line22C = ca540.line7C + ca540.line21cC;
 
 

@@ -465,7 +465,7 @@ namespace west.tax.state.ca.y2016
 			}
 			c.line22A = c.line7A + c.line8A + c.line9aA + c.line10A + c.line11A + c.line12A + c.line13A + c.line14A
 				+ c.line15bA + c.line16bA + c.line17A + c.line18A + c.line19A + c.line20bA + c.line21A;
-			c.line22B = c.line7B + c.line19B + c.line20bB + c.line21dB;
+			c.line22B = c.line7B + c.line10B + c.line19B + c.line20bB + c.line21dB;
 			c.line22C = c.line7C + c.line21cC;
 			c.line23A = c.line23B = f1040.line23;
 			c.line24A = f1040.line24;

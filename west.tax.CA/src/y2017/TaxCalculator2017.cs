@@ -598,7 +598,7 @@ namespace west.tax.state.ca.y2017
             schedCa.line22A = schedCa.line7A + schedCa.line8A + schedCa.line9aA + schedCa.line10A + schedCa.line11A + schedCa.line12A + schedCa.line13A +
                           schedCa.line14A + schedCa.line15bA + schedCa.line16bA + schedCa.line17A + schedCa.line18A + schedCa.line19A + schedCa.line20bA + schedCa.line21A;
 
-            schedCa.line22B = schedCa.line7B + schedCa.line19B + schedCa.line20bB + schedCa.line21dB;
+            schedCa.line22B = schedCa.line7B + schedCa.line10B + schedCa.line19B + schedCa.line20bB + schedCa.line21dB;
             schedCa.line22C = schedCa.line7C + schedCa.line11C + schedCa.line21cC;
 
 

@@ -579,7 +579,7 @@ namespace west.tax.state.ca.y2018
                                  schedCA540.line11A + schedCA540.line12A + schedCA540.line13A + schedCA540.line14A +
                                  schedCA540.line15bA + schedCA540.line16bA + schedCA540.line17A + schedCA540.line18A +
                                  schedCA540.line19A + schedCA540.line20bA + schedCA540.line21A;
-            schedCA540.line22B = schedCA540.line7B + schedCA540.line19B + schedCA540.line20bB + schedCA540.line21dB;
+            schedCA540.line22B = schedCA540.line7B + schedCA540.line10B + schedCA540.line19B + schedCA540.line20bB + schedCA540.line21dB;
             schedCA540.line22C = schedCA540.line7C + schedCA540.line11C + schedCA540.line21cC;
 
             schedCA540.line23A = schedCA540.line23B = sched1.line10; // wrong

@@ -619,7 +619,7 @@ namespace west.tax.state.ca.y2019 {
             ca.line21cC = this.payer.OperatingLosses;
             ca.line21dB = this.payer.OperatingLosses + this.payer.CaNetOperatingLoss;
             ca.line22A = ca.line7A + ca.line8A + ca.line9aA + ca.line10A + ca.line11A + ca.line12A + ca.line13A + ca.line14A + ca.line15bA + ca.line16bA + ca.line17A + ca.line18A + ca.line19A + ca.line20bA + ca.line21A;
-            ca.line22B = ca.line7B + ca.line19B + ca.line20bB + ca.line21dB;
+            ca.line22B = ca.line7B + ca.line10B + ca.line19B + ca.line20bB + ca.line21dB;
             ca.line22C = ca.line7C + ca.line11C + ca.line21cC;
             ca.line23A = ca.line23B = i1.line10;
             ca.line24A = i1.line11;

@@ -565,7 +565,7 @@ public class TaxCalculator2020 : StateTaxCalculator {
     ws.line22A = ws.line7A + ws.line8A+ws.line9aA+ws.line10A+ws.line11A+ws.line12A+ws.line13A+ws.line14A+ws.line15bA
       + ws.line16bA + ws.line17A + ws.line18A + ws.line19A + ws.line20bA + ws.line21A;
 
-    ws.line22B = ws.line7B + ws.line19B + ws.line20bB + ws.line21dB;
+    ws.line22B = ws.line7B + ws.line10B + ws.line19B + ws.line20bB + ws.line21dB;
 
     ws.line22C = ws.line7C + ws.line11C + ws.line21cC;
 

@@ -606,7 +606,7 @@ namespace west.tax.state.ca.y2021
                                               ca540.line1A_Part1B + ca540.line2aA_Part1B + ca540.line3A_Part1B + ca540.line7A_Part1A +
                                               ca540.line4A_Part1B + ca540.line4bA_Part1A + ca540.line5bA_Part1A + ca540.line5A_Part1B +
                                               ca540.line6A_Part1B + ca540.line7A_Part1B + ca540.line6bA_Part1A + ca540.line8aA_Part1B;
-            ca540.line10B_Part1B = ca540.line1B_Part1A + ca540.line7B_Part1B + ca540.line6bB_Part1A + ca540.line9b2B_Part1B;
+            ca540.line10B_Part1B = ca540.line1B_Part1A + ca540.line1B_Part1B + ca540.line7B_Part1B + ca540.line6bB_Part1A + ca540.line9b2B_Part1B;
             ca540.line10C_Part1B = ca540.line1C_Part1A + ca540.line2aC_Part1B + ca540.line8aC_Part1B + ca540.line8zC_Part1B;
             ca540.line11B_Part1C = ca540.line11A_Part1C = sched1.line10;
             ca540.line12A_Part1C = sched1.line11;

@@ -782,7 +782,7 @@ namespace west.tax.state.ca.y2022
                 + s540.line4A_Part1B + s540.line4bA_Part1A + s540.line5bA_Part1A + s540.line5A_Part1B
                 + s540.line6A_Part1B + s540.line7A_Part1B + s540.line6bA_Part1A + s540.line8aA_Part1B;
 
-            s540.line10B_Part1B = s540.line1B_Part1A + s540.line7B_Part1B + s540.line6bB_Part1A + s540.line9b2B_Part1B;
+            s540.line10B_Part1B = s540.line1B_Part1A + s540.line1B_Part1B + s540.line7B_Part1B + s540.line6bB_Part1A + s540.line9b2B_Part1B;
 
             s540.line10C_Part1B = s540.line1C_Part1A + s540.line2aC_Part1B + s540.line8aC_Part1B + s540.line8zC_Part1B;
 

@@ -795,7 +795,7 @@ namespace west.tax.state.ca.y2023
                                         schedCa540.line5bA_Part1A + schedCa540.line5A_Part1B + schedCa540.line6A_Part1B +
                                         schedCa540.line7A_Part1B + schedCa540.line6bA_Part1A + schedCa540.line8aA_Part1B;
 
-            schedCa540.line10B_Part1B = schedCa540.line1B_Part1A +
+            schedCa540.line10B_Part1B = schedCa540.line1B_Part1A + schedCa540.line1B_Part1B +
                                         schedCa540.line7B_Part1B + schedCa540.line6bB_Part1A + schedCa540.line9b2B_Part1B;
 
             schedCa540.line10C_Part1B = schedCa540.line1C_Part1A +
