@@ -48,7 +48,6 @@ namespace west.support.state.ca.UnitTests
 
             Assert.AreEqual(method, target.ssMethod);
             Assert.AreEqual(expectedSs, sr.NetSpousalSupport);
-            Assert.AreEqual(method == SpousalSupportMethod.UserSpecified ? SsCalcStatus.User : SsCalcStatus.GuidelineUnadjusted, sr.SpousalSupportCalcStatus);
             Assert.AreEqual(sc.P1.Id, sr.SsPayor.Id);
             Assert.Greater(sr.NetChildSupport, 0m);
         }

@@ -387,12 +387,13 @@ namespace west.support.state.ca
                 return;
             }
 
+            // The user-specified branch does not return, so execution falls through to the checks
+            // below, which may overwrite this status.
             if (ssMethod == SpousalSupportMethod.UserSpecified)
             {
                 CalculateUserSs();
                 mSupportResults.SaveSnapshot(GlCalcStage.Unadjusted);
                 mSupportResults.SpousalSupportCalcStatus = SsCalcStatus.User;
-                return;
             }
 
             if ((object)loEarner == null)
