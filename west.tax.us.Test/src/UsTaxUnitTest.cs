@@ -185,6 +185,28 @@ namespace west.tax.us.Test
             Assert.IsTrue(itemizeCalc);
         }
 
+        /// <summary>
+        /// With no state calculator there is no state package, so Form 8960 line 9b takes no state
+        /// tax even though state taxes are included and there is net investment income.
+        /// </summary>
+        [TestCase(typeof(y2013.USTaxCalculator2013))]
+        [TestCase(typeof(y2014.USTaxCalculator2014))]
+        [TestCase(typeof(y2015.USTaxCalculator2015))]
+        [TestCase(typeof(y2016.USTaxCalculator2016))]
+        [TestCase(typeof(y2017.USTaxCalculator2017))]
+        [TestCase(typeof(y2018.USTaxCalculator2018))]
+        [TestCase(typeof(y2019.USTaxCalculator2019))]
+        public void NiiStateTaxDeductionWithoutStatePackageIsZero(Type usType)
+        {
+            var mtp = new MasterTaxPackage();
+            var payer = new TaxPayerBase { Wages = 300000m, QualifiedDividends = 100000m };
+            var settings = new support.PartnerSettings { SupportCase = new support.SupportCase(2019) };
+            var cs = new System.Collections.Generic.Dictionary<Child, support.IChildSettings>();
+            ((TaxCalculator)Activator.CreateInstance(usType, mtp, payer, settings, cs, null)).Calculate();
+            object f8960 = mtp.UsTaxPackage.GetType().GetProperty("F8960").GetValue(mtp.UsTaxPackage, null);
+            Assert.AreEqual(0m, f8960.GetType().GetProperty("line9b").GetValue(f8960, null));
+        }
+
         [Test]
         public void TestTaxDataAsJson()
         {

@@ -316,9 +316,9 @@ namespace west.tax.us.y2013
 
             form.line9a = 0.0M;
             // State tax on investment income is estimated as line 8 times the state's effective
-            // rate, then scaled by the itemized-deduction phase-out ratio. This needs the state
-            // package and the itemized worksheet to be filled in already.
-            form.line9b = (settings.IncludeStateTaxes && form.line8 > 0.0M) ? getStateInvTaxDeduction()*getItemizedPhaseoutRate() : 0 ;
+            // rate, then scaled by the itemized-deduction phase-out ratio. This needs the itemized
+            // worksheet to be filled in already; with no state package it is 0.
+            form.line9b = (settings.IncludeStateTaxes && StateTaxPackage != null && form.line8 > 0.0M) ? getStateInvTaxDeduction()*getItemizedPhaseoutRate() : 0 ;
             form.line9c = 0.0M;
             form.line9d = form.SumRangeDec(Form8960.L9a, Form8960.L9c);
             form.line10 = 0.0M;

@@ -321,7 +321,7 @@ namespace west.tax.us.y2014
             f8960.line9a = 0;
             // The state-tax deduction is the state's effective rate applied to investment income,
             // then reduced by the same ratio the itemized deduction worksheet applied.
-            f8960.line9b = settings.IncludeStateTaxes && f8960.line8 > 0 ? (getStateInvTaxDeduction() * getItemizedPhaseoutRate()) : 0;
+            f8960.line9b = settings.IncludeStateTaxes && StateTaxPackage != null && f8960.line8 > 0 ? (getStateInvTaxDeduction() * getItemizedPhaseoutRate()) : 0;
             f8960.line9c = 0;
             f8960.line9d = f8960.SumRangeDec(Form8960.L9a, Form8960.L9c);
             f8960.line10 = 0;

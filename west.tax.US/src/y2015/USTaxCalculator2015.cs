@@ -371,9 +371,9 @@ namespace west.tax.us.y2015
 			f8960.line8 = f8960.SumDec(Form8960.L1, Form8960.L2, Form8960.L3, Form8960.L4c, Form8960.L5d, Form8960.L6, Form8960.L7);
 			f8960.line9a = 0;
 			// The state tax deduction is only taken when net investment income is positive. It is
-			// scaled by the itemized phaseout ratio, so it needs the state package and the
-			// itemized worksheet to be done already.
-			f8960.line9b = settings.IncludeStateTaxes && f8960.line8 > 0 ? getStateInvTaxDeduction() * getItemizedPhaseoutRate() : 0;
+			// scaled by the itemized phaseout ratio, so it needs the itemized worksheet to be done
+			// already. With no state package (no state calculator) it is 0.
+			f8960.line9b = settings.IncludeStateTaxes && StateTaxPackage != null && f8960.line8 > 0 ? getStateInvTaxDeduction() * getItemizedPhaseoutRate() : 0;
 			f8960.line9c = 0;
 			f8960.line9d = f8960.SumRangeDec(Form8960.L9a, Form8960.L9c);
 			f8960.line10 = 0;
@@ -412,8 +412,8 @@ namespace west.tax.us.y2015
 
 		/// <summary>
 		/// The state tax on investment income is estimated as line 8 times the state's effective
-		/// rate. This needs StateTaxPackage to be set, which calcForm1040 does before Medicare
-		/// runs.
+		/// rate. This needs StateTaxPackage to be set; calcForm1040 sets it before Medicare runs
+		/// when there is a state calculator, and line 9b is 0 without one.
 		/// </summary>
 		private decimal getStateInvTaxDeduction()
 		{

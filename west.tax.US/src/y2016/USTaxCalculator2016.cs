@@ -345,9 +345,8 @@ namespace west.tax.us.y2016
             f8960.line8 = f8960.SumDec( Form8960.L1, Form8960.L2, Form8960.L3, Form8960.L4c, Form8960.L5d, Form8960.L6, Form8960.L7 );
             f8960.line9a = 0;
             // The state tax deduction for investment income is the state effective rate applied to
-            // line 8, reduced by the itemized phaseout ratio. The state package must already exist
-            // when this runs.
-            f8960.line9b = settings.IncludeStateTaxes && f8960.line8 > 0 ? getStateInvTaxDeduction() * getItemizedPhaseoutRate() : 0;
+            // line 8, reduced by the itemized phaseout ratio. With no state package it is 0.
+            f8960.line9b = settings.IncludeStateTaxes && StateTaxPackage != null && f8960.line8 > 0 ? getStateInvTaxDeduction() * getItemizedPhaseoutRate() : 0;
             f8960.line9c = 0;
             f8960.line9d = f8960.SumRangeDec( Form8960.L9a, Form8960.L9c );
             f8960.line10 = 0;

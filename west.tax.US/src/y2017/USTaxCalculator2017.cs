@@ -693,8 +693,8 @@ namespace west.tax.us.y2017
             f8960.line9a = 0.0M;
             // State tax on investment income is taken as the investment income times the state
             // effective rate, scaled by the itemized phase-out ratio. F8960 line 8 is set just
-            // above, and the state package has to exist when state taxes are included.
-            f8960.line9b = settings.IncludeStateTaxes && f8960.line8 > 0.0M ? getStateInvTaxDeduction() * this.getItemizedPhaseoutRate() : 0.0M;
+            // above; with no state package it is 0.
+            f8960.line9b = settings.IncludeStateTaxes && StateTaxPackage != null && f8960.line8 > 0.0M ? getStateInvTaxDeduction() * this.getItemizedPhaseoutRate() : 0.0M;
             // For 2018 and later, the deduction is capped at 5,000 for married filing separately
             // and 10,000 otherwise.
             if (this.Year >= 2018)

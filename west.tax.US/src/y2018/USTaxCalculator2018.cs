@@ -439,7 +439,7 @@ namespace west.tax.us.y2018 {
             p.line7 = 0;
             p.line8 = p.SumDec((int)Form8960.L1, (int)Form8960.L2, Form8960.L3, Form8960.L4c, Form8960.L5d, Form8960.L6, Form8960.L7);
             p.line9a = 0;
-            p.line9b = this.settings.IncludeStateTaxes && p.line8 > 0 ? this.getStateInvTaxDeduction() * this.getItemizedPhaseoutRate() : 0;
+            p.line9b = this.settings.IncludeStateTaxes && this.StateTaxPackage != null && p.line8 > 0 ? this.getStateInvTaxDeduction() * this.getItemizedPhaseoutRate() : 0;
 
             // From 2018 the state tax deduction is capped at 5,000 for MFS and 10,000 for other
             // statuses, matching the Schedule A cap.

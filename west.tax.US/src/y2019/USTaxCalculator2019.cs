@@ -465,7 +465,7 @@ namespace west.tax.us.y2019
             f.line9a = decimal.Zero;
             // State tax on investment income is approximated as net investment income times the
             // state effective rate, scaled by the itemized phaseout rate.
-            f.line9b = settings.IncludeStateTaxes && f.line8 > decimal.Zero ? (getStateInvTaxDeduction() * getItemizedPhaseoutRate()) : decimal.Zero;
+            f.line9b = settings.IncludeStateTaxes && StateTaxPackage != null && f.line8 > decimal.Zero ? (getStateInvTaxDeduction() * getItemizedPhaseoutRate()) : decimal.Zero;
             // The cap is 5,000 for married filing separately and 10,000 otherwise. This is the
             // same limit applied on Schedule A line 5e.
             if (Year >= 2018)
