@@ -186,6 +186,33 @@ namespace west.tax.us.Test
         }
 
         /// <summary>
+        /// A single filer whose state package lists 2,000 of their own liability out of 6,000 for
+        /// the household (as the state joint pro forma hands in) itemizes 2,000 of state tax.
+        /// </summary>
+        [TestCase(typeof(y2016.USTaxCalculator2016), typeof(state.ca.y2016.TaxCalculator2016))]
+        [TestCase(typeof(y2017.USTaxCalculator2017), typeof(state.ca.y2017.TaxCalculator2017))]
+        [TestCase(typeof(y2018.USTaxCalculator2018), typeof(state.ca.y2018.TaxCalculator2018))]
+        [TestCase(typeof(y2019.USTaxCalculator2019), typeof(state.ca.y2019.TaxCalculator2019))]
+        [TestCase(typeof(y2020.USTaxCalculator2020), typeof(state.ca.y2020.TaxCalculator2020))]
+        [TestCase(typeof(y2021.USTaxCalculator2021), typeof(state.ca.y2021.TaxCalculator2021))]
+        [TestCase(typeof(y2022.USTaxCalculator2022), typeof(state.ca.y2022.TaxCalculator2022))]
+        [TestCase(typeof(y2023.USTaxCalculator2023), typeof(state.ca.y2023.TaxCalculator2023))]
+        public void ItemizedStateTaxIsThePayersOwnLiability(Type usType, Type caType)
+        {
+            var mtp = new MasterTaxPackage();
+            var payer = new TaxPayerBase { Wages = 50000m };
+            var settings = new support.PartnerSettings { SupportCase = new support.SupportCase(2019) };
+            var cs = new System.Collections.Generic.Dictionary<Child, support.IChildSettings>();
+            var stateCalc = (TaxCalculator)Activator.CreateInstance(caType, mtp, payer, settings, cs);
+            var stp = (state.StateTaxPackage)stateCalc.CreateTaxPackage();
+            stp.CasdiOwed = 6000m;
+            stp.PayerLiability[payer.Id] = 2000m;
+            mtp.StateTaxPackage = stp;
+            ((TaxCalculator)Activator.CreateInstance(usType, mtp, payer, settings, cs, stateCalc)).Calculate();
+            Assert.AreEqual(2000m, mtp.UsTaxPackage.GetType().GetProperty("ItemizedDeduction").GetValue(mtp.UsTaxPackage, null));
+        }
+
+        /// <summary>
         /// With no state calculator there is no state package, so Form 8960 line 9b takes no state
         /// tax even though state taxes are included and there is net investment income.
         /// </summary>

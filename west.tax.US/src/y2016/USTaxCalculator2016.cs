@@ -993,7 +993,7 @@ namespace west.tax.us.y2016
                 // prep
 			    string pid = ((ObjId)Payer).Id;
 			    // A payer-specific state liability is used only for non-joint filers. The switch
-			    // below then replaces this value in every case.
+			    // below starts from this value.
 			    if( settings.FilingStatus != FilingStatus.MarriedFilingJoint
 			       && StateTaxPackage.PayerLiability.ContainsKey( pid ) )
 			    {
@@ -1006,7 +1006,7 @@ namespace west.tax.us.y2016
 
 
 			    // state tax selection
-			    decimal stateTax = StateTaxPackage.TaxLiability; 
+			    decimal stateTax = line_stateTaxForCalculations; 
 			    switch( settings.StateSalesTaxDeductionOption )
 				{
 					case StateSalesTaxDeductionOption.Automatic:

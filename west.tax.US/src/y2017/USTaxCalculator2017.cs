@@ -1529,7 +1529,7 @@ namespace west.tax.us.y2017
                 string payerId = payer.Id;
                 // Outside joint filing, the payer's own state liability is used when the state
                 // package has one for this payer, otherwise the whole liability. The switch below
-                // then replaces this value in every branch.
+                // starts from this value.
                 if (settings.FilingStatus != FilingStatus.MarriedFilingJoint && StateTaxPackage.PayerLiability.ContainsKey(payerId))
                 {
                     stateWithholding = StateTaxPackage.PayerLiability[payerId];
@@ -1539,7 +1539,7 @@ namespace west.tax.us.y2017
                     stateWithholding = StateTaxPackage.TaxLiability;
                 }
 
-                decimal stateTaxDeductionValue = StateTaxPackage.TaxLiability;
+                decimal stateTaxDeductionValue = stateWithholding;
                 switch (settings.StateSalesTaxDeductionOption)
                 {
                     case StateSalesTaxDeductionOption.Automatic:

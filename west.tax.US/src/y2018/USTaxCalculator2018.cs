@@ -981,7 +981,7 @@ namespace west.tax.us.y2018 {
                 } else {
                     stateDeduction = StateTaxPackage.TaxLiability;
                 }
-                decimal stateTaxesBasedOnStateTaxCalc = this.StateTaxPackage.TaxLiability;
+                decimal stateTaxesBasedOnStateTaxCalc = stateDeduction;
 
                 // The sales tax option can replace the income tax based amount; the Actual option
                 // takes the larger of the two.

@@ -1046,8 +1046,8 @@ namespace west.tax.us.y2019
                 {
                     count = StateTaxPackage.TaxLiability;
                 }
-                decimal count2 = StateTaxPackage.TaxLiability;
-                // The option finally decides line 5a and replaces the per-payer figure chosen
+                decimal count2 = count;
+                // The option finally decides line 5a, starting from the per-payer figure chosen
                 // above. Natural takes the larger of income tax and sales tax.
                 switch (settings.StateSalesTaxDeductionOption)
                 {

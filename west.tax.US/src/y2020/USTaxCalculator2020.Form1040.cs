@@ -525,14 +525,15 @@ namespace west.tax.us.y2020
                     carryOverStateTax = StateTaxPackage.TaxLiability;
                 }
 
-                // The switch replaces the amount chosen above in every case. The combined option
-                // takes the larger of state liability and sales tax paid.
+                // The switch starts from the amount chosen above. The combined option takes the
+                // larger of that state liability and sales tax paid.
+                decimal stateLiability = carryOverStateTax;
                 switch (settings.StateSalesTaxDeductionOption)
                 {
                     case StateSalesTaxDeductionOption.Automatic:
-                        if (StateTaxPackage.TaxLiability >= payer.CaStateSalesTaxPaid)
+                        if (stateLiability >= payer.CaStateSalesTaxPaid)
                         {
-                            carryOverStateTax = StateTaxPackage.TaxLiability;
+                            carryOverStateTax = stateLiability;
                         }
                         else
                         {
@@ -543,10 +544,10 @@ namespace west.tax.us.y2020
                         carryOverStateTax = payer.CaStateSalesTaxPaid;
                         break;
                     case StateSalesTaxDeductionOption.Income:
-                        carryOverStateTax = StateTaxPackage.TaxLiability;
+                        carryOverStateTax = stateLiability;
                         break;
                     default:
-                        carryOverStateTax = StateTaxPackage.TaxLiability;
+                        carryOverStateTax = stateLiability;
                         break;
 
                 }

@@ -572,7 +572,7 @@ namespace west.tax.us.y2021
                     amount = StateTaxPackage.TaxLiability;
                 }
 
-                decimal stateTaxLiability = StateTaxPackage.TaxLiability;
+                decimal stateTaxLiability = amount;
                 switch (settings.StateSalesTaxDeductionOption)
                 {
                     case StateSalesTaxDeductionOption.Automatic:

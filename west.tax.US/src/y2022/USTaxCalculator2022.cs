@@ -1595,15 +1595,15 @@ namespace west.tax.us.y2022
                 string acctId = ((ObjId)base.Payer).Id;
                 if (settings.FilingStatus != FilingStatus.MarriedFilingJoint)
                 {
-                    // Non-joint filers use their own liability entry when there is one. Note that
-                    // the option switch below then sets line 5a again.
+                    // Non-joint filers use their own liability entry when there is one. The option
+                    // switch below starts from this value.
                     _l5a = StateTaxPackage.PayerLiability.ContainsKey(acctId) ? StateTaxPackage.PayerLiability[acctId] : StateTaxPackage.TaxLiability;
                 } else
                 {
                     _l5a = StateTaxPackage.TaxLiability;
                 }
 
-                decimal StateTaxValue = StateTaxPackage.TaxLiability;
+                decimal StateTaxValue = _l5a;
                 switch (settings.StateSalesTaxDeductionOption)
                 {
                     case StateSalesTaxDeductionOption.Automatic:

@@ -1441,12 +1441,11 @@ namespace west.tax.us.y2023
                     stateIncomeTaxRefund = StateTaxPackage.TaxLiability;
                 }
 
-                decimal stateSalesTaxPayment = StateTaxPackage.TaxLiability;
+                decimal stateSalesTaxPayment = stateIncomeTaxRefund;
 
                 // The sales-tax option overrides the income-tax figure picked above. Optimize
-                // takes the larger of the state package liability and the sales tax paid. Both the
-                // IncomeTax case and the default take the package's TaxLiability, which discards
-                // the per-payer figure chosen just before.
+                // takes the larger of that figure and the sales tax paid. Both the IncomeTax case
+                // and the default keep the figure chosen just before.
                 switch (settings.StateSalesTaxDeductionOption)
                 {
                     case StateSalesTaxDeductionOption.Automatic:
