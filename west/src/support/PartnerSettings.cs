@@ -346,8 +346,7 @@ namespace west.support
     {
       get
       {
-        // Always reads false. Values that are set are stored but never returned.
-        return false;
+        return mIncludeNonTaxableCombatPayForEic;
       }
       set
       {
