@@ -203,7 +203,7 @@ namespace west.tax.us.y2021
             f.line18c = 0.00m;
             f.line18d = ustp.Sched3.line14;
             f.line18e = f.line18a + f.line18b + f.line18c + f.line18d;
-            f.line19 = f.SumRangeDec((int)Form1040.L17, (int)Form1040.L18c) + ustp.Sched3.SumRangeDec((int)Sched3.L9, (int)Sched3.L13);
+            f.line19 = f.SumRangeDec((int)Form1040.L17, (int)Form1040.L18c) + ustp.Sched3.SumRangeDec((int)Sched3.L8, (int)Sched3.L13);
             f.line20 = 0.00m;
             f.line21a = 0.00m;
             f.line22 = 0.00m;
