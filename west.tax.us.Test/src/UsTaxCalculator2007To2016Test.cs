@@ -118,5 +118,18 @@ namespace west.tax.us.Test
                 Assert.AreEqual((double)fromThirteen, (double)fromTwelve, 100, status.ToString());
             }
         }
+
+        [Test]
+        public void EstimateFor2013FromTwoYearsBackKeepsEachWithholdingTable()
+        {
+            // Monthly withholding on 1,000 of wages from the 2013 tables estimated from 2011
+            // stands near the one estimated from 2012 (single 85.35, married 30.80).
+            foreach (MaritalStatus status in new[] { MaritalStatus.Unmarried, MaritalStatus.Married })
+            {
+                decimal fromEleven = y2011.TaxData2013e.GetInstance().WithholdingTables[status].getTax(1000m, out Bracket bracket);
+                decimal fromTwelve = y2012.TaxData2013e.GetInstance().WithholdingTables[status].getTax(1000m, out bracket);
+                Assert.AreEqual((double)fromTwelve, (double)fromEleven, 1, status.ToString());
+            }
+        }
     }
 }

@@ -218,7 +218,7 @@ namespace west.tax.us.y2011 {
 
             // Withholding brackets are per pay period, not annual; the lower bound of each Bracket
             // is where its rate starts. WhAllowance is the per-allowance amount on the same scale.
-            mWithholdingTables[MaritalStatus.Married] = new TaxRateSchedule(
+            mWithholdingTables[MaritalStatus.Unmarried] = new TaxRateSchedule(
                 new Bracket( 0.00m, 0.00m),
                 new Bracket(183.833m, 0.10m),
                 new Bracket(928.408m, 0.15m),
@@ -228,9 +228,9 @@ namespace west.tax.us.y2011 {
                 new Bracket(33420.634m, 0.35m)
               );
 
-            // Single starts taxing at a higher threshold than Married here, so the two tables are
+            // Married starts taxing at a higher threshold than Single, so the two tables are
             // not interchangeable.
-            mWithholdingTables[MaritalStatus.Unmarried] = new TaxRateSchedule(
+            mWithholdingTables[MaritalStatus.Married] = new TaxRateSchedule(
                 new Bracket( 0.00m, 0.00m),
                 new Bracket( 693.225m, 0.10m),
                 new Bracket(2182.375m, 0.15m),
