@@ -59,6 +59,26 @@ namespace west.tax.us.Test
             Assert.AreEqual(9421m, Line(cm, y2023.Form1040.FormName, y2023.Form1040.L16));
         }
 
+        [TestCase(2022, 188000)]
+        [TestCase(2023, 200950)]
+        public void QbiPhaseInStartsAtTheYearsThreshold(int year, decimal wages)
+        {
+            // Single: wages less the standard deduction (12,950 in 2022, 13,850 in 2023) stand
+            // 5,000 over the year's threshold (170,050 in 2022, 182,100 in 2023), a tenth of the
+            // 50,000 phase-in range, on Form 8995-A and on its Schedule A alike.
+            var cm = CaseModel.GetTaxesOnlyModel();
+            cm.SupportCase.Year = year;
+            cm.SupportCase.P1.Wages = wages;
+            cm.SupportCase.P1.QbidWorksheets.Add(new QualifiedBusinessIncomeDeduction { BusinessName = "Shop", QualifiedBusinessIncome = 30000m });
+
+            cm.Calculate();
+
+            // The 2022 and 2023 forms share their names and line numbers.
+            Assert.AreEqual(0.1m, Line(cm, y2022.Form8995.FormName, y2022.Form8995.L24A), "Form 8995-A line 24");
+            Assert.AreEqual(0.1m, Line(cm, y2022.Form8995_SchedA.FormName, y2022.Form8995_SchedA.L9), "Schedule A line 9");
+            Assert.AreEqual(90m, Line(cm, y2022.Form8995_SchedA.FormName, y2022.Form8995_SchedA.L10), "Schedule A line 10");
+        }
+
         [Test]
         public void SpouseWhoTurnsSixtyFiveOnTheDayAfterTheYearGetsTheExtraDeduction()
         {

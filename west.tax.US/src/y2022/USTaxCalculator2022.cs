@@ -1046,10 +1046,10 @@ namespace west.tax.us.y2022
 
             decimal mTaxableIncome = ustp.F1040.line8b - ustp.F1040.line9;
 
-            // At or above the fixed limit (364,200 joint, 182,100 otherwise), the wage and
+            // At or above the fixed limit (340,100 joint, 170,050 otherwise), the wage and
             // property limits apply. Below it, the deduction is 20% of QBI.
-            if ((settings.FilingStatus == FilingStatus.MarriedFilingJoint && mTaxableIncome >= 364200) 
-                || (settings.FilingStatus != FilingStatus.MarriedFilingJoint && mTaxableIncome >= 182100))
+            if ((settings.FilingStatus == FilingStatus.MarriedFilingJoint && mTaxableIncome >= 340100) 
+                || (settings.FilingStatus != FilingStatus.MarriedFilingJoint && mTaxableIncome >= 170050))
             {
                 qbidWorksheet.line4A = FetchQbidWorksheet(1).AllocableWages;
                 qbidWorksheet.line4B = FetchQbidWorksheet(2).AllocableWages;
@@ -1104,10 +1104,10 @@ namespace west.tax.us.y2022
             qbidWorksheet.line19B = qbidWorksheet.line17B - qbidWorksheet.line18B;
             qbidWorksheet.line19C = qbidWorksheet.line17C - qbidWorksheet.line18C;
             qbidWorksheet.line20A = mTaxableIncome;
-            qbidWorksheet.line21A = (settings.FilingStatus == FilingStatus.MarriedFilingJoint) ? 364200 : 182100;
+            qbidWorksheet.line21A = (settings.FilingStatus == FilingStatus.MarriedFilingJoint) ? 340100 : 170050;
             qbidWorksheet.line22A = (qbidWorksheet.line20A < qbidWorksheet.line21A) ? 0.0m : qbidWorksheet.line20A - qbidWorksheet.line21A;
             qbidWorksheet.line23A = (qbidWorksheet.line20A < qbidWorksheet.line21A) ? 0.0m : (settings.FilingStatus == FilingStatus.MarriedFilingJoint) ? 100000 : 50000;
-            // Phase-in fraction. Example: joint taxable income of 414,200 gives 50,000 / 100,000 =
+            // Phase-in fraction. Example: joint taxable income of 390,100 gives 50,000 / 100,000 =
             // 0.5.
             qbidWorksheet.line24A = (qbidWorksheet.line20A < qbidWorksheet.line21A) ? 0.0m : qbidWorksheet.line22A / qbidWorksheet.line23A;
             qbidWorksheet.line25A = (qbidWorksheet.line20A < qbidWorksheet.line21A) ? 0.0m : qbidWorksheet.line19A * qbidWorksheet.line24A;
@@ -1140,7 +1140,7 @@ namespace west.tax.us.y2022
 
         /// <summary>
         /// Fills Schedule A of Form 8995. Its threshold (340,100 joint, 170,050 otherwise) and
-        /// phase-in range are separate from the ones used on the main worksheet.
+        /// phase-in range are the ones used on the main worksheet.
         /// </summary>
         private void calcForm8995_Sched_A()
         {

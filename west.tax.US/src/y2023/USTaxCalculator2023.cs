@@ -1039,13 +1039,13 @@ namespace west.tax.us.y2023
             form8995_SchedA.line4C = FetchQbidWorksheet(3).AllocableUnadjustedTaxBasisInProperty;
 
             form8995_SchedA.line5 = w;
-            form8995_SchedA.line6 = (settings.FilingStatus == FilingStatus.MarriedFilingJoint) ? 340100 : 170050;
+            form8995_SchedA.line6 = (settings.FilingStatus == FilingStatus.MarriedFilingJoint) ? 364200 : 182100;
             form8995_SchedA.line7 = form8995_SchedA.line5 < form8995_SchedA.line6 ? 0 : form8995_SchedA.line5 - form8995_SchedA.line6;
             form8995_SchedA.line8 = form8995_SchedA.line5 < form8995_SchedA.line6 ? 0 : (settings.FilingStatus == FilingStatus.MarriedFilingJoint ? 100000 : 50000);
             // When w is at or above the threshold, line 9 is a fraction, not a percent. Line 10
-            // subtracts it from 100.
+            // subtracts it, as a percent, from 100.
             form8995_SchedA.line9 = form8995_SchedA.line5 < form8995_SchedA.line6 ? 0 : form8995_SchedA.line7 / form8995_SchedA.line8;
-            form8995_SchedA.line10 = 100 - form8995_SchedA.line9;
+            form8995_SchedA.line10 = 100 - form8995_SchedA.line9 * 100;
 
             form8995_SchedA.line11A = form8995_SchedA.line2A * (form8995_SchedA.line10 / 100);
             form8995_SchedA.line11B = form8995_SchedA.line2B * (form8995_SchedA.line10 / 100);
