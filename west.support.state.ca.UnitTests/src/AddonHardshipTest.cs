@@ -40,6 +40,26 @@ namespace west.support.state.ca.UnitTests
         }
 
         [Test]
+        public void ChildCareAllocatedAfterSupportAddsSpousalSupportToRecipient()
+        {
+            SupportCase sc;
+            Child kid;
+            GdlSupportCalculator target = makeCalculator(out sc, out kid);
+            sc.ChildCareMethod = ChildCareMethod.AllocateAfter;
+            if (!sc.P2.PerChildExpenses.ContainsKey(kid))
+                sc.P2.PerChildExpenses[kid] = new PerChildExpenses(kid);
+            sc.P2.PerChildExpenses[kid].ChildCareExpenses = 6000;
+
+            IGdlSupportResults sr = target.CalculateSupportResults();
+
+            // Spousal support 27936 and child support 20428.80: P1 keeps 92064 - 27936 - 20428.80
+            // of the 92064 + 24000 combined, so pays 6000 * 43699.20 / 116064.
+            Assert.AreEqual(27936m, sr.NetSpousalSupport);
+            Assert.AreEqual(2259.06m, System.Math.Round(sr.NetAddonSupport, 2));
+            Assert.AreEqual(sc.P1.Id, sr.AddonPayor.Id);
+        }
+
+        [Test]
         public void HardshipForOtherChildLowersChildSupport()
         {
             SupportCase sc;

@@ -1381,13 +1381,13 @@ namespace west.support.state.ca
             Partner hiEarner = mSupportResults.Finances.HiEarner;
             Partner loEarner = mSupportResults.Finances.LoEarner;
 
-            decimal ss = mSupportResults.NetSpousalSupport;
+            decimal ss = mSupportResults.GetNetSpousalSupportRelativeTo(mSupportResults.Finances.EffectiveHiCsEarner);
 
             decimal hCSGNI = mSupportResults.Finances.HiCsEarnerFinances.CsGni - ss;
-            // Spousal support is subtracted from both incomes here, and the high earner's share
-            // also removes net child support. When combined income is not positive, both shares
-            // stay zero.
-            decimal lCSGNI = mSupportResults.Finances.LoCsEarnerFinances.CsGni - ss;
+            // Spousal support moves from the payer's income to the recipient's here, and the high
+            // earner's share also removes net child support. When combined income is not
+            // positive, both shares stay zero.
+            decimal lCSGNI = mSupportResults.Finances.LoCsEarnerFinances.CsGni + ss;
             decimal hexpense = kid.GetAddonExpensesPaid(loEarner);
             decimal lexpense = kid.GetAddonExpensesPaid(hiEarner);
 
