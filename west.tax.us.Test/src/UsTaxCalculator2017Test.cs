@@ -89,6 +89,17 @@ namespace west.tax.us.Test {
     }
 
     [Test]
+    public void ExemptionJustAbovePhaseoutStart2017Test() {
+      // A single filer 500 over the 261,500 phase-out start loses one 2% step of her own
+      // exemption: 4,050 - 81 = 3,969.
+      west.support.util.MasterTaxCalculator mtc = new support.util.MasterTaxCalculator();
+      mtc.SupportCase.Year = 2017;
+      mtc.SupportCase.P1.Wages = 262000m;
+      var tp = (TaxPackage2017)mtc.Calculate()[mtc.SupportCase.P1].UsTaxPackage;
+      Assert.AreEqual(3969m, tp.F1040.line10);
+    }
+
+    [Test]
     public void CtcAnnotationTest() {
       west.support.util.MasterTaxCalculator mtc = new support.util.MasterTaxCalculator();
       // A new case takes the current year; this fixture checks the 2017 calculator.

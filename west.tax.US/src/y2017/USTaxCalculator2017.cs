@@ -1982,7 +1982,7 @@ namespace west.tax.us.y2017
 
             epWs.Clear();
             // At or below the phase-out start, the full exemption count is used. Above it, the
-            // worksheet phases out an amount based on the dependent count.
+            // worksheet phases out an amount based on the same count.
             epWs.line1 = ustp.Agi > fsData.ExemptionPhaseout;
             
             if (!epWs.line1)
@@ -1990,7 +1990,7 @@ namespace west.tax.us.y2017
                 return this.calculateNumberOfExemptions() * Data.PersonalExemption;
             }
 
-            epWs.line2 = Data.PersonalExemption * ustp.F1040.lineNumDependent_hide;
+            epWs.line2 = Data.PersonalExemption * this.calculateNumberOfExemptions();
             epWs.line3 = ustp.Agi;
             epWs.line4 = fsData.ExemptionPhaseout;
             epWs.line5 = epWs.line3 - epWs.line4;
