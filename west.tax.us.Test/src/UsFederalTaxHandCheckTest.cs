@@ -64,7 +64,7 @@ namespace west.tax.us.Test
         {
             // A spouse who turns 65 on January 1 of the next year counts as 65 for the tax year,
             // like one who is a year older.
-            foreach (int year in new[] { 2017, 2019, 2022, 2023 })
+            foreach (int year in new[] { 2016, 2017, 2019, 2022, 2023 })
             {
                 decimal[] tax = new decimal[2];
                 for (int older = 0; older < 2; older++)

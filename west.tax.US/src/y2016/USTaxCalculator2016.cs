@@ -240,10 +240,10 @@ namespace west.tax.us.y2016
 			Bracket brac = Data.FilingStatusData[settings.FilingStatus].AdditionalMedicareBracket;
 			if( brac != null && settings.IncludeMedicare)
 			{
-				// 0.1 is the primary's share used when there is no spouse. For joint filers it is
+				// 1.0 is the primary's share used when there is no spouse. For joint filers it is
 				// replaced by the primary's fraction of combined Medicare income, unless both
 				// incomes are zero.
-				decimal maxSplitRatio = (decimal) 0.1;
+				decimal maxSplitRatio = (decimal) 1.0;
 				decimal threshold = brac.IncomeThreshold;
 				// Only positive wages and SE income count, and SE income counts only when SE tax
 				// is enabled.
@@ -431,9 +431,8 @@ namespace west.tax.us.y2016
 
 			// Primary Taxpayer Checkbox
 			DateTime newYear = new DateTime( Year + 1,1,1 );
-			// The primary counts at 65 or older by the first day of the next year, while the
-			// spouse below needs to be strictly over 65. Each box adds one to the count that
-			// raises the standard deduction.
+			// The primary, like the spouse below, counts at 65 or older by the first day of the
+			// next year. Each box adds one to the count that raises the standard deduction.
 			if( payer.GetAgeAsOf ( newYear ) >= 65)
 			{
 				f1040.line39aBox1 = true;
@@ -449,7 +448,7 @@ namespace west.tax.us.y2016
 			if( settings.FilingStatus == FilingStatus.MarriedFilingJoint )
 			{
 				ITaxPayer ts = payer.TaxSpouse;
-				if( ts.GetAgeAsOf(newYear) > 65 )
+				if( ts.GetAgeAsOf(newYear) >= 65 )
 				{
 					f1040.line39aBox3 = true;
 					f1040.line39a++;
