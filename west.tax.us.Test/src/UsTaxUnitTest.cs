@@ -266,5 +266,26 @@ namespace west.tax.us.Test
                 Assert.AreEqual(2380.0, (double)((UsTaxPackage)cm.Results.Finances.P1Finances.TaxPackage.UsTaxPackage).EIC, 0.5, year.ToString());
             }
         }
+
+        [Test]
+        public void RescuePlanDependentCareCreditAboveTheTaxIsRefunded()
+        {
+            // 2021: a head of household with 20,000 of wages and 4,000 of child care gets a credit
+            // larger than her tax; the rest is refundable on Schedule 3 line 8 and is paid.
+            var cm = support.CaseModel.GetTaxesOnlyModel();
+            cm.SupportCase.Year = 2021;
+            cm.SupportCase.P1.Wages = 20000m;
+            cm.SupportCase.P1Settings.FilingStatus = FilingStatus.HeadOfHousehold;
+            var child = cm.SupportCase.PrimaryRelationship.AddChild();
+            child.DateOfBirth = new DateTime(2016, 3, 1);
+            cm.SupportCase.ChildSettings[child].Custodian = cm.SupportCase.P1;
+            cm.SupportCase.P1.PerChildExpenses[child] = new PerChildExpenses(child) { ChildCareExpenses = 4000m };
+            cm.Calculate();
+            var tp = (y2021.TaxPackage2021)cm.Results.Finances.P1Finances.TaxPackage.UsTaxPackage;
+            Assert.Greater(tp.F2441_RescuePlan.line11a, 0m);
+            Assert.AreEqual(tp.F2441_RescuePlan.line9, tp.F2441_RescuePlan.line11 + tp.F2441_RescuePlan.line11a);
+            Assert.AreEqual(tp.F2441_RescuePlan.line11a, tp.Sched3.line8);
+            Assert.AreEqual(tp.F1040.line18a + tp.F1040.line18b + tp.Sched3.line8, tp.F1040.line19);
+        }
     }
 }

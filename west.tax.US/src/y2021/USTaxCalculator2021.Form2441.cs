@@ -115,6 +115,12 @@ namespace west.tax.us.y2021
                 f2441.line11 = Math.Min(f2441.line9, f2441.line10);
             }
 
+            if (IsPartOfRescuePlan)
+            {
+                // The part of line 9 above the tax limit is refundable, carried to Schedule 3 line 8.
+                f2441.line11a = NotLessThanZero(f2441.line9 - f2441.line10);
+            }
+
             return (decimal)f2441.line11;
         }
 
