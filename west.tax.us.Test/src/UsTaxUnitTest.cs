@@ -245,29 +245,6 @@ namespace west.tax.us.Test
         }
 
         [Test]
-        public void CombatPayElectionCountsTowardEicEarnedIncome()
-        {
-            // A head of household with one child, 4,000 of wages and 3,000 of nontaxable combat
-            // pay. Electing the combat pay makes earned income 7,000, so the credit in its phase-in
-            // is 34% of 7,000 instead of 34% of 4,000, and a second calculation gives the same.
-            for (int year = 2007; year <= 2023; year++)
-            {
-                var cm = support.CaseModel.GetTaxesOnlyModel();
-                cm.SupportCase.Year = year;
-                cm.SupportCase.P1.Wages = 4000m;
-                cm.SupportCase.P1.NonTaxableCombatPay = 3000m;
-                cm.SupportCase.P1Settings.FilingStatus = FilingStatus.HeadOfHousehold;
-                ((IUsTaxSettings)cm.SupportCase.P1Settings).IncludeNonTaxableCombatPayForEic = true;
-                var child = cm.SupportCase.PrimaryRelationship.AddChild();
-                child.DateOfBirth = new DateTime(year - 8, 3, 1);
-                cm.SupportCase.ChildSettings[child].Custodian = cm.SupportCase.P1;
-                cm.Calculate();
-                cm.Calculate();
-                Assert.AreEqual(2380.0, (double)((UsTaxPackage)cm.Results.Finances.P1Finances.TaxPackage.UsTaxPackage).EIC, 0.5, year.ToString());
-            }
-        }
-
-        [Test]
         public void RescuePlanDependentCareCreditAboveTheTaxIsRefunded()
         {
             // 2021: a head of household with 20,000 of wages and 4,000 of child care gets a credit

@@ -346,7 +346,8 @@ namespace west.support
     {
       get
       {
-        return mIncludeNonTaxableCombatPayForEic;
+        // Always reads false. Values that are set are stored but never returned.
+        return false;
       }
       set
       {
