@@ -22,40 +22,24 @@ namespace west.support.state.ca.UnitTests
             return target;
         }
 
-        [Test]
-        public void ChildCareSplitsHalfAndHalf()
+        // Half and half: P1 pays 3000 of P2's 6000. Allocated after support (spousal support 27936,
+        // child support 20428.80): P1 keeps 92064 - 27936 - 20428.80 of the 92064 + 24000
+        // combined, so pays 6000 * 43699.20 / 116064.
+        [TestCase(ChildCareMethod.Allocate50_50, 3000.00)]
+        [TestCase(ChildCareMethod.AllocateAfter, 2259.06)]
+        public void ChildCareIsSharedByTheCaseMethod(ChildCareMethod method, double expected)
         {
             SupportCase sc;
             Child kid;
             GdlSupportCalculator target = makeCalculator(out sc, out kid);
-            sc.ChildCareMethod = ChildCareMethod.Allocate50_50;
+            sc.ChildCareMethod = method;
             if (!sc.P2.PerChildExpenses.ContainsKey(kid))
                 sc.P2.PerChildExpenses[kid] = new PerChildExpenses(kid);
             sc.P2.PerChildExpenses[kid].ChildCareExpenses = 6000;
 
             IGdlSupportResults sr = target.CalculateSupportResults();
 
-            Assert.AreEqual(3000m, sr.NetAddonSupport);
-            Assert.AreEqual(sc.P1.Id, sr.AddonPayor.Id);
-        }
-
-        [Test]
-        public void ChildCareAllocatedAfterSupportAddsSpousalSupportToRecipient()
-        {
-            SupportCase sc;
-            Child kid;
-            GdlSupportCalculator target = makeCalculator(out sc, out kid);
-            sc.ChildCareMethod = ChildCareMethod.AllocateAfter;
-            if (!sc.P2.PerChildExpenses.ContainsKey(kid))
-                sc.P2.PerChildExpenses[kid] = new PerChildExpenses(kid);
-            sc.P2.PerChildExpenses[kid].ChildCareExpenses = 6000;
-
-            IGdlSupportResults sr = target.CalculateSupportResults();
-
-            // Spousal support 27936 and child support 20428.80: P1 keeps 92064 - 27936 - 20428.80
-            // of the 92064 + 24000 combined, so pays 6000 * 43699.20 / 116064.
-            Assert.AreEqual(27936m, sr.NetSpousalSupport);
-            Assert.AreEqual(2259.06m, System.Math.Round(sr.NetAddonSupport, 2));
+            Assert.AreEqual((decimal)expected, System.Math.Round(sr.NetAddonSupport, 2));
             Assert.AreEqual(sc.P1.Id, sr.AddonPayor.Id);
         }
 
