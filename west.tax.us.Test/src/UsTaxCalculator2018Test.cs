@@ -105,6 +105,19 @@ namespace west.tax.us.Test
         }
 
         [Test]
+        public void Estimated2018SingleZeroRateGainsStopAtSingleBreakpoint()
+        {
+            // A single filer with only qualified dividends and taxable income between 38,600 and
+            // 77,200 has 38,600 taxed at 0% on the worksheet (line 11).
+            var setting = new PartnerSettings { SupportCase = new SupportCase(2018), FilingStatus = FilingStatus.Single };
+            var calculator = new y2016.USTaxCalculator2018Estimated(new MasterTaxPackage(),
+                new TaxPayerBase { QualifiedDividends = 70000 }, setting, new Dictionary<Child, IChildSettings>(), null);
+            calculator.Calculate();
+
+            Assert.AreEqual(38600m, calculator.ustp.DivCgWs.line11);
+        }
+
+        [Test]
         public void QbidTest10()
         {
             var supportCase = new SupportCase(2018);

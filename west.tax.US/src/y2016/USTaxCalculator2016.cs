@@ -1774,16 +1774,16 @@ namespace west.tax.us.y2016
 
 					FilingStatus.Single, new Dictionary<decimal, decimal>()
 					{
-						{0.15m, 77200.0m},
-						{0.35m, 479000.0m}
+						{0.15m, 38600.0m},
+						{0.35m, 425800.0m}
 					}
 				},
 				{
 
 					FilingStatus.MarriedFilingJoint, new Dictionary<decimal, decimal>()
 					{
-						{0.15m, 38600.0m},
-						{0.35m, 425800.0m}
+						{0.15m, 77200.0m},
+						{0.35m, 479000.0m}
 					}
 				},
 				{
@@ -1805,8 +1805,8 @@ namespace west.tax.us.y2016
 				{
 					FilingStatus.SurvivingSpouse, new Dictionary<decimal, decimal>()
 					{
-						{0.15m, 38600.0m},
-						{0.35m, 425800.0m}
+						{0.15m, 77200.0m},
+						{0.35m, 479000.0m}
 					}
 				} };
             // Through 2017 the breakpoint is the upper end of the bracket at that rate in the tax
