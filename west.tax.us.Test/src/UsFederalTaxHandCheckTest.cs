@@ -79,6 +79,21 @@ namespace west.tax.us.Test
             Assert.AreEqual(90m, Line(cm, y2022.Form8995_SchedA.FormName, y2022.Form8995_SchedA.L10), "Schedule A line 10");
         }
 
+        [TestCase(2022)]
+        [TestCase(2023)]
+        public void TuitionAndFeesDoNotReduceAgiAfter2020(int year)
+        {
+            // The tuition and fees deduction (Form 8917) was repealed for years after 2020.
+            var cm = CaseModel.GetTaxesOnlyModel();
+            cm.SupportCase.Year = year;
+            cm.SupportCase.P1.Wages = 40000m;
+            cm.SupportCase.P1.TuitionAndFees = 4000m;
+
+            cm.Calculate();
+
+            Assert.AreEqual(40000m, Line(cm, y2022.Form1040.FormName, y2022.Form1040.L8b));
+        }
+
         [Test]
         public void SpouseWhoTurnsSixtyFiveOnTheDayAfterTheYearGetsTheExtraDeduction()
         {

@@ -1377,8 +1377,8 @@ namespace west.tax.us.y2022
 
             ustp.Sched1.line20 = calculateStudentInterestWorksheet();
 
-            // The tuition and fees deduction is zero for 2018 and 2021 returns.
-            ustp.Sched1.line21 = (this.Year == 2018 || this.Year == 2021) ? 0 : calculateForm8917();
+            // The tuition and fees deduction is zero for 2018 returns and from 2021 on.
+            ustp.Sched1.line21 = (this.Year == 2018 || this.Year >= 2021) ? 0 : calculateForm8917();
 
             ustp.Sched1.line22 = sched1.SumRangeDec(Sched1.L10, Sched1.L21) + payer.OtherAdjustmentsToIncome;
             ustp.Sched1.Used = base.IsForm1040Sched1Visible(settings, payer) || ustp.Sched1.line22 > 0m;

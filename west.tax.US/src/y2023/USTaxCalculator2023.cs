@@ -1218,8 +1218,8 @@ namespace west.tax.us.y2023
 
             sched1.line20 = calculateStudentInterestWorksheet();
 
-            // credits disallowed for 2018 and 2021
-            sched1.line21 = (Year == 2018 || Year == 2021) ? decimal.Zero : calculateForm8917();
+            // deduction disallowed for 2018 and from 2021 on
+            sched1.line21 = (Year == 2018 || Year >= 2021) ? decimal.Zero : calculateForm8917();
 
             // 8a is total of adjustments to Agi
             sched1.line22 = sched1.SumRangeDec(Sched1.L10, Sched1.L21) + payer.OtherAdjustmentsToIncome;
