@@ -104,6 +104,26 @@ namespace west.support.state.ca.UnitTests
             Assert.AreEqual(expected, actual);
         }
 
+        [Test()]
+        public void PerChildPayorIsChildSupportPayerWhenHighEarnersDifferTest()
+        {
+            // Imputed income makes P1 the high child-support earner; P2 stays the high
+            // spousal-support earner with three children, but not with one removed (taxes).
+            GdlSupportCalculator target = new GdlSupportCalculator();
+            SupportCase sc = new SupportCase();
+            target.SupportCase = sc;
+            sc.Year = 2019;
+            sc.P1.Wages = sc.P2.Wages = 60000;
+            sc.P1.ImputedIncomeForCs = 30000;
+            sc.P2.SsDiscretionaryGdlDeduction = 5000;
+            Child[] kids = { sc.PrimaryRelationship.AddChild(), sc.PrimaryRelationship.AddChild(), sc.PrimaryRelationship.AddChild() };
+            foreach (Child kid in kids)
+                sc.ChildSettings[kid].Custodian = sc.P2;
+            var sr = target.CalculateSupportResults();
+            foreach (Child kid in kids)
+                Assert.AreEqual(sc.P1.Id, sr.Finances.ChildFinances[kid.Id].ChildSupportPayor.Id);
+        }
+
         /// <summary>
         /// GDL refactor requirement 10
         /// </summary>

@@ -892,7 +892,7 @@ namespace west.support.state.ca
 
                 SupportFinances originalFinances = (SupportFinances)mSupportResults.Finances;
 
-                Partner originalHighEarner = mSupportResults.Finances.EffectiveHiCsEarner;
+                Partner originalHighEarner = mSupportResults.Finances.EffectiveHiSsEarner;
                 Partner clonedHighEarner = null;
 
                 if (originalHighEarner != null)
@@ -964,7 +964,7 @@ namespace west.support.state.ca
                         // The relative amount is signed toward the high earner; if removing a
                         // child flips the high earner, the sign is flipped to stay comparable with
                         // the original. A null original high earner would fail this comparison.
-                        if (results.Finances.EffectiveHiCsEarner.Id != clonedHighEarner.Id)
+                        if (results.Finances.EffectiveHiSsEarner.Id != clonedHighEarner.Id)
                         {
                             clonedRelativeNetChildSupport = -clonedRelativeNetChildSupport;
                         }
