@@ -79,6 +79,32 @@ namespace west.tax.us.Test
             Assert.AreEqual(90m, Line(cm, y2022.Form8995_SchedA.FormName, y2022.Form8995_SchedA.L10), "Schedule A line 10");
         }
 
+        [TestCase(2017)]
+        [TestCase(2018)]
+        [TestCase(2019)]
+        [TestCase(2020)]
+        [TestCase(2022)]
+        [TestCase(2023)]
+        public void RefundableChildCreditTurnedOffWithOneChild(int year)
+        {
+            // Single with one child and 20,000 of wages: the credit left after the tax is covered
+            // by the 15% amount, but with the refundable credit turned off none of it is refunded.
+            var cm = CaseModel.GetTaxesOnlyModel();
+            SupportCase sc = cm.SupportCase;
+            sc.Year = year;
+            sc.P1.Wages = 20000m;
+            ((IUsTaxSettings)sc.P1Settings).IncludeRefundableCtc = false;
+            Child child = sc.PrimaryRelationship.AddChild();
+            child.DateOfBirth = new DateTime(2012, 6, 1);
+            sc.ChildSettings[child].Custodian = sc.PrimaryRelationship.Partner1;
+
+            cm.Calculate();
+
+            // Form 1040 line 18b, the additional child tax credit, has the same name and number
+            // in each of these years.
+            Assert.AreEqual(0m, Line(cm, y2022.Form1040.FormName, y2022.Form1040.L18b));
+        }
+
         [Test]
         public void SpouseWhoTurnsSixtyFiveOnTheDayAfterTheYearGetsTheExtraDeduction()
         {

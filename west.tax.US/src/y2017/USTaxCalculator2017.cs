@@ -2674,7 +2674,7 @@ namespace west.tax.us.y2017
                     return f8812.line15 = 0.0M;
                 }
 
-                return f8812.line15 = Math.Min(f8812.line8, f8812.line5);
+                return f8812.line15 = settings.IncludeRefundableCtc ? Math.Min(f8812.line8, f8812.line5) : 0.0M;
             }
 
             if (f8812.line8 >= f8812.line5)

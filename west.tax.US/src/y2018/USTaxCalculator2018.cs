@@ -1740,7 +1740,7 @@ namespace west.tax.us.y2018 {
             if (this.ustp.EffectiveCtcCount < 3) {
                 /* For clients having one or two children */
                 if (f8812.line8 == 0) { return f8812.line15 = 0; }
-                return f8812.line15 = Math.Min(f8812.line8, f8812.line5);
+                return f8812.line15 = this.settings.IncludeRefundableCtc ? Math.Min(f8812.line8, f8812.line5) : 0;
             } else {
                 /*For clients having three or more children*/
                 if (f8812.line8 >= f8812.line5) { return f8812.line15 = this.settings.IncludeRefundableCtc ? f8812.line5 : 0; }

@@ -2009,7 +2009,7 @@ namespace west.tax.us.y2019
                 {
                     return f.line15 = 0;
                 }
-                return f.line15 = Math.Min(f.line8, f.line5);
+                return f.line15 = settings.IncludeRefundableCtc ? Math.Min(f.line8, f.line5) : decimal.Zero;
             }
             else
             {

@@ -89,7 +89,7 @@ namespace west.tax.us.y2020 {
                 if (scheds.line8 == 0m) {
                     return scheds.line15 = 0m;
                 } else {
-                    return scheds.line15 = Math.Min(scheds.line8, scheds.line5);
+                    return scheds.line15 = this.settings.IncludeRefundableCtc ? Math.Min(scheds.line8, scheds.line5) : 0m;
                 }
             } else if (scheds.line8 >= scheds.line5) {
                 return scheds.line15 = this.settings.IncludeRefundableCtc ? scheds.line5 : 0m;

@@ -110,7 +110,7 @@ namespace west.tax.us.y2021 {
 				if (form8812.line8 == decimal.Zero) {
 					return form8812.line15 = decimal.Zero;
 				} else { 
-					return form8812.line15 = Math.Min(form8812.line5, form8812.line8);
+					return form8812.line15 = settings.IncludeRefundableCtc ? Math.Min(form8812.line5, form8812.line8) : decimal.Zero;
 				}
 			}
 

@@ -2783,7 +2783,7 @@ namespace west.tax.us.y2022
                     return f.line15 = 0.0m;
                 }
 
-                return f.line15 = Math.Min(f.line8, f.line5);
+                return f.line15 = settings.IncludeRefundableCtc ? Math.Min(f.line8, f.line5) : 0.0m;
             }
 
             if (f.line8 >= f.line5)

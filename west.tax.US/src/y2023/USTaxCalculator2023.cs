@@ -2516,7 +2516,7 @@ namespace west.tax.us.y2023
                     return frm.line15 = 0;
                 }
 
-                return frm.line15 = Math.Min(frm.line8, frm.line5);
+                return frm.line15 = settings.IncludeRefundableCtc ? Math.Min(frm.line8, frm.line5) : 0;
             }
 
             if (frm.line8 >= frm.line5)
@@ -2531,7 +2531,7 @@ namespace west.tax.us.y2023
             frm.line13 = NotLessThanZero(frm.line11 - frm.line12);
             frm.line14 = Math.Max(frm.line8, frm.line13);
             // For three or more children, the refundable credit is 0 unless IncludeRefundableCtc
-            // is set. The return for fewer children above does not check this setting.
+            // is set.
             frm.line15 = settings.IncludeRefundableCtc ? Math.Min(frm.line5, frm.line14) : 0;
 
             #endregion Form8812
