@@ -65,7 +65,8 @@ namespace west.tax.us.Test
         {
             // Single: wages less the standard deduction (12,950 in 2022, 13,850 in 2023) stand
             // 5,000 over the year's threshold (170,050 in 2022, 182,100 in 2023), a tenth of the
-            // 50,000 phase-in range, on Form 8995-A and on its Schedule A alike.
+            // 50,000 phase-in range, on Form 8995-A and on its Schedule A alike. With no wages,
+            // line 13 and the deduction on line 39 are 6,000 (20% of QBI) less a tenth: 5,400.
             var cm = CaseModel.GetTaxesOnlyModel();
             cm.SupportCase.Year = year;
             cm.SupportCase.P1.Wages = wages;
@@ -75,6 +76,8 @@ namespace west.tax.us.Test
 
             // The 2022 and 2023 forms share their names and line numbers.
             Assert.AreEqual(0.1m, Line(cm, y2022.Form8995.FormName, y2022.Form8995.L24A), "Form 8995-A line 24");
+            Assert.AreEqual(5400m, Line(cm, y2022.Form8995.FormName, y2022.Form8995.L13A), "Form 8995-A line 13");
+            Assert.AreEqual(5400m, Line(cm, y2022.Form8995.FormName, y2022.Form8995.L39), "Form 8995-A line 39");
             Assert.AreEqual(0.1m, Line(cm, y2022.Form8995_SchedA.FormName, y2022.Form8995_SchedA.L9), "Schedule A line 9");
             Assert.AreEqual(90m, Line(cm, y2022.Form8995_SchedA.FormName, y2022.Form8995_SchedA.L10), "Schedule A line 10");
         }

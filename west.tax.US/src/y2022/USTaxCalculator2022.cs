@@ -1075,11 +1075,6 @@ namespace west.tax.us.y2022
                 qbidWorksheet.line11A = Math.Min(qbidWorksheet.line3A, qbidWorksheet.line10A);
                 qbidWorksheet.line11B = Math.Min(qbidWorksheet.line3B, qbidWorksheet.line10B);
                 qbidWorksheet.line11C = Math.Min(qbidWorksheet.line3C, qbidWorksheet.line10C);
-                // Line 12 is only filled further down, so at this point it holds whatever it held
-                // before, which is zero after a clear.
-                qbidWorksheet.line13A = Math.Max(qbidWorksheet.line11A, qbidWorksheet.line12A);
-                qbidWorksheet.line13B = Math.Max(qbidWorksheet.line11B, qbidWorksheet.line12B);
-                qbidWorksheet.line13C = Math.Max(qbidWorksheet.line11C, qbidWorksheet.line12C);
             }
             else
             {
@@ -1088,10 +1083,6 @@ namespace west.tax.us.y2022
                 qbidWorksheet.line13C = qbidWorksheet.line3C;
             }
 
-            qbidWorksheet.line15A = qbidWorksheet.line13A - qbidWorksheet.line14A;
-            qbidWorksheet.line15B = qbidWorksheet.line13B - qbidWorksheet.line14B;
-            qbidWorksheet.line15C = qbidWorksheet.line13C - qbidWorksheet.line14C;
-            qbidWorksheet.line16 = qbidWorksheet.line15A + qbidWorksheet.line15B + qbidWorksheet.line15C;
             qbidWorksheet.line17A = qbidWorksheet.line3A;
             qbidWorksheet.line17B = qbidWorksheet.line3B;
             qbidWorksheet.line17C = qbidWorksheet.line3C;
@@ -1120,6 +1111,18 @@ namespace west.tax.us.y2022
             qbidWorksheet.line12A = qbidWorksheet.line26A;
             qbidWorksheet.line12B = qbidWorksheet.line26B;
             qbidWorksheet.line12C = qbidWorksheet.line26C;
+            // Above the limit, line 13 is the greater of line 11 and line 12; line 12 counts only
+            // below line 3 (Part III is skipped when line 10 is not less than line 3).
+            if (qbidWorksheet.line20A >= qbidWorksheet.line21A)
+            {
+                qbidWorksheet.line13A = Math.Max(qbidWorksheet.line11A, Math.Min(qbidWorksheet.line3A, qbidWorksheet.line12A));
+                qbidWorksheet.line13B = Math.Max(qbidWorksheet.line11B, Math.Min(qbidWorksheet.line3B, qbidWorksheet.line12B));
+                qbidWorksheet.line13C = Math.Max(qbidWorksheet.line11C, Math.Min(qbidWorksheet.line3C, qbidWorksheet.line12C));
+            }
+            qbidWorksheet.line15A = qbidWorksheet.line13A - qbidWorksheet.line14A;
+            qbidWorksheet.line15B = qbidWorksheet.line13B - qbidWorksheet.line14B;
+            qbidWorksheet.line15C = qbidWorksheet.line13C - qbidWorksheet.line14C;
+            qbidWorksheet.line16 = qbidWorksheet.line15A + qbidWorksheet.line15B + qbidWorksheet.line15C;
             qbidWorksheet.line27 = qbidWorksheet.line16;
 
             qbidWorksheet.line28 = payer.QbidWorksheets.Sum(x => x.QbiREIT);
@@ -1132,8 +1135,8 @@ namespace west.tax.us.y2022
             qbidWorksheet.line35 = NotLessThanZero(qbidWorksheet.line33 - qbidWorksheet.line34);
             qbidWorksheet.line36 = qbidWorksheet.line35 * 0.2m;
             qbidWorksheet.line37 = Math.Min(qbidWorksheet.line32, qbidWorksheet.line36);
-            // Line 38 is zero below the limit.
-            qbidWorksheet.line38 = (qbidWorksheet.line20A < qbidWorksheet.line21A) ? 0.0m : qbidWorksheet.line33 - qbidWorksheet.line37;
+            // Line 38 is the cooperative's section 199A(g) deduction, which the program does not take.
+            qbidWorksheet.line38 = 0.0m;
             qbidWorksheet.line39 = qbidWorksheet.line37 + qbidWorksheet.line38;
             qbidWorksheet.line40 = Math.Min(0.0m, qbidWorksheet.line28 + qbidWorksheet.line29);
         }

@@ -937,12 +937,6 @@ namespace west.tax.us.y2023
                 form8995.line11A = Math.Min(form8995.line3A, form8995.line10A);
                 form8995.line11B = Math.Min(form8995.line3B, form8995.line10B);
                 form8995.line11C = Math.Min(form8995.line3C, form8995.line10C);
-
-                // Line 12 is assigned only later in this method (from line 26), so this Max reads
-                // the value it held on entry.
-                form8995.line13A = Math.Max(form8995.line11A, form8995.line12A);
-                form8995.line13B = Math.Max(form8995.line11B, form8995.line12B);
-                form8995.line13C = Math.Max(form8995.line11C, form8995.line12C);
             }
             else
             {
@@ -950,13 +944,6 @@ namespace west.tax.us.y2023
                 form8995.line13B = form8995.line3B;
                 form8995.line13C = form8995.line3C;
             }
-
-            form8995.line15A = form8995.line13A - form8995.line14A;
-            form8995.line15B = form8995.line13B - form8995.line14B;
-            form8995.line15C = form8995.line13C - form8995.line14C;
-
-
-            form8995.line16 = form8995.line15A + form8995.line15B + form8995.line15C;
 
             form8995.line17A = form8995.line3A;
             form8995.line17B = form8995.line3B;
@@ -990,6 +977,22 @@ namespace west.tax.us.y2023
             form8995.line12B = form8995.line26B; //AS SENT FROM LINE 26 OF FORM 8995
             form8995.line12C = form8995.line26C; //AS SENT FROM LINE 26 OF FORM 8995
 
+            // Above the threshold, line 13 is the greater of line 11 and line 12; line 12 counts only
+            // below line 3 (Part III is skipped when line 10 is not less than line 3).
+            if (form8995.line20A >= form8995.line21A)
+            {
+                form8995.line13A = Math.Max(form8995.line11A, Math.Min(form8995.line3A, form8995.line12A));
+                form8995.line13B = Math.Max(form8995.line11B, Math.Min(form8995.line3B, form8995.line12B));
+                form8995.line13C = Math.Max(form8995.line11C, Math.Min(form8995.line3C, form8995.line12C));
+            }
+
+            form8995.line15A = form8995.line13A - form8995.line14A;
+            form8995.line15B = form8995.line13B - form8995.line14B;
+            form8995.line15C = form8995.line13C - form8995.line14C;
+
+
+            form8995.line16 = form8995.line15A + form8995.line15B + form8995.line15C;
+
             form8995.line27 = form8995.line16;
             form8995.line28 = payer.QbidWorksheets.Sum(x => x.QbiREIT);
 
@@ -1003,7 +1006,8 @@ namespace west.tax.us.y2023
 
             form8995.line37 = Math.Min(form8995.line32, form8995.line36);
 
-            form8995.line38 = form8995.line20A < form8995.line21A ? 0 : form8995.line33 - form8995.line37;
+            // Line 38 is the cooperative's section 199A(g) deduction, which the program does not take.
+            form8995.line38 = 0;
 
             form8995.line39 = form8995.line37 + form8995.line38;
 
