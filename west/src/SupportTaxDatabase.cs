@@ -92,7 +92,7 @@ namespace west
 
                 // A path ending in the export extension is treated as a zip archive and switches
                 // the source to export-file table names. Anything else is treated as a database
-                // directory and keeps the current source.
+                // directory and switches the source back to database table names.
                 if (Path.GetExtension(value).Trim().Equals(ExportExtension, StringComparison.CurrentCultureIgnoreCase))
                 {
                     DataBaseSource = SupportTaxDatabaseSource.ExportFile;                    
@@ -104,6 +104,7 @@ namespace west
                 }
                 else
                 {
+                    DataBaseSource = SupportTaxDatabaseSource.Database;
                     sptxDB = copyDatabaseToTempDir(sptxDB);
                 }
 
