@@ -461,7 +461,8 @@ namespace west.familysupport
         /// Moves the deductible payment by half the current gap each step until the nondeductible
         /// support is within 0.05 of the target. When the gap widens it reverses direction: always
         /// during the first four reversals, and after that only on a sign change or after more than
-        /// five widening steps in a row. Nothing caps the number of loops.
+        /// five widening steps in a row. After 500 loops it stops at the payment reached, as a
+        /// target lying inside a jump of the support (from rounded tax) can never be met.
         /// </summary>
         private decimal findDeductibleResultingInSpecificNonDeductible(decimal nondeductibleTarget)
         {
@@ -473,9 +474,10 @@ namespace west.familysupport
             bool increasing = true;
             int numAttempts = 0;
             int numOvershotsInARow = 0;
+            int numLoops = 0;
             // Starts one above the first gap, so the first step never counts as widening.
             decimal lastDiff = Math.Abs(mResults.RelativeNetNondeductibleSupport - nondeductibleTarget) + 1;
-            while (Math.Abs(mResults.RelativeNetNondeductibleSupport - nondeductibleTarget) > 0.05M)
+            while (Math.Abs(mResults.RelativeNetNondeductibleSupport - nondeductibleTarget) > 0.05M && numLoops++ < 500)
             {
                 decimal diff = mResults.RelativeNetNondeductibleSupport - nondeductibleTarget;
 

@@ -280,5 +280,24 @@ namespace dissomaster.Tests
                 Assert.AreEqual(pf.Paycheck.FedWhDetails.EstimatedTaxes, pf.WithholdingDetails.EstimatedTaxes);
             }
         }
+
+        [Test, Timeout(60000)]
+        public void FamilySupportSearchEndsWhenNondeductibleSupportJumpsOverTarget()
+        {
+            // Party 2's business loss gives a negative guideline NSI, so under tactic 8 the
+            // nondeductible support jumps over zero as the tax rounds and the search cannot meet it.
+            Child kid = supportCase.PrimaryRelationship.AddChild();
+            supportCase.ChildSettings[kid].Custodian = supportCase.PrimaryRelationship.Partner2;
+            supportCase.P1.Wages = 90000;
+            supportCase.P2.Wages = 10000;
+            supportCase.P2.SelfEmployedIncome = -90000;
+            supportCase.FamilySupportSettings.Tactic = FamilySupportCalculator.Tactic.T8;
+            supportCase.FamilySupportSettings.Subtactic = FamilySupportCalculator.Subtactic.f;
+            caseModel.Calculate();
+
+            FamilySupportResults fsResults = new FamilySupportCalculator(supportCase, caseModel.Results).Calculate();
+
+            Assert.Less(Math.Abs(fsResults.RelativeNetNondeductibleSupport), 200);
+        }
     }
 }
